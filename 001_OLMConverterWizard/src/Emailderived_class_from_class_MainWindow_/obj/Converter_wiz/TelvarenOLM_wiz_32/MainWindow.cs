@@ -1,0 +1,851 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using Encoded;
+
+namespace OLMConverterWizard
+{
+	public partial class MainWindow : Form
+	{
+		private void UpdateFolderLabel(string folderPath)
+		{
+			// Try-Catch
+			try
+			{
+				// InvokeRequired
+				var r = mainPanel.InvokeRequired;
+				if (r)
+				{
+					// Invoke
+					Invoke(new UpdateFolderLabelCallback(UpdateFolderLabel),
+						new object[] { folderPath });
+				}
+				else
+				{
+					labCopyingFolder.Visible = true;
+				}
+			}
+			catch
+			{
+			}
+
+			// Try-Catch
+			try
+			{
+				// InvokeRequired
+				var r = !labCopyingFolder.InvokeRequired;
+				if (r)
+				{
+					if (folderPath != "")
+					{
+						// String
+						var displayPath = folderPath;
+						// Length
+						var length = displayPath.Length;
+						if (length > 50)
+						{
+							// Remove
+							displayPath =
+								displayPath.Remove(0,
+									length - 50);
+							displayPath = StringTable.Get(4184) +
+							              displayPath;
+						}
+
+						// Text
+						labCopyingFolder.Text = displayPath;
+					}
+				}
+				else
+				{
+					// Invoke
+					Invoke(new UpdateFolderLabelCallback(UpdateFolderLabel),
+						new object[] { folderPath });
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		private void UpdateMailboxesFetching(int progressValue)
+		{
+			// Try-Catch
+			try
+			{
+				// InvokeRequired
+				var r = mainPanel.InvokeRequired;
+				if (r)
+				{
+					// Invoke
+					Invoke(new UpdateMailboxesFetchingCallback(UpdateMailboxesFetching),
+						new object[] { progressValue });
+				}
+				else
+				{
+					// Visible
+					progressBarGatheringMailboxes.Visible = true;
+					// Visible
+					label1.Visible = true;
+					// <=
+					r = progressValue <= 0;
+					if (!r)
+					{
+						// Value
+						progressBarGatheringMailboxes.Value = progressValue;
+					}
+
+					// Try-Catch
+					try
+					{
+						// ==
+						r = progressValue == 0;
+						if (r)
+						{
+							// Visible
+							label1.Visible = true;
+							// Text
+							label1.Text =
+								StringTable.Get(12499);
+							// Enabled
+							button1.Enabled = false;
+							// Rows
+							dataGridView1.Rows.Clear();
+							// Clear
+							arayaccnamesforIBMnotes4564.Clear();
+							// Items
+							contextMenuStrip1.Items.Clear();
+							// ==
+							r = iSelectedIndex == 22;
+							if (r)
+							{
+								// HeaderText
+								dataGridView1.Columns[1].HeaderText =
+									StringTable.Get(12554);
+							}
+							else
+							{
+								// ==
+								r = iSelectedIndex == 23 || iSelectedIndex == 24;
+								if (r)
+								{
+									// HeaderText
+									dataGridView1.Columns[1].HeaderText =
+										StringTable.Get(11144);
+								}
+							}
+						}
+						else
+						{
+							// ==
+							r = progressValue == 1;
+							if (r)
+							{
+								// strAccountsAvailable
+								var accountsSelected = new List<string>();
+								// strNames
+								var userNames = new List<string>();
+								// Length
+								r = addressBookEntries.Length < 100;
+								if (!r)
+								{
+									// window
+									var searchWindow = new SearchMails(
+										addressBookEntries,
+										iSelectedIndex);
+									// Try-Catch
+									try
+									{
+										// strMessageBoxCaption
+										searchWindow.strMessageBoxCaption =
+											strMessageBoxCaption;
+										// iListViewSelectedIndex
+										searchWindow.iListViewSelectedIndex =
+											iSelectedIndex;
+									}
+									catch
+									{
+									}
+
+									// Show
+									searchWindow.ShowDialog();
+									// ==
+									r = searchWindow.iButtonPressed == 2;
+									if (r)
+									{
+										userNames = searchWindow.strUserName;
+										accountsSelected = searchWindow.strAccountsSelected;
+										for (var i = 0; i < userNames.Count; i++)
+										{
+											try
+											{
+												var entry = userNames[i] + StringTable.Get(12587) +
+												            accountsSelected[i] + StringTable.Get(12592);
+												arayaccnamesforIBMnotes4564.Add(entry);
+											}
+											catch
+											{
+											}
+										}
+									}
+								}
+
+								// Count
+								r = arayaccnamesforIBMnotes4564.Count == 0;
+								if (r)
+								{
+									for (var i = 0; i < addressBookEntries.Length; i++)
+									{
+										try
+										{
+											var address = ((Aspose.Email.MailAddress)addressBookEntries[i].EmailAddresses[0]).Address;
+											var addressParts = address.Split(new char[] { ',' });
+											var entry = addressBookEntries[i].DisplayName + StringTable.Get(12587) +
+											            addressParts[0] + StringTable.Get(12592);
+											arayaccnamesforIBMnotes4564.Add(entry);
+										}
+										catch
+										{
+										}
+									}
+								}
+
+								// Remove
+								tabControl1.TabPages.Remove(tabPage2);
+								// Insert
+								tabControl1.TabPages.Insert(1, tabPage2);
+								// Visible
+								label1.Visible = false;
+								// Text
+								label1.Text = "";
+								// Visible
+								progressBarGatheringMailboxes.Visible = false;
+								// SelectedIndex
+								tabControl1.SelectedIndex = 1;
+								// Enabled
+								button1.Enabled = true;
+
+								for (var i = 0; i < mailFileNames.Count; i++)
+								{
+									try
+									{
+										dataGridView1.Rows.Add();
+										dataGridView1.Rows[i].Cells[0].Value = mailFileNames[i];
+										dataGridView1.Rows[i].Cells[1].Value = StringTable.Get(4184);
+										dataGridView1.Rows[i].Cells[2].Value = StringTable.Get(11196);
+									}
+									catch
+									{
+									}
+								}
+
+								// contextMenuItem
+								ToolStripMenuItem contextMenuItem = null;
+								for (var i = 0; i < arayaccnamesforIBMnotes4564.Count; i++)
+								{
+									try
+									{
+										contextMenuItem = (ToolStripMenuItem)contextMenuStrip1.Items.Add(arayaccnamesforIBMnotes4564[i]);
+										contextMenuItem.Click += new EventHandler(ContextMenuItem_Click);
+									}
+									catch
+									{
+									}
+								}
+
+								for (var rowIndex = 0; rowIndex < mailFileNames.Count; rowIndex++)
+								{
+									try
+									{
+										var mailFile = mailFileNames[rowIndex];
+										for (var entryIndex = 0; entryIndex < arayaccnamesforIBMnotes4564.Count; entryIndex++)
+										{
+											try
+											{
+												var entry = arayaccnamesforIBMnotes4564[entryIndex];
+												if (entry.Contains(mailFile))
+												{
+													dataGridView1.Rows[rowIndex].Cells[1].Value = entry;
+												}
+												else if (entry.IndexOf(mailFile, 0, StringComparison.OrdinalIgnoreCase) != -1)
+												{
+													dataGridView1.Rows[rowIndex].Cells[1].Value = entry;
+												}
+												else
+												{
+													var cutIndex = mailFile.IndexOf('@');
+													if (cutIndex == -1)
+													{
+														cutIndex = mailFile.IndexOf('.');
+													}
+
+													if (cutIndex != -1)
+													{
+														mailFile = mailFile.Substring(0, cutIndex);
+														if (entry.Contains(mailFile))
+														{
+															dataGridView1.Rows[rowIndex].Cells[1].Value = entry;
+														}
+														else if (entry.IndexOf(mailFile, 0, StringComparison.OrdinalIgnoreCase) != -1)
+														{
+															dataGridView1.Rows[rowIndex].Cells[1].Value = entry;
+														}
+													}
+												}
+											}
+											catch
+											{
+											}
+										}
+									}
+									catch
+									{
+									}
+								}
+							}
+							else
+							{
+								// ==
+								r = progressValue == -1;
+								if (r)
+								{
+									// Visible
+									label1.Visible = true;
+									// Text
+									label1.Text =
+										StringTable.Get(12595);
+								}
+							}
+						}
+					}
+					catch (Exception)
+					{
+					}
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		private void UpdateGenericProgress(int progressValue)
+		{
+			// Try-Catch
+			try
+			{
+				// InvokeRequired
+				var r = mainPanel.InvokeRequired;
+				if (r)
+				{
+					// Invoke
+					Invoke(new UpdateGenericProgressCallback(UpdateGenericProgress),
+						new object[] { progressValue });
+				}
+				else
+				{
+					// Visible
+					progressBarGatheringMailboxes.Visible = true;
+					// Visible
+					label1.Visible = true;
+					// Visible
+					labCopyingFolder.Visible = false;
+					// <=
+					r = progressValue <= 0;
+					if (!r)
+					{
+						// Value
+						progressBarGatheringMailboxes.Value = progressValue;
+					}
+				}
+			}
+			catch
+			{
+			}
+
+			// Try-Catch
+			try
+			{
+				// InvokeRequired
+				var r = !label1.InvokeRequired;
+				if (r)
+				{
+					// Invoke
+					Invoke(new UpdateGenericProgressCallback(UpdateGenericProgress),
+						new object[] { progressValue });
+				}
+				else
+				{
+					// ==
+					r = progressValue == -1;
+					if (r)
+					{
+						// Visible
+						label1.Visible = true;
+						// Text
+						label1.Text =
+							StringTable.Get(12684);
+					}
+					else
+					{
+						// ==
+						r = progressValue == 0;
+						if (r)
+						{
+							// Visible
+							label1.Visible = true;
+							// Text
+							label1.Text =
+								StringTable.Get(12743);
+						}
+						else
+						{
+							// ==
+							r = progressValue == 1;
+							if (r)
+							{
+								// Visible
+								label1.Visible = true;
+								// t
+								var text = string.Empty;
+								// t
+								text = text +
+								       strCurrentMailbox + StringTable.Get(12792) + StringTable.Get(12799);
+								// Text
+								label1.Text = text;
+							}
+							else
+							{
+								// ==
+								r = progressValue == -2;
+								if (!r)
+								{
+									// Visible
+									label1.Visible = true;
+									// t
+									var text = string.Empty;
+									// t
+									text = string.Concat(text, strCurrentMailbox, StringTable.Get(12792),
+										progressValue.ToString(), StringTable.Get(12840));
+									// Text
+									label1.Text = text;
+								}
+							}
+						}
+					}
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		private void UpdateFetchingProgress(int progressValue)
+		{
+			// Try-Catch
+			try
+			{
+				// InvokeRequired
+				var r = !mainPanel.InvokeRequired;
+				if (r)
+				{
+					// ==
+					r = progressValue == -1;
+					if (r)
+					{
+						// Visible
+						label1.Visible = true;
+						// Text
+						label1.Text =
+							StringTable.Get(12879);
+						// Visible
+						progressBarGatheringMailboxes.Visible = false;
+					}
+					else
+					{
+						// ==
+						r = progressValue == -2;
+						if (r)
+						{
+							// Visible
+							label1.Visible = true;
+							// Text
+							label1.Text =
+								StringTable.Get(12958);
+							// Visible
+							progressBarGatheringMailboxes.Visible = false;
+						}
+						else
+						{
+							// Visible
+							progressBarGatheringMailboxes.Visible = true;
+							// Visible
+							label1.Visible = true;
+							// <=
+							r = progressValue <= 0;
+							if (!r)
+							{
+								// Value
+								progressBarGatheringMailboxes.Value = progressValue;
+							}
+						}
+					}
+				}
+				else
+				{
+					// Invoke
+					Invoke(new UpdateFetchingProgressCallback(UpdateFetchingProgress),
+						new object[] { progressValue });
+				}
+			}
+			catch
+			{
+			}
+
+			// Try-Catch
+			try
+			{
+				// InvokeRequired
+				var r = !label1.InvokeRequired;
+				if (r)
+				{
+					// ==
+					r = progressValue == -1;
+					if (r)
+					{
+						// Visible
+						label1.Visible = true;
+						// Text
+						label1.Text =
+							StringTable.Get(12879);
+						// Visible
+						progressBarGatheringMailboxes.Visible = false;
+					}
+					else
+					{
+						// ==
+						r = progressValue == -2;
+						if (r)
+						{
+							// Visible
+							label1.Visible = true;
+							// Text
+							label1.Text =
+								StringTable.Get(12958);
+							// Visible
+							progressBarGatheringMailboxes.Visible = false;
+						}
+						else
+						{
+							// ==
+							r = progressValue == 0;
+							if (r)
+							{
+								// Visible
+								label1.Visible = true;
+								// Text
+								label1.Text =
+									StringTable.Get(12743);
+							}
+							else
+							{
+								// ==
+								r = progressValue == 1;
+								if (r)
+								{
+									// Visible
+									label1.Visible = true;
+									// t
+									var text = string.Empty;
+									// t
+									text = text +
+									       StringTable.Get(13033) + StringTable.Get(13080);
+									// Text
+									label1.Text = text;
+								}
+								else
+								{
+									// >
+									r = progressValue > 1;
+									if (r)
+									{
+										// Visible
+										label1.Visible = true;
+										// t
+										var text = string.Empty;
+										// t
+										text = text +
+										       StringTable.Get(13101) + progressValue.ToString() + StringTable.Get(13150);
+										// Text
+										label1.Text = text;
+									}
+								}
+							}
+						}
+					}
+				}
+				else
+				{
+					// Invoke
+					Invoke(new UpdateFetchingProgressCallback(UpdateFetchingProgress),
+						new object[] { progressValue });
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		private void LoadLicense()
+		{
+			// Try-Catch
+			try
+			{
+				// cEncoded
+				var encodedLicense =
+					StringTable.Get(13169);
+				// decodedBytes
+				var decodedBytes = Convert.FromBase64String(encodedLicense);
+				// cDecoded
+				var decodedLicense = System.Text.Encoding.UTF8.GetString(decodedBytes);
+				// bytes
+				var licenseBytes = System.Text.Encoding.UTF8.GetBytes(decodedLicense);
+				// stream
+				var licenseStream =
+					new MemoryStream(licenseBytes);
+
+				// license
+				var license =
+					new Aspose.Email.License();
+				// SetLicense
+				license.SetLicense(licenseStream);
+			}
+			catch
+			{
+			}
+
+			// Try-Catch
+			try
+			{
+				// Mime
+				MailBee.Global.LicenseKey =
+					StringTable.Get(15779);
+			}
+			catch
+			{
+			}
+		}
+
+		private void UpdateServerFolder(string path)
+		{
+			// Try-Catch
+			try
+			{
+				// InvokeRequired
+				var r = !mainPanel.InvokeRequired;
+				if (r)
+				{
+					// Text
+					txtFolderPath.Text = path;
+				}
+				else
+				{
+					// Invoke
+					Invoke(new UpdateServerFolderCallback(UpdateServerFolder),
+						new object[] { path });
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		private void HideFetchingProgressBar()
+		{
+			// Try-Catch
+			try
+			{
+				// InvokeRequired
+				var r = mainPanel.InvokeRequired;
+				if (r)
+				{
+					// Invoke
+					Invoke(new HideFetchingProgressBarCallback(HideFetchingProgressBar));
+				}
+				else
+				{
+					lotusSession = null;
+					// Text
+					txtFolderPath.Text = string.Empty;
+					// Enabled
+					button3.Enabled = true;
+					// Visible
+					progressBarGatheringMailboxes.Visible = false;
+					// Visible
+					label1.Visible = false;
+					// Visible
+					labCopyingFolder.Visible = false;
+					// Text
+					button3.Text = StringTable.Get(9628);
+					// Text
+					button2.Text = StringTable.Get(4367);
+					bExportRunning = false;
+					bStopRequested = false;
+					// Enabled
+					button10.Enabled = true;
+					// ==
+					r =
+						!checkBox4.Checked &&
+						!checkBox5.Checked;
+					if (!r)
+					{
+						// Enabled
+						textBox1.Enabled = true;
+						// Enabled
+						checkBox4.Enabled = true;
+						// Enabled
+						checkBox5.Enabled = true;
+						// Enabled
+						txtFolderPath.Enabled = true;
+						// Enabled
+						button11.Enabled = true;
+						return;
+					}
+
+					// ==
+					r =
+						iSelectedIndex != 0 &&
+						iSelectedIndex != 4 &&
+						iSelectedIndex != 16 &&
+						iSelectedIndex != 13;
+					if (!r)
+					{
+						// Visible
+						pictureBox22.Visible = false;
+						// Visible
+						pictureBox4.Visible = false;
+						pictureBox6.Visible = false;
+					}
+					else
+					{
+						// Visible
+						pictureBox22.Visible = true;
+						// ==
+						r = checkBoxAdvancedOptions.Checked;
+						if (!r) pictureBox4.Visible = true;
+						pictureBox6.Visible = true;
+						// Enabled
+						pictureBox22.Enabled = true;
+					}
+
+					// ==
+					r =
+						iSelectedIndex != 18 &&
+						iSelectedIndex != 19 &&
+						iSelectedIndex != 20 &&
+						iSelectedIndex != 21 &&
+						iSelectedIndex != 22 &&
+						iSelectedIndex != 23 &&
+						iSelectedIndex != 24 &&
+						iSelectedIndex != 25 &&
+						iSelectedIndex != 26 &&
+						iSelectedIndex != 27 &&
+						iSelectedIndex != 28;
+					if (!r)
+					{
+						// Client
+						Client = null;
+						// strIBMLotusNotesPath
+						strIBMLotusNotesPath =
+							StringTable.Get(2977);
+						// Visible
+						pictureBox22.Visible = false;
+						// Visible
+						pictureBox6.Visible = false;
+						// Visible
+						pictureBox18.Visible = false;
+						// Visible
+						pictureBox13.Visible = false;
+						// Visible
+						txtFolderPath.Visible = false;
+						// Visible
+						button11.Visible = false;
+						// Visible
+						label16.Visible = true;
+						// Visible
+						label11.Visible = true;
+						// Visible
+						label14.Visible = true;
+						// Visible
+						label8.Visible = true;
+						// Enabled
+						label11.Enabled = true;
+						// Enabled
+						label8.Enabled = true;
+						// Enabled
+						label13.Enabled = true;
+						// Enabled
+						label15.Enabled = true;
+						// Visible
+						pictureBox4.Visible = false;
+					}
+					else
+					{
+						// ==
+						r = iSelectedIndex == 0;
+						if (r)
+						{
+							// Visible
+							pictureBox2.Visible = true;
+						}
+						else
+						{
+							// Visible
+							pictureBox2.Visible = false;
+						}
+					}
+
+					// Enabled
+					textBox1.Enabled = true;
+					// Enabled
+					checkBox4.Enabled = true;
+					// Enabled
+					checkBox5.Enabled = true;
+					// Enabled
+					txtFolderPath.Enabled = true;
+					// Enabled
+					button11.Enabled = true;
+					// Text
+					txtFolderPath.Text = "";
+					bFetchingMailboxes = false;
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		private void ContextMenuItem_Click(object sender,
+			EventArgs e)
+		{
+			// ==
+			var r = sender is ToolStripItem;
+			if (r)
+			{
+				// tssi
+				var menuItem = (ToolStripItem)sender;
+				// ==
+				r = menuItem.Text == StringTable.Get(15858);
+				if (r)
+				{
+					// Rows
+					dataGridView1.Rows[(int)contextMenuStrip1.Tag].Cells[1].Value = "";
+				}
+				else
+					// Value
+					dataGridView1.Rows[(int)contextMenuStrip1.Tag].Cells[1].Value =
+						menuItem.Text;
+			}
+		}
+	}
+}

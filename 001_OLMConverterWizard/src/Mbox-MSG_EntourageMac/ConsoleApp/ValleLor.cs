@@ -1,0 +1,632 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using Aspose.Email.Mapi;
+using StringProtection;
+
+namespace OLMConverterWizard
+{
+    public partial class MainWindow : Form
+    {
+        private bool SetDefaultExportSettings()
+        {
+            try
+            {
+                bool chkExportType3Checked;
+                chkExportType3Checked = chkExportType1.Checked;
+                if (!chkExportType3Checked)
+                {
+                    chkExportType1.Checked = true;
+                    cmbSaveFormat.SelectedIndex = 0;
+                    cmbSaveFormat.Visible = true;
+                    cmbSaveFormat.Enabled = true;
+                    cmbFileNaming.Visible = true;
+                    cmbFileNaming.Enabled = true;
+                    lblFileNaming.Visible = true;
+                    grpAdvancedOptions.Visible = false;
+                }
+                lblSaveOption.Visible = true;
+                cmbSaveOption.Visible = true;
+                chkExportSubFolder.Visible = true;
+                cmbSaveOption.SelectedIndex = 0;
+                iFileNamingOption = 0;
+                cmbFileNaming.SelectedIndex = 0;
+                cmbSaveFormat.SelectedIndex = 0;
+                iSelectedFormat = 0;
+                cmbFileNaming.Visible = false;
+                lblFileNaming.Visible = false;
+                txtDestinationPath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                saveFileDialog.InitialDirectory = txtDestinationPath.Text;
+                strSelectedFormat =
+                    StringTable.Get(3291);
+                DateTime dtCurrent = DateTime.Now;
+                string strDate = dtCurrent.ToString(StringTable.Get(2935));
+                chkExportType3Checked = !blCache;
+                if (!chkExportType3Checked)
+                {
+                    string strFileName = String.Empty;
+                    int iFindBackSlash = srcMboxFiles[0].ToString().LastIndexOf('\\');
+                    chkExportType3Checked = iFindBackSlash == -1;
+                    if (!chkExportType3Checked)
+                    {
+                        strFileName = srcMboxFiles[0].ToString().Substring(iFindBackSlash + 1);
+                        string suggestedFileName =
+                            strDate + StringTable.Get(11366) + strFileName;
+                        saveFileDialog.FileName = suggestedFileName;
+                        txtDestinationPath.Text = txtDestinationPath.Text +
+                                                  StringTable.Get(3015) + suggestedFileName +
+                                                  StringTable.Get(11369);
+                    }
+                }
+                else
+                {
+                    string suggestedFileName = strDate;
+                    saveFileDialog.FileName = suggestedFileName;
+                    txtDestinationPath.Text = txtDestinationPath.Text +
+                                              StringTable.Get(3015) + suggestedFileName +
+                                              StringTable.Get(11369);
+                }
+                chkExportType3Checked = !blExtraFormats || blAllFormats;
+                if (!chkExportType3Checked)
+                {
+                    cmbSaveFormat.Items.RemoveAt(22);
+                    cmbSaveFormat.Items.RemoveAt(22);
+                    cmbSaveFormat.Items.RemoveAt(22);
+                    cmbSaveFormat.Items.RemoveAt(22);
+                    cmbSaveFormat.Items.RemoveAt(22);
+                    cmbSaveFormat.Items.RemoveAt(22);
+                    cmbSaveFormat.Items.RemoveAt(22);
+                }
+                else
+                {
+                    chkExportType3Checked = blExtraFormats;
+                    if (!chkExportType3Checked)
+                    {
+                        cmbSaveFormat.Items.RemoveAt(14);
+                        cmbSaveFormat.Items.RemoveAt(14);
+                        cmbSaveFormat.Items.RemoveAt(14);
+                        cmbSaveFormat.Items.RemoveAt(14);
+                        cmbSaveFormat.Items.RemoveAt(14);
+                        cmbSaveFormat.Items.RemoveAt(14);
+                        cmbSaveFormat.Items.RemoveAt(14);
+                        cmbSaveFormat.Items.RemoveAt(14);
+                        cmbSaveFormat.Items.RemoveAt(14);
+                        cmbSaveFormat.Items.RemoveAt(14);
+                        cmbSaveFormat.Items.RemoveAt(14);
+                        cmbSaveFormat.Items.RemoveAt(14);
+                        cmbSaveFormat.Items.RemoveAt(14);
+                        cmbSaveFormat.Items.RemoveAt(14);
+                        cmbSaveFormat.Items.RemoveAt(14);
+                    }
+                }
+                chkExportType3Checked = !blCache;
+                if (!chkExportType3Checked)
+                {
+                    chkExportSubFolder.Enabled = false;
+                    chkExportSubFolder.Checked = false;
+                }
+                else
+                {
+                    chkExportType3Checked = srcMboxFiles.Count <= 1;
+                    if (!chkExportType3Checked)
+                    {
+                        chkExportSubFolder.Enabled = true;
+                        chkExportSubFolder.Checked = true;
+                    }
+                    else
+                    {
+                        chkExportSubFolder.Enabled = false;
+                        chkExportSubFolder.Checked = true;
+                    }
+                }
+            }
+            catch
+            {
+            }
+            return true;
+        }
+        private string GetFileNameByNamingOption(MapiMessage mapiMessage, Aspose.Email.MailMessage mailMessage,
+            int iFileNumbering)
+        {
+            string strNumbering = string.Empty;
+            string strClassName = string.Empty;
+            string strEmailFrom = string.Empty;
+            string strEmail_day = string.Empty;
+            string strEmail_month = string.Empty;
+            string strEmail_year = string.Empty;
+            string strEmail_hour = string.Empty;
+            string strEmail_minute = string.Empty;
+            string strEmail_second = string.Empty;
+            bool chkExportType3Checked;
+            try
+            {
+                chkExportType3Checked = mailMessage.Subject.ToString().Length <= 0;
+                if (!chkExportType3Checked)
+                {
+                    strClassName = mailMessage.Subject.ToString();
+                    strClassName = strClassName.Trim();
+                    strClassName = strClassName.Replace(':', '_');
+                    strClassName = strClassName.Replace('*', '_');
+                    strClassName = strClassName.Replace('?', '_');
+                    strClassName = strClassName.Replace('>', '_');
+                    strClassName = strClassName.Replace('<', '_');
+                    strClassName = strClassName.Replace('|', '_');
+                    strClassName = strClassName.Replace('"', '_');
+                    strClassName = strClassName.Replace('\\', '_');
+                    strClassName = strClassName.Replace('/', '_');
+                    strClassName = strClassName.Replace('\t', '_');
+                    strClassName = strClassName.Replace('\n', '_');
+                }
+            }
+            catch
+            {
+            }
+            try
+            {
+                chkExportType3Checked = mailMessage.From.ToString().Length <= 0;
+                if (!chkExportType3Checked)
+                {
+                    strEmailFrom = (mailMessage.From).ToString();
+                    strEmailFrom = strEmailFrom.Trim();
+                    strEmailFrom = strEmailFrom.Replace(':', '_');
+                    strEmailFrom = strEmailFrom.Replace('*', '_');
+                    strEmailFrom = strEmailFrom.Replace('?', '_');
+                    strEmailFrom = strEmailFrom.Replace('>', '_');
+                    strEmailFrom = strEmailFrom.Replace('<', '_');
+                    strEmailFrom = strEmailFrom.Replace('|', '_');
+                    strEmailFrom = strEmailFrom.Replace('"', '_');
+                    strEmailFrom = strEmailFrom.Replace('\\', '_');
+                    strEmailFrom = strEmailFrom.Replace('/', '_');
+                    strEmailFrom = strEmailFrom.Replace('\t', '_');
+                    strEmailFrom = strEmailFrom.Replace('\n', '_');
+                }
+            }
+            catch
+            {
+            }
+            try
+            {
+                strEmail_day = mapiMessage.DeliveryTime.Day.ToString();
+                strEmail_month = mapiMessage.DeliveryTime.Month.ToString();
+                strEmail_year = mapiMessage.DeliveryTime.Year.ToString();
+                strEmail_hour = mapiMessage.DeliveryTime.Hour.ToString();
+                strEmail_minute = mapiMessage.DeliveryTime.Minute.ToString();
+                strEmail_second = mapiMessage.DeliveryTime.Second.ToString();
+            }
+            catch
+            {
+                strEmail_day = mailMessage.Date.Day.ToString();
+                strEmail_month = mailMessage.Date.Month.ToString();
+                strEmail_year = mailMessage.Date.Year.ToString();
+                strEmail_hour = mailMessage.Date.Hour.ToString();
+                strEmail_minute = mailMessage.Date.Minute.ToString();
+                strEmail_second = mailMessage.Date.Second.ToString();
+            }
+            chkExportType3Checked = !(iFileNamingOption == 0);
+            if (!chkExportType3Checked)
+            {
+                strNumbering = strClassName + StringTable.Get(11366) +
+                               strEmail_day + StringTable.Get(17313) +
+                               strEmail_month + StringTable.Get(17313) +
+                               strEmail_year;
+            }
+            else
+            {
+                chkExportType3Checked = !(iFileNamingOption == 1);
+                if (!chkExportType3Checked)
+                {
+                    strNumbering = strEmailFrom + StringTable.Get(11366) +
+                                   strClassName + StringTable.Get(11366) +
+                                   strEmail_year + StringTable.Get(17313) +
+                                   strEmail_month + StringTable.Get(17313) +
+                                   strEmail_day;
+                }
+                else
+                {
+                    chkExportType3Checked = !(iFileNamingOption == 2);
+                    if (!chkExportType3Checked)
+                    {
+                        strNumbering = strEmailFrom + StringTable.Get(11366) +
+                                       strClassName + StringTable.Get(11366) +
+                                       strEmail_day + StringTable.Get(17313) +
+                                       strEmail_month + StringTable.Get(17313) +
+                                       strEmail_year;
+                    }
+                    else
+                    {
+                        chkExportType3Checked = !(iFileNamingOption == 3);
+                        if (!chkExportType3Checked)
+                        {
+                            strNumbering = strEmail_day + StringTable.Get(17313) +
+                                           strEmail_month + StringTable.Get(17313) +
+                                           strEmail_year + StringTable.Get(11366) +
+                                           strEmailFrom + StringTable.Get(11366) +
+                                           strClassName;
+                        }
+                        else
+                        {
+                            chkExportType3Checked = !(iFileNamingOption == 4);
+                            if (!chkExportType3Checked)
+                            {
+                                strNumbering = strEmail_year + StringTable.Get(17313) +
+                                               strEmail_month + StringTable.Get(17313) +
+                                               strEmail_day + StringTable.Get(17316) +
+                                               strEmail_hour + StringTable.Get(11366) +
+                                               strEmail_minute + StringTable.Get(11366) +
+                                               strEmail_second + StringTable.Get(11366) +
+                                               strEmailFrom + StringTable.Get(11366) +
+                                               strClassName;
+                            }
+                            else
+                            {
+                                chkExportType3Checked = !(iFileNamingOption == 5);
+                                if (!chkExportType3Checked)
+                                {
+                                    strNumbering = strEmail_year + StringTable.Get(17313) +
+                                                   strEmail_month + StringTable.Get(17313) +
+                                                   strEmail_day + StringTable.Get(17313) +
+                                                   strEmail_hour + strEmail_minute;
+                                }
+                                else
+                                {
+                                    chkExportType3Checked = !(iFileNamingOption == 6);
+                                    if (!chkExportType3Checked)
+                                    {
+                                        strNumbering = strEmailFrom + StringTable.Get(11366) +
+                                                       strEmail_year + StringTable.Get(17313) +
+                                                       strEmail_month + StringTable.Get(17313) +
+                                                       strEmail_day + StringTable.Get(17313) +
+                                                       strEmail_hour + strEmail_minute;
+                                    }
+                                    else
+                                    {
+                                        chkExportType3Checked = !(iFileNamingOption == 7);
+                                        if (!chkExportType3Checked)
+                                        {
+                                            strNumbering = strEmail_month + StringTable.Get(17313) +
+                                                           strEmail_day + StringTable.Get(17313) +
+                                                           strEmail_year + StringTable.Get(11366) +
+                                                           strClassName + StringTable.Get(11366) +
+                                                           strEmailFrom;
+                                        }
+                                        else
+                                        {
+                                            chkExportType3Checked = !(iFileNamingOption == 8);
+                                            if (!chkExportType3Checked)
+                                            {
+                                                strNumbering = strEmail_year + StringTable.Get(17313) +
+                                                               strEmail_month + StringTable.Get(17313) +
+                                                               strEmail_day + StringTable.Get(11366) +
+                                                               strEmailFrom + StringTable.Get(11366) +
+                                                               strClassName;
+                                            }
+                                            else
+                                            {
+                                                chkExportType3Checked = !(iFileNamingOption == 9);
+                                                if (!chkExportType3Checked)
+                                                {
+                                                    strNumbering = iFileNumbering.ToString();
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            return strNumbering;
+        }
+        private void ExportToTarGz()
+        {
+            try
+            {
+                bool chkExportType3Checked;
+                int i = 0;
+                while (i < srcMboxFiles.Count)
+                {
+                    chkExportType3Checked = !blFullSubFolder;
+                    if (!chkExportType3Checked)
+                    {
+                        break;
+                    }
+                    string strFileName = string.Empty;
+                    chkExportType3Checked = !blCache;
+                    if (!chkExportType3Checked)
+                    {
+                        int iFindBackSlash = (strSourceDirectory).ToString().LastIndexOf('\\');
+                        chkExportType3Checked = iFindBackSlash == -1;
+                        if (!chkExportType3Checked)
+                        {
+                            strFileName = (strSourceDirectory).ToString().Substring(iFindBackSlash + 1);
+                            strMBoxURLFilename = strFileName;
+                        }
+                    }
+                    else
+                    {
+                        int iFindBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                        chkExportType3Checked = iFindBackSlash == -1;
+                        if (!chkExportType3Checked)
+                        {
+                            strFileName = srcMboxFiles[i].ToString().Substring(iFindBackSlash + 1);
+                            strMBoxURLFilename = strFileName;
+                        }
+                    }
+                    string strDestinationDir = txtDestinationPath.Text +
+                                               StringTable.Get(3015) + strFileName;
+                    chkExportType3Checked = Directory.Exists(strDestinationDir);
+                    if (!chkExportType3Checked)
+                    {
+                        try
+                        {
+                            DirectoryInfo di = Directory.CreateDirectory(strDestinationDir);
+                        }
+                        catch
+                        {
+                        }
+                    }
+                    ReadFolderStructure(9, null, strDestinationDir,
+                        srcMboxFiles[i].ToString(), "", null, null);
+                    chkExportType3Checked = !blCache || i != srcMboxFiles.Count - 1;
+                    if (!chkExportType3Checked)
+                    {
+                        try
+                        {
+                            ShowTarProgress(-1);
+                            Chilkat.Tar tar = new Chilkat.Tar();
+                            bool bIsUnlocked = tar.UnlockComponent(StringTable.Get(19203));
+                            chkExportType3Checked = !bIsUnlocked;
+                            if (!chkExportType3Checked)
+                            {
+                                tar.WriteFormat = StringTable.Get(19258);
+                                bIsUnlocked = tar.AddDirRoot(strDestinationDir);
+                                chkExportType3Checked = !bIsUnlocked;
+                                if (!chkExportType3Checked)
+                                {
+                                    int iFindDotName = strFileName.LastIndexOf('.');
+                                    chkExportType3Checked = iFindDotName == -1;
+                                    if (!chkExportType3Checked)
+                                        strFileName = strFileName.Remove(iFindDotName,
+                                            strFileName.Length - iFindDotName);
+                                    iTrackFileMove = 0;
+                                    string strDestinationTarGZFile = txtDestinationPath.Text +
+                                                                     StringTable.Get(3015) + strFileName +
+                                                                     StringTable.Get(3018);
+                                    bIsUnlocked = tar.WriteTarGz(strDestinationTarGZFile);
+                                    chkExportType3Checked = !bIsUnlocked;
+                                    if (!chkExportType3Checked)
+                                    {
+                                        ShowTarProgress(-2);
+                                        Directory.Delete(strDestinationDir, true);
+                                    }
+                                }
+                            }
+                        }
+                        catch
+                        {
+                        }
+                    }
+                    else
+                    {
+                        chkExportType3Checked = blCache;
+                        if (!chkExportType3Checked)
+                        {
+                            try
+                            {
+                                ShowTarProgress(-1);
+                                Chilkat.Tar tar = new Chilkat.Tar();
+                                bool bIsUnlocked = tar.UnlockComponent(StringTable.Get(19203));
+                                chkExportType3Checked = !bIsUnlocked;
+                                if (!chkExportType3Checked)
+                                {
+                                    tar.WriteFormat = StringTable.Get(19258);
+                                    bIsUnlocked = tar.AddDirRoot(strDestinationDir);
+                                    chkExportType3Checked = !bIsUnlocked;
+                                    if (!chkExportType3Checked)
+                                    {
+                                        int iFindDotName = strFileName.LastIndexOf('.');
+                                        chkExportType3Checked = iFindDotName == -1;
+                                        if (!chkExportType3Checked)
+                                            strFileName = strFileName.Remove(iFindDotName,
+                                                strFileName.Length - iFindDotName);
+                                        iTrackFileMove = 0;
+                                        string strDestinationTarGZFile = txtDestinationPath.Text +
+                                                                         StringTable.Get(3015) + strFileName +
+                                                                         StringTable.Get(3018);
+                                        bIsUnlocked = tar.WriteTarGz(strDestinationTarGZFile);
+                                        chkExportType3Checked = !bIsUnlocked;
+                                        if (!chkExportType3Checked)
+                                        {
+                                            ShowTarProgress(-2);
+                                            Directory.Delete(strDestinationDir, true);
+                                        }
+                                    }
+                                }
+                            }
+                            catch
+                            {
+                            }
+                        }
+                    }
+                    i++;
+                }
+                chkExportType3Checked = !blFullSubFolder;
+                string strLine3;
+                if (!chkExportType3Checked)
+                    strLine3 = StringTable.Get(19265);
+                else
+                    strLine3 = StringTable.Get(19304);
+                strLine3 += String.Concat(StringTable.Get(19373), txtDestinationPath.Text.Trim());
+                string strExportLocation = txtDestinationPath.Text;
+                RestoreControls();
+                DialogResult result = TopMostMessageBox.Show(strLine3, strMessageTitle);
+                chkExportType3Checked = !bOpenOutputFileLocationWindow;
+                if (!chkExportType3Checked)
+                {
+                    strLine3 = StringTable.Get(19440);
+                    DialogResult result1 = TopMostMessageBox.Show(strLine3, strMessageTitle);
+                }
+                chkExportType3Checked = !Directory.Exists(strExportLocation);
+                if (!chkExportType3Checked)
+                    Process.Start(StringTable.Get(19666),
+                        strExportLocation);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+        private void ExportToNsf()
+        {
+            try
+            {
+                string strTarGZ2 = string.Empty;
+                string clsName = string.Empty;
+                string strNotesExe = string.Empty;
+                string strLine3;
+                int iReadInformation;
+                string strFileName;
+                int iFindSlashName;
+                string strNSFFileToImport;
+                string strLink;
+                Domino.NotesDatabase noteDataBaseNeedToModify;
+                string strLine31, strLine32, strExportLocation;
+                bool chkExportType3Checked;
+                string[] s155;
+                try
+                {
+                    ShowNsfProgress(-1);
+                    objNotesSession = new Domino.NotesSession();
+                    objNotesSession.Initialize("");
+                    strNotesExe = objNotesSession.NotesVersion;
+                    strNotesExe = strNotesExe.Replace(StringTable.Get(19691), "");
+                    clsName = strNotesExe.Substring(0, 3);
+                    chkExportType3Checked = clsName.Length <= 0;
+                    if (!chkExportType3Checked)
+                    {
+                        clsName = clsName.Replace(StringTable.Get(19708), "");
+                        clsName = clsName.Replace(StringTable.Get(5200), "");
+                    }
+                }
+                catch
+                {
+                    s155 = new string[1];
+                    s155[0] = StringTable.Get(19711);
+                    strLine31 = string.Concat(s155);
+                    DialogResult result1 = TopMostMessageBox.Show(strLine31, strMessageTitle,
+                        MessageBoxButtons.OK);
+                    RestoreControls();
+                    return;
+                }
+                blNsfURL = true;
+                iReadInformation = 0;
+                while (iReadInformation < srcMboxFiles.Count)
+                {
+                    try
+                    {
+                        chkExportType3Checked = !blFullSubFolder;
+                        if (!chkExportType3Checked)
+                        {
+                            break;
+                        }
+                        strFileName = string.Empty;
+                        chkExportType3Checked = !blCache;
+                        if (!chkExportType3Checked)
+                        {
+                            iFindSlashName = strSourceDirectory.ToString().LastIndexOf('\\');
+                            chkExportType3Checked = iFindSlashName == -1;
+                            if (!chkExportType3Checked)
+                            {
+                                strFileName = strSourceDirectory.ToString().Substring(iFindSlashName + 1);
+                            }
+                        }
+                        else
+                        {
+                            iFindSlashName = srcMboxFiles[iReadInformation].ToString().LastIndexOf('\\');
+                            chkExportType3Checked = iFindSlashName == -1;
+                            if (!chkExportType3Checked)
+                            {
+                                strFileName = srcMboxFiles[iReadInformation].ToString().Substring(iFindSlashName + 1);
+                                strFileName = strFileName.Substring(0, strFileName.Length - 4);
+                            }
+                        }
+                        try
+                        {
+                            noteDataBaseNewtd2 = null;
+                            noteDatabase2 = null;
+                            strNSFFileToExport = txtDestinationPath.Text +
+                                StringTable.Get(3015) + strFileName +
+                                                 StringTable.Get(19859);
+                            strNSFFileToImport = txtDestinationPath.Text +
+                                                 StringTable.Get(3015) +
+                                                 strFileName + StringTable.Get(12200);
+                            strLink = StringTable.Get(19880) + clsName +
+                                      StringTable.Get(19889);
+                            noteDataBaseNeedToModify =
+                                objNotesSession.GetDatabase("", strLink,
+                                    true);
+                            noteDatabase2 =
+                                noteDataBaseNeedToModify.CreateFromTemplate("",
+                                    strNSFFileToImport, true, 0);
+                            noteDatabase2.GrantAccess(StringTable.Get(19898),
+                                Domino.ACLLEVEL.ACLLEVEL_READER);
+                            ReadFolderStructure(10, null, "",
+                                srcMboxFiles[iReadInformation].ToString(), "", null, null);
+                            noteDataBaseNewtd2 = null;
+                            noteDatabase2 = null;
+                            noteDataBaseNeedToModify = null;
+                        }
+                        catch
+                        {
+                            s155 = new string[1];
+                            s155[0] = StringTable.Get(19913);
+                            strLine31 = string.Concat(s155);
+                            TopMostMessageBox.Show(strLine31, strMessageTitle, MessageBoxButtons.OK);
+                            break;
+                        }
+                    }
+                    catch
+                    {
+                    }
+                    iReadInformation++;
+                }
+                try
+                {
+                    objNotesSession = null;
+                }
+                catch
+                {
+                }
+                chkExportType3Checked = !blFullSubFolder;
+                if (!chkExportType3Checked)
+                    strLine3 = StringTable.Get(19265);
+                else
+                    strLine3 = StringTable.Get(19304);
+                strLine32 = txtDestinationPath.Text.Trim();
+                strLine3 += String.Concat(StringTable.Get(19373), strLine32);
+                strExportLocation = txtDestinationPath.Text;
+                RestoreControls();
+                DialogResult result2 = TopMostMessageBox.Show(strLine3, strMessageTitle);
+                chkExportType3Checked = !bOpenOutputFileLocationWindow;
+                if (!chkExportType3Checked)
+                {
+                    strLine3 = StringTable.Get(19440);
+                    DialogResult result1 = TopMostMessageBox.Show(strLine3, strMessageTitle);
+                }
+                chkExportType3Checked = !Directory.Exists(strExportLocation);
+                if (!chkExportType3Checked)
+                {
+                    Process process =
+                        Process.Start(StringTable.Get(19666), strExportLocation);
+                }
+            }
+            catch (Exception ex)
+            {
+                DialogResult result = MessageBox.Show(ex.Message);
+                RestoreControls();
+            }
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using System;
+using System.Net;
+using System.Net.Security;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace OLMConverterWizard
+{
+	/// <summary>
+	/// Summary description for MainWindow.
+	/// </summary>
+	public partial class MainWindow : System.Windows.Forms.Form
+	{
+        private List<string> getCheckedFolders(TreeNodeCollection tnc)
+        {
+            var res = new List<string>();
+
+            if (tnc != null)
+            {
+                foreach (TreeNode tn in tnc)
+                {
+                    if (tn.Checked)
+                    {
+                        res.Add(tn.FullPath);
+                    }
+                    res.AddRange(getCheckedFolders(tn.Nodes));
+                }
+
+            }
+
+            return res;
+        }
+
+
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (c9ea98aa6203fa4380f7806688319ac2c != null)
+                {
+                    c9ea98aa6203fa4380f7806688319ac2c.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+
+        private void buttonConvert_Click(object sender, EventArgs e)
+        {
+        }
+
+        public static void BypassCertificateError()
+        {
+            RemoteCertificateValidationCallback serverCertificateValidationCallback = ServicePointManager.ServerCertificateValidationCallback;
+            if (cc8eb0790e82564a2c97d45624112a547 == null)
+            {
+                cc8eb0790e82564a2c97d45624112a547 = new RemoteCertificateValidationCallback(ValidateServerCertificate);
+            }
+            ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Delegate.Combine(serverCertificateValidationCallback, cc8eb0790e82564a2c97d45624112a547);
+        }
+        
+        private void button1_Click(object sender, EventArgs e)
+        {
+            bool ignoreMyDocs = IgnoreMyDocs();
+
+            PrepareConversion();
+
+            BypassCertificateError();
+        }
+	}
+}

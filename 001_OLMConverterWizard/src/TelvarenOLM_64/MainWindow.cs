@@ -1,0 +1,506 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+
+namespace OLMConverterWizard
+{
+    public partial class MainWindow : Form
+    {
+	private void btnNext_Click(object sender, EventArgs e)
+	{
+					if (currentStep == 2 && this.txtSourceDirectory.Text.Length == 0)
+					{
+						this.tabSelectBy.SelectedTab.Text = StringTable.Get(2453);
+						string message = StringTable.Get(2572);
+                                            MessageBoxButtons buttons = MessageBoxButtons.OK;
+                                            DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Warning);
+					}
+					else
+					{
+					if (currentStep == 3)
+					{
+						List<string> BoxList = GetCheckedNodes(this.tvwMailBox.Nodes);
+						if (BoxList.Count == 0)
+						{
+						string message = StringTable.Get(2647);
+                                                MessageBoxButtons buttons = MessageBoxButtons.OK;
+                                                DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Warning);
+
+							return;
+						}
+						srcMboxFiles.Clear();
+                                        listOfFolderIdNames.Clear();
+						this.strSourceDirectory = this.txtSourceDirectory.Text;
+						this.ListSelectedPath = BoxList;
+						if (!ManuallySelectFilesChecked)
+						{
+							for (int setdownload = 0; setdownload < ListSelectedPath.Count; setdownload++)
+							{
+								string SelectedPath = ListSelectedPath[setdownload];
+								bool pathExist = true, pathExistsAsFile = false;
+								while (pathExist)
+								{
+									if (File.Exists(SelectedPath))
+									{
+										pathExistsAsFile = true;
+										break;
+									}
+									else
+									{
+										int lastIndex = SelectedPath.LastIndexOf('\\');
+										if (lastIndex == -1)
+										{
+											pathExist = false;
+											break;
+										}
+										else
+											SelectedPath = SelectedPath.Substring(0, lastIndex);
+									}
+								}
+								if (pathExistsAsFile == true)
+								{
+									bool pathAlreadyExists = false;
+									for (int j = 0; j < srcMboxFiles.Count; j++)
+									{
+										if (SelectedPath == srcMboxFiles[j].ToString())
+										{
+											pathAlreadyExists = true;
+											break;
+										}
+									}
+									if (pathAlreadyExists == false)
+									{
+										int newid = srcMboxFiles.Add(SelectedPath);
+									}
+
+									try
+									{
+										string folderId = string.Empty;
+										int lastIndex = SelectedPath.LastIndexOf('\\');
+										if (lastIndex != -1)
+										{
+											folderId = SelectedPath.Substring(lastIndex + 1);
+											bool match = false;
+											for (int cnt = 0; cnt < listOfFolderIdNames.Count; cnt++)
+											{
+												try
+												{
+													if (folderId.IndexOf((string)listOfFolderIdNames[cnt], 0, folderId.Length, StringComparison.OrdinalIgnoreCase) == 0)
+													{
+														match = true;
+														break;
+													}
+												}
+												catch { }
+											}
+											if (match == false)
+												listOfFolderIdNames.Add(folderId);
+										}
+									}
+									catch { }
+								}
+							}
+						}
+						else
+						{
+							for (int setdownload = 0; setdownload < ListSelectedPath.Count; setdownload++)
+							{
+								string SelectedPath = ListSelectedPath[setdownload];
+								srcMboxFiles.Add(SelectedPath);
+							}
+
+
+							try
+							{
+								string folderId = strSourceDirectory;
+								int lastIndex = folderId.LastIndexOf('\\');
+								if (lastIndex != -1)
+								{
+									folderId = folderId.Remove(0, lastIndex + 1);
+									listOfFolderIdNames.Add(folderId);
+								}
+							}
+							catch { }
+						}
+					}
+					else if (currentStep >= 4)
+					{
+						try
+						{
+							if (this.btnNext.Text == StringTable.Get(2815))
+							{
+								if (gThread != null) gThread.Suspend();
+								string message = StringTable.Get(2824);
+                                                MessageBoxButtons buttons = MessageBoxButtons.YesNo;
+                                                DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Question);
+								if (result == System.Windows.Forms.DialogResult.Yes)
+									g_RadioButnVal = true;
+								else
+									g_RadioButnVal = false;
+								if (gThread != null) gThread.Resume();
+							}
+							else
+							{
+							mySourcePath = strSourceDirectory;
+							pbar1.Maximum = srcMboxFiles.Count;
+							if (srcMboxFiles.Count == 0)
+							{
+
+								string message = StringTable.Get(2887);
+                                                    MessageBoxButtons buttons = MessageBoxButtons.OK;
+                                                    DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Warning);
+								return;
+							}
+							else
+							{
+								if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2NSF_WITHOUT_EXTN ||
+								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_UXMSG2NSF_WITHOUT_EXTN ||
+								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2PST ||
+								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2PST_WITHOUT_EXTN ||
+								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MSG2NSF_WITHOUT_TYPE ||
+								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MSG2ODB_WITHOUT_TYPE ||
+								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MSG2PST_WITHOUT_TYPE ||
+								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_UXMSG2ODB_WITHOUT_EXTN ||
+								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_UXMSG2PST_WITHOUT_EXTN ||
+								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2ODB ||
+								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2ODB_WITHOUT_EXTN)
+								{
+									string convDate = string.Empty;
+									if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2PST_WITHOUT_EXTN)
+									{
+										convDate = System.DateTime.Now.ToString(StringTable.Get(2924));
+									}
+									else
+									{
+										convDate = System.DateTime.Now.ToString(StringTable.Get(2935));
+									}
+
+
+									txtTargetPath.Text = convDate;
+									btnBrowseTarget.Enabled = false;
+									rdbTargetFolder.Enabled = false;
+									rdbTargetFile.Enabled = false;
+
+									btnNext.Text = StringTable.Get(2815);
+									btnBack.Text = StringTable.Get(2968);
+									txtUserName.Enabled = false;
+									txtServerName.Enabled = false;
+									Client = null;
+									try
+									{
+										txtUserName.Text = txtUserName.Text.Trim();
+										txtServerName.Text = txtServerName.Text.Trim();
+
+									}
+									catch { }
+
+									BGWorker.RunWorkerAsync();
+								}
+								else
+								{
+									if (txtTargetPath.Text.Trim() != string.Empty)
+									{
+										if (rdbTargetFolder.Checked || rdbTargetFile.Checked)
+										{
+											if (!Directory.Exists(txtTargetPath.Text))
+												Directory.CreateDirectory(txtTargetPath.Text);
+											gThread = new System.Threading.Thread(new
+											System.Threading.ThreadStart(ConvertFiles));
+											if (gThread != null)
+											{
+												btnNext.Text = StringTable.Get(2815);
+												btnBack.Text = StringTable.Get(2968);
+												prevbutton.Enabled = false;
+												btnBrowseTarget.Enabled = false;
+												rdbTargetFolder.Enabled = false;
+												rdbTargetFile.Enabled = false;
+												mrgnxt.Enabled = false;
+												mrgprev.Enabled = false;
+											}
+											gThread.Start();
+										}
+										else
+										{
+											if (bCmdLine == StringTable.Get(2977))
+											{
+												if (!Directory.Exists(txtTargetPath.Text) && g_Conversion_Type != (int)CONTENTS_INFO.CONTENTS_CONVERT_CUBEXLOGS)
+													Directory.CreateDirectory(txtTargetPath.Text);
+
+												if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2NSF ||
+													g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_UXMSG2NSF)
+												{
+													gThread = new System.Threading.Thread(new
+											System.Threading.ThreadStart(ConvertFiles));
+												}
+												else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2UXMSG)
+												{
+													gThread = new System.Threading.Thread(new
+											System.Threading.ThreadStart(MboxConversion));
+												}
+												else if(g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2EML)
+												{
+													gThread = new System.Threading.Thread(new
+											System.Threading.ThreadStart(MBOX2EML));
+												}
+												else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2HTML ||
+													g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_UXMSG2HTML)
+												{
+													gThread = new System.Threading.Thread(new
+											System.Threading.ThreadStart(MBOX2HTML));
+												}
+
+												else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_METAOUTLOOKMAILBOX2NSF)
+												{
+													gThread = new System.Threading.Thread(new
+											System.Threading.ThreadStart(MboxWithoutExtnConversion));
+												}
+												else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_NSF2MBOX)
+												{
+													gThread = new System.Threading.Thread(new
+											System.Threading.ThreadStart(ConvertNSF2MBOX));
+												}
+												else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_NSF2NSF)
+												{
+													gThread = new System.Threading.Thread(new
+											System.Threading.ThreadStart(ConvertNSF2NSF));
+												}
+
+												if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_HTML2NSF)
+												{
+													gThread = new System.Threading.Thread(new
+											System.Threading.ThreadStart(ConvertFiles));
+												}
+                                                                else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_NSF2ODB)
+                                                                {
+                                                                    gThread = new System.Threading.Thread(new System.Threading.ThreadStart(ConvertNSF2ODB));
+                                                                }
+                                                                else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_NSF2PST)
+                                                                {
+                                                                    gThread = new System.Threading.Thread(new System.Threading.ThreadStart(ConvertNSF2PST));
+                                                                }
+                                                                else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_BACKUP)
+                                                                {
+                                                                    string strDate = System.DateTime.Now.ToString(StringTable.Get(2994));
+                                                                    strBackupReportPath = txtTargetPath.Text;
+                                                                    strBackupReportPath = strBackupReportPath + StringTable.Get(3015) + strDate + StringTable.Get(3018);
+                                                                    txtTargetPath.Text = txtTargetPath.Text + StringTable.Get(3027);
+                                                                    Directory.CreateDirectory(txtTargetPath.Text);
+                                                                    gThread = new System.Threading.Thread(new System.Threading.ThreadStart(BackupFunctionality));
+                                                                }
+												else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_CUBEXLOGS)
+												{
+													mrgnxt.Visible = false;
+													mrgLabel.Visible = false;
+													if (!bLogsFound)
+													{
+														string message = StringTable.Get(3042);
+														MessageBoxButtons buttons = MessageBoxButtons.OK;
+														DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Warning);
+														return;
+													}
+													string strDate = System.DateTime.Now.ToString(StringTable.Get(3230));
+													strTempWorkingFolder = strTelvarenLogFolder + StringTable.Get(3015) + StringTable.Get(3263) + strDate;
+													FileStream f = File.Create(strTempWorkingFolder);
+													string[] strArr = { strTelvarenLogFolder, StringTable.Get(3015), StringTable.Get(3263), strDate, StringTable.Get(3282) };
+													strTempWorkingFolder = string.Concat(strArr);
+													DirectoryInfo diTmpWorkFolder = Directory.CreateDirectory(strTempWorkingFolder);
+													txtTargetPath.Text = strTempWorkingFolder;
+													gThread = new System.Threading.Thread(new
+											System.Threading.ThreadStart(ConvertTelvarenLogs));
+												}
+
+												if (gThread != null)
+												{
+													btnNext.Text = StringTable.Get(2815);
+													btnBack.Text = StringTable.Get(2968);
+													prevbutton.Enabled = false;
+													mrgnxt.Enabled = false;
+													mrgprev.Enabled = false;
+												}
+												gThread.Start();
+											}
+											else if (bCmdLine == StringTable.Get(3291))
+											{
+
+												if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX)
+													gThread = new
+											System.Threading.Thread(new
+											System.Threading.ThreadStart(ClientBackUpLogic));
+												else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_DOMINO)
+													gThread = new
+											System.Threading.Thread(new System.Threading.ThreadStart(DominoBakupLogic));
+
+												if (gThread != null)
+												{
+													btnNext.Text = StringTable.Get(2815);
+													btnBack.Text = StringTable.Get(2968);
+													mrgnxt.Enabled = false;
+													mrgprev.Enabled = false;
+												}
+
+
+												gThread.Start();
+											}
+										}
+
+									}
+									else
+									{
+										string message = StringTable.Get(3304);
+										MessageBoxButtons buttons = MessageBoxButtons.OK;
+										DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Warning);
+										return;
+									}
+								}
+							}
+							}
+						}
+						catch (Exception x)
+						{
+							MessageBox.Show(x.ToString());
+						}
+					return;
+					}
+
+					currentStep++;
+					if (checkbox1.Checked && bRestoreFromArchive && currentStep == 3)
+					{
+
+						string strFolderToRestore = textbox1.Text;
+						if (strFolderToRestore.Length == 0)
+						{
+
+							string[] strArr = { StringTable.Get(3357) };
+							string strTmp = string.Concat(strArr);
+							System.Windows.Forms.MessageBox.Show(strTmp, this.globalProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						}
+						else
+						{
+
+							String[] files = opdilog.FileNames;
+							string fileInZipName = files[0];
+							string strArchiveFileName = string.Empty;
+							int lastindex = fileInZipName.ToString().LastIndexOf('\\');
+							if (lastindex != -1)
+							{
+								strArchiveFileName = fileInZipName.ToString().Substring(lastindex + 1);
+							}
+
+
+							long filesize = 0;
+							try
+							{
+								filesize = new FileInfo(fileInZipName).Length;
+								if (filesize > 0)
+								{
+									filesize = filesize * 4;
+
+									string drivename = strFolderToRestore.Substring(0, 3);
+
+									long freediskspace = GetFreeDiskSpace(drivename);
+
+									if (freediskspace < filesize)
+									{
+										string[] strArr = { StringTable.Get(3495) };
+										string strTxt = string.Concat(strArr);
+										System.Windows.Forms.MessageBox.Show(strTxt, this.globalProductName,
+											MessageBoxButtons.OK, MessageBoxIcon.Error);
+										return;
+									}
+								}
+							}
+							catch
+							{
+							}
+
+
+
+							g_backup = false;
+							if (archiveRootNode != null)
+								archiveRootNode.Nodes.Clear();
+							if (tvwMailBox != null)
+								tvwMailBox.Nodes.Clear();
+							restorepanel.Visible = true;
+							line.Visible = true;
+							restorepanel.BringToFront();
+							BackGroundWorker_ReadTelvarenFile.RunWorkerAsync();
+						}
+					}
+					else
+					{
+						HandleControlSwitching(currentStep);
+						if (currentStep == 3)
+						{
+							g_backup = false;
+							if (archiveRootNode != null)
+								archiveRootNode.Nodes.Clear();
+							if (tvwMailBox != null)
+								tvwMailBox.Nodes.Clear();
+							listOfFolderIdNames.Clear();
+							restorepanel.Visible = true;
+							line.Visible = true;
+							BackGroundWorker_ReadTelvarenFile.RunWorkerAsync();
+						}
+					}
+					}
+        }
+
+        private void btnBack_Click(object sender, EventArgs e)
+	{
+					if (btnBack.Text == StringTable.Get(2968))
+					{
+						if (gThread != null) gThread.Suspend();
+						string message = StringTable.Get(3753);
+                                            MessageBoxButtons buttons = MessageBoxButtons.YesNo;
+                                            DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Question);
+						if (result == DialogResult.Yes)
+							bStopConversion = true;
+						else
+							bStopConversion = false;
+						if (gThread != null) gThread.Resume();
+					}
+					else if (gThread != null)
+					{
+						if (gThread.IsAlive) gThread.Suspend();
+						string message = StringTable.Get(3848);
+						MessageBoxButtons buttons = MessageBoxButtons.OK;
+						DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Warning);
+						if (gThread.IsAlive) gThread.Resume();
+					}
+					else
+					{
+						string strBackMesg = StringTable.Get(4030);
+                                            MessageBoxButtons buttons = MessageBoxButtons.YesNo;
+                                            DialogResult result = MessageBox.Show(strBackMesg, this.globalProductName, buttons, MessageBoxIcon.Question);
+						if (result == DialogResult.Yes)
+						{
+							currentStep--;
+							HandleControlSwitching(currentStep);
+						}
+					}
+        }
+
+        private void lnkWebsite_Click(object sender, EventArgs e)
+	{
+			Process process = Process.Start(new ProcessStartInfo(StringTable.Get(4125)));
+	}
+
+        private void InitTvOntargetPanel()
+	{
+			archiveRootNode = new TreeNode(System.Environment.MachineName, 0, 0);
+			TreeNode tempTn = null, onlineRootTn = null;
+
+			tempTn = new System.Windows.Forms.TreeNode(txtSourceDirectory.Text, 2, 2);
+
+			tempTn.Tag = txtSourceDirectory.Text;
+			tempTn.Text = txtSourceDirectory.Text;
+			onlineRootTn = tempTn.Nodes.Add(StringTable.Get(4184));
+			archiveRootNode.Nodes.Add(tempTn);
+
+			object o = Invoke(new System.Windows.Forms.MethodInvoker(createTvOLMFilePanel));
+	}
+	
+}
+}

@@ -1,0 +1,711 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using SautinSoft;
+using Chilkat;
+
+namespace OLMConverterWizard
+{
+    public partial class MainWindow : Form
+    {
+        private void ExportMboxFoldersWithResult()
+        {
+            try
+            {
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    try
+                    {
+                        if (isStopRequested)
+                            break;
+                        string strRelDirInput = string.Empty;
+                        if (useSourceDirectory)
+                        {
+                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf('\\');
+                            if (-1 != iIndexOfLastBackSlash)
+                            {
+                                strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
+                            }
+                        }
+                        else
+                        {
+                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            if (-1 != iIndexOfLastBackSlash)
+                            {
+                                strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
+                            }
+                        }
+                        string strDestinationDirectory = outputPathTextBox.Text + "\\" + strRelDirInput;
+                        if (!Directory.Exists(strDestinationDirectory))
+                        {
+                            try
+                            {
+                                DirectoryInfo directoryInfo = Directory.CreateDirectory(strDestinationDirectory);
+                            }
+                            catch
+                            {
+                            }
+                        }
+                        ReadFolderStructure(14, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
+                    }
+                    catch
+                    {
+                    }
+                }
+                string strMessage;
+                if (isStopRequested)
+                    strMessage = "There are No OLM files to convert in the Selected Folder";
+                else
+                    strMessage = "Conversion Completed Successfully";
+                strMessage += Environment.NewLine;
+                strMessage += "Converted Files are located at ";
+                strMessage += outputPathTextBox.Text.Trim();
+                string destDir = outputPathTextBox.Text;
+                cleanupFilesFolterst();
+                DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                if (showWarning)
+                {
+                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under C:\\OLM2MBoxLogs\\ for more info";
+                    dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                }
+                if (Directory.Exists(destDir))
+                {
+                    Process.Start("explorer.exe", "\"" + destDir + "\"");
+                }
+            }
+            catch (Exception ex)
+            {
+                DialogResult dialogResult = MessageBox.Show(ex.Message);
+            }
+
+        }
+        private void ExportMboxFoldersOpenOnly()
+        {
+            try
+            {
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    try
+                    {
+                        if (isStopRequested)
+                            break;
+                        string strRelDirInput = string.Empty;
+                        if (useSourceDirectory)
+                        {
+                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf('\\');
+                            if (-1 != iIndexOfLastBackSlash)
+                            {
+                                strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
+                            }
+                        }
+                        else
+                        {
+                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            if (-1 != iIndexOfLastBackSlash)
+                            {
+                                strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
+                            }
+                        }
+                        string strDestinationDirectory = outputPathTextBox.Text + "\\" + strRelDirInput;
+                        if (!Directory.Exists(strDestinationDirectory))
+                        {
+                            try
+                            {
+                                DirectoryInfo directoryInfo = Directory.CreateDirectory(strDestinationDirectory);
+                            }
+                            catch
+                            {
+                            }
+                        }
+                        ReadFolderStructure(2, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
+                    }
+                    catch
+                    {
+                    }
+                }
+                string strMessage;
+                if (isStopRequested)
+                    strMessage = "There are No OLM files to convert in the Selected Folder";
+                else
+                    strMessage = "Conversion Completed Successfully";
+                strMessage += Environment.NewLine;
+                strMessage += "Converted Files are located at ";
+                strMessage += outputPathTextBox.Text.Trim();
+                string destDir = outputPathTextBox.Text;
+                cleanupFilesFolterst();
+                DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                if (showWarning)
+                {
+                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under C:\\OLM2MBoxLogs\\ for more info";
+                    TopMostMessageBox.Show(strMessage, dialogCaption);
+                }
+                if (Directory.Exists(destDir))
+                {
+                    Process.Start("explorer.exe", "\"" + destDir + "\"");
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+
+        }
+
+        private void ExportMboxFoldersNamed()
+        {
+            try
+            {
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    try
+                    {
+                        if (isStopRequested)
+                            break;
+                        string strRelDirInput = string.Empty;
+                        if (useSourceDirectory)
+                        {
+                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf('\\');
+                            if (-1 != iIndexOfLastBackSlash)
+                            {
+                                strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
+                            }
+                        }
+                        else
+                        {
+                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            if (-1 != iIndexOfLastBackSlash)
+                            {
+                                strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
+                            }
+                        }
+                        string strDestinationDirectory = outputPathTextBox.Text + "\\" + strRelDirInput;
+                        if (!Directory.Exists(strDestinationDirectory))
+                        {
+                            try
+                            {
+                                DirectoryInfo directoryInfo = Directory.CreateDirectory(strDestinationDirectory);
+                            }
+                            catch
+                            {
+                            }
+                        }
+                        ReadFolderStructure(1, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
+                    }
+                    catch
+                    {
+                    }
+                }
+                string strMessage;
+                if (isStopRequested)
+                    strMessage = "There are No OLM files to convert in the Selected Folder";
+                else
+                    strMessage = "Conversion Completed Successfully";
+                strMessage += Environment.NewLine;
+                strMessage += "Converted Files are located at ";
+                strMessage += outputPathTextBox.Text.Trim();
+                string destDir = outputPathTextBox.Text;
+                cleanupFilesFolterst();
+                DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                if (showWarning)
+                {
+                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under C:\\OLM2MBoxLogs\\ for more info";
+                    dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                }
+                if (Directory.Exists(destDir))
+                {
+                    Process.Start("explorer.exe", "\"" + destDir + "\"");
+                }
+            }
+            catch (Exception ex)
+            {
+                DialogResult dialogResult = MessageBox.Show(ex.Message);
+            }
+        }
+        private void ExportMboxFoldersSilent()
+        {
+            try
+            {
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    try
+                    {
+                        if (isStopRequested)
+                            break;
+                        string strRelDirInput = string.Empty;
+                        if (useSourceDirectory)
+                        {
+                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf('\\');
+                            if (-1 != iIndexOfLastBackSlash)
+                            {
+                                strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
+                            }
+                        }
+                        else
+                        {
+                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            if (-1 != iIndexOfLastBackSlash)
+                            {
+                                strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
+                            }
+                        }
+                        string strDestinationDirectory = outputPathTextBox.Text + "\\" + strRelDirInput;
+                        if (!Directory.Exists(strDestinationDirectory))
+                        {
+                            try
+                            {
+                                DirectoryInfo directoryInfo = Directory.CreateDirectory(strDestinationDirectory);
+                            }
+                            catch
+                            {
+                            }
+                        }
+                        ReadFolderStructure(5, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
+                    }
+                    catch
+                    {
+                    }
+                }
+                string strMessage;
+                if (isStopRequested)
+                    strMessage = "There are No OLM files to convert in the Selected Folder";
+                else
+                    strMessage = "Conversion Completed Successfully";
+                strMessage += Environment.NewLine;
+                strMessage += "Converted Files are located at ";
+                strMessage += outputPathTextBox.Text.Trim();
+                string destDir = outputPathTextBox.Text;
+                cleanupFilesFolterst();
+                TopMostMessageBox.Show(strMessage, dialogCaption);
+                if (showWarning)
+                {
+                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under C:\\OLM2MBoxLogs\\ for more info";
+                    TopMostMessageBox.Show(strMessage, dialogCaption);
+                }
+                if (Directory.Exists(destDir))
+                {
+                    Process.Start("explorer.exe", "\"" + destDir + "\"");
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        private void ExportMboxFoldersRetry()
+        {
+            try
+            {
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    try
+                    {
+                        if (isStopRequested)
+                            break;
+                        string strRelDirInput = string.Empty;
+                        if (useSourceDirectory)
+                        {
+                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf('\\');
+                            if (-1 != iIndexOfLastBackSlash)
+                            {
+                                strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
+                            }
+                        }
+                        else
+                        {
+                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            if (-1 != iIndexOfLastBackSlash)
+                            {
+                                strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
+                            }
+                        }
+                        string strDestinationDirectory = outputPathTextBox.Text + "\\" + strRelDirInput;
+                        if (!Directory.Exists(strDestinationDirectory))
+                        {
+                            try
+                            {
+                                DirectoryInfo directoryInfo = Directory.CreateDirectory(strDestinationDirectory);
+                            }
+                            catch
+                            {
+                            }
+                        }
+                        ReadFolderStructure(6, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
+                    }
+                    catch
+                    {
+                    }
+                }
+                string strMessage;
+                if (isStopRequested)
+                    strMessage = "There are No OLM files to convert in the Selected Folder";
+                else
+                    strMessage = "Conversion Completed Successfully";
+                strMessage += Environment.NewLine;
+                strMessage += "Converted Files are located at ";
+                strMessage += outputPathTextBox.Text.Trim();
+                string destDir = outputPathTextBox.Text;
+                cleanupFilesFolterst();
+                DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                if (showWarning)
+                {
+                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under C:\\OLM2MBoxLogs\\ for more info";
+                    dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                }
+                if (Directory.Exists(destDir))
+                {
+                    Process.Start("explorer.exe", "\"" + destDir + "\"");
+                }
+            }
+            catch (Exception ex)
+            {
+                DialogResult dialogResult = MessageBox.Show(ex.Message);
+            }
+        }
+        private void ExportMboxFoldersViaWord()
+        {
+            try
+            {
+                try
+                {
+
+                    wordConverter = new UseOffice();
+                    wordConverter.Serial = "YOUR-USEOFFICE-SERIAL";
+                }
+                catch
+                {
+                }
+                try
+                {
+                    int anwser;
+                    anwser = wordConverter.InitWord();
+                    if (anwser == 4)
+                    {
+                        string strMsg = "MSWord is not installed";
+                        DialogResult ret = TopMostMessageBox.Show(strMsg, dialogCaption);
+                        return;
+                    }
+                }
+                catch
+                {
+                }
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    try
+                    {
+                        if (isStopRequested)
+                            break;
+                        string strRelDirInput = string.Empty;
+                        if (useSourceDirectory)
+                        {
+                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf('\\');
+                            if (-1 != iIndexOfLastBackSlash)
+                            {
+                                strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
+                            }
+                        }
+                        else
+                        {
+                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            if (-1 != iIndexOfLastBackSlash)
+                            {
+                                strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
+                            }
+                        }
+                        string strDestinationDirectory = outputPathTextBox.Text + "\\" + strRelDirInput;
+                        if (!Directory.Exists(strDestinationDirectory))
+                        {
+                            try
+                            {
+                                DirectoryInfo directoryInfo = Directory.CreateDirectory(strDestinationDirectory);
+                            }
+                            catch
+                            {
+                            }
+                        }
+                        ReadFolderStructure(7, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
+                    }
+                    catch
+                    {
+                    }
+                }
+                try
+                {
+                    wordConverter.CloseWord();
+                }
+                catch
+                {
+                }
+                string strMessage;
+                if (isStopRequested)
+                    strMessage = "There are No OLM files to convert in the Selected Folder";
+                else
+                    strMessage = "Conversion Completed Successfully";
+                strMessage += Environment.NewLine;
+                strMessage += "Converted Files are located at ";
+                strMessage += outputPathTextBox.Text.Trim();
+                string destDir = outputPathTextBox.Text;
+                cleanupFilesFolterst();
+                DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                if (showWarning)
+                {
+                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under C:\\OLM2MBoxLogs\\ for more info";
+                    dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                }
+                if (Directory.Exists(destDir))
+                {
+                    Process.Start("explorer.exe", "\"" + destDir + "\"");
+                }
+            }
+            catch (Exception ex)
+            {
+                DialogResult dialogResult = MessageBox.Show(ex.Message);
+            }
+
+        }
+        private void ExportMboxFoldersViaWordQuiet()
+        {
+            try
+            {
+                try
+                {
+
+                    wordConverter = new UseOffice();
+                    wordConverter.Serial = "YOUR-USEOFFICE-SERIAL";
+
+                }
+                catch
+                {
+                }
+                try
+                {
+                    int anwser;
+                    anwser = wordConverter.InitWord();
+                    if (anwser == 4)
+                    {
+                        string strMsg = "MSWord is not installed";
+                        TopMostMessageBox.Show(strMsg, dialogCaption);
+                        return;
+                    }
+                }
+                catch
+                {
+                }
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    try
+                    {
+                        if (isStopRequested)
+                            break;
+                        string strRelDirInput = string.Empty;
+                        if (useSourceDirectory)
+                        {
+                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf('\\');
+                            if (-1 != iIndexOfLastBackSlash)
+                            {
+                                strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
+                            }
+                        }
+                        else
+                        {
+                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            if (-1 != iIndexOfLastBackSlash)
+                            {
+                                strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
+                            }
+                        }
+                        string strDestinationDirectory = outputPathTextBox.Text + "\\" + strRelDirInput;
+                        if (!Directory.Exists(strDestinationDirectory))
+                        {
+                            try
+                            {
+                                DirectoryInfo directoryInfo = Directory.CreateDirectory(strDestinationDirectory);
+                            }
+                            catch
+                            {
+                            }
+                        }
+                        ReadFolderStructure(8, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
+                    }
+                    catch
+                    {
+                    }
+                }
+                try
+                {
+                    wordConverter.CloseWord();
+                }
+                catch
+                {
+                }
+                string strMessage;
+                if (isStopRequested)
+                    strMessage = "There are No OLM files to convert in the Selected Folder";
+                else
+                    strMessage = "Conversion Completed Successfully";
+                strMessage += Environment.NewLine;
+                strMessage += "Converted Files are located at ";
+                strMessage += outputPathTextBox.Text.Trim();
+                string destDir = outputPathTextBox.Text;
+                cleanupFilesFolterst();
+                DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                if (showWarning)
+                {
+                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under C:\\OLM2MBoxLogs\\ for more info";
+                    dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                }
+                if (Directory.Exists(destDir))
+                {
+                    Process.Start("explorer.exe", "\"" + destDir + "\"");
+                }
+            }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
+
+        }
+        private void ExportMboxFoldersWithPath()
+        {
+            try
+            {
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    try
+                    {
+                        if (isStopRequested)
+                            break;
+                        string strRelDirInput = string.Empty;
+                        if (useSourceDirectory)
+                        {
+                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf('\\');
+                            if (-1 != iIndexOfLastBackSlash)
+                            {
+                                strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
+                            }
+                        }
+                        else
+                        {
+                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            if (-1 != iIndexOfLastBackSlash)
+                            {
+                                strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
+                            }
+                        }
+                        string strDestinationDirectory = outputPathTextBox.Text + "\\" + strRelDirInput;
+                        if (!Directory.Exists(strDestinationDirectory))
+                        {
+                            try
+                            {
+                                DirectoryInfo directoryInfo = Directory.CreateDirectory(strDestinationDirectory);
+                            }
+                            catch
+                            {
+                            }
+                        }
+                        string strDestinationFilePath = strDestinationDirectory + "\\" + strRelDirInput + ".Emlx";
+                        ReadFolderStructure(4, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
+                    }
+                    catch
+                    {
+                    }
+                }
+                string strMessage;
+                if (isStopRequested)
+                    strMessage = "There are No OLM files to convert in the Selected Folder";
+                else
+                    strMessage = "Conversion Completed Successfully";
+                strMessage += Environment.NewLine;
+                strMessage += "Converted Files are located at ";
+                strMessage += outputPathTextBox.Text.Trim();
+                string destDir = outputPathTextBox.Text;
+                cleanupFilesFolterst();
+                DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                if (showWarning)
+                {
+                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under C:\\OLM2MBoxLogs\\ for more info";
+                    dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                }
+                if (Directory.Exists(destDir))
+                {
+                    Process.Start("explorer.exe", "\"" + destDir + "\"");
+                }
+            }
+            catch (Exception ex)
+            {
+                DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
+        }
+        private void ExportMboxFoldersFinal()
+        {
+            try
+            {
+                for (int i = 0; i < srcMboxFiles.Count; i++)
+                {
+                    try
+                    {
+                        if (isStopRequested)
+                            break;
+                        string strRelDirInput = string.Empty;
+                        if (useSourceDirectory)
+                        {
+                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf('\\');
+                            if (-1 != iIndexOfLastBackSlash)
+                            {
+                                strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
+                            }
+                        }
+                        else
+                        {
+                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            if (-1 != iIndexOfLastBackSlash)
+                            {
+                                strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
+                            }
+                        }
+                        string strDestinationDirectory = outputPathTextBox.Text + "\\" + strRelDirInput;
+                        if (!Directory.Exists(strDestinationDirectory))
+                        {
+                            try
+                            {
+                                DirectoryInfo directoryInfo = Directory.CreateDirectory(strDestinationDirectory);
+                            }
+                            catch
+                            {
+                            }
+                        }
+                        ReadFolderStructure(3, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
+                    }
+                    catch
+                    {
+                    }
+                }
+                string strMessage;
+                if (isStopRequested)
+                    strMessage = "There are No OLM files to convert in the Selected Folder";
+                else
+                    strMessage = "Conversion Completed Successfully";
+                strMessage += Environment.NewLine;
+                strMessage += "Converted Files are located at ";
+                strMessage += outputPathTextBox.Text.Trim();
+                string destDir = outputPathTextBox.Text;
+                cleanupFilesFolterst();
+                DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                if (showWarning)
+                {
+                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under C:\\OLM2MBoxLogs\\ for more info";
+                    TopMostMessageBox.Show(strMessage, dialogCaption);
+                }
+                if (Directory.Exists(destDir))
+                {
+                    Process.Start("explorer.exe", "\"" + destDir + "\"");
+                }
+            }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
+        }
+    }
+}

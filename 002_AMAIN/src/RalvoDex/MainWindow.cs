@@ -1,0 +1,549 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using ICSharpCode.SharpZipLib.Zip;
+using SevenZipExtractor;
+using Resources;
+
+
+namespace OLMConverterWizard
+{
+    public partial class MainWindow : Form
+    {
+        public void FillTree()
+        {
+            string templine = System.IO.Path.GetTempPath() + StringTable.GetString(24477);
+            TreeNode root;
+            string dbname;
+            try
+            {
+                bool exists = System.IO.Directory.Exists(templine);
+
+                if (!exists)
+                {
+                    System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(templine);
+                }
+                else
+                {
+                    System.IO.Directory.Delete(templine, true);
+                    System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(templine);
+                }
+            }
+            catch { }
+            try
+            {
+                if (useSourceDirectory)
+                {
+                    nodeNumber = 0;
+                    this.treeView1.Invoke(
+                        new Add(Add1), null, strSourceDirectory, 0, 0);
+                    root = root_node;
+                    FillDirectoryNodes(this.txtSourceDirectory.Text, root);
+                    RefreshTreeView();
+                }
+                else
+                {
+                    if (!bExtractAttachMessage)
+                    {
+                        nodeNumber = 0;
+                        this.treeView1.Invoke(
+                        new Add(Add1), null, strSourceDirectory, 0, 0);
+                        root = root_node;
+                        FillDirectoryNodes(this.txtSourceDirectory.Text, root);
+                        RefreshTreeView();
+                    }
+                    else
+                    {
+                        dbname = string.Empty;
+                        string[] files = this.OpenOlmFileDialog.FileNames;
+                        int count1 = files.Length;
+                        if (!showWarning)
+                        {
+                            if (!isLicensed)
+                            {
+                                if (files.Length > 1)
+                                {
+                                    string strLimit = StringTable.GetString(45549);
+                                    System.Windows.Forms.DialogResult resultLimit = MainWindow.TopMostMessageBox.Show(strLimit, dialogCaption);
+                                    count1 = 1;
+                                }
+                            }
+                            else if (!isUnlimitedLicense)
+                            {
+                                if (files.Length > 100)
+                                {
+                                    string strLimit = StringTable.GetString(45779);
+                                    System.Windows.Forms.DialogResult resultLimit = MainWindow.TopMostMessageBox.Show(strLimit, dialogCaption);
+                                    count1 = 100;
+                                }
+                            }
+                        }
+                        if (files.Length > 0)
+                        {
+                            var k0 = files[0].ToString().LastIndexOf('\\');
+                            if (k0 != -1)
+                            {
+                                strSourceDirectory = files[0].ToString().Substring(0, k0);
+                                this.treeView1.Invoke(
+                                new Add(Add1), null, strSourceDirectory, 0, 0);
+                                root = root_node;
+
+                                for (int i = 0; i < count1; i++)
+                                {
+                                    dbname = files[i];
+                                    string mailbox = string.Empty;
+
+                                    var k = dbname.ToString().LastIndexOf('\\');
+                                    if (k != -1)
+                                    {
+                                        mailbox = dbname.ToString().Substring(k + 1);
+                                    }
+
+                                    if (mailbox.Length > 5)
+                                    {
+                                        string outlook = mailbox.Substring(mailbox.Length - 5, 5);
+                                        if (outlook == StringTable.GetString(27987)) mailbox = mailbox.Replace(StringTable.GetString(27987), "");
+                                    }
+
+                                    this.treeView1.Invoke(
+                                    new Add(Add1), root, mailbox, 19, 20);
+                                    TreeNode mailboxNode = root_node;
+
+
+                                    System.IO.Stream fileStreamIn = System.IO.File.OpenRead(dbname);
+                                    ZipInputStream zipInStream = new ZipInputStream(fileStreamIn);
+                                    ZipEntry entry = zipInStream.GetNextEntry();
+
+                                    while (entry != null)
+                                    {
+                                        if (blStopButton) break;
+                                        try
+                                        {
+                                            string strName = entry.Name;
+
+                                            if ((entry.IsDirectory) && (strName.IndexOf(StringTable.GetString(27361), 0) == -1))
+                                            {
+                                                AddEntryNode(entry.Name, mailboxNode);
+                                            }
+
+                                            entry = zipInStream.GetNextEntry();
+                                        }
+                                        catch
+                                        {
+                                            try
+                                            {
+                                                entry = zipInStream.GetNextEntry();
+                                            }
+                                            catch
+                                            {
+                                                root_node.ForeColor = Color.Red;
+                                                mailboxNode.ForeColor = Color.Red;
+
+                                                Font f = new System.Drawing.Font(
+                                                    treeView1.Font, FontStyle.Bold);
+                                                mailboxNode.NodeFont = f;
+
+                                                root_node.NodeFont = f;
+
+                                                string s = mailbox + StringTable.GetString(46003);
+                                                System.Windows.Forms.DialogResult result2 = System.Windows.Forms.MessageBox.Show(
+                                                    s,
+                                                    dialogCaption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                                                break;
+                                            }
+                                        }
+                                    }
+                                    fileStreamIn.Close();
+
+
+                                }
+                            }
+
+                            this.OpenOlmFileDialog.FileName = files[0];
+                            this.sourcePath = this.OpenOlmFileDialog.FileName;
+                            RefreshTreeView();
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        private void RefreshTreeView()
+        {
+            try
+            {
+                if (this.treeView1.InvokeRequired)
+                {
+                    this.Invoke(new RefreshTreeDelegate(RefreshTreeView), new object[0]);
+                }
+                else
+                {
+                    this.pictureBox1.Visible = false;
+                    blStopButton = false;
+                    this.buttonStop.Visible = false;
+                    this.treeView1.Sort();
+                    if (this.treeView1.Nodes.Count > 0)
+                    {
+                        this.sourcePath = this.treeView1.Nodes[0].FullPath;
+                        this.treeView1.ExpandAll();
+                        this.treeView1.SelectedNode = this.treeView1.Nodes[0];
+                        this.treeView1.Focus();
+                    }
+                    else
+                    {
+                        this.sourcePath = strSourceDirectory;
+                        this.treeView1.ExpandAll();
+                        this.treeView1.Focus();
+                    }
+                }
+
+            }
+            catch { }
+        }
+        private void SetSourcePathText(string pathText)
+        {
+            try
+            {
+                if (this.buttonStop.InvokeRequired)
+                {
+                    this.Invoke(new AppendLineHandler(SetSourcePathText),
+                       new object[] { pathText });
+                }
+                else
+                {
+                    this.txtSourceDirectory.Text = pathText;
+                }
+
+
+            }
+            catch { }
+        }
+        private void SetStatusText(string statusText)
+        {
+            try
+            {
+                if (this.buttonStop.InvokeRequired)
+                {
+                    this.Invoke(new AppendDataHandler(SetStatusText),
+                       new object[] { statusText });
+                }
+                else
+                {
+                    this.labelLoadMessage.Text = statusText;
+                }
+
+            }
+            catch { }
+
+        }
+        private void ExtractArchiveWork(object sender, DoWorkEventArgs e)
+        {
+            try
+            {
+                if ((!this.radioButtonOneOlkFile.Checked) || (!bExtractAttachMessage))
+                {
+                    OLMFilePath = string.Empty;
+                    FillTree();
+                }
+                else
+                {
+                    string[] files = this.OpenOlmFileDialog.FileNames;
+                    string dbname = files[0];
+                    OLMFilePath = dbname;
+                    string mailbox = string.Empty;
+                    var k = dbname.ToString().LastIndexOf('\\');
+                    if (k != -1)
+                    {
+                        mailbox = dbname.ToString().Substring(k + 1);
+
+                    }
+
+                    try
+                    {
+                        string templine = txtOutputLocation.Text;
+                        try
+                        {
+                            if (!bAttachArchiveIsExtracted)
+                            {
+                                SetStatusText(StringTable.GetString(46399));
+
+                                try
+                                {
+
+                                    bool exists = System.IO.Directory.Exists(templine);
+
+                                    if (!exists)
+                                    {
+                                        System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(templine);
+
+                                    }
+                                    else
+                                    {
+                                        System.IO.Directory.Delete(templine, true);
+                                        System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(templine);
+                                    }
+                                }
+                                catch { }
+
+                            }
+                            templine = templine + StringTable.GetString(3015) + mailbox;
+                            if ((!System.IO.Directory.Exists(templine)) || (!bAttachArchiveIsExtracted))
+                            {
+                                try
+                                {
+                                    bool exists = System.IO.Directory.Exists(templine);
+
+
+                                    if (!exists)
+                                    {
+                                        System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(templine);
+                                    }
+                                }
+                                catch { }
+
+                                if (System.IO.Directory.Exists(templine))
+                                {
+                                    SetStatusText(StringTable.GetString(46480) + mailbox + StringTable.GetString(46503));
+
+                                    using (var archiveFile = new ArchiveFile(dbname, null))
+                                    {
+                                        data_extractor = archiveFile;
+                                        data_extractor.Extract(templine, false);
+                                    }
+
+                                }
+                            }
+                            if (System.IO.Directory.Exists(templine))
+                            {
+
+                                bAttachArchiveIsExtracted = true;
+                                SetFolderPathToInfo(folderInfoPath);
+                                newNodes.Clear();
+                                useSourceDirectory = true;
+                                SetSourcePathText(templine);
+                                bExtractAttachMessage = false;
+                                strSourceDirectory = templine;
+                                FillTree();
+                            }
+
+                        }
+                        catch (Exception myError)
+                        {
+                            System.Windows.Forms.DialogResult result2 = System.Windows.Forms.MessageBox.Show(this,
+                                myError.Message,
+                                dialogCaption);
+                            SetFolderPathToInfo(folderInfoPath);
+                            newNodes.Clear();
+                            useSourceDirectory = true;
+                            SetSourcePathText(templine);
+                            bExtractAttachMessage = false;
+                            strSourceDirectory = templine;
+                            FillTree();
+
+                        }
+                    }
+                    catch { }
+
+
+                }
+            }
+            catch { }
+        }
+
+        private void OnBrowseClicked(object sender, EventArgs e)
+        {
+            try
+            {
+                this.newNodes.Clear();
+                System.Windows.Forms.DialogResult result1 = this.OpenOlmFileDialog.ShowDialog();
+                if (result1 != System.Windows.Forms.DialogResult.Cancel)
+                {
+                    useSourceDirectory = false;
+                    bExtractAttachMessage = true;
+
+                    if (this.radioButtonOneOlkFile.Checked)
+                    {
+                        this.panel1.Visible = true;
+                        this.txtOutputLocation.Visible = true;
+                        this.btnMailOutputFolder.Visible = true;
+                    }
+
+                    string[] files = this.OpenOlmFileDialog.FileNames;
+                    int count1 = files.Length;
+                    if (count1 > 0)
+                    {
+                        var k = files[0].ToString().LastIndexOf('\\');
+                        if (k != -1)
+                        {
+                            string strPath = files[0].Substring(0, k);
+                            this.txtSourceDirectory.Text = strPath;
+
+                        }
+
+                    }
+
+
+                }
+            }
+            catch
+            {
+                this.buttonStop.Visible = false;
+            }
+        }
+
+        private void ConfirmStopExtraction(object sender, EventArgs e)
+        {
+            string msg = StringTable.GetString(2824);
+            System.Windows.Forms.MessageBoxButtons buttons = System.Windows.Forms.MessageBoxButtons.YesNo;
+            var result = System.Windows.Forms.MessageBox.Show(msg, dialogCaption, buttons, MessageBoxIcon.Question);
+            if (result == System.Windows.Forms.DialogResult.Yes)
+            {
+                blStopButton = true;
+                try
+                {
+                    if (data_extractor != null)
+                    {
+                        data_extractor.blStopButton = true;
+                    }
+                }
+                catch { }
+            }
+            else blStopButton = false;
+        }
+
+        private void OnSourceIndexChanged(object sender, EventArgs e)
+        {
+            stepIndex = cbExportMailFolders.SelectedIndex;
+        }
+
+        private void OnModeIndexChanged(object sender, EventArgs e)
+        {
+            ExportFormat = comboBoxExportType.SelectedIndex;
+            if ((checkBoxExportToExchange.Checked == true) && (ExportFormat == 0))
+                this.panelExportToExchange.Visible = true;
+            else this.panelExportToExchange.Visible = false;
+        }
+
+        private void ShowOptionsPanel(object sender, EventArgs e)
+        {
+            this.panelExportToExchange.Visible = false;
+            this.panelSelectFormat.Visible = true;
+            this.panelSelectFormat.Enabled = true;
+            this.btnSelectFormat.Visible = true;
+            this.btnSelectFormat.Enabled = true;
+            this.labelSelectFormat.Visible = true;
+            this.comboBoxExportType.Visible = false;
+        }
+
+        private void ShowFormatSelection(object sender, EventArgs e)
+        {
+            this.panelSelectFormat.Visible = false;
+            this.txtAttachmentsFolder.Visible = false;
+            this.labelDirAttach.Visible = false;
+            this.labelOutMailDirectory.Visible = false;
+            this.txtMailOutputFolder.Visible = false;
+            this.labelExFolderPath.Visible = true;
+            this.outputPathTextBox.Visible = true;
+            this.btnExFolderPath.Visible = true;
+            this.cbIncludeSpecialChar.Visible = false;
+            this.cbRemoveDuplicateMails.Visible = false;
+            this.labelExportMailFolders.Visible = false;
+            this.labelOptions.Visible = false;
+            this.checkBoxChooseFolders.Visible = false;
+            this.cbExportMailFolders.Visible = false;
+            this.labelExportType.Visible = false;
+            this.btnSelectFormat.Visible = false;
+            this.labelSelectFormat.Visible = false;
+            this.comboBoxExportType.Visible = true;
+            this.comboBoxExportType.Items.Clear();
+            this.comboBoxExportType.Items.Add(StringTable.GetString(46536));
+
+            int intMessagesMSG = this.comboBoxExportType.Items.Add(StringTable.GetString(46561));
+
+            int intMessagesEmlx = this.comboBoxExportType.Items.Add(StringTable.GetString(46594));
+
+            int intPst = this.comboBoxExportType.Items.Add(StringTable.GetString(46635));
+
+            int intMbox = this.comboBoxExportType.Items.Add(StringTable.GetString(46678));
+
+            int intExchange = this.comboBoxExportType.Items.Add(StringTable.GetString(46709));
+
+            this.comboBoxExportType.SelectedIndex = 0;
+            //set directory to export
+            string strDate, strOutputDirectory;
+            DateTime localDate = DateTime.Now;
+
+            strDate = localDate.ToString(StringTable.GetString(2935));
+            strOutputDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
+            strOutputDirectory = strOutputDirectory + StringTable.GetString(12476) + strDate;
+            this.outputPathTextBox.Text = strOutputDirectory;
+            this.uri = StringTable.GetString(2977);
+
+            this.panelSelectFormat.Enabled = false;
+            this.btnSelectFormat.Visible = false;
+            this.comboBoxExportType.Visible = true;
+            this.comboBoxExportType.Items.Clear();
+            int intMessages2 = this.comboBoxExportType.Items.Add(StringTable.GetString(46536));
+            int intMessagesMSG2 = this.comboBoxExportType.Items.Add(StringTable.GetString(46561));
+            int intMessagesEmlx2 = this.comboBoxExportType.Items.Add(StringTable.GetString(46594));
+            int intPst2 = this.comboBoxExportType.Items.Add(StringTable.GetString(46635));
+            int intMbox2 = this.comboBoxExportType.Items.Add(StringTable.GetString(46678));
+            int intExchange2 = this.comboBoxExportType.Items.Add(StringTable.GetString(46709));
+            this.comboBoxExportType.SelectedIndex = 0;
+            this.panelExportToExchange.Visible = true;
+        }
+
+        private void ShowSingleFormatView(object sender, EventArgs e)
+        {
+            this.panelExportToExchange.Visible = false;
+            this.panelSelectFormat.Visible = false;
+            this.txtAttachmentsFolder.Visible = false;
+            this.labelDirAttach.Visible = false;
+            this.labelOutMailDirectory.Visible = false;
+            this.txtMailOutputFolder.Visible = false;
+            this.labelExFolderPath.Visible = true;
+            this.outputPathTextBox.Visible = true;
+            this.btnExFolderPath.Visible = true;
+            this.cbIncludeSpecialChar.Visible = false;
+            this.cbRemoveDuplicateMails.Visible = false;
+            this.labelExportMailFolders.Visible = false;
+            this.labelOptions.Visible = false;
+            this.checkBoxChooseFolders.Visible = false;
+            this.cbExportMailFolders.Visible = false;
+            this.labelExportType.Visible = false;
+            this.btnSelectFormat.Visible = false;
+            this.labelSelectFormat.Visible = false;
+            this.comboBoxExportType.Items.Clear();
+            int intSingle = this.comboBoxExportType.Items.Add(StringTable.GetString(46738));
+            this.comboBoxExportType.SelectedIndex = 0;
+            this.comboBoxExportType.Visible = true;
+
+            string strDate, strOutputDirectory;
+            DateTime localDate = DateTime.Now;
+
+            strDate = localDate.ToString(StringTable.GetString(2935));
+            strOutputDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
+            strOutputDirectory = strOutputDirectory + StringTable.GetString(12476) + strDate;
+            this.outputPathTextBox.Text = strOutputDirectory;
+            this.uri = StringTable.GetString(2977);
+        }
+
+        private void OnOptionCheckedChanged(object sender, EventArgs e)
+        {
+            if (checkBoxChooseFolders.Checked) cbExportMailFolders.Enabled = true; else cbExportMailFolders.Enabled = false;
+        }
+
+        private void OnGridCellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if ((e.RowIndex >= 0) && (e.ColumnIndex == 2))
+            {
+                gridContextMenu.Tag = e.RowIndex;
+                gridContextMenu.Show(Cursor.Position);
+            }
+        }
+    }
+}
