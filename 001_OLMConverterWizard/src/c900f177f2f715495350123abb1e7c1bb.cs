@@ -3,13 +3,14 @@ namespace OLMConverterWizard
     using System;
     using System.IO;
     using System.Windows.Forms;
+    using Resources;
 
     public partial class MainWindow : Form
     {
         // Methods
         private void cmbOutputFormat_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.btnConvert.Text = StringTable.Get(0x9cf);
+            this.btnConvert.Text = StringTable.GetString(0x9cf);
             this.lblExtraOption.Visible = false;
             this.txtExtraOption.Visible = false;
             this.lblExtraOption2.Visible = false;
@@ -50,9 +51,9 @@ namespace OLMConverterWizard
                 this.lblFileNaming.Visible = false;
                 this.txtDestinationPath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 this.saveFileDialog.InitialDirectory = this.txtDestinationPath.Text;
-                this.destinationType = StringTable.Get(0xcdb);
-                this.saveFileDialog.Filter = StringTable.Get(0x2b05);
-                string timestamp = DateTime.Now.ToString(StringTable.Get(0xb77));
+                this.destinationType = StringTable.GetString(0xcdb);
+                this.saveFileDialog.Filter = StringTable.GetString(0x2b05);
+                string timestamp = DateTime.Now.ToString(StringTable.GetString(0xb77));
                 if (this.srcMboxFiles.Count == 1)
                 {
                     string sourceName = string.Empty;
@@ -64,23 +65,23 @@ namespace OLMConverterWizard
                         {
                             sourceName = sourceName.Substring(0, sourceName.Length - 4);
                         }
-                        string fileName = timestamp + StringTable.Get(0x2c66) + sourceName;
+                        string fileName = timestamp + StringTable.GetString(0x2c66) + sourceName;
                         this.saveFileDialog.FileName = fileName;
-                        this.txtDestinationPath.Text = this.txtDestinationPath.Text + StringTable.Get(0xbc7) + fileName + StringTable.Get(0x2c69);
+                        this.txtDestinationPath.Text = this.txtDestinationPath.Text + StringTable.GetString(0xbc7) + fileName + StringTable.GetString(0x2c69);
                     }
                 }
                 else if (!this.chkDateOnlyName.Checked)
                 {
-                    string fileName = StringTable.Get(0x2c72) + timestamp;
+                    string fileName = StringTable.GetString(0x2c72) + timestamp;
                     this.saveFileDialog.FileName = fileName;
-                    this.txtDestinationPath.Text = this.saveFileDialog.InitialDirectory + StringTable.Get(0xbc7) + fileName + StringTable.Get(0x2c69);
+                    this.txtDestinationPath.Text = this.saveFileDialog.InitialDirectory + StringTable.GetString(0xbc7) + fileName + StringTable.GetString(0x2c69);
                 }
                 else
                 {
                     string[] nameParts = new string[] { timestamp };
                     string fileName = string.Concat(nameParts);
                     this.saveFileDialog.FileName = fileName;
-                    this.txtDestinationPath.Text = this.saveFileDialog.InitialDirectory + StringTable.Get(0xbc7) + fileName + StringTable.Get(0x2c69);
+                    this.txtDestinationPath.Text = this.saveFileDialog.InitialDirectory + StringTable.GetString(0xbc7) + fileName + StringTable.GetString(0x2c69);
                 }
                 this.chkDateOnlyName.Visible = true;
             }
@@ -93,9 +94,9 @@ namespace OLMConverterWizard
                 {
                     if (this.selectedFormatIndex == 0x16)
                     {
-                        this.tabPageAdvanced.Text = StringTable.Get(0x2c87);
-                        this.lblAdvancedTitle.Text = StringTable.Get(0x2ca6);
-                        this.lblAccountHeader.Text = StringTable.Get(0x2cd7);
+                        this.tabPageAdvanced.Text = StringTable.GetString(0x2c87);
+                        this.lblAdvancedTitle.Text = StringTable.GetString(0x2ca6);
+                        this.lblAccountHeader.Text = StringTable.GetString(0x2cd7);
                         this.lblAdvancedSettings.Visible = true;
                         this.chkAdditionalOption.Visible = true;
                         this.txtAdditionalOption.Visible = true;
@@ -110,17 +111,17 @@ namespace OLMConverterWizard
                         }
                         this.chkAuthOption.Visible = true;
                         this.lblAuthNote.Visible = true;
-                        this.lblAuthNote.Text = StringTable.Get(0x2d04);
+                        this.lblAuthNote.Text = StringTable.GetString(0x2d04);
                         if (this.chkAuthOption.Checked)
                         {
-                            this.btnConvert.Text = StringTable.Get(0x2d8a);
+                            this.btnConvert.Text = StringTable.GetString(0x2d8a);
                         }
                     }
                     else if (this.selectedFormatIndex == 0x17)
                     {
-                        this.tabPageAdvanced.Text = StringTable.Get(0x2c87);
-                        this.lblAdvancedTitle.Text = StringTable.Get(0x2ca6);
-                        this.lblAccountHeader.Text = StringTable.Get(0x2d9b);
+                        this.tabPageAdvanced.Text = StringTable.GetString(0x2c87);
+                        this.lblAdvancedTitle.Text = StringTable.GetString(0x2ca6);
+                        this.lblAccountHeader.Text = StringTable.GetString(0x2d9b);
                         this.lblAdvancedSettings.Visible = true;
                         this.chkAdditionalOption.Visible = true;
                         this.txtAdditionalOption.Visible = true;
@@ -135,17 +136,17 @@ namespace OLMConverterWizard
                         }
                         this.chkAuthOption.Visible = true;
                         this.lblAuthNote.Visible = true;
-                        this.lblAuthNote.Text = StringTable.Get(0x11ee);
+                        this.lblAuthNote.Text = StringTable.GetString(0x11ee);
                         if (this.chkAuthOption.Checked)
                         {
-                            this.btnConvert.Text = StringTable.Get(0x2d8a);
+                            this.btnConvert.Text = StringTable.GetString(0x2d8a);
                         }
                     }
                     else if (this.selectedFormatIndex == 0x18)
                     {
-                        this.tabPageAdvanced.Text = StringTable.Get(0x2c87);
-                        this.lblAdvancedTitle.Text = StringTable.Get(0x2ca6);
-                        this.lblAccountHeader.Text = StringTable.Get(0x2dc0);
+                        this.tabPageAdvanced.Text = StringTable.GetString(0x2c87);
+                        this.lblAdvancedTitle.Text = StringTable.GetString(0x2ca6);
+                        this.lblAccountHeader.Text = StringTable.GetString(0x2dc0);
                         this.lblAdvancedSettings.Visible = true;
                         this.chkAdditionalOption.Visible = true;
                         this.txtAdditionalOption.Visible = true;
@@ -160,45 +161,45 @@ namespace OLMConverterWizard
                         }
                         this.chkAuthOption.Visible = true;
                         this.lblAuthNote.Visible = true;
-                        this.lblAuthNote.Text = StringTable.Get(0x11ee);
+                        this.lblAuthNote.Text = StringTable.GetString(0x11ee);
                         if (this.chkAuthOption.Checked)
                         {
-                            this.btnConvert.Text = StringTable.Get(0x2d8a);
+                            this.btnConvert.Text = StringTable.GetString(0x2d8a);
                         }
                     }
                     else if (this.selectedFormatIndex == 0x12)
                     {
-                        this.lblAccountHeader.Text = StringTable.Get(0x2def);
+                        this.lblAccountHeader.Text = StringTable.GetString(0x2def);
                     }
                     else if (this.selectedFormatIndex == 0x13)
                     {
-                        this.lblAccountHeader.Text = StringTable.Get(0x2e1e);
+                        this.lblAccountHeader.Text = StringTable.GetString(0x2e1e);
                     }
                     else if (this.selectedFormatIndex == 20)
                     {
-                        this.lblAccountHeader.Text = StringTable.Get(0x2e45);
+                        this.lblAccountHeader.Text = StringTable.GetString(0x2e45);
                     }
                     else if (this.selectedFormatIndex == 0x15)
                     {
-                        this.lblAccountHeader.Text = StringTable.Get(0x2e72);
+                        this.lblAccountHeader.Text = StringTable.GetString(0x2e72);
                     }
                     else if (this.selectedFormatIndex == 0x19)
                     {
-                        this.lblAccountHeader.Text = StringTable.Get(0x2e9f);
+                        this.lblAccountHeader.Text = StringTable.GetString(0x2e9f);
                     }
                     else if (this.selectedFormatIndex == 0x1a)
                     {
-                        this.lblAccountHeader.Text = StringTable.Get(0x2ed2);
+                        this.lblAccountHeader.Text = StringTable.GetString(0x2ed2);
                     }
                     else if (this.selectedFormatIndex == 0x1b)
                     {
-                        this.lblAccountHeader.Text = StringTable.Get(0x2eff);
+                        this.lblAccountHeader.Text = StringTable.GetString(0x2eff);
                     }
                     else if (this.selectedFormatIndex == 0x1c)
                     {
-                        this.lblAccountHeader.Text = StringTable.Get(0x2f24);
+                        this.lblAccountHeader.Text = StringTable.GetString(0x2f24);
                     }
-                    this.destinationType = StringTable.Get(0xba1);
+                    this.destinationType = StringTable.GetString(0xba1);
                     this.cmbFileNaming.Visible = false;
                     this.lblFileNaming.Visible = false;
                     this.lblDestinationPath.Visible = false;
@@ -209,13 +210,13 @@ namespace OLMConverterWizard
                     this.lblAccountPassword.Visible = true;
                     this.txtAccountPassword.Visible = true;
                     this.chkSaveInSourceFolder.Visible = false;
-                    this.txtDestinationPath.Text = DateTime.Now.ToString(StringTable.Get(0xb77));
+                    this.txtDestinationPath.Text = DateTime.Now.ToString(StringTable.GetString(0xb77));
                     if (!(this.selectedFormatIndex == 0x16))
                     {
                         if ((this.selectedFormatIndex == 0x17) || (this.selectedFormatIndex == 0x18))
                         {
                             this.lblExtraOption.Visible = true;
-                            this.lblExtraOption.Text = StringTable.Get(0x2f4f);
+                            this.lblExtraOption.Text = StringTable.GetString(0x2f4f);
                             this.txtExtraOption.Visible = true;
                             this.lblExtraOption2.Visible = false;
                             this.txtExtraOption2.Visible = false;
@@ -224,7 +225,7 @@ namespace OLMConverterWizard
                         else if (this.selectedFormatIndex == 0x1c)
                         {
                             this.lblExtraOption.Visible = true;
-                            this.lblExtraOption.Text = StringTable.Get(0x2f6a);
+                            this.lblExtraOption.Text = StringTable.GetString(0x2f6a);
                             this.lblExtraOption2.Visible = true;
                             this.txtExtraOption.Visible = true;
                             this.txtExtraOption2.Visible = true;
@@ -270,12 +271,12 @@ namespace OLMConverterWizard
                         this.lblFileNaming.Visible = false;
                         this.txtDestinationPath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                         this.saveFileDialog.InitialDirectory = this.txtDestinationPath.Text;
-                        this.destinationType = StringTable.Get(0xcdb);
-                        string timestamp = DateTime.Now.ToString(StringTable.Get(0xc9e));
-                        string fileName = StringTable.Get(0x2c72) + timestamp;
+                        this.destinationType = StringTable.GetString(0xcdb);
+                        string timestamp = DateTime.Now.ToString(StringTable.GetString(0xc9e));
+                        string fileName = StringTable.GetString(0x2c72) + timestamp;
                         this.saveFileDialog.FileName = fileName;
-                        this.saveFileDialog.Filter = StringTable.Get(0x2f89);
-                        this.txtDestinationPath.Text = this.txtDestinationPath.Text + StringTable.Get(0xbc7) + fileName + StringTable.Get(0x2fa8);
+                        this.saveFileDialog.Filter = StringTable.GetString(0x2f89);
+                        this.txtDestinationPath.Text = this.txtDestinationPath.Text + StringTable.GetString(0xbc7) + fileName + StringTable.GetString(0x2fa8);
                     }
                     else
                     {
@@ -301,20 +302,20 @@ namespace OLMConverterWizard
                             this.cmbFileNaming.Visible = false;
                             this.lblFileNaming.Visible = false;
                             string profileRoot = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                            profileRoot = profileRoot + StringTable.Get(0x2fb1);
+                            profileRoot = profileRoot + StringTable.GetString(0x2fb1);
                             if (!System.IO.Directory.Exists(profileRoot))
                             {
-                                string message = StringTable.Get(0xbe2);
+                                string message = StringTable.GetString(0xbe2);
                                 MessageBoxButtons buttons = MessageBoxButtons.OK;
                                 MessageBox.Show(message, this.messageTitle, buttons, MessageBoxIcon.Exclamation);
                                 return;
                             }
-                            this.destinationType = StringTable.Get(0xba1);
+                            this.destinationType = StringTable.GetString(0xba1);
                             DirectoryInfo rootDir = new DirectoryInfo(profileRoot);
                             string destFilename = string.Empty;
                             foreach (DirectoryInfo subDir in rootDir.EnumerateDirectories())
                             {
-                                if (subDir.Name.EndsWith(StringTable.Get(0x2fdc)))
+                                if (subDir.Name.EndsWith(StringTable.GetString(0x2fdc)))
                                 {
                                     destFilename = subDir.FullName;
                                     break;
@@ -323,13 +324,13 @@ namespace OLMConverterWizard
                             if (destFilename.Length > 0)
                             {
                                 this.profileFound = true;
-                                destFilename = destFilename + StringTable.Get(0x2fed);
+                                destFilename = destFilename + StringTable.GetString(0x2fed);
                                 this.profilePath = destFilename;
                                 this.txtDestinationPath.Text = this.profilePath;
                             }
                             else
                             {
-                                string message = StringTable.Get(0x3014);
+                                string message = StringTable.GetString(0x3014);
                                 MessageBoxButtons buttons = MessageBoxButtons.OK;
                                 MessageBox.Show(message, this.messageTitle, buttons, MessageBoxIcon.Exclamation);
                             }
@@ -363,15 +364,15 @@ namespace OLMConverterWizard
                                 {
                                     this.txtDestinationPath.Text = this.strSourceDirectory;
                                 }
-                                this.destinationType = StringTable.Get(0xba1);
+                                this.destinationType = StringTable.GetString(0xba1);
                                 this.btnBrowseDestination.Enabled = false;
                             }
                             else
                             {
-                                string timestamp = DateTime.Now.ToString(StringTable.Get(0xb77));
-                                object[] pathParts = new object[] { Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringTable.Get(0x30bc), timestamp };
+                                string timestamp = DateTime.Now.ToString(StringTable.GetString(0xb77));
+                                object[] pathParts = new object[] { Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringTable.GetString(0x30bc), timestamp };
                                 this.txtDestinationPath.Text = string.Concat(pathParts);
-                                this.destinationType = StringTable.Get(0xba1);
+                                this.destinationType = StringTable.GetString(0xba1);
                             }
                         }
                     }

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Resources;
 
 namespace OLMConverterWizard
 {
@@ -145,7 +146,7 @@ namespace OLMConverterWizard
             mainTabControl.Controls.Add(this.aboutTabPage);
             mainTabControl.Controls.Add(this.instructionsPage);
             mainTabControl.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9.75f, 
             System.Drawing.FontStyle.Regular, 
             System.Drawing.GraphicsUnit.Point, 
@@ -155,7 +156,7 @@ namespace OLMConverterWizard
             mainTabControl.Location = new System.Drawing.Point(9, 122);
             mainTabControl.Margin = new System.Windows.Forms.Padding(4);
             mainTabControl.Multiline = true;
-            mainTabControl.Name = StringTable.Get(4206);
+            mainTabControl.Name = StringTable.GetString(4206);
             mainTabControl.RightToLeft = System.Windows.Forms.RightToLeft.No;
             mainTabControl.SelectedIndex = 0;
             mainTabControl.ShowToolTips = true;
@@ -174,15 +175,15 @@ namespace OLMConverterWizard
             settingPage.Controls.Add(this.shortcutPanel);
             settingPage.Controls.Add(this.sideLabel);
             settingPage.Controls.Add(this.bottomPanel);
-            settingPage.ImageKey = StringTable.Get(4219);
+            settingPage.ImageKey = StringTable.GetString(4219);
             settingPage.Location = new System.Drawing.Point(4, 25);
             settingPage.Margin = new System.Windows.Forms.Padding(4);
-            settingPage.Name = StringTable.Get(4232);
+            settingPage.Name = StringTable.GetString(4232);
             settingPage.Padding = new System.Windows.Forms.Padding(4);
             settingPage.Size = new System.Drawing.Size(902, 519);
             settingPage.TabIndex = 0;
-            settingPage.Text = StringTable.Get(2438);
-            settingPage.ToolTipText = StringTable.Get(4251);
+            settingPage.Text = StringTable.GetString(2438);
+            settingPage.ToolTipText = StringTable.GetString(4251);
             settingPage.UseVisualStyleBackColor = true;
             settingPage.Click += new System.EventHandler(this.SettingPage_Click);
             // 
@@ -191,17 +192,17 @@ namespace OLMConverterWizard
             backToSettingButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
             backToSettingButton.BackColor = System.Drawing.Color.Transparent;
             backToSettingButton.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9.75f, 
             System.Drawing.FontStyle.Bold);
-            backToSettingButton.ImageKey = StringTable.Get(4308);
+            backToSettingButton.ImageKey = StringTable.GetString(4308);
             backToSettingButton.ImageList = mainImageList;
             backToSettingButton.Location = new System.Drawing.Point(754, 456);
             backToSettingButton.Margin = new System.Windows.Forms.Padding(4);
-            backToSettingButton.Name = StringTable.Get(4317);
+            backToSettingButton.Name = StringTable.GetString(4317);
             backToSettingButton.Size = new System.Drawing.Size(131, 39);
             backToSettingButton.TabIndex = 7;
-            backToSettingButton.Text = StringTable.Get(2511);
+            backToSettingButton.Text = StringTable.GetString(2511);
             backToSettingButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             backToSettingButton.UseVisualStyleBackColor = false;
             backToSettingButton.Click += new System.EventHandler(this.BackToSettingButton_Click);
@@ -217,20 +218,20 @@ namespace OLMConverterWizard
             startConversionButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
             startConversionButton.BackColor = System.Drawing.Color.Transparent;
             startConversionButton.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9.75f, 
             System.Drawing.FontStyle.Regular, 
             System.Drawing.GraphicsUnit.Point, 
             (byte)(0));
             startConversionButton.ForeColor = System.Drawing.Color.Black;
-            startConversionButton.ImageKey = StringTable.Get(4308);
+            startConversionButton.ImageKey = StringTable.GetString(4308);
             startConversionButton.ImageList = mainImageList;
             startConversionButton.Location = new System.Drawing.Point(611, 456);
             startConversionButton.Margin = new System.Windows.Forms.Padding(4);
-            startConversionButton.Name = StringTable.Get(4338);
+            startConversionButton.Name = StringTable.GetString(4338);
             startConversionButton.Size = new System.Drawing.Size(131, 39);
             startConversionButton.TabIndex = 23;
-            startConversionButton.Text = StringTable.Get(4367);
+            startConversionButton.Text = StringTable.GetString(4367);
             startConversionButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             startConversionButton.UseVisualStyleBackColor = false;
             startConversionButton.Click += new System.EventHandler(this.StartConversionButton_Click);
@@ -254,7 +255,7 @@ namespace OLMConverterWizard
             convertMailboxPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             convertMailboxPanel.Location = new System.Drawing.Point(4, 4);
             convertMailboxPanel.Margin = new System.Windows.Forms.Padding(4);
-            convertMailboxPanel.Name = StringTable.Get(4392);
+            convertMailboxPanel.Name = StringTable.GetString(4392);
             convertMailboxPanel.Size = new System.Drawing.Size(894, 435);
             convertMailboxPanel.TabIndex = 22;
             convertMailboxPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.ConvertMailboxPanel_Paint);
@@ -297,7 +298,7 @@ namespace OLMConverterWizard
             convertSourceOptionPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             convertSourceOptionPanel.Location = new System.Drawing.Point(0, 0);
             convertSourceOptionPanel.Margin = new System.Windows.Forms.Padding(4);
-            convertSourceOptionPanel.Name = StringTable.Get(4425);
+            convertSourceOptionPanel.Name = StringTable.GetString(4425);
             convertSourceOptionPanel.Size = new System.Drawing.Size(894, 435);
             convertSourceOptionPanel.TabIndex = 91;
             //
@@ -305,45 +306,45 @@ namespace OLMConverterWizard
             //
             extractedCheckBox.AutoSize = true;
             extractedCheckBox.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9f, 
             System.Drawing.FontStyle.Regular, 
             System.Drawing.GraphicsUnit.Point, 
             (byte)(0));
             extractedCheckBox.ForeColor = System.Drawing.Color.DarkGreen;
             extractedCheckBox.Location = new System.Drawing.Point(251, 260);
-            extractedCheckBox.Name = StringTable.Get(4448);
+            extractedCheckBox.Name = StringTable.GetString(4448);
             extractedCheckBox.Size = new System.Drawing.Size(200, 22);
             extractedCheckBox.TabIndex = 200;
-            extractedCheckBox.Text = StringTable.Get(4493);
+            extractedCheckBox.Text = StringTable.GetString(4493);
             extractedCheckBox.UseVisualStyleBackColor = true;
             extractedCheckBox.Visible = false;
             extractedCheckBox.CheckedChanged += new System.EventHandler(this.ExtractedCheckBox_CheckedChanged);
             // 
             // selectPathLabel
             // 
-            selectPathLabel.Font = new System.Drawing.Font(StringTable.Get(4540), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            selectPathLabel.Font = new System.Drawing.Font(StringTable.GetString(4540), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             selectPathLabel.ForeColor = System.Drawing.Color.Black;
             selectPathLabel.Location = new System.Drawing.Point(246, 146);
             selectPathLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            selectPathLabel.Name = StringTable.Get(4553);
+            selectPathLabel.Name = StringTable.GetString(4553);
             selectPathLabel.Size = new System.Drawing.Size(561, 22);
             selectPathLabel.TabIndex = 199;
-            selectPathLabel.Text = StringTable.Get(4590);
+            selectPathLabel.Text = StringTable.GetString(4590);
             selectPathLabel.Visible = false;
             // 
             // sourceNsfExtractedCheckBox
             // 
             sourceNsfExtractedCheckBox.AutoSize = true;
             sourceNsfExtractedCheckBox.Enabled = false;
-            sourceNsfExtractedCheckBox.Font = new System.Drawing.Font(StringTable.Get(4191), 10.2f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            sourceNsfExtractedCheckBox.Font = new System.Drawing.Font(StringTable.GetString(4191), 10.2f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)(0));
             sourceNsfExtractedCheckBox.ForeColor = System.Drawing.Color.Blue;
             sourceNsfExtractedCheckBox.Location = new System.Drawing.Point(251, 124);
             sourceNsfExtractedCheckBox.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            sourceNsfExtractedCheckBox.Name = StringTable.Get(4734);
+            sourceNsfExtractedCheckBox.Name = StringTable.GetString(4734);
             sourceNsfExtractedCheckBox.Size = new System.Drawing.Size(142, 24);
             sourceNsfExtractedCheckBox.TabIndex = 198;
-            sourceNsfExtractedCheckBox.Text = StringTable.Get(4761);
+            sourceNsfExtractedCheckBox.Text = StringTable.GetString(4761);
             sourceNsfExtractedCheckBox.UseVisualStyleBackColor = true;
             sourceNsfExtractedCheckBox.Visible = false;
             sourceNsfExtractedCheckBox.CheckedChanged += new System.EventHandler(this.SourceNsfExtractedCheckBox_CheckedChanged);
@@ -353,13 +354,13 @@ namespace OLMConverterWizard
             doubleEscapeCheckBox.AutoSize = true;
             doubleEscapeCheckBox.Checked = true;
             doubleEscapeCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
-            doubleEscapeCheckBox.Font = new System.Drawing.Font(StringTable.Get(4191), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            doubleEscapeCheckBox.Font = new System.Drawing.Font(StringTable.GetString(4191), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             doubleEscapeCheckBox.Location = new System.Drawing.Point(251, 90);
             doubleEscapeCheckBox.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            doubleEscapeCheckBox.Name = StringTable.Get(4782);
+            doubleEscapeCheckBox.Name = StringTable.GetString(4782);
             doubleEscapeCheckBox.Size = new System.Drawing.Size(177, 22);
             doubleEscapeCheckBox.TabIndex = 143;
-            doubleEscapeCheckBox.Text = StringTable.Get(4821);
+            doubleEscapeCheckBox.Text = StringTable.GetString(4821);
             doubleEscapeCheckBox.UseVisualStyleBackColor = true;
             doubleEscapeCheckBox.Visible = false;
             // 
@@ -367,17 +368,17 @@ namespace OLMConverterWizard
             // 
             notesPasswordFileTextBox.BackColor = System.Drawing.Color.White;
             notesPasswordFileTextBox.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9.75f, 
             System.Drawing.FontStyle.Regular, 
             System.Drawing.GraphicsUnit.Point, 
             (byte)(0));
             notesPasswordFileTextBox.Location = new System.Drawing.Point(668, 287);
             notesPasswordFileTextBox.Margin = new System.Windows.Forms.Padding(4);
-            notesPasswordFileTextBox.Name = StringTable.Get(4860);
+            notesPasswordFileTextBox.Name = StringTable.GetString(4860);
             notesPasswordFileTextBox.Size = new System.Drawing.Size(86, 27);
             notesPasswordFileTextBox.TabIndex = 140;
-            notesPasswordFileTextBox.Text = StringTable.Get(4887);
+            notesPasswordFileTextBox.Text = StringTable.GetString(4887);
             notesPasswordFileTextBox.Visible = false;
             //
             // selectPathTextLabel
@@ -385,28 +386,28 @@ namespace OLMConverterWizard
             selectPathTextLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             selectPathTextLabel.AutoSize = true;
             selectPathTextLabel.BackColor = System.Drawing.Color.Transparent;
-            selectPathTextLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 11.25f);
+            selectPathTextLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 11.25f);
             selectPathTextLabel.ForeColor = System.Drawing.Color.Black;
             selectPathTextLabel.Location = new System.Drawing.Point(505, 291);
             selectPathTextLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            selectPathTextLabel.Name = StringTable.Get(4894);
+            selectPathTextLabel.Name = StringTable.GetString(4894);
             selectPathTextLabel.Size = new System.Drawing.Size(152, 23);
             selectPathTextLabel.TabIndex = 142;
-            selectPathTextLabel.Text = StringTable.Get(4917);
+            selectPathTextLabel.Text = StringTable.GetString(4917);
             selectPathTextLabel.Visible = false;
             // 
             // notesPathTextBox
             // 
             notesPathTextBox.BackColor = System.Drawing.Color.White;
             notesPathTextBox.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9.75f, 
             System.Drawing.FontStyle.Regular, 
             System.Drawing.GraphicsUnit.Point, 
             (byte)(0));
             notesPathTextBox.Location = new System.Drawing.Point(251, 287);
             notesPathTextBox.Margin = new System.Windows.Forms.Padding(4);
-            notesPathTextBox.Name = StringTable.Get(4946);
+            notesPathTextBox.Name = StringTable.GetString(4946);
             notesPathTextBox.Size = new System.Drawing.Size(222, 27);
             notesPathTextBox.TabIndex = 139;
             notesPathTextBox.Visible = false;
@@ -416,14 +417,14 @@ namespace OLMConverterWizard
             passwordLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             passwordLabel.AutoSize = true;
             passwordLabel.BackColor = System.Drawing.Color.Transparent;
-            passwordLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 11.25f);
+            passwordLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 11.25f);
             passwordLabel.ForeColor = System.Drawing.Color.Black;
             passwordLabel.Location = new System.Drawing.Point(79, 291);
             passwordLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            passwordLabel.Name = StringTable.Get(4969);
+            passwordLabel.Name = StringTable.GetString(4969);
             passwordLabel.Size = new System.Drawing.Size(124, 23);
             passwordLabel.TabIndex = 141;
-            passwordLabel.Text = StringTable.Get(4988);
+            passwordLabel.Text = StringTable.GetString(4988);
             passwordLabel.Visible = false;
             // 
             // fileNameQualifyLabel
@@ -432,30 +433,30 @@ namespace OLMConverterWizard
             fileNameQualifyLabel.BackColor = System.Drawing.Color.Transparent;
             fileNameQualifyLabel.Cursor = System.Windows.Forms.Cursors.Hand;
             fileNameQualifyLabel.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9f, 
             System.Drawing.FontStyle.Regular, 
             System.Drawing.GraphicsUnit.Point, 
             (byte)(0));
             fileNameQualifyLabel.ForeColor = System.Drawing.Color.Blue;
             fileNameQualifyLabel.Location = new System.Drawing.Point(441, 329);
-            fileNameQualifyLabel.Name = StringTable.Get(5011);
+            fileNameQualifyLabel.Name = StringTable.GetString(5011);
             fileNameQualifyLabel.Size = new System.Drawing.Size(40, 18);
             fileNameQualifyLabel.TabIndex = 133;
-            fileNameQualifyLabel.Tag = StringTable.Get(5040);
-            fileNameQualifyLabel.Text = StringTable.Get(5073);
+            fileNameQualifyLabel.Tag = StringTable.GetString(5040);
+            fileNameQualifyLabel.Text = StringTable.GetString(5073);
             fileNameQualifyLabel.Visible = false;
             fileNameQualifyLabel.Click += new System.EventHandler(this.FileNameQualifyLabel_Click);
             // 
             // fileNameCheckBox
             // 
             fileNameCheckBox.AutoSize = true;
-            fileNameCheckBox.Font = new System.Drawing.Font(StringTable.Get(4191), 9f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            fileNameCheckBox.Font = new System.Drawing.Font(StringTable.GetString(4191), 9f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)(0));
             fileNameCheckBox.Location = new System.Drawing.Point(251, 329);
-            fileNameCheckBox.Name = StringTable.Get(5084);
+            fileNameCheckBox.Name = StringTable.GetString(5084);
             fileNameCheckBox.Size = new System.Drawing.Size(179, 22);
             fileNameCheckBox.TabIndex = 132;
-            fileNameCheckBox.Text = StringTable.Get(5115);
+            fileNameCheckBox.Text = StringTable.GetString(5115);
             fileNameCheckBox.UseVisualStyleBackColor = true;
             fileNameCheckBox.Visible = false;
             // 
@@ -463,38 +464,38 @@ namespace OLMConverterWizard
             // 
             optionsLabel.AutoSize = true;
             optionsLabel.BackColor = System.Drawing.Color.Transparent;
-            optionsLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            optionsLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             optionsLabel.ForeColor = System.Drawing.Color.Black;
             optionsLabel.Location = new System.Drawing.Point(44, 398);
             optionsLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            optionsLabel.Name = StringTable.Get(5148);
+            optionsLabel.Name = StringTable.GetString(5148);
             optionsLabel.Size = new System.Drawing.Size(106, 18);
             optionsLabel.TabIndex = 131;
-            optionsLabel.Text = StringTable.Get(5171);
+            optionsLabel.Text = StringTable.GetString(5171);
             optionsLabel.Visible = false;
             //
             // monthAsPathComboBox
             //
-            monthAsPathComboBox.DisplayMember = StringTable.Get(5200);
+            monthAsPathComboBox.DisplayMember = StringTable.GetString(5200);
             monthAsPathComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             monthAsPathComboBox.Enabled = false;
             monthAsPathComboBox.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9.75f, 
             System.Drawing.FontStyle.Bold, 
             System.Drawing.GraphicsUnit.Point, 
             (byte)(0));
             monthAsPathComboBox.FormattingEnabled = true;
             monthAsPathComboBox.Items.AddRange(new object[] {
-            StringTable.Get(5203), 
-            StringTable.Get(5214), 
-            StringTable.Get(5227), 
-            StringTable.Get(5240), 
-            StringTable.Get(5255), 
-            StringTable.Get(5270)});
+            StringTable.GetString(5203), 
+            StringTable.GetString(5214), 
+            StringTable.GetString(5227), 
+            StringTable.GetString(5240), 
+            StringTable.GetString(5255), 
+            StringTable.GetString(5270)});
             monthAsPathComboBox.Location = new System.Drawing.Point(464, 106);
             monthAsPathComboBox.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            monthAsPathComboBox.Name = StringTable.Get(5289);
+            monthAsPathComboBox.Name = StringTable.GetString(5289);
             monthAsPathComboBox.Size = new System.Drawing.Size(183, 26);
             monthAsPathComboBox.TabIndex = 126;
             monthAsPathComboBox.SelectedIndexChanged += new System.EventHandler(this.MonthAsPathComboBox_SelectedIndexChanged);
@@ -503,26 +504,26 @@ namespace OLMConverterWizard
             // 
             typeOfPathComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             typeOfPathComboBox.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9.75f, 
             System.Drawing.FontStyle.Bold, 
             System.Drawing.GraphicsUnit.Point, 
             (byte)(0));
             typeOfPathComboBox.FormattingEnabled = true;
             typeOfPathComboBox.Items.AddRange(new object[] {
-            StringTable.Get(5322), 
-            StringTable.Get(5377), 
-            StringTable.Get(5446), 
-            StringTable.Get(5515), 
-            StringTable.Get(5584), 
-            StringTable.Get(5671), 
-            StringTable.Get(5716), 
-            StringTable.Get(5773), 
-            StringTable.Get(5842), 
-            StringTable.Get(5911)});
+            StringTable.GetString(5322), 
+            StringTable.GetString(5377), 
+            StringTable.GetString(5446), 
+            StringTable.GetString(5515), 
+            StringTable.GetString(5584), 
+            StringTable.GetString(5671), 
+            StringTable.GetString(5716), 
+            StringTable.GetString(5773), 
+            StringTable.GetString(5842), 
+            StringTable.GetString(5911)});
             typeOfPathComboBox.Location = new System.Drawing.Point(251, 48);
             typeOfPathComboBox.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            typeOfPathComboBox.Name = StringTable.Get(5940);
+            typeOfPathComboBox.Name = StringTable.GetString(5940);
             typeOfPathComboBox.Size = new System.Drawing.Size(339, 26);
             typeOfPathComboBox.TabIndex = 130;
             typeOfPathComboBox.Visible = false;
@@ -532,17 +533,17 @@ namespace OLMConverterWizard
             // 
             selectMonthRadioButton.AutoSize = true;
             selectMonthRadioButton.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9.75f, 
             System.Drawing.FontStyle.Bold, 
             System.Drawing.GraphicsUnit.Point, 
             (byte)(0));
             selectMonthRadioButton.Location = new System.Drawing.Point(476, 10);
             selectMonthRadioButton.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            selectMonthRadioButton.Name = StringTable.Get(5959);
+            selectMonthRadioButton.Name = StringTable.GetString(5959);
             selectMonthRadioButton.Size = new System.Drawing.Size(123, 24);
             selectMonthRadioButton.TabIndex = 129;
-            selectMonthRadioButton.Text = StringTable.Get(5984);
+            selectMonthRadioButton.Text = StringTable.GetString(5984);
             selectMonthRadioButton.UseVisualStyleBackColor = true;
             selectMonthRadioButton.CheckedChanged += new System.EventHandler(this.SelectMonthRadioButton_CheckedChanged);
             // 
@@ -550,17 +551,17 @@ namespace OLMConverterWizard
             // 
             manualRadioButton.AutoSize = true;
             manualRadioButton.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9.75f, 
             System.Drawing.FontStyle.Bold, 
             System.Drawing.GraphicsUnit.Point, 
             (byte)(0));
             manualRadioButton.Location = new System.Drawing.Point(284, 10);
             manualRadioButton.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            manualRadioButton.Name = StringTable.Get(6003);
+            manualRadioButton.Name = StringTable.GetString(6003);
             manualRadioButton.Size = new System.Drawing.Size(113, 24);
             manualRadioButton.TabIndex = 128;
-            manualRadioButton.Text = StringTable.Get(6028);
+            manualRadioButton.Text = StringTable.GetString(6028);
             manualRadioButton.UseVisualStyleBackColor = true;
             manualRadioButton.CheckedChanged += new System.EventHandler(this.ManualRadioButton_CheckedChanged);
             // 
@@ -569,18 +570,18 @@ namespace OLMConverterWizard
             autoFromDbRadioButton.AutoSize = true;
             autoFromDbRadioButton.Checked = true;
             autoFromDbRadioButton.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9.75f, 
             System.Drawing.FontStyle.Bold, 
             System.Drawing.GraphicsUnit.Point, 
             (byte)(0));
             autoFromDbRadioButton.Location = new System.Drawing.Point(21, 10);
             autoFromDbRadioButton.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            autoFromDbRadioButton.Name = StringTable.Get(6045);
+            autoFromDbRadioButton.Name = StringTable.GetString(6045);
             autoFromDbRadioButton.Size = new System.Drawing.Size(183, 24);
             autoFromDbRadioButton.TabIndex = 127;
             autoFromDbRadioButton.TabStop = true;
-            autoFromDbRadioButton.Text = StringTable.Get(6070);
+            autoFromDbRadioButton.Text = StringTable.GetString(6070);
             autoFromDbRadioButton.UseVisualStyleBackColor = true;
             autoFromDbRadioButton.CheckedChanged += new System.EventHandler(this.AutoFromDbRadioButton_CheckedChanged);
             autoFromDbRadioButton.Click += new System.EventHandler(this.AutoFromDbRadioButton_Click);
@@ -588,40 +589,40 @@ namespace OLMConverterWizard
             // indexPathCheckBox
             // 
             indexPathCheckBox.AutoSize = true;
-            indexPathCheckBox.Font = new System.Drawing.Font(StringTable.Get(4191), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            indexPathCheckBox.Font = new System.Drawing.Font(StringTable.GetString(4191), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             indexPathCheckBox.Location = new System.Drawing.Point(251, 106);
             indexPathCheckBox.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            indexPathCheckBox.Name = StringTable.Get(6103);
+            indexPathCheckBox.Name = StringTable.GetString(6103);
             indexPathCheckBox.Size = new System.Drawing.Size(162, 22);
             indexPathCheckBox.TabIndex = 125;
-            indexPathCheckBox.Text = StringTable.Get(6136);
+            indexPathCheckBox.Text = StringTable.GetString(6136);
             indexPathCheckBox.UseVisualStyleBackColor = true;
             indexPathCheckBox.CheckedChanged += new System.EventHandler(this.IndexPathCheckBox_CheckedChanged);
             // 
             // mailPathCheckBox
             // 
             mailPathCheckBox.AutoSize = true;
-            mailPathCheckBox.Font = new System.Drawing.Font(StringTable.Get(4191), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            mailPathCheckBox.Font = new System.Drawing.Font(StringTable.GetString(4191), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             mailPathCheckBox.Location = new System.Drawing.Point(251, 79);
             mailPathCheckBox.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            mailPathCheckBox.Name = StringTable.Get(6167);
+            mailPathCheckBox.Name = StringTable.GetString(6167);
             mailPathCheckBox.Size = new System.Drawing.Size(296, 22);
             mailPathCheckBox.TabIndex = 124;
-            mailPathCheckBox.Text = StringTable.Get(6190);
+            mailPathCheckBox.Text = StringTable.GetString(6190);
             mailPathCheckBox.UseVisualStyleBackColor = true;
             // 
             // convertMailboxToPstCheckBox
             // 
             convertMailboxToPstCheckBox.AutoSize = true;
             convertMailboxToPstCheckBox.Cursor = System.Windows.Forms.Cursors.Hand;
-            convertMailboxToPstCheckBox.Font = new System.Drawing.Font(StringTable.Get(4191), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            convertMailboxToPstCheckBox.Font = new System.Drawing.Font(StringTable.GetString(4191), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             convertMailboxToPstCheckBox.ForeColor = System.Drawing.Color.DarkGreen;
             convertMailboxToPstCheckBox.Location = new System.Drawing.Point(251, 219);
             convertMailboxToPstCheckBox.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            convertMailboxToPstCheckBox.Name = StringTable.Get(6257);
+            convertMailboxToPstCheckBox.Name = StringTable.GetString(6257);
             convertMailboxToPstCheckBox.Size = new System.Drawing.Size(401, 22);
             convertMailboxToPstCheckBox.TabIndex = 123;
-            convertMailboxToPstCheckBox.Text = StringTable.Get(6294);
+            convertMailboxToPstCheckBox.Text = StringTable.GetString(6294);
             convertMailboxToPstCheckBox.UseVisualStyleBackColor = true;
             convertMailboxToPstCheckBox.CheckedChanged += new System.EventHandler(this.ConvertMailboxToPstCheckBox_CheckedChanged);
             // 
@@ -630,26 +631,26 @@ namespace OLMConverterWizard
             selectedMailboxComboBox.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             selectedMailboxComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             selectedMailboxComboBox.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9.75f, 
             System.Drawing.FontStyle.Bold, 
             System.Drawing.GraphicsUnit.Point, 
             (byte)(0));
             selectedMailboxComboBox.FormattingEnabled = true;
             selectedMailboxComboBox.Items.AddRange(new object[] {
-            StringTable.Get(5322), 
-            StringTable.Get(5377), 
-            StringTable.Get(5446), 
-            StringTable.Get(5515), 
-            StringTable.Get(5584), 
-            StringTable.Get(5671), 
-            StringTable.Get(5716), 
-            StringTable.Get(5773), 
-            StringTable.Get(5842), 
-            StringTable.Get(5911)});
+            StringTable.GetString(5322), 
+            StringTable.GetString(5377), 
+            StringTable.GetString(5446), 
+            StringTable.GetString(5515), 
+            StringTable.GetString(5584), 
+            StringTable.GetString(5671), 
+            StringTable.GetString(5716), 
+            StringTable.GetString(5773), 
+            StringTable.GetString(5842), 
+            StringTable.GetString(5911)});
             selectedMailboxComboBox.Location = new System.Drawing.Point(251, 294);
             selectedMailboxComboBox.Margin = new System.Windows.Forms.Padding(4);
-            selectedMailboxComboBox.Name = StringTable.Get(6385);
+            selectedMailboxComboBox.Name = StringTable.GetString(6385);
             selectedMailboxComboBox.Size = new System.Drawing.Size(587, 26);
             selectedMailboxComboBox.TabIndex = 122;
             selectedMailboxComboBox.SelectedIndexChanged += new System.EventHandler(this.SelectedMailboxComboBox_SelectedIndexChanged);
@@ -659,38 +660,38 @@ namespace OLMConverterWizard
             selectMailboxLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             selectMailboxLabel.AutoSize = true;
             selectMailboxLabel.BackColor = System.Drawing.Color.Transparent;
-            selectMailboxLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            selectMailboxLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             selectMailboxLabel.ForeColor = System.Drawing.Color.Black;
             selectMailboxLabel.Location = new System.Drawing.Point(24, 297);
             selectMailboxLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            selectMailboxLabel.Name = StringTable.Get(6422);
+            selectMailboxLabel.Name = StringTable.GetString(6422);
             selectMailboxLabel.Size = new System.Drawing.Size(211, 23);
             selectMailboxLabel.TabIndex = 121;
-            selectMailboxLabel.Text = StringTable.Get(6453);
+            selectMailboxLabel.Text = StringTable.GetString(6453);
             //
             // mailCursorOnlineLabel
             //
             mailCursorOnlineLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             mailCursorOnlineLabel.AutoSize = true;
             mailCursorOnlineLabel.BackColor = System.Drawing.Color.Transparent;
-            mailCursorOnlineLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            mailCursorOnlineLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             mailCursorOnlineLabel.ForeColor = System.Drawing.Color.Black;
             mailCursorOnlineLabel.Location = new System.Drawing.Point(27, 170);
             mailCursorOnlineLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            mailCursorOnlineLabel.Name = StringTable.Get(6494);
+            mailCursorOnlineLabel.Name = StringTable.GetString(6494);
             mailCursorOnlineLabel.Size = new System.Drawing.Size(185, 23);
             mailCursorOnlineLabel.TabIndex = 120;
-            mailCursorOnlineLabel.Text = StringTable.Get(6533);
+            mailCursorOnlineLabel.Text = StringTable.GetString(6533);
             mailCursorOnlineLabel.Visible = false;
             // 
             // mailCursorUserNameTextBox
             // 
             mailCursorUserNameTextBox.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             mailCursorUserNameTextBox.BackColor = System.Drawing.Color.White;
-            mailCursorUserNameTextBox.Font = new System.Drawing.Font(StringTable.Get(4191), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            mailCursorUserNameTextBox.Font = new System.Drawing.Font(StringTable.GetString(4191), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             mailCursorUserNameTextBox.Location = new System.Drawing.Point(251, 172);
             mailCursorUserNameTextBox.Margin = new System.Windows.Forms.Padding(4);
-            mailCursorUserNameTextBox.Name = StringTable.Get(6570);
+            mailCursorUserNameTextBox.Name = StringTable.GetString(6570);
             mailCursorUserNameTextBox.Size = new System.Drawing.Size(587, 27);
             mailCursorUserNameTextBox.TabIndex = 117;
             mailCursorUserNameTextBox.Visible = false;
@@ -700,24 +701,24 @@ namespace OLMConverterWizard
             mailCursorPasswordLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             mailCursorPasswordLabel.AutoSize = true;
             mailCursorPasswordLabel.BackColor = System.Drawing.Color.Transparent;
-            mailCursorPasswordLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            mailCursorPasswordLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             mailCursorPasswordLabel.ForeColor = System.Drawing.Color.Black;
             mailCursorPasswordLabel.Location = new System.Drawing.Point(113, 227);
             mailCursorPasswordLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            mailCursorPasswordLabel.Name = StringTable.Get(6613);
+            mailCursorPasswordLabel.Name = StringTable.GetString(6613);
             mailCursorPasswordLabel.Size = new System.Drawing.Size(116, 23);
             mailCursorPasswordLabel.TabIndex = 118;
-            mailCursorPasswordLabel.Text = StringTable.Get(6648);
+            mailCursorPasswordLabel.Text = StringTable.GetString(6648);
             mailCursorPasswordLabel.Visible = false;
             // 
             // mailCursorPasswordTextBox
             // 
             mailCursorPasswordTextBox.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             mailCursorPasswordTextBox.BackColor = System.Drawing.Color.White;
-            mailCursorPasswordTextBox.Font = new System.Drawing.Font(StringTable.Get(4191), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            mailCursorPasswordTextBox.Font = new System.Drawing.Font(StringTable.GetString(4191), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             mailCursorPasswordTextBox.Location = new System.Drawing.Point(251, 226);
             mailCursorPasswordTextBox.Margin = new System.Windows.Forms.Padding(4);
-            mailCursorPasswordTextBox.Name = StringTable.Get(6669);
+            mailCursorPasswordTextBox.Name = StringTable.GetString(6669);
             mailCursorPasswordTextBox.Size = new System.Drawing.Size(587, 27);
             mailCursorPasswordTextBox.TabIndex = 119;
             mailCursorPasswordTextBox.UseSystemPasswordChar = true;
@@ -730,12 +731,12 @@ namespace OLMConverterWizard
             showPasswordButton.FlatAppearance.BorderColor = System.Drawing.Color.Black;
             showPasswordButton.FlatAppearance.BorderSize = 0;
             showPasswordButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            showPasswordButton.Font = new System.Drawing.Font(StringTable.Get(6708), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            showPasswordButton.Font = new System.Drawing.Font(StringTable.GetString(6708), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             showPasswordButton.ForeColor = System.Drawing.Color.White;
-            showPasswordButton.Image = (System.Drawing.Image)(resources.GetObject(StringTable.Get(6751)));
+            showPasswordButton.Image = (System.Drawing.Image)(resources.GetObject(StringTable.GetString(6751)));
             showPasswordButton.Location = new System.Drawing.Point(850, 181);
             showPasswordButton.Margin = new System.Windows.Forms.Padding(4);
-            showPasswordButton.Name = StringTable.Get(6778);
+            showPasswordButton.Name = StringTable.GetString(6778);
             showPasswordButton.Size = new System.Drawing.Size(37, 36);
             showPasswordButton.TabIndex = 116;
             showPasswordButton.UseVisualStyleBackColor = false;
@@ -746,72 +747,72 @@ namespace OLMConverterWizard
             mailCursorUserNameLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             mailCursorUserNameLabel.AutoSize = true;
             mailCursorUserNameLabel.BackColor = System.Drawing.Color.Transparent;
-            mailCursorUserNameLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            mailCursorUserNameLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             mailCursorUserNameLabel.ForeColor = System.Drawing.Color.Black;
             mailCursorUserNameLabel.Location = new System.Drawing.Point(48, 188);
             mailCursorUserNameLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            mailCursorUserNameLabel.Name = StringTable.Get(6793);
+            mailCursorUserNameLabel.Name = StringTable.GetString(6793);
             mailCursorUserNameLabel.Size = new System.Drawing.Size(183, 23);
             mailCursorUserNameLabel.TabIndex = 115;
-            mailCursorUserNameLabel.Text = StringTable.Get(6806);
+            mailCursorUserNameLabel.Text = StringTable.GetString(6806);
             // 
             // mailLocationLabel
             // 
             mailLocationLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             mailLocationLabel.AutoSize = true;
             mailLocationLabel.BackColor = System.Drawing.Color.Transparent;
-            mailLocationLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            mailLocationLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             mailLocationLabel.ForeColor = System.Drawing.Color.Black;
             mailLocationLabel.Location = new System.Drawing.Point(4, 48);
             mailLocationLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            mailLocationLabel.Name = StringTable.Get(6843);
+            mailLocationLabel.Name = StringTable.GetString(6843);
             mailLocationLabel.Size = new System.Drawing.Size(234, 23);
             mailLocationLabel.TabIndex = 114;
-            mailLocationLabel.Text = StringTable.Get(6856);
+            mailLocationLabel.Text = StringTable.GetString(6856);
             // 
             // mailLocationComboBox
             // 
             mailLocationComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             mailLocationComboBox.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9.75f, 
             System.Drawing.FontStyle.Bold, 
             System.Drawing.GraphicsUnit.Point, 
             (byte)(0));
             mailLocationComboBox.FormattingEnabled = true;
             mailLocationComboBox.Items.AddRange(new object[] {
-            StringTable.Get(6903), 
-            StringTable.Get(6910), 
-            StringTable.Get(6917), 
-            StringTable.Get(6924), 
-            StringTable.Get(6933), 
-            StringTable.Get(6942), 
-            StringTable.Get(6951), 
-            StringTable.Get(6958), 
-            StringTable.Get(6965), 
-            StringTable.Get(6972), 
-            StringTable.Get(6979), 
-            StringTable.Get(7014), 
-            StringTable.Get(7025), 
-            StringTable.Get(7032), 
-            StringTable.Get(7039), 
-            StringTable.Get(7046), 
-            StringTable.Get(7069), 
-            StringTable.Get(7082), 
-            StringTable.Get(7105), 
-            StringTable.Get(7116), 
-            StringTable.Get(7139), 
-            StringTable.Get(7150), 
-            StringTable.Get(7171), 
-            StringTable.Get(7192), 
-            StringTable.Get(7223), 
-            StringTable.Get(7268), 
-            StringTable.Get(7283), 
-            StringTable.Get(7302), 
-            StringTable.Get(7333)});
+            StringTable.GetString(6903), 
+            StringTable.GetString(6910), 
+            StringTable.GetString(6917), 
+            StringTable.GetString(6924), 
+            StringTable.GetString(6933), 
+            StringTable.GetString(6942), 
+            StringTable.GetString(6951), 
+            StringTable.GetString(6958), 
+            StringTable.GetString(6965), 
+            StringTable.GetString(6972), 
+            StringTable.GetString(6979), 
+            StringTable.GetString(7014), 
+            StringTable.GetString(7025), 
+            StringTable.GetString(7032), 
+            StringTable.GetString(7039), 
+            StringTable.GetString(7046), 
+            StringTable.GetString(7069), 
+            StringTable.GetString(7082), 
+            StringTable.GetString(7105), 
+            StringTable.GetString(7116), 
+            StringTable.GetString(7139), 
+            StringTable.GetString(7150), 
+            StringTable.GetString(7171), 
+            StringTable.GetString(7192), 
+            StringTable.GetString(7223), 
+            StringTable.GetString(7268), 
+            StringTable.GetString(7283), 
+            StringTable.GetString(7302), 
+            StringTable.GetString(7333)});
             mailLocationComboBox.Location = new System.Drawing.Point(251, 49);
             mailLocationComboBox.Margin = new System.Windows.Forms.Padding(4);
-            mailLocationComboBox.Name = StringTable.Get(7342);
+            mailLocationComboBox.Name = StringTable.GetString(7342);
             mailLocationComboBox.Size = new System.Drawing.Size(339, 26);
             mailLocationComboBox.TabIndex = 113;
             mailLocationComboBox.SelectedIndexChanged += new System.EventHandler(this.MailLocationComboBox_SelectedIndexChanged);
@@ -820,10 +821,10 @@ namespace OLMConverterWizard
             // 
             selectPathTextBox.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             selectPathTextBox.BackColor = System.Drawing.Color.White;
-            selectPathTextBox.Font = new System.Drawing.Font(StringTable.Get(4191), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            selectPathTextBox.Font = new System.Drawing.Font(StringTable.GetString(4191), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             selectPathTextBox.Location = new System.Drawing.Point(251, 186);
             selectPathTextBox.Margin = new System.Windows.Forms.Padding(4);
-            selectPathTextBox.Name = StringTable.Get(7379);
+            selectPathTextBox.Name = StringTable.GetString(7379);
             selectPathTextBox.ReadOnly = true;
             selectPathTextBox.Size = new System.Drawing.Size(587, 27);
             selectPathTextBox.TabIndex = 110;
@@ -832,14 +833,14 @@ namespace OLMConverterWizard
             // 
             convertTimeLabel.AutoSize = true;
             convertTimeLabel.BackColor = System.Drawing.Color.Transparent;
-            convertTimeLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            convertTimeLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             convertTimeLabel.ForeColor = System.Drawing.Color.Black;
             convertTimeLabel.Location = new System.Drawing.Point(44, 361);
             convertTimeLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            convertTimeLabel.Name = StringTable.Get(7394);
+            convertTimeLabel.Name = StringTable.GetString(7394);
             convertTimeLabel.Size = new System.Drawing.Size(262, 18);
             convertTimeLabel.TabIndex = 112;
-            convertTimeLabel.Text = StringTable.Get(7433);
+            convertTimeLabel.Text = StringTable.GetString(7433);
             convertTimeLabel.Visible = false;
             // 
             // convertProgressBar
@@ -849,7 +850,7 @@ namespace OLMConverterWizard
             convertProgressBar.ForeColor = System.Drawing.Color.Red;
             convertProgressBar.Location = new System.Drawing.Point(45, 383);
             convertProgressBar.Margin = new System.Windows.Forms.Padding(4);
-            convertProgressBar.Name = StringTable.Get(7506);
+            convertProgressBar.Name = StringTable.GetString(7506);
             convertProgressBar.Size = new System.Drawing.Size(809, 10);
             convertProgressBar.Step = 1;
             convertProgressBar.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
@@ -865,26 +866,26 @@ namespace OLMConverterWizard
             initConfigGroupBox.Controls.Add(this.mainProgressBar);
             initConfigGroupBox.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
             initConfigGroupBox.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9.75f, 
             System.Drawing.FontStyle.Bold, 
             System.Drawing.GraphicsUnit.Point, 
             (byte)(0));
             initConfigGroupBox.Location = new System.Drawing.Point(103, 120);
             initConfigGroupBox.Margin = new System.Windows.Forms.Padding(4);
-            initConfigGroupBox.Name = StringTable.Get(7543);
+            initConfigGroupBox.Name = StringTable.GetString(7543);
             initConfigGroupBox.Padding = new System.Windows.Forms.Padding(4);
             initConfigGroupBox.Size = new System.Drawing.Size(668, 232);
             initConfigGroupBox.TabIndex = 93;
             initConfigGroupBox.TabStop = false;
-            initConfigGroupBox.Text = StringTable.Get(7562);
+            initConfigGroupBox.Text = StringTable.GetString(7562);
             initConfigGroupBox.Visible = false;
             // 
             // welcomePictureBox
             // 
-            welcomePictureBox.Image = (System.Drawing.Image)(resources.GetObject(StringTable.Get(7629)));
+            welcomePictureBox.Image = (System.Drawing.Image)(resources.GetObject(StringTable.GetString(7629)));
             welcomePictureBox.Location = new System.Drawing.Point(7, 38);
-            welcomePictureBox.Name = StringTable.Get(7664);
+            welcomePictureBox.Name = StringTable.GetString(7664);
             welcomePictureBox.Size = new System.Drawing.Size(165, 114);
             welcomePictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             welcomePictureBox.TabIndex = 86;
@@ -900,15 +901,15 @@ namespace OLMConverterWizard
             runAgainButton.Cursor = System.Windows.Forms.Cursors.Hand;
             runAgainButton.FlatAppearance.BorderSize = 0;
             runAgainButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            runAgainButton.Font = new System.Drawing.Font(StringTable.Get(6708), 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            runAgainButton.Font = new System.Drawing.Font(StringTable.GetString(6708), 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             runAgainButton.ForeColor = System.Drawing.Color.White;
             runAgainButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             runAgainButton.Location = new System.Drawing.Point(240, 168);
             runAgainButton.Margin = new System.Windows.Forms.Padding(5);
-            runAgainButton.Name = StringTable.Get(7687);
+            runAgainButton.Name = StringTable.GetString(7687);
             runAgainButton.Size = new System.Drawing.Size(188, 37);
             runAgainButton.TabIndex = 84;
-            runAgainButton.Text = StringTable.Get(2815);
+            runAgainButton.Text = StringTable.GetString(2815);
             runAgainButton.UseVisualStyleBackColor = false;
             runAgainButton.Visible = false;
             runAgainButton.Click += new System.EventHandler(this.RunAgainButton_Click);
@@ -916,13 +917,13 @@ namespace OLMConverterWizard
             // progressMessageLabel
             // 
             progressMessageLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            progressMessageLabel.Font = new System.Drawing.Font(StringTable.Get(4540), 10.2f);
+            progressMessageLabel.Font = new System.Drawing.Font(StringTable.GetString(4540), 10.2f);
             progressMessageLabel.Location = new System.Drawing.Point(188, 53);
             progressMessageLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            progressMessageLabel.Name = StringTable.Get(7708);
+            progressMessageLabel.Name = StringTable.GetString(7708);
             progressMessageLabel.Size = new System.Drawing.Size(472, 57);
             progressMessageLabel.TabIndex = 83;
-            progressMessageLabel.Text = StringTable.Get(7727);
+            progressMessageLabel.Text = StringTable.GetString(7727);
             // 
             // mainProgressBar
             // 
@@ -931,7 +932,7 @@ namespace OLMConverterWizard
             mainProgressBar.ForeColor = System.Drawing.Color.Red;
             mainProgressBar.Location = new System.Drawing.Point(188, 113);
             mainProgressBar.Margin = new System.Windows.Forms.Padding(4);
-            mainProgressBar.Name = StringTable.Get(7746);
+            mainProgressBar.Name = StringTable.GetString(7746);
             mainProgressBar.Size = new System.Drawing.Size(472, 10);
             mainProgressBar.Step = 1;
             mainProgressBar.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
@@ -941,15 +942,15 @@ namespace OLMConverterWizard
             // 
             finishButton.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             finishButton.BackColor = System.Drawing.Color.Transparent;
-            finishButton.Font = new System.Drawing.Font(StringTable.Get(4191), 9.75f, System.Drawing.FontStyle.Bold);
-            finishButton.ImageKey = StringTable.Get(4308);
+            finishButton.Font = new System.Drawing.Font(StringTable.GetString(4191), 9.75f, System.Drawing.FontStyle.Bold);
+            finishButton.ImageKey = StringTable.GetString(4308);
             finishButton.ImageList = mainImageList;
             finishButton.Location = new System.Drawing.Point(755, 314);
             finishButton.Margin = new System.Windows.Forms.Padding(4);
-            finishButton.Name = StringTable.Get(7771);
+            finishButton.Name = StringTable.GetString(7771);
             finishButton.Size = new System.Drawing.Size(131, 39);
             finishButton.TabIndex = 28;
-            finishButton.Text = StringTable.Get(7800);
+            finishButton.Text = StringTable.GetString(7800);
             finishButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             finishButton.UseVisualStyleBackColor = false;
             finishButton.Visible = false;
@@ -959,23 +960,23 @@ namespace OLMConverterWizard
             // 
             mailCursorMandatoryLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             mailCursorMandatoryLabel.AutoSize = true;
-            mailCursorMandatoryLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 10.2f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            mailCursorMandatoryLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 10.2f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             mailCursorMandatoryLabel.Location = new System.Drawing.Point(9, 276);
             mailCursorMandatoryLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            mailCursorMandatoryLabel.Name = StringTable.Get(7815);
+            mailCursorMandatoryLabel.Name = StringTable.GetString(7815);
             mailCursorMandatoryLabel.Size = new System.Drawing.Size(99, 20);
             mailCursorMandatoryLabel.TabIndex = 100;
-            mailCursorMandatoryLabel.Text = StringTable.Get(7842);
+            mailCursorMandatoryLabel.Text = StringTable.GetString(7842);
             mailCursorMandatoryLabel.Visible = false;
             // 
             // mailCursorPathTextBox
             // 
             mailCursorPathTextBox.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            mailCursorPathTextBox.Font = new System.Drawing.Font(StringTable.Get(4191), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            mailCursorPathTextBox.Font = new System.Drawing.Font(StringTable.GetString(4191), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             mailCursorPathTextBox.Location = new System.Drawing.Point(131, 271);
             mailCursorPathTextBox.Margin = new System.Windows.Forms.Padding(4);
             mailCursorPathTextBox.Multiline = true;
-            mailCursorPathTextBox.Name = StringTable.Get(7861);
+            mailCursorPathTextBox.Name = StringTable.GetString(7861);
             mailCursorPathTextBox.ReadOnly = true;
             mailCursorPathTextBox.Size = new System.Drawing.Size(755, 32);
             mailCursorPathTextBox.TabIndex = 99;
@@ -985,25 +986,25 @@ namespace OLMConverterWizard
             // 
             moreInfoLabel.AutoSize = true;
             moreInfoLabel.Cursor = System.Windows.Forms.Cursors.Hand;
-            moreInfoLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 10.2f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            moreInfoLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 10.2f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             moreInfoLabel.ForeColor = System.Drawing.Color.Blue;
             moreInfoLabel.Location = new System.Drawing.Point(447, 235);
-            moreInfoLabel.Name = StringTable.Get(7892);
+            moreInfoLabel.Name = StringTable.GetString(7892);
             moreInfoLabel.Size = new System.Drawing.Size(46, 20);
             moreInfoLabel.TabIndex = 98;
-            moreInfoLabel.Text = StringTable.Get(5073);
+            moreInfoLabel.Text = StringTable.GetString(5073);
             moreInfoLabel.Click += new System.EventHandler(this.MoreInfoLabel_Click);
             // 
             // rememberSettingCheckBox
             // 
             rememberSettingCheckBox.AutoSize = true;
-            rememberSettingCheckBox.Font = new System.Drawing.Font(StringTable.Get(4191), 10.2f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            rememberSettingCheckBox.Font = new System.Drawing.Font(StringTable.GetString(4191), 10.2f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             rememberSettingCheckBox.ForeColor = System.Drawing.Color.Navy;
             rememberSettingCheckBox.Location = new System.Drawing.Point(13, 236);
-            rememberSettingCheckBox.Name = StringTable.Get(7925);
+            rememberSettingCheckBox.Name = StringTable.GetString(7925);
             rememberSettingCheckBox.Size = new System.Drawing.Size(384, 24);
             rememberSettingCheckBox.TabIndex = 96;
-            rememberSettingCheckBox.Text = StringTable.Get(7968);
+            rememberSettingCheckBox.Text = StringTable.GetString(7968);
             rememberSettingCheckBox.UseVisualStyleBackColor = true;
             rememberSettingCheckBox.CheckedChanged += new System.EventHandler(this.RememberSettingCheckBox_CheckedChanged);
             // 
@@ -1011,26 +1012,26 @@ namespace OLMConverterWizard
             // 
             accessNotesEnvLabel.AutoSize = true;
             accessNotesEnvLabel.Location = new System.Drawing.Point(206, 153);
-            accessNotesEnvLabel.Name = StringTable.Get(8049);
+            accessNotesEnvLabel.Name = StringTable.GetString(8049);
             accessNotesEnvLabel.Size = new System.Drawing.Size(26, 20);
             accessNotesEnvLabel.TabIndex = 90;
-            accessNotesEnvLabel.Text = StringTable.Get(8064);
+            accessNotesEnvLabel.Text = StringTable.GetString(8064);
             // 
             // authenticateNotesEnvButton
             // 
             authenticateNotesEnvButton.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9f, 
             System.Drawing.FontStyle.Bold, 
             System.Drawing.GraphicsUnit.Point, 
             (byte)(0));
-            authenticateNotesEnvButton.Image = (System.Drawing.Image)(resources.GetObject(StringTable.Get(8069)));
+            authenticateNotesEnvButton.Image = (System.Drawing.Image)(resources.GetObject(StringTable.GetString(8069)));
             authenticateNotesEnvButton.Location = new System.Drawing.Point(11, 148);
             authenticateNotesEnvButton.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            authenticateNotesEnvButton.Name = StringTable.Get(8104);
+            authenticateNotesEnvButton.Name = StringTable.GetString(8104);
             authenticateNotesEnvButton.Size = new System.Drawing.Size(176, 34);
             authenticateNotesEnvButton.TabIndex = 28;
-            authenticateNotesEnvButton.Text = StringTable.Get(8127);
+            authenticateNotesEnvButton.Text = StringTable.GetString(8127);
             authenticateNotesEnvButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             authenticateNotesEnvButton.UseVisualStyleBackColor = true;
             authenticateNotesEnvButton.Click += new System.EventHandler(this.AuthenticateNotesEnvButton_Click);
@@ -1038,18 +1039,18 @@ namespace OLMConverterWizard
             // selectIdFileButton
             // 
             selectIdFileButton.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9f, 
             System.Drawing.FontStyle.Bold, 
             System.Drawing.GraphicsUnit.Point, 
             (byte)(0));
-            selectIdFileButton.Image = (System.Drawing.Image)(resources.GetObject(StringTable.Get(8162)));
+            selectIdFileButton.Image = (System.Drawing.Image)(resources.GetObject(StringTable.GetString(8162)));
             selectIdFileButton.Location = new System.Drawing.Point(247, 148);
             selectIdFileButton.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            selectIdFileButton.Name = StringTable.Get(8211);
+            selectIdFileButton.Name = StringTable.GetString(8211);
             selectIdFileButton.Size = new System.Drawing.Size(205, 34);
             selectIdFileButton.TabIndex = 27;
-            selectIdFileButton.Text = StringTable.Get(8248);
+            selectIdFileButton.Text = StringTable.GetString(8248);
             selectIdFileButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             selectIdFileButton.UseVisualStyleBackColor = true;
             selectIdFileButton.Click += new System.EventHandler(this.SelectIdFileButton_Click);
@@ -1057,11 +1058,11 @@ namespace OLMConverterWizard
             // notesIdPathTextBox
             // 
             notesIdPathTextBox.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            notesIdPathTextBox.Font = new System.Drawing.Font(StringTable.Get(4191), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            notesIdPathTextBox.Font = new System.Drawing.Font(StringTable.GetString(4191), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             notesIdPathTextBox.Location = new System.Drawing.Point(12, 192);
             notesIdPathTextBox.Margin = new System.Windows.Forms.Padding(4);
             notesIdPathTextBox.Multiline = true;
-            notesIdPathTextBox.Name = StringTable.Get(8287);
+            notesIdPathTextBox.Name = StringTable.GetString(8287);
             notesIdPathTextBox.ReadOnly = true;
             notesIdPathTextBox.Size = new System.Drawing.Size(874, 32);
             notesIdPathTextBox.TabIndex = 25;
@@ -1071,17 +1072,17 @@ namespace OLMConverterWizard
             selectIdFilePathLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             selectIdFilePathLabel.AutoSize = true;
             selectIdFilePathLabel.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9.75f, 
             System.Drawing.FontStyle.Bold, 
             System.Drawing.GraphicsUnit.Point, 
             (byte)(0));
             selectIdFilePathLabel.Location = new System.Drawing.Point(11, 112);
             selectIdFilePathLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            selectIdFilePathLabel.Name = StringTable.Get(8322);
+            selectIdFilePathLabel.Name = StringTable.GetString(8322);
             selectIdFilePathLabel.Size = new System.Drawing.Size(459, 20);
             selectIdFilePathLabel.TabIndex = 20;
-            selectIdFilePathLabel.Text = StringTable.Get(8347);
+            selectIdFilePathLabel.Text = StringTable.GetString(8347);
             selectIdFilePathLabel.Click += new System.EventHandler(this.SelectIdFilePathLabel_Click);
             // 
             // mailCursorTreeView
@@ -1090,7 +1091,7 @@ namespace OLMConverterWizard
             mailCursorTreeView.CheckBoxes = true;
             mailCursorTreeView.Dock = System.Windows.Forms.DockStyle.Fill;
             mailCursorTreeView.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             10.2f, 
             System.Drawing.FontStyle.Regular, 
             System.Drawing.GraphicsUnit.Point, 
@@ -1102,7 +1103,7 @@ namespace OLMConverterWizard
             mailCursorTreeView.Indent = 15;
             mailCursorTreeView.Location = new System.Drawing.Point(0, 0);
             mailCursorTreeView.Margin = new System.Windows.Forms.Padding(4);
-            mailCursorTreeView.Name = StringTable.Get(8446);
+            mailCursorTreeView.Name = StringTable.GetString(8446);
             mailCursorTreeView.SelectedImageIndex = 0;
             mailCursorTreeView.Size = new System.Drawing.Size(894, 435);
             mailCursorTreeView.TabIndex = 24;
@@ -1110,39 +1111,39 @@ namespace OLMConverterWizard
             //
             // treeImageList
             // 
-            treeImageList.ImageStream = (System.Windows.Forms.ImageListStreamer)(resources.GetObject(StringTable.Get(8471)));
+            treeImageList.ImageStream = (System.Windows.Forms.ImageListStreamer)(resources.GetObject(StringTable.GetString(8471)));
             treeImageList.TransparentColor = System.Drawing.Color.Transparent;
-            treeImageList.Images.SetKeyName(0, StringTable.Get(8516));
-            treeImageList.Images.SetKeyName(1, StringTable.Get(8535));
-            treeImageList.Images.SetKeyName(2, StringTable.Get(8564));
-            treeImageList.Images.SetKeyName(3, StringTable.Get(8589));
-            treeImageList.Images.SetKeyName(4, StringTable.Get(8612));
-            treeImageList.Images.SetKeyName(5, StringTable.Get(8645));
-            treeImageList.Images.SetKeyName(6, StringTable.Get(8666));
-            treeImageList.Images.SetKeyName(7, StringTable.Get(8687));
-            treeImageList.Images.SetKeyName(8, StringTable.Get(8708));
-            treeImageList.Images.SetKeyName(9, StringTable.Get(8727));
-            treeImageList.Images.SetKeyName(10, StringTable.Get(8750));
-            treeImageList.Images.SetKeyName(11, StringTable.Get(8767));
-            treeImageList.Images.SetKeyName(12, StringTable.Get(8784));
-            treeImageList.Images.SetKeyName(13, StringTable.Get(8811));
-            treeImageList.Images.SetKeyName(14, StringTable.Get(8830));
-            treeImageList.Images.SetKeyName(15, StringTable.Get(8851));
-            treeImageList.Images.SetKeyName(16, StringTable.Get(8874));
-            treeImageList.Images.SetKeyName(17, StringTable.Get(8895));
-            treeImageList.Images.SetKeyName(18, StringTable.Get(8924));
-            treeImageList.Images.SetKeyName(19, StringTable.Get(8943));
-            treeImageList.Images.SetKeyName(20, StringTable.Get(8964));
+            treeImageList.Images.SetKeyName(0, StringTable.GetString(8516));
+            treeImageList.Images.SetKeyName(1, StringTable.GetString(8535));
+            treeImageList.Images.SetKeyName(2, StringTable.GetString(8564));
+            treeImageList.Images.SetKeyName(3, StringTable.GetString(8589));
+            treeImageList.Images.SetKeyName(4, StringTable.GetString(8612));
+            treeImageList.Images.SetKeyName(5, StringTable.GetString(8645));
+            treeImageList.Images.SetKeyName(6, StringTable.GetString(8666));
+            treeImageList.Images.SetKeyName(7, StringTable.GetString(8687));
+            treeImageList.Images.SetKeyName(8, StringTable.GetString(8708));
+            treeImageList.Images.SetKeyName(9, StringTable.GetString(8727));
+            treeImageList.Images.SetKeyName(10, StringTable.GetString(8750));
+            treeImageList.Images.SetKeyName(11, StringTable.GetString(8767));
+            treeImageList.Images.SetKeyName(12, StringTable.GetString(8784));
+            treeImageList.Images.SetKeyName(13, StringTable.GetString(8811));
+            treeImageList.Images.SetKeyName(14, StringTable.GetString(8830));
+            treeImageList.Images.SetKeyName(15, StringTable.GetString(8851));
+            treeImageList.Images.SetKeyName(16, StringTable.GetString(8874));
+            treeImageList.Images.SetKeyName(17, StringTable.GetString(8895));
+            treeImageList.Images.SetKeyName(18, StringTable.GetString(8924));
+            treeImageList.Images.SetKeyName(19, StringTable.GetString(8943));
+            treeImageList.Images.SetKeyName(20, StringTable.GetString(8964));
             // 
             // logTextBox
             // 
             logTextBox.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             logTextBox.BackColor = System.Drawing.SystemColors.Info;
             logTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            logTextBox.Font = new System.Drawing.Font(StringTable.Get(4191), 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            logTextBox.Font = new System.Drawing.Font(StringTable.GetString(4191), 11.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             logTextBox.Location = new System.Drawing.Point(21, 16);
             logTextBox.Margin = new System.Windows.Forms.Padding(4);
-            logTextBox.Name = StringTable.Get(8985);
+            logTextBox.Name = StringTable.GetString(8985);
             logTextBox.ReadOnly = true;
             logTextBox.Size = new System.Drawing.Size(862, 319);
             logTextBox.TabIndex = 21;
@@ -1154,19 +1155,19 @@ namespace OLMConverterWizard
             selectFileFolderButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             selectFileFolderButton.BackColor = System.Drawing.Color.Transparent;
             selectFileFolderButton.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9.75f, 
             System.Drawing.FontStyle.Regular, 
             System.Drawing.GraphicsUnit.Point, 
             (byte)(0));
-            selectFileFolderButton.ImageKey = StringTable.Get(4219);
+            selectFileFolderButton.ImageKey = StringTable.GetString(4219);
             selectFileFolderButton.ImageList = mainImageList;
             selectFileFolderButton.Location = new System.Drawing.Point(19, 460);
             selectFileFolderButton.Margin = new System.Windows.Forms.Padding(4);
-            selectFileFolderButton.Name = StringTable.Get(9010);
+            selectFileFolderButton.Name = StringTable.GetString(9010);
             selectFileFolderButton.Size = new System.Drawing.Size(56, 39);
             selectFileFolderButton.TabIndex = 4;
-            selectFileFolderButton.Text = StringTable.Get(9031);
+            selectFileFolderButton.Text = StringTable.GetString(9031);
             selectFileFolderButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             selectFileFolderButton.UseVisualStyleBackColor = false;
             selectFileFolderButton.Click += new System.EventHandler(this.SelectFileFolderButton_Click);
@@ -1186,7 +1187,7 @@ namespace OLMConverterWizard
             shortcutPanel.Controls.Add(this.toolSettingLabel);
             shortcutPanel.Location = new System.Drawing.Point(875, 71);
             shortcutPanel.Margin = new System.Windows.Forms.Padding(4);
-            shortcutPanel.Name = StringTable.Get(9036);
+            shortcutPanel.Name = StringTable.GetString(9036);
             shortcutPanel.Size = new System.Drawing.Size(13, 347);
             shortcutPanel.TabIndex = 16;
             shortcutPanel.Visible = false;
@@ -1198,10 +1199,10 @@ namespace OLMConverterWizard
             settingAppOperationLabel.AutoSize = true;
             settingAppOperationLabel.Location = new System.Drawing.Point(33, 318);
             settingAppOperationLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            settingAppOperationLabel.Name = StringTable.Get(9053);
+            settingAppOperationLabel.Name = StringTable.GetString(9053);
             settingAppOperationLabel.Size = new System.Drawing.Size(90, 20);
             settingAppOperationLabel.TabIndex = 22;
-            settingAppOperationLabel.Text = StringTable.Get(9066);
+            settingAppOperationLabel.Text = StringTable.GetString(9066);
             settingAppOperationLabel.Click += new System.EventHandler(this.SettingAppOperationLabel_Click);
             // 
             // minOptionIndicatorPanel
@@ -1210,7 +1211,7 @@ namespace OLMConverterWizard
             minOptionIndicatorPanel.BackColor = System.Drawing.Color.Blue;
             minOptionIndicatorPanel.Location = new System.Drawing.Point(11, 317);
             minOptionIndicatorPanel.Margin = new System.Windows.Forms.Padding(4);
-            minOptionIndicatorPanel.Name = StringTable.Get(9085);
+            minOptionIndicatorPanel.Name = StringTable.GetString(9085);
             minOptionIndicatorPanel.Size = new System.Drawing.Size(20, 18);
             minOptionIndicatorPanel.TabIndex = 21;
             minOptionIndicatorPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.MinOptionIndicatorPanel_Paint);
@@ -1221,7 +1222,7 @@ namespace OLMConverterWizard
             emlSettingPanel.BackColor = System.Drawing.SystemColors.Control;
             emlSettingPanel.Location = new System.Drawing.Point(11, 248);
             emlSettingPanel.Margin = new System.Windows.Forms.Padding(4);
-            emlSettingPanel.Name = StringTable.Get(9098);
+            emlSettingPanel.Name = StringTable.GetString(9098);
             emlSettingPanel.Size = new System.Drawing.Size(5, 2);
             emlSettingPanel.TabIndex = 18;
             emlSettingPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.EmlSettingPanel_Paint);
@@ -1232,10 +1233,10 @@ namespace OLMConverterWizard
             indexSettingLabel.AutoSize = true;
             indexSettingLabel.Location = new System.Drawing.Point(33, 290);
             indexSettingLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            indexSettingLabel.Name = StringTable.Get(9111);
+            indexSettingLabel.Name = StringTable.GetString(9111);
             indexSettingLabel.Size = new System.Drawing.Size(138, 20);
             indexSettingLabel.TabIndex = 20;
-            indexSettingLabel.Text = StringTable.Get(9126);
+            indexSettingLabel.Text = StringTable.GetString(9126);
             indexSettingLabel.Click += new System.EventHandler(this.IndexSettingLabel_Click);
             // 
             // minIndexMaxAddressIndicatorPanel
@@ -1244,7 +1245,7 @@ namespace OLMConverterWizard
             minIndexMaxAddressIndicatorPanel.BackColor = System.Drawing.Color.Red;
             minIndexMaxAddressIndicatorPanel.Location = new System.Drawing.Point(11, 289);
             minIndexMaxAddressIndicatorPanel.Margin = new System.Windows.Forms.Padding(4);
-            minIndexMaxAddressIndicatorPanel.Name = StringTable.Get(9157);
+            minIndexMaxAddressIndicatorPanel.Name = StringTable.GetString(9157);
             minIndexMaxAddressIndicatorPanel.Size = new System.Drawing.Size(20, 18);
             minIndexMaxAddressIndicatorPanel.TabIndex = 19;
             minIndexMaxAddressIndicatorPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.MinIndexMaxAddressIndicatorPanel_Paint);
@@ -1255,10 +1256,10 @@ namespace OLMConverterWizard
             expansionSettingLabel.AutoSize = true;
             expansionSettingLabel.Location = new System.Drawing.Point(32, 260);
             expansionSettingLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            expansionSettingLabel.Name = StringTable.Get(9170);
+            expansionSettingLabel.Name = StringTable.GetString(9170);
             expansionSettingLabel.Size = new System.Drawing.Size(177, 20);
             expansionSettingLabel.TabIndex = 18;
-            expansionSettingLabel.Text = StringTable.Get(9185);
+            expansionSettingLabel.Text = StringTable.GetString(9185);
             expansionSettingLabel.Click += new System.EventHandler(this.ExpansionSettingLabel_Click);
             // 
             // minAddressIndicatorPanel
@@ -1267,7 +1268,7 @@ namespace OLMConverterWizard
             minAddressIndicatorPanel.BackColor = System.Drawing.Color.Gray;
             minAddressIndicatorPanel.Location = new System.Drawing.Point(11, 260);
             minAddressIndicatorPanel.Margin = new System.Windows.Forms.Padding(4);
-            minAddressIndicatorPanel.Name = StringTable.Get(9224);
+            minAddressIndicatorPanel.Name = StringTable.GetString(9224);
             minAddressIndicatorPanel.Size = new System.Drawing.Size(20, 18);
             minAddressIndicatorPanel.TabIndex = 17;
             minAddressIndicatorPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.MinAddressIndicatorPanel_Paint);
@@ -1275,13 +1276,13 @@ namespace OLMConverterWizard
             // toolSettingLabel
             // 
             toolSettingLabel.AutoSize = true;
-            toolSettingLabel.Font = new System.Drawing.Font(StringTable.Get(9237), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            toolSettingLabel.Font = new System.Drawing.Font(StringTable.GetString(9237), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)(0));
             toolSettingLabel.Location = new System.Drawing.Point(5, 7);
             toolSettingLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            toolSettingLabel.Name = StringTable.Get(9278);
+            toolSettingLabel.Name = StringTable.GetString(9278);
             toolSettingLabel.Size = new System.Drawing.Size(123, 17);
             toolSettingLabel.TabIndex = 0;
-            toolSettingLabel.Text = StringTable.Get(9293);
+            toolSettingLabel.Text = StringTable.GetString(9293);
             toolSettingLabel.Click += new System.EventHandler(this.ToolSettingLabel_Click);
             // 
             // sideLabel
@@ -1289,7 +1290,7 @@ namespace OLMConverterWizard
             sideLabel.AutoSize = true;
             sideLabel.Location = new System.Drawing.Point(13, 16);
             sideLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            sideLabel.Name = StringTable.Get(9326);
+            sideLabel.Name = StringTable.GetString(9326);
             sideLabel.Size = new System.Drawing.Size(0, 20);
             sideLabel.TabIndex = 3;
             sideLabel.Click += new System.EventHandler(this.SideLabel_Click);
@@ -1302,19 +1303,19 @@ namespace OLMConverterWizard
             bottomPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
             bottomPanel.Location = new System.Drawing.Point(4, 439);
             bottomPanel.Margin = new System.Windows.Forms.Padding(4);
-            bottomPanel.Name = StringTable.Get(9355);
+            bottomPanel.Name = StringTable.GetString(9355);
             bottomPanel.Size = new System.Drawing.Size(894, 76);
             bottomPanel.TabIndex = 27;
             // 
             // multipleIndexButton
             // 
-            multipleIndexButton.Image = (System.Drawing.Image)(resources.GetObject(StringTable.Get(9368)));
+            multipleIndexButton.Image = (System.Drawing.Image)(resources.GetObject(StringTable.GetString(9368)));
             multipleIndexButton.Location = new System.Drawing.Point(195, 21);
             multipleIndexButton.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            multipleIndexButton.Name = StringTable.Get(9395);
+            multipleIndexButton.Name = StringTable.GetString(9395);
             multipleIndexButton.Size = new System.Drawing.Size(196, 38);
             multipleIndexButton.TabIndex = 29;
-            multipleIndexButton.Text = StringTable.Get(9410);
+            multipleIndexButton.Text = StringTable.GetString(9410);
             multipleIndexButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             multipleIndexButton.UseVisualStyleBackColor = true;
             multipleIndexButton.Click += new System.EventHandler(this.MultipleIndexButton_Click);
@@ -1324,18 +1325,18 @@ namespace OLMConverterWizard
             singleIndexButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
             singleIndexButton.BackColor = System.Drawing.Color.Transparent;
             singleIndexButton.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9.75f, 
             System.Drawing.FontStyle.Regular, 
             System.Drawing.GraphicsUnit.Point, 
             (byte)(0));
-            singleIndexButton.ImageKey = StringTable.Get(4219);
+            singleIndexButton.ImageKey = StringTable.GetString(4219);
             singleIndexButton.Location = new System.Drawing.Point(79, 20);
             singleIndexButton.Margin = new System.Windows.Forms.Padding(4);
-            singleIndexButton.Name = StringTable.Get(9445);
+            singleIndexButton.Name = StringTable.GetString(9445);
             singleIndexButton.Size = new System.Drawing.Size(104, 39);
             singleIndexButton.TabIndex = 28;
-            singleIndexButton.Text = StringTable.Get(9460);
+            singleIndexButton.Text = StringTable.GetString(9460);
             singleIndexButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             singleIndexButton.UseVisualStyleBackColor = false;
             singleIndexButton.Click += new System.EventHandler(this.SingleIndexButton_Click);
@@ -1344,11 +1345,11 @@ namespace OLMConverterWizard
             // 
             aboutTabPage.Controls.Add(this.aboutPanel);
             aboutTabPage.Location = new System.Drawing.Point(4, 25);
-            aboutTabPage.Name = StringTable.Get(9477);
+            aboutTabPage.Name = StringTable.GetString(9477);
             aboutTabPage.Padding = new System.Windows.Forms.Padding(3);
             aboutTabPage.Size = new System.Drawing.Size(902, 519);
             aboutTabPage.TabIndex = 3;
-            aboutTabPage.Text = StringTable.Get(9510);
+            aboutTabPage.Text = StringTable.GetString(9510);
             aboutTabPage.UseVisualStyleBackColor = true;
             //
             // aboutPanel
@@ -1358,7 +1359,7 @@ namespace OLMConverterWizard
             aboutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             aboutPanel.Location = new System.Drawing.Point(3, 3);
             aboutPanel.Margin = new System.Windows.Forms.Padding(4);
-            aboutPanel.Name = StringTable.Get(9551);
+            aboutPanel.Name = StringTable.GetString(9551);
             aboutPanel.Size = new System.Drawing.Size(896, 513);
             aboutPanel.TabIndex = 31;
             //
@@ -1370,7 +1371,7 @@ namespace OLMConverterWizard
             aboutBottomPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
             aboutBottomPanel.Location = new System.Drawing.Point(0, 437);
             aboutBottomPanel.Margin = new System.Windows.Forms.Padding(4);
-            aboutBottomPanel.Name = StringTable.Get(9588);
+            aboutBottomPanel.Name = StringTable.GetString(9588);
             aboutBottomPanel.Size = new System.Drawing.Size(896, 76);
             aboutBottomPanel.TabIndex = 31;
             //
@@ -1380,17 +1381,17 @@ namespace OLMConverterWizard
             updateVersionButton.BackColor = System.Drawing.Color.Transparent;
             updateVersionButton.Enabled = false;
             updateVersionButton.Font = new System.Drawing.Font(
-            StringTable.Get(4191), 
+            StringTable.GetString(4191), 
             9.75f, 
             System.Drawing.FontStyle.Bold);
-            updateVersionButton.ImageKey = StringTable.Get(4308);
+            updateVersionButton.ImageKey = StringTable.GetString(4308);
             updateVersionButton.ImageList = mainImageList;
             updateVersionButton.Location = new System.Drawing.Point(750, 17);
             updateVersionButton.Margin = new System.Windows.Forms.Padding(4);
-            updateVersionButton.Name = StringTable.Get(9601);
+            updateVersionButton.Name = StringTable.GetString(9601);
             updateVersionButton.Size = new System.Drawing.Size(131, 39);
             updateVersionButton.TabIndex = 31;
-            updateVersionButton.Text = StringTable.Get(9628);
+            updateVersionButton.Text = StringTable.GetString(9628);
             updateVersionButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             updateVersionButton.UseVisualStyleBackColor = false;
             updateVersionButton.Click += new System.EventHandler(this.UpdateVersionButton_Click);
@@ -1399,16 +1400,16 @@ namespace OLMConverterWizard
             // 
             backToMainButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
             backToMainButton.BackColor = System.Drawing.Color.Transparent;
-            backToMainButton.Font = new System.Drawing.Font(StringTable.Get(4191), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            backToMainButton.Font = new System.Drawing.Font(StringTable.GetString(4191), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             backToMainButton.ForeColor = System.Drawing.Color.Black;
-            backToMainButton.ImageKey = StringTable.Get(4308);
+            backToMainButton.ImageKey = StringTable.GetString(4308);
             backToMainButton.ImageList = mainImageList;
             backToMainButton.Location = new System.Drawing.Point(607, 17);
             backToMainButton.Margin = new System.Windows.Forms.Padding(4);
-            backToMainButton.Name = StringTable.Get(9643);
+            backToMainButton.Name = StringTable.GetString(9643);
             backToMainButton.Size = new System.Drawing.Size(131, 39);
             backToMainButton.TabIndex = 32;
-            backToMainButton.Text = StringTable.Get(4367);
+            backToMainButton.Text = StringTable.GetString(4367);
             backToMainButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             backToMainButton.UseVisualStyleBackColor = false;
             backToMainButton.Click += new System.EventHandler(this.BackToMainButton_Click);
@@ -1419,12 +1420,12 @@ namespace OLMConverterWizard
             systemDetailGroupBox.Controls.Add(this.detailGridView);
             systemDetailGroupBox.Location = new System.Drawing.Point(6, 36);
             systemDetailGroupBox.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
-            systemDetailGroupBox.Name = StringTable.Get(9678);
+            systemDetailGroupBox.Name = StringTable.GetString(9678);
             systemDetailGroupBox.Padding = new System.Windows.Forms.Padding(4, 3, 4, 3);
             systemDetailGroupBox.Size = new System.Drawing.Size(885, 297);
             systemDetailGroupBox.TabIndex = 7;
             systemDetailGroupBox.TabStop = false;
-            systemDetailGroupBox.Text = StringTable.Get(9715);
+            systemDetailGroupBox.Text = StringTable.GetString(9715);
             // 
             // detailGridView
             // 
@@ -1438,7 +1439,7 @@ namespace OLMConverterWizard
             detailGridView.Location = new System.Drawing.Point(19, 27);
             detailGridView.Margin = new System.Windows.Forms.Padding(4, 3, 4, 3);
             detailGridView.MultiSelect = false;
-            detailGridView.Name = StringTable.Get(9788);
+            detailGridView.Name = StringTable.GetString(9788);
             detailGridView.ReadOnly = true;
             detailGridView.RowHeadersVisible = false;
             detailGridView.RowTemplate.Height = 23;
@@ -1458,154 +1459,154 @@ namespace OLMConverterWizard
             instructionsPage.Controls.Add(this.softwareWebSiteLabel);
             instructionsPage.Controls.Add(this.softwareLabel);
             instructionsPage.Controls.Add(this.productTitleLabel);
-            instructionsPage.ImageKey = StringTable.Get(9813);
+            instructionsPage.ImageKey = StringTable.GetString(9813);
             instructionsPage.Location = new System.Drawing.Point(4, 25);
             instructionsPage.Margin = new System.Windows.Forms.Padding(4);
-            instructionsPage.Name = StringTable.Get(9822);
+            instructionsPage.Name = StringTable.GetString(9822);
             instructionsPage.Size = new System.Drawing.Size(902, 519);
             instructionsPage.TabIndex = 2;
-            instructionsPage.Text = StringTable.Get(9839);
-            instructionsPage.ToolTipText = StringTable.Get(9850);
+            instructionsPage.Text = StringTable.GetString(9839);
+            instructionsPage.ToolTipText = StringTable.GetString(9850);
             instructionsPage.UseVisualStyleBackColor = true;
             instructionsPage.Click += new System.EventHandler(this.InstructionsPage_Click);
             // 
             // relyFewPathCaptionLabel
             // 
             relyFewPathCaptionLabel.AutoSize = true;
-            relyFewPathCaptionLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            relyFewPathCaptionLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)(0));
             relyFewPathCaptionLabel.Location = new System.Drawing.Point(39, 191);
             relyFewPathCaptionLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            relyFewPathCaptionLabel.Name = StringTable.Get(9913);
+            relyFewPathCaptionLabel.Name = StringTable.GetString(9913);
             relyFewPathCaptionLabel.Size = new System.Drawing.Size(68, 17);
             relyFewPathCaptionLabel.TabIndex = 22;
-            relyFewPathCaptionLabel.Text = StringTable.Get(9926);
+            relyFewPathCaptionLabel.Text = StringTable.GetString(9926);
             // 
             // relyFewPathLinkLabel
             // 
             relyFewPathLinkLabel.AutoSize = true;
-            relyFewPathLinkLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            relyFewPathLinkLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             relyFewPathLinkLabel.Location = new System.Drawing.Point(141, 190);
             relyFewPathLinkLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            relyFewPathLinkLabel.Name = StringTable.Get(9943);
+            relyFewPathLinkLabel.Name = StringTable.GetString(9943);
             relyFewPathLinkLabel.Size = new System.Drawing.Size(356, 18);
             relyFewPathLinkLabel.TabIndex = 21;
             relyFewPathLinkLabel.TabStop = true;
-            relyFewPathLinkLabel.Text = StringTable.Get(4125);
+            relyFewPathLinkLabel.Text = StringTable.GetString(4125);
             relyFewPathLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.RelyFewPathLinkLabel_LinkClicked);
             // 
             // supportLabel
             // 
             supportLabel.AutoSize = true;
-            supportLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            supportLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)(0));
             supportLabel.Location = new System.Drawing.Point(39, 233);
             supportLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            supportLabel.Name = StringTable.Get(9964);
+            supportLabel.Name = StringTable.GetString(9964);
             supportLabel.Size = new System.Drawing.Size(87, 17);
             supportLabel.TabIndex = 20;
-            supportLabel.Text = StringTable.Get(9977);
+            supportLabel.Text = StringTable.GetString(9977);
             // 
             // supportLinkLabel
             // 
             supportLinkLabel.AutoSize = true;
-            supportLinkLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            supportLinkLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             supportLinkLabel.Location = new System.Drawing.Point(141, 231);
             supportLinkLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            supportLinkLabel.Name = StringTable.Get(9998);
+            supportLinkLabel.Name = StringTable.GetString(9998);
             supportLinkLabel.Size = new System.Drawing.Size(221, 18);
             supportLinkLabel.TabIndex = 19;
             supportLinkLabel.TabStop = true;
-            supportLinkLabel.Text = StringTable.Get(10019);
+            supportLinkLabel.Text = StringTable.GetString(10019);
             supportLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.SupportLinkLabel_LinkClicked);
             // 
             // relyLibraryLabel
             // 
             relyLibraryLabel.AutoSize = true;
-            relyLibraryLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            relyLibraryLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)(0));
             relyLibraryLabel.Location = new System.Drawing.Point(39, 212);
             relyLibraryLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            relyLibraryLabel.Name = StringTable.Get(10062);
+            relyLibraryLabel.Name = StringTable.GetString(10062);
             relyLibraryLabel.Size = new System.Drawing.Size(86, 17);
             relyLibraryLabel.TabIndex = 18;
-            relyLibraryLabel.Text = StringTable.Get(10075);
+            relyLibraryLabel.Text = StringTable.GetString(10075);
             // 
             // libraryLinkLabel
             // 
             libraryLinkLabel.AutoSize = true;
-            libraryLinkLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            libraryLinkLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             libraryLinkLabel.Location = new System.Drawing.Point(141, 210);
             libraryLinkLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            libraryLinkLabel.Name = StringTable.Get(10096);
+            libraryLinkLabel.Name = StringTable.GetString(10096);
             libraryLinkLabel.Size = new System.Drawing.Size(243, 18);
             libraryLinkLabel.TabIndex = 15;
             libraryLinkLabel.TabStop = true;
-            libraryLinkLabel.Text = StringTable.Get(10117);
+            libraryLinkLabel.Text = StringTable.GetString(10117);
             libraryLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LibraryLinkLabel_LinkClicked);
             // 
             // softwareWebSiteLabel
             // 
             softwareWebSiteLabel.AutoSize = true;
-            softwareWebSiteLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            softwareWebSiteLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             softwareWebSiteLabel.Location = new System.Drawing.Point(39, 130);
             softwareWebSiteLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            softwareWebSiteLabel.Name = StringTable.Get(10166);
+            softwareWebSiteLabel.Name = StringTable.GetString(10166);
             softwareWebSiteLabel.Size = new System.Drawing.Size(407, 20);
             softwareWebSiteLabel.TabIndex = 17;
-            softwareWebSiteLabel.Text = StringTable.Get(10179);
+            softwareWebSiteLabel.Text = StringTable.GetString(10179);
             // 
             // softwareLabel
             // 
             softwareLabel.AutoSize = true;
-            softwareLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            softwareLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             softwareLabel.Location = new System.Drawing.Point(40, 105);
             softwareLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            softwareLabel.Name = StringTable.Get(10304);
+            softwareLabel.Name = StringTable.GetString(10304);
             softwareLabel.Size = new System.Drawing.Size(120, 20);
             softwareLabel.TabIndex = 16;
-            softwareLabel.Text = StringTable.Get(10317);
+            softwareLabel.Text = StringTable.GetString(10317);
             softwareLabel.Click += new System.EventHandler(this.SoftwareLabel_Click);
             // 
             // productTitleLabel
             // 
             productTitleLabel.AutoSize = true;
-            productTitleLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 12f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            productTitleLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 12f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)(0));
             productTitleLabel.ForeColor = System.Drawing.Color.FromArgb(
             ((int)(((byte)(56)))), 
             ((int)(((byte)(79)))), 
             ((int)(((byte)(117)))));
             productTitleLabel.Location = new System.Drawing.Point(37, 78);
             productTitleLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            productTitleLabel.Name = StringTable.Get(10346);
+            productTitleLabel.Name = StringTable.GetString(10346);
             productTitleLabel.Size = new System.Drawing.Size(336, 25);
             productTitleLabel.TabIndex = 14;
-            productTitleLabel.Text = StringTable.Get(2017);
+            productTitleLabel.Text = StringTable.GetString(2017);
             // 
             // iconImageList
             // 
-            iconImageList.ImageStream = (System.Windows.Forms.ImageListStreamer)(resources.GetObject(StringTable.Get(10359)));
+            iconImageList.ImageStream = (System.Windows.Forms.ImageListStreamer)(resources.GetObject(StringTable.GetString(10359)));
             iconImageList.TransparentColor = System.Drawing.Color.Transparent;
-            iconImageList.Images.SetKeyName(0, StringTable.Get(10410));
-            iconImageList.Images.SetKeyName(1, StringTable.Get(8535));
-            iconImageList.Images.SetKeyName(2, StringTable.Get(10435));
-            iconImageList.Images.SetKeyName(3, StringTable.Get(8589));
-            iconImageList.Images.SetKeyName(4, StringTable.Get(8612));
-            iconImageList.Images.SetKeyName(5, StringTable.Get(8645));
-            iconImageList.Images.SetKeyName(6, StringTable.Get(8666));
-            iconImageList.Images.SetKeyName(7, StringTable.Get(8687));
-            iconImageList.Images.SetKeyName(8, StringTable.Get(8708));
-            iconImageList.Images.SetKeyName(9, StringTable.Get(8727));
-            iconImageList.Images.SetKeyName(10, StringTable.Get(8750));
-            iconImageList.Images.SetKeyName(11, StringTable.Get(8767));
-            iconImageList.Images.SetKeyName(12, StringTable.Get(8784));
-            iconImageList.Images.SetKeyName(13, StringTable.Get(8811));
-            iconImageList.Images.SetKeyName(14, StringTable.Get(8830));
-            iconImageList.Images.SetKeyName(15, StringTable.Get(8851));
-            iconImageList.Images.SetKeyName(16, StringTable.Get(8874));
-            iconImageList.Images.SetKeyName(17, StringTable.Get(8895));
-            iconImageList.Images.SetKeyName(18, StringTable.Get(8924));
-            iconImageList.Images.SetKeyName(19, StringTable.Get(8943));
-            iconImageList.Images.SetKeyName(20, StringTable.Get(8964));
-            iconImageList.Images.SetKeyName(21, StringTable.Get(10477));
-            iconImageList.Images.SetKeyName(22, StringTable.Get(10518));
+            iconImageList.Images.SetKeyName(0, StringTable.GetString(10410));
+            iconImageList.Images.SetKeyName(1, StringTable.GetString(8535));
+            iconImageList.Images.SetKeyName(2, StringTable.GetString(10435));
+            iconImageList.Images.SetKeyName(3, StringTable.GetString(8589));
+            iconImageList.Images.SetKeyName(4, StringTable.GetString(8612));
+            iconImageList.Images.SetKeyName(5, StringTable.GetString(8645));
+            iconImageList.Images.SetKeyName(6, StringTable.GetString(8666));
+            iconImageList.Images.SetKeyName(7, StringTable.GetString(8687));
+            iconImageList.Images.SetKeyName(8, StringTable.GetString(8708));
+            iconImageList.Images.SetKeyName(9, StringTable.GetString(8727));
+            iconImageList.Images.SetKeyName(10, StringTable.GetString(8750));
+            iconImageList.Images.SetKeyName(11, StringTable.GetString(8767));
+            iconImageList.Images.SetKeyName(12, StringTable.GetString(8784));
+            iconImageList.Images.SetKeyName(13, StringTable.GetString(8811));
+            iconImageList.Images.SetKeyName(14, StringTable.GetString(8830));
+            iconImageList.Images.SetKeyName(15, StringTable.GetString(8851));
+            iconImageList.Images.SetKeyName(16, StringTable.GetString(8874));
+            iconImageList.Images.SetKeyName(17, StringTable.GetString(8895));
+            iconImageList.Images.SetKeyName(18, StringTable.GetString(8924));
+            iconImageList.Images.SetKeyName(19, StringTable.GetString(8943));
+            iconImageList.Images.SetKeyName(20, StringTable.GetString(8964));
+            iconImageList.Images.SetKeyName(21, StringTable.GetString(10477));
+            iconImageList.Images.SetKeyName(22, StringTable.GetString(10518));
             // 
             // topPanel
             // 
@@ -1616,7 +1617,7 @@ namespace OLMConverterWizard
             topPanel.Controls.Add(this.titleLabel);
             topPanel.Location = new System.Drawing.Point(1, 2);
             topPanel.Margin = new System.Windows.Forms.Padding(4);
-            topPanel.Name = StringTable.Get(10460);
+            topPanel.Name = StringTable.GetString(10460);
             topPanel.Size = new System.Drawing.Size(932, 112);
             topPanel.TabIndex = 19;
             topPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.TopPanel_Paint);
@@ -1624,84 +1625,84 @@ namespace OLMConverterWizard
             // subTitleLabel
             // 
             subTitleLabel.AutoSize = true;
-            subTitleLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            subTitleLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             subTitleLabel.ForeColor = System.Drawing.Color.White;
             subTitleLabel.Location = new System.Drawing.Point(23, 64);
             subTitleLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            subTitleLabel.Name = StringTable.Get(10473);
+            subTitleLabel.Name = StringTable.GetString(10473);
             subTitleLabel.Size = new System.Drawing.Size(526, 20);
             subTitleLabel.TabIndex = 1;
-            subTitleLabel.Text = StringTable.Get(10179);
+            subTitleLabel.Text = StringTable.GetString(10179);
             // 
             // titleLabel
             // 
             titleLabel.AutoSize = true;
-            titleLabel.Font = new System.Drawing.Font(StringTable.Get(4191), 20.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
+            titleLabel.Font = new System.Drawing.Font(StringTable.GetString(4191), 20.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)(0));
             titleLabel.ForeColor = System.Drawing.Color.White;
             titleLabel.Location = new System.Drawing.Point(17, 25);
             titleLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            titleLabel.Name = StringTable.Get(10488);
+            titleLabel.Name = StringTable.GetString(10488);
             titleLabel.Size = new System.Drawing.Size(502, 41);
             titleLabel.TabIndex = 0;
-            titleLabel.Text = StringTable.Get(2017);
+            titleLabel.Text = StringTable.GetString(2017);
             // 
             // moreActionMenuItem
             // 
-            moreActionMenuItem.Name = StringTable.Get(10503);
+            moreActionMenuItem.Name = StringTable.GetString(10503);
             moreActionMenuItem.Size = new System.Drawing.Size(32, 19);
             moreActionMenuItem.Click += new System.EventHandler(this.MoreActionMenuItem_Click);
             // 
             // toolStripSeparator3
             // 
-            toolStripSeparator3.Name = StringTable.Get(10550);
+            toolStripSeparator3.Name = StringTable.GetString(10550);
             toolStripSeparator3.Size = new System.Drawing.Size(210, 6);
             toolStripSeparator3.Click += new System.EventHandler(this.ToolStripSeparator3_Click);
             // 
             // nonDeepMenuItem
             // 
-            nonDeepMenuItem.Name = StringTable.Get(10589);
+            nonDeepMenuItem.Name = StringTable.GetString(10589);
             nonDeepMenuItem.Size = new System.Drawing.Size(32, 19);
             nonDeepMenuItem.Click += new System.EventHandler(this.NonDeepMenuItem_Click);
             // 
             // toolStripSeparator4
             // 
-            toolStripSeparator4.Name = StringTable.Get(10630);
+            toolStripSeparator4.Name = StringTable.GetString(10630);
             toolStripSeparator4.Size = new System.Drawing.Size(210, 6);
             toolStripSeparator4.Click += new System.EventHandler(this.ToolStripSeparator4_Click);
             // 
             // addIndexToolStripMenuItem
             // 
-            addIndexToolStripMenuItem.Name = StringTable.Get(10669);
+            addIndexToolStripMenuItem.Name = StringTable.GetString(10669);
             addIndexToolStripMenuItem.Size = new System.Drawing.Size(32, 19);
             addIndexToolStripMenuItem.Click += new System.EventHandler(this.AddIndexToolStripMenuItem_Click);
             // 
             // addIndexMenuItem
             // 
-            addIndexMenuItem.Name = StringTable.Get(10734);
+            addIndexMenuItem.Name = StringTable.GetString(10734);
             addIndexMenuItem.Size = new System.Drawing.Size(32, 19);
             addIndexMenuItem.Click += new System.EventHandler(this.AddIndexMenuItem_Click);
             // 
             // toolStripSeparator1
             // 
-            toolStripSeparator1.Name = StringTable.Get(10827);
+            toolStripSeparator1.Name = StringTable.GetString(10827);
             toolStripSeparator1.Size = new System.Drawing.Size(210, 6);
             toolStripSeparator1.Click += new System.EventHandler(this.ToolStripSeparator1_Click);
             // 
             // refreshMenuItem
             // 
-            refreshMenuItem.Name = StringTable.Get(10866);
+            refreshMenuItem.Name = StringTable.GetString(10866);
             refreshMenuItem.Size = new System.Drawing.Size(32, 19);
             refreshMenuItem.Click += new System.EventHandler(this.RefreshMenuItem_Click);
             // 
             // deleteMenuItem
             // 
-            deleteMenuItem.Name = StringTable.Get(10943);
+            deleteMenuItem.Name = StringTable.GetString(10943);
             deleteMenuItem.Size = new System.Drawing.Size(32, 19);
             deleteMenuItem.Click += new System.EventHandler(this.DeleteMenuItem_Click);
             // 
             // contextMenuStrip1
             // 
-            contextMenuStrip1.Name = StringTable.Get(10998);
+            contextMenuStrip1.Name = StringTable.GetString(10998);
             contextMenuStrip1.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
             contextMenuStrip1.ShowImageMargin = false;
             contextMenuStrip1.Size = new System.Drawing.Size(36, 4);
@@ -1709,11 +1710,11 @@ namespace OLMConverterWizard
             // 
             // saveFileDialog1
             // 
-            saveFileDialog1.Filter = StringTable.Get(11013);
+            saveFileDialog1.Filter = StringTable.GetString(11013);
             // 
             // openFileDialog1
             // 
-            openFileDialog1.FileName = StringTable.Get(11044);
+            openFileDialog1.FileName = StringTable.GetString(11044);
             // 
             // mainWorker
             // 
@@ -1725,21 +1726,21 @@ namespace OLMConverterWizard
             // 
             // openFileDialog2
             // 
-            openFileDialog2.Filter = StringTable.Get(11075);
+            openFileDialog2.Filter = StringTable.GetString(11075);
             openFileDialog2.Multiselect = true;
             // 
             // nameColumn
             // 
-            nameColumn.HeaderText = StringTable.Get(11106);
-            nameColumn.Name = StringTable.Get(11125);
+            nameColumn.HeaderText = StringTable.GetString(11106);
+            nameColumn.Name = StringTable.GetString(11125);
             nameColumn.ReadOnly = true;
             nameColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             nameColumn.Width = 180;
             // 
             // pathColumn
             // 
-            pathColumn.HeaderText = StringTable.Get(11144);
-            pathColumn.Name = StringTable.Get(11173);
+            pathColumn.HeaderText = StringTable.GetString(11144);
+            pathColumn.Name = StringTable.GetString(11173);
             pathColumn.ReadOnly = true;
             pathColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             pathColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
@@ -1747,15 +1748,15 @@ namespace OLMConverterWizard
             // 
             // actionColumn
             // 
-            actionColumn.HeaderText = StringTable.Get(11196);
-            actionColumn.Name = StringTable.Get(11209);
+            actionColumn.HeaderText = StringTable.GetString(11196);
+            actionColumn.Name = StringTable.GetString(11209);
             actionColumn.ReadOnly = true;
             actionColumn.Resizable = System.Windows.Forms.DataGridViewTriState.True;
             actionColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             // 
             // contextMenuStrip2
             // 
-            contextMenuStrip2.Name = StringTable.Get(11234);
+            contextMenuStrip2.Name = StringTable.GetString(11234);
             contextMenuStrip2.Size = new System.Drawing.Size(61, 4);
             // 
             // MainWindow
@@ -1766,12 +1767,12 @@ namespace OLMConverterWizard
             this.ClientSize = new System.Drawing.Size(928, 683);
             this.Controls.Add(this.topPanel);
             this.Controls.Add(this.mainTabControl);
-            this.Icon = (System.Drawing.Icon)(resources.GetObject(StringTable.Get(11267)));
+            this.Icon = (System.Drawing.Icon)(resources.GetObject(StringTable.GetString(11267)));
             this.Margin = new System.Windows.Forms.Padding(4);
             this.MinimumSize = new System.Drawing.Size(861, 702);
-            this.Name = StringTable.Get(11288);
+            this.Name = StringTable.GetString(11288);
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = StringTable.Get(9839);
+            this.Text = StringTable.GetString(9839);
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Activated += new System.EventHandler(this.MainWindow_Activated);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainWindow_FormClosing);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
+using Resources;
 
 namespace OLMConverterWizard
 {
@@ -12,8 +13,8 @@ namespace OLMConverterWizard
 	{
 					if (currentStep == 2 && this.txtSourceDirectory.Text.Length == 0)
 					{
-						this.tabSelectBy.SelectedTab.Text = StringTable.Get(2453);
-						string message = StringTable.Get(2572);
+						this.tabSelectBy.SelectedTab.Text = StringTable.GetString(2453);
+						string message = StringTable.GetString(2572);
                                             MessageBoxButtons buttons = MessageBoxButtons.OK;
                                             DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Warning);
 					}
@@ -24,7 +25,7 @@ namespace OLMConverterWizard
 						List<string> BoxList = GetCheckedNodes(this.tvwMailBox.Nodes);
 						if (BoxList.Count == 0)
 						{
-						string message = StringTable.Get(2647);
+						string message = StringTable.GetString(2647);
                                                 MessageBoxButtons buttons = MessageBoxButtons.OK;
                                                 DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Warning);
 
@@ -129,10 +130,10 @@ namespace OLMConverterWizard
 					{
 						try
 						{
-							if (this.btnNext.Text == StringTable.Get(2815))
+							if (this.btnNext.Text == StringTable.GetString(2815))
 							{
 								if (gThread != null) gThread.Suspend();
-								string message = StringTable.Get(2824);
+								string message = StringTable.GetString(2824);
                                                 MessageBoxButtons buttons = MessageBoxButtons.YesNo;
                                                 DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Question);
 								if (result == System.Windows.Forms.DialogResult.Yes)
@@ -148,7 +149,7 @@ namespace OLMConverterWizard
 							if (srcMboxFiles.Count == 0)
 							{
 
-								string message = StringTable.Get(2887);
+								string message = StringTable.GetString(2887);
                                                     MessageBoxButtons buttons = MessageBoxButtons.OK;
                                                     DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Warning);
 								return;
@@ -170,11 +171,11 @@ namespace OLMConverterWizard
 									string convDate = string.Empty;
 									if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2PST_WITHOUT_EXTN)
 									{
-										convDate = System.DateTime.Now.ToString(StringTable.Get(2924));
+										convDate = System.DateTime.Now.ToString(StringTable.GetString(2924));
 									}
 									else
 									{
-										convDate = System.DateTime.Now.ToString(StringTable.Get(2935));
+										convDate = System.DateTime.Now.ToString(StringTable.GetString(2935));
 									}
 
 
@@ -183,8 +184,8 @@ namespace OLMConverterWizard
 									rdbTargetFolder.Enabled = false;
 									rdbTargetFile.Enabled = false;
 
-									btnNext.Text = StringTable.Get(2815);
-									btnBack.Text = StringTable.Get(2968);
+									btnNext.Text = StringTable.GetString(2815);
+									btnBack.Text = StringTable.GetString(2968);
 									txtUserName.Enabled = false;
 									txtServerName.Enabled = false;
 									Client = null;
@@ -210,8 +211,8 @@ namespace OLMConverterWizard
 											System.Threading.ThreadStart(ConvertFiles));
 											if (gThread != null)
 											{
-												btnNext.Text = StringTable.Get(2815);
-												btnBack.Text = StringTable.Get(2968);
+												btnNext.Text = StringTable.GetString(2815);
+												btnBack.Text = StringTable.GetString(2968);
 												prevbutton.Enabled = false;
 												btnBrowseTarget.Enabled = false;
 												rdbTargetFolder.Enabled = false;
@@ -223,7 +224,7 @@ namespace OLMConverterWizard
 										}
 										else
 										{
-											if (bCmdLine == StringTable.Get(2977))
+											if (bCmdLine == StringTable.GetString(2977))
 											{
 												if (!Directory.Exists(txtTargetPath.Text) && g_Conversion_Type != (int)CONTENTS_INFO.CONTENTS_CONVERT_CUBEXLOGS)
 													Directory.CreateDirectory(txtTargetPath.Text);
@@ -282,10 +283,10 @@ namespace OLMConverterWizard
                                                                 }
                                                                 else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_BACKUP)
                                                                 {
-                                                                    string strDate = System.DateTime.Now.ToString(StringTable.Get(2994));
+                                                                    string strDate = System.DateTime.Now.ToString(StringTable.GetString(2994));
                                                                     strBackupReportPath = txtTargetPath.Text;
-                                                                    strBackupReportPath = strBackupReportPath + StringTable.Get(3015) + strDate + StringTable.Get(3018);
-                                                                    txtTargetPath.Text = txtTargetPath.Text + StringTable.Get(3027);
+                                                                    strBackupReportPath = strBackupReportPath + StringTable.GetString(3015) + strDate + StringTable.GetString(3018);
+                                                                    txtTargetPath.Text = txtTargetPath.Text + StringTable.GetString(3027);
                                                                     Directory.CreateDirectory(txtTargetPath.Text);
                                                                     gThread = new System.Threading.Thread(new System.Threading.ThreadStart(BackupFunctionality));
                                                                 }
@@ -295,15 +296,15 @@ namespace OLMConverterWizard
 													mrgLabel.Visible = false;
 													if (!bLogsFound)
 													{
-														string message = StringTable.Get(3042);
+														string message = StringTable.GetString(3042);
 														MessageBoxButtons buttons = MessageBoxButtons.OK;
 														DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Warning);
 														return;
 													}
-													string strDate = System.DateTime.Now.ToString(StringTable.Get(3230));
-													strTempWorkingFolder = strTelvarenLogFolder + StringTable.Get(3015) + StringTable.Get(3263) + strDate;
+													string strDate = System.DateTime.Now.ToString(StringTable.GetString(3230));
+													strTempWorkingFolder = strTelvarenLogFolder + StringTable.GetString(3015) + StringTable.GetString(3263) + strDate;
 													FileStream f = File.Create(strTempWorkingFolder);
-													string[] strArr = { strTelvarenLogFolder, StringTable.Get(3015), StringTable.Get(3263), strDate, StringTable.Get(3282) };
+													string[] strArr = { strTelvarenLogFolder, StringTable.GetString(3015), StringTable.GetString(3263), strDate, StringTable.GetString(3282) };
 													strTempWorkingFolder = string.Concat(strArr);
 													DirectoryInfo diTmpWorkFolder = Directory.CreateDirectory(strTempWorkingFolder);
 													txtTargetPath.Text = strTempWorkingFolder;
@@ -313,15 +314,15 @@ namespace OLMConverterWizard
 
 												if (gThread != null)
 												{
-													btnNext.Text = StringTable.Get(2815);
-													btnBack.Text = StringTable.Get(2968);
+													btnNext.Text = StringTable.GetString(2815);
+													btnBack.Text = StringTable.GetString(2968);
 													prevbutton.Enabled = false;
 													mrgnxt.Enabled = false;
 													mrgprev.Enabled = false;
 												}
 												gThread.Start();
 											}
-											else if (bCmdLine == StringTable.Get(3291))
+											else if (bCmdLine == StringTable.GetString(3291))
 											{
 
 												if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX)
@@ -334,8 +335,8 @@ namespace OLMConverterWizard
 
 												if (gThread != null)
 												{
-													btnNext.Text = StringTable.Get(2815);
-													btnBack.Text = StringTable.Get(2968);
+													btnNext.Text = StringTable.GetString(2815);
+													btnBack.Text = StringTable.GetString(2968);
 													mrgnxt.Enabled = false;
 													mrgprev.Enabled = false;
 												}
@@ -348,7 +349,7 @@ namespace OLMConverterWizard
 									}
 									else
 									{
-										string message = StringTable.Get(3304);
+										string message = StringTable.GetString(3304);
 										MessageBoxButtons buttons = MessageBoxButtons.OK;
 										DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Warning);
 										return;
@@ -372,7 +373,7 @@ namespace OLMConverterWizard
 						if (strFolderToRestore.Length == 0)
 						{
 
-							string[] strArr = { StringTable.Get(3357) };
+							string[] strArr = { StringTable.GetString(3357) };
 							string strTmp = string.Concat(strArr);
 							System.Windows.Forms.MessageBox.Show(strTmp, this.globalProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						}
@@ -403,7 +404,7 @@ namespace OLMConverterWizard
 
 									if (freediskspace < filesize)
 									{
-										string[] strArr = { StringTable.Get(3495) };
+										string[] strArr = { StringTable.GetString(3495) };
 										string strTxt = string.Concat(strArr);
 										System.Windows.Forms.MessageBox.Show(strTxt, this.globalProductName,
 											MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -449,10 +450,10 @@ namespace OLMConverterWizard
 
         private void btnBack_Click(object sender, EventArgs e)
 	{
-					if (btnBack.Text == StringTable.Get(2968))
+					if (btnBack.Text == StringTable.GetString(2968))
 					{
 						if (gThread != null) gThread.Suspend();
-						string message = StringTable.Get(3753);
+						string message = StringTable.GetString(3753);
                                             MessageBoxButtons buttons = MessageBoxButtons.YesNo;
                                             DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Question);
 						if (result == DialogResult.Yes)
@@ -464,14 +465,14 @@ namespace OLMConverterWizard
 					else if (gThread != null)
 					{
 						if (gThread.IsAlive) gThread.Suspend();
-						string message = StringTable.Get(3848);
+						string message = StringTable.GetString(3848);
 						MessageBoxButtons buttons = MessageBoxButtons.OK;
 						DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Warning);
 						if (gThread.IsAlive) gThread.Resume();
 					}
 					else
 					{
-						string strBackMesg = StringTable.Get(4030);
+						string strBackMesg = StringTable.GetString(4030);
                                             MessageBoxButtons buttons = MessageBoxButtons.YesNo;
                                             DialogResult result = MessageBox.Show(strBackMesg, this.globalProductName, buttons, MessageBoxIcon.Question);
 						if (result == DialogResult.Yes)
@@ -484,7 +485,7 @@ namespace OLMConverterWizard
 
         private void lnkWebsite_Click(object sender, EventArgs e)
 	{
-			Process process = Process.Start(new ProcessStartInfo(StringTable.Get(4125)));
+			Process process = Process.Start(new ProcessStartInfo(StringTable.GetString(4125)));
 	}
 
         private void InitTvOntargetPanel()
@@ -496,7 +497,7 @@ namespace OLMConverterWizard
 
 			tempTn.Tag = txtSourceDirectory.Text;
 			tempTn.Text = txtSourceDirectory.Text;
-			onlineRootTn = tempTn.Nodes.Add(StringTable.Get(4184));
+			onlineRootTn = tempTn.Nodes.Add(StringTable.GetString(4184));
 			archiveRootNode.Nodes.Add(tempTn);
 
 			object o = Invoke(new System.Windows.Forms.MethodInvoker(createTvOLMFilePanel));

@@ -1,5 +1,5 @@
 namespace OLMConverterWizard {
-    using A;
+    using Resources;
     using System;
     using Aspose.Email;
     using Aspose.Email.Mapi;
@@ -14,162 +14,162 @@ namespace OLMConverterWizard {
             string text = string.Empty;
             if (cdbb8d8b63d114a9034d5c29945a3f580 == 0)
             {
-                if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22308)))
+                if (fileName.ToLower().EndsWith(StringTable.GetString(22308)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(21533);
+                    text = StringTable.GetString(21533);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17960)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(17960)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(21568);
+                    text = StringTable.GetString(21568);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22335)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22335)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(21589);
+                    text = StringTable.GetString(21589);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22348)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22348)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(21612);
+                    text = StringTable.GetString(21612);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22361)) || fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22466)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22361)) || fileName.ToLower().EndsWith(StringTable.GetString(22466)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(21631);
+                    text = StringTable.GetString(21631);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22382)) || fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(27174)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22382)) || fileName.ToLower().EndsWith(StringTable.GetString(27174)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(21675);
+                    text = StringTable.GetString(21675);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22399)) || fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(27199)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22399)) || fileName.ToLower().EndsWith(StringTable.GetString(27199)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(21662);
+                    text = StringTable.GetString(21662);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22427)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22427)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22416);
+                    text = StringTable.GetString(22416);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22455)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22455)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22438);
+                    text = StringTable.GetString(22438);
                 }
             }
             else if (cdbb8d8b63d114a9034d5c29945a3f580 == 1)
             {
-                if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22308)) || fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(44222)))
+                if (fileName.ToLower().EndsWith(StringTable.GetString(22308)) || fileName.ToLower().EndsWith(StringTable.GetString(44222)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(21706);
+                    text = StringTable.GetString(21706);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17960)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(17960)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(21743);
+                    text = StringTable.GetString(21743);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22335)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22335)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(21780);
+                    text = StringTable.GetString(21780);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22348)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22348)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(21807);
+                    text = StringTable.GetString(21807);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22361)) || fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22466)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22361)) || fileName.ToLower().EndsWith(StringTable.GetString(22466)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22475);
+                    text = StringTable.GetString(22475);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22382)) || fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(27174)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22382)) || fileName.ToLower().EndsWith(StringTable.GetString(27174)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(6028);
+                    text = StringTable.GetString(6028);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22399)) || fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(27199)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22399)) || fileName.ToLower().EndsWith(StringTable.GetString(27199)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(21828);
+                    text = StringTable.GetString(21828);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22427)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22427)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22508);
+                    text = StringTable.GetString(22508);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22455)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22455)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22521);
+                    text = StringTable.GetString(22521);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(44233)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(44233)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(44252);
+                    text = StringTable.GetString(44252);
                 }
             }
             else if (cdbb8d8b63d114a9034d5c29945a3f580 == 2)
             {
-                if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22308)))
+                if (fileName.ToLower().EndsWith(StringTable.GetString(22308)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22532);
+                    text = StringTable.GetString(22532);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17960)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(17960)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(21884);
+                    text = StringTable.GetString(21884);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22335)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22335)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(21907);
+                    text = StringTable.GetString(21907);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22348)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22348)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(21930);
+                    text = StringTable.GetString(21930);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22361)) || fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22466)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22361)) || fileName.ToLower().EndsWith(StringTable.GetString(22466)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22569);
+                    text = StringTable.GetString(22569);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22382)) || fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(27174)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22382)) || fileName.ToLower().EndsWith(StringTable.GetString(27174)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(21964);
+                    text = StringTable.GetString(21964);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22399)) || fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(27199)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22399)) || fileName.ToLower().EndsWith(StringTable.GetString(27199)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(21947);
+                    text = StringTable.GetString(21947);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22427)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22427)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22606);
+                    text = StringTable.GetString(22606);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22455)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22455)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22623);
+                    text = StringTable.GetString(22623);
                 }
             }
             else if (cdbb8d8b63d114a9034d5c29945a3f580 == 3)
             {
-                if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22308)))
+                if (fileName.ToLower().EndsWith(StringTable.GetString(22308)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(21981);
+                    text = StringTable.GetString(21981);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17960)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(17960)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22022);
+                    text = StringTable.GetString(22022);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22335)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22335)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22059);
+                    text = StringTable.GetString(22059);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22348)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22348)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22094);
+                    text = StringTable.GetString(22094);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22361)) || fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22466)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22361)) || fileName.ToLower().EndsWith(StringTable.GetString(22466)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22638);
+                    text = StringTable.GetString(22638);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22382)) || fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(27174)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22382)) || fileName.ToLower().EndsWith(StringTable.GetString(27174)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22132);
+                    text = StringTable.GetString(22132);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22399)) || fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(27199)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22399)) || fileName.ToLower().EndsWith(StringTable.GetString(27199)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22111);
+                    text = StringTable.GetString(22111);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22427)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22427)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22675);
+                    text = StringTable.GetString(22675);
                 }
-                else if (fileName.ToLower().EndsWith(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22455)))
+                else if (fileName.ToLower().EndsWith(StringTable.GetString(22455)))
                 {
-                    text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(22688);
+                    text = StringTable.GetString(22688);
                 }
             }
             return text;
@@ -220,7 +220,7 @@ namespace OLMConverterWizard {
                 try
                 {
                     string text2 = message.Body;
-                    text2 = text2.Replace(ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(26997), ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(44288));
+                    text2 = text2.Replace(StringTable.GetString(26997), StringTable.GetString(44288));
                     text = string.Concat(new string[]
                     {
                         text,

@@ -5,7 +5,7 @@ using System.Resources;
 using Microsoft.Win32;
 using MailBee.Outlook;
 using NReco.PdfGenerator;
-using A;
+using Resources;
 using Aspose.Email.Mapi;
 using Aspose.Email.Tools.Search;
 using Aspose.Email.Tools.Verifications;
@@ -29,7 +29,7 @@ namespace OLMConverterWizard
                     {
                         case (int)cf3228c0524309f37c005546d5a3edb01.cf364cc18ba4b2406f3f05c3bb731e8b1:
 
-                            cc85361fb9a67f13e849e3f9fee765311.TabPages[0].Text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(2438);
+                            cc85361fb9a67f13e849e3f9fee765311.TabPages[0].Text = StringTable.GetString(2438);
                             cc85361fb9a67f13e849e3f9fee765311.TabPages.Remove(ce0a3ff2ab3f87c3032aad945e2bdcc87);
                             c5757d04e2c4817798327a6aef85a7f0a.Visible = true;
                             cfb780245324dbe759d693ae8ea8b1c4d.Visible = false;
@@ -50,7 +50,7 @@ namespace OLMConverterWizard
                             c76cbc94782a3f76cd614433ccd9b5636.Visible = false;
                             break;
                         case (int)cf3228c0524309f37c005546d5a3edb01.cf216d82e7b882f9a74261a4fe32b680c:
-                            cc85361fb9a67f13e849e3f9fee765311.TabPages[0].Text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(2453);
+                            cc85361fb9a67f13e849e3f9fee765311.TabPages[0].Text = StringTable.GetString(2453);
                             cc85361fb9a67f13e849e3f9fee765311.TabPages.Remove(ce0a3ff2ab3f87c3032aad945e2bdcc87);
                             ca7dce0a59e26f6d3dba4da1080b7204f.Visible = true;
                             c790b677837f2f0bba76eabfe41e244ea.Visible = true;
@@ -105,7 +105,7 @@ namespace OLMConverterWizard
                                 ce382de4e9f1c2ca7749c7d692ed520c3.Visible = true;
                                 c3c9b3d40f627985bb89e95deeddd9100.Visible = true;
                             }
-                            cc85361fb9a67f13e849e3f9fee765311.TabPages[0].Text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(2482);
+                            cc85361fb9a67f13e849e3f9fee765311.TabPages[0].Text = StringTable.GetString(2482);
                             cc85361fb9a67f13e849e3f9fee765311.TabPages.Remove(ce0a3ff2ab3f87c3032aad945e2bdcc87);
                             c059f031cb8e5128620489630c0674841.Visible = true;
                             cfb780245324dbe759d693ae8ea8b1c4d.Visible = true;
@@ -122,13 +122,13 @@ namespace OLMConverterWizard
                             c5757d04e2c4817798327a6aef85a7f0a.Visible = false;
                             cd09b03124b631962388686e51bd048e7.Visible = false;
                             cd219254ea0795b1e104a13bfb4bc45be.Visible = false;
-                            cb755b25211f9b3a679b2f7a2d7b1589f.Text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(2511);
+                            cb755b25211f9b3a679b2f7a2d7b1589f.Text = StringTable.GetString(2511);
                             break;
                         case (int)cf3228c0524309f37c005546d5a3edb01.cf36239e3a004059e48cbf2b3f174a84e:
-                            cc85361fb9a67f13e849e3f9fee765311.TabPages[0].Text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(2526);
+                            cc85361fb9a67f13e849e3f9fee765311.TabPages[0].Text = StringTable.GetString(2526);
                             cd219254ea0795b1e104a13bfb4bc45be.Visible = true;
                             c059f031cb8e5128620489630c0674841.Visible = false;
-                            cb755b25211f9b3a679b2f7a2d7b1589f.Text = ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(2555);
+                            cb755b25211f9b3a679b2f7a2d7b1589f.Text = StringTable.GetString(2555);
                             bool af = ce65ea120e4a848cf2b71867873d57103();
                             break;
                     }

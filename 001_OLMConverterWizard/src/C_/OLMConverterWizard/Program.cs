@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Resources;
 
 namespace OLMConverterWizard
 {
@@ -10,7 +11,7 @@ namespace OLMConverterWizard
         private void ConvertXmlToMsg(string xmlFilePath, string msgFilePath, string folderPath)
             {
                 bool ProcessTime = false;
-                if (folderPath.IndexOf(StringTable.Get(22823), 0, StringComparison.CurrentCultureIgnoreCase) != -1 || folderPath.IndexOf(StringTable.Get(22834), 0, StringComparison.CurrentCultureIgnoreCase) != -1)
+                if (folderPath.IndexOf(StringTable.GetString(22823), 0, StringComparison.CurrentCultureIgnoreCase) != -1 || folderPath.IndexOf(StringTable.GetString(22834), 0, StringComparison.CurrentCultureIgnoreCase) != -1)
                     ProcessTime = true;
 
                 string mSubject = string.Empty;
@@ -34,7 +35,7 @@ namespace OLMConverterWizard
                 string SearchTag = string.Empty;
                 string xmloutput = string.Empty;
 
-                string logoutput = StringTable.Get(22855);
+                string logoutput = StringTable.GetString(22855);
                 WriteLog(logoutput);
 
                 while (reader.Read())
@@ -44,7 +45,7 @@ namespace OLMConverterWizard
                         if (mCancelFlag == true || mIsError == true) break;
                         try
                         {
-                            if ((reader.Name == StringTable.Get(22382) || reader.Name == StringTable.Get(22902)) && reader.LinePosition == 2) break;
+                            if ((reader.Name == StringTable.GetString(22382) || reader.Name == StringTable.GetString(22902)) && reader.LinePosition == 2) break;
                         }
                         catch
                         {
@@ -52,7 +53,7 @@ namespace OLMConverterWizard
                         switch (reader.NodeType)
                         {
                             case System.Xml.XmlNodeType.Element: // The node is an element.
-                                if (SearchTag == StringTable.Get(22927))
+                                if (SearchTag == StringTable.GetString(22927))
                                 {
                                     SearchTag = string.Empty;
                                     while (true)
@@ -63,7 +64,7 @@ namespace OLMConverterWizard
                                             string outerxml = reader.ReadOuterXml();
                                             if (outerxml.Length == 0) break;
 
-                                            if (outerxml.IndexOf(StringTable.Get(22982), 0) == 0)
+                                            if (outerxml.IndexOf(StringTable.GetString(22982), 0) == 0)
                                             {
                                                 try
                                                 {
@@ -73,18 +74,18 @@ namespace OLMConverterWizard
                                                     while (true)
                                                     {
                                                         if (mCancelFlag == true) break;
-                                                        int to_indx = xml.IndexOf(StringTable.Get(23009), 0);
-                                                        int to_end = xml.IndexOf(StringTable.Get(23068), 0);
+                                                        int to_indx = xml.IndexOf(StringTable.GetString(23009), 0);
+                                                        int to_end = xml.IndexOf(StringTable.GetString(23068), 0);
                                                         if (to_indx != -1 && to_end != -1)
                                                         {
                                                             string to_displayname_value = "";
                                                             Element_Value = xml.Substring(to_indx, to_end - to_indx);
-                                                            int fndn_ind = Element_Value.IndexOf(StringTable.Get(23121), 0);
+                                                            int fndn_ind = Element_Value.IndexOf(StringTable.GetString(23121), 0);
 
                                                             if (fndn_ind != -1)
                                                             {
                                                                 to_displayname_value = Element_Value.Substring(fndn_ind, Element_Value.Length - fndn_ind);
-                                                                to_displayname_value = to_displayname_value.Replace(StringTable.Get(23174), "");
+                                                                to_displayname_value = to_displayname_value.Replace(StringTable.GetString(23174), "");
                                                                 if (to_displayname_value[0] == '"') to_displayname_value = to_displayname_value.Remove(0, 1);
                                                                 if (to_displayname_value[to_displayname_value.Length - 1] == ' ') to_displayname_value = to_displayname_value.Remove(to_displayname_value.Length - 1, 1);
                                                                 if (to_displayname_value[to_displayname_value.Length - 1] == '"') to_displayname_value = to_displayname_value.Remove(to_displayname_value.Length - 1, 1);
@@ -92,18 +93,18 @@ namespace OLMConverterWizard
                                                                 Element_Value = Element_Value.Remove(fndn_ind, Element_Value.Length - fndn_ind);
                                                             }
 
-                                                            Element_Value = Element_Value.Replace(StringTable.Get(23229), "");
+                                                            Element_Value = Element_Value.Replace(StringTable.GetString(23229), "");
                                                             if (Element_Value[0] == '"') Element_Value = Element_Value.Remove(0, 1);
                                                             if (Element_Value[Element_Value.Length - 1] == ' ') Element_Value = Element_Value.Remove(Element_Value.Length - 1, 1);
                                                             if (Element_Value[Element_Value.Length - 1] == '"') Element_Value = Element_Value.Remove(Element_Value.Length - 1, 1);
 
                                                             if (mTo.Length > 0)
                                                             {
-                                                                mTo = mTo + StringTable.Get(23290);
+                                                                mTo = mTo + StringTable.GetString(23290);
                                                             }
                                                             if (to_displayname_value.Length > 0)
                                                             {
-                                                                mTo = mTo + to_displayname_value + StringTable.Get(17316) + StringTable.Get(23295) + Element_Value + StringTable.Get(23298);
+                                                                mTo = mTo + to_displayname_value + StringTable.GetString(17316) + StringTable.GetString(23295) + Element_Value + StringTable.GetString(23298);
                                                             }
                                                             else
                                                             {
@@ -112,7 +113,7 @@ namespace OLMConverterWizard
 
                                                             try
                                                             {
-                                                                logoutput = StringTable.Get(22855) + StringTable.Get(23301) + mTo + StringTable.Get(12592);
+                                                                logoutput = StringTable.GetString(22855) + StringTable.GetString(23301) + mTo + StringTable.GetString(12592);
                                                                 WriteLog(logoutput);
                                                             }
                                                             catch
@@ -135,7 +136,7 @@ namespace OLMConverterWizard
                                         }
                                     }
                                 }
-                                else if (SearchTag == StringTable.Get(23304))
+                                else if (SearchTag == StringTable.GetString(23304))
                                 {
                                     SearchTag = string.Empty;
                                     while (true)
@@ -146,7 +147,7 @@ namespace OLMConverterWizard
                                             string outerxml = reader.ReadOuterXml();
                                             if (outerxml.Length == 0) break;
 
-                                            if (outerxml.IndexOf(StringTable.Get(22982), 0) == 0)
+                                            if (outerxml.IndexOf(StringTable.GetString(22982), 0) == 0)
                                             {
                                                 try
                                                 {
@@ -156,18 +157,18 @@ namespace OLMConverterWizard
                                                     while (true)
                                                     {
                                                         if (mCancelFlag == true) break;
-                                                        int bcc_ind = xml.IndexOf(StringTable.Get(23009), 0);
-                                                        int bcc_end = xml.IndexOf(StringTable.Get(23068), 0);
+                                                        int bcc_ind = xml.IndexOf(StringTable.GetString(23009), 0);
+                                                        int bcc_end = xml.IndexOf(StringTable.GetString(23068), 0);
                                                         if (bcc_ind != -1 && bcc_end != -1)
                                                         {
                                                             string bcc_displayname_value = "";
                                                             Element_Value = xml.Substring(bcc_ind, bcc_end - bcc_ind);
-                                                            int fndn_ind = Element_Value.IndexOf(StringTable.Get(23121), 0);
+                                                            int fndn_ind = Element_Value.IndexOf(StringTable.GetString(23121), 0);
 
                                                             if (fndn_ind != -1)
                                                             {
                                                                 bcc_displayname_value = Element_Value.Substring(fndn_ind, Element_Value.Length - fndn_ind);
-                                                                bcc_displayname_value = bcc_displayname_value.Replace(StringTable.Get(23174), "");
+                                                                bcc_displayname_value = bcc_displayname_value.Replace(StringTable.GetString(23174), "");
                                                                 if (bcc_displayname_value[0] == '"') bcc_displayname_value = bcc_displayname_value.Remove(0, 1);
                                                                 if (bcc_displayname_value[bcc_displayname_value.Length - 1] == ' ') bcc_displayname_value = bcc_displayname_value.Remove(bcc_displayname_value.Length - 1, 1);
                                                                 if (bcc_displayname_value[bcc_displayname_value.Length - 1] == '"') bcc_displayname_value = bcc_displayname_value.Remove(bcc_displayname_value.Length - 1, 1);
@@ -175,18 +176,18 @@ namespace OLMConverterWizard
                                                                 Element_Value = Element_Value.Remove(fndn_ind, Element_Value.Length - fndn_ind);
                                                             }
 
-                                                            Element_Value = Element_Value.Replace(StringTable.Get(23229), "");
+                                                            Element_Value = Element_Value.Replace(StringTable.GetString(23229), "");
                                                             if (Element_Value[0] == '"') Element_Value = Element_Value.Remove(0, 1);
                                                             if (Element_Value[Element_Value.Length - 1] == ' ') Element_Value = Element_Value.Remove(Element_Value.Length - 1, 1);
                                                             if (Element_Value[Element_Value.Length - 1] == '"') Element_Value = Element_Value.Remove(Element_Value.Length - 1, 1);
 
                                                             if (mBcc.Length > 0)
                                                             {
-                                                                mBcc = mBcc + StringTable.Get(23290);
+                                                                mBcc = mBcc + StringTable.GetString(23290);
                                                             }
                                                             if (bcc_displayname_value.Length > 0)
                                                             {
-                                                                mBcc = mBcc + bcc_displayname_value + StringTable.Get(17316) + StringTable.Get(23295) + Element_Value + StringTable.Get(23298);
+                                                                mBcc = mBcc + bcc_displayname_value + StringTable.GetString(17316) + StringTable.GetString(23295) + Element_Value + StringTable.GetString(23298);
                                                             }
                                                             else
                                                             {
@@ -195,7 +196,7 @@ namespace OLMConverterWizard
 
                                                             try
                                                             {
-                                                                logoutput = StringTable.Get(22855) + StringTable.Get(23301) + mBcc + StringTable.Get(12592);
+                                                                logoutput = StringTable.GetString(22855) + StringTable.GetString(23301) + mBcc + StringTable.GetString(12592);
                                                                 WriteLog(logoutput);
                                                             }
                                                             catch
@@ -218,7 +219,7 @@ namespace OLMConverterWizard
                                         }
                                     }
                                 }
-                                else if (SearchTag == StringTable.Get(23361))
+                                else if (SearchTag == StringTable.GetString(23361))
                                 {
                                     SearchTag = string.Empty;
                                     while (true)
@@ -229,7 +230,7 @@ namespace OLMConverterWizard
                                             string outerxml = reader.ReadOuterXml();
                                             if (outerxml.Length == 0) break;
 
-                                            if (outerxml.IndexOf(StringTable.Get(22982), 0) == 0)
+                                            if (outerxml.IndexOf(StringTable.GetString(22982), 0) == 0)
                                             {
                                                 try
                                                 {
@@ -239,18 +240,18 @@ namespace OLMConverterWizard
                                                     while (true)
                                                     {
                                                         if (mCancelFlag == true) break;
-                                                        int cc_ind = xml.IndexOf(StringTable.Get(23009), 0);
-                                                        int cc_end = xml.IndexOf(StringTable.Get(23068), 0);
+                                                        int cc_ind = xml.IndexOf(StringTable.GetString(23009), 0);
+                                                        int cc_end = xml.IndexOf(StringTable.GetString(23068), 0);
                                                         if (cc_ind != -1 && cc_end != -1)
                                                         {
                                                             string cc_displayname_value = "";
                                                             Element_Value = xml.Substring(cc_ind, cc_end - cc_ind);
-                                                            int fndn_ind = Element_Value.IndexOf(StringTable.Get(23121), 0);
+                                                            int fndn_ind = Element_Value.IndexOf(StringTable.GetString(23121), 0);
 
                                                             if (fndn_ind != -1)
                                                             {
                                                                 cc_displayname_value = Element_Value.Substring(fndn_ind, Element_Value.Length - fndn_ind);
-                                                                cc_displayname_value = cc_displayname_value.Replace(StringTable.Get(23174), "");
+                                                                cc_displayname_value = cc_displayname_value.Replace(StringTable.GetString(23174), "");
                                                                 if (cc_displayname_value[0] == '"') cc_displayname_value = cc_displayname_value.Remove(0, 1);
                                                                 if (cc_displayname_value[cc_displayname_value.Length - 1] == ' ') cc_displayname_value = cc_displayname_value.Remove(cc_displayname_value.Length - 1, 1);
                                                                 if (cc_displayname_value[cc_displayname_value.Length - 1] == '"') cc_displayname_value = cc_displayname_value.Remove(cc_displayname_value.Length - 1, 1);
@@ -258,19 +259,19 @@ namespace OLMConverterWizard
                                                                 Element_Value = Element_Value.Remove(fndn_ind, Element_Value.Length - fndn_ind);
                                                             }
 
-                                                            Element_Value = Element_Value.Replace(StringTable.Get(23229), "");
+                                                            Element_Value = Element_Value.Replace(StringTable.GetString(23229), "");
                                                             if (Element_Value[0] == '"') Element_Value = Element_Value.Remove(0, 1);
                                                             if (Element_Value[Element_Value.Length - 1] == ' ') Element_Value = Element_Value.Remove(Element_Value.Length - 1, 1);
                                                             if (Element_Value[Element_Value.Length - 1] == '"') Element_Value = Element_Value.Remove(Element_Value.Length - 1, 1);
 
                                                             if (mcc.Length > 0)
                                                             {
-                                                                mcc = mcc + StringTable.Get(23290);
+                                                                mcc = mcc + StringTable.GetString(23290);
                                                             }
 
                                                             if (cc_displayname_value.Length > 0)
                                                             {
-                                                                mcc = mcc + cc_displayname_value + StringTable.Get(17316) + StringTable.Get(23295) + Element_Value + StringTable.Get(23298);
+                                                                mcc = mcc + cc_displayname_value + StringTable.GetString(17316) + StringTable.GetString(23295) + Element_Value + StringTable.GetString(23298);
                                                             }
                                                             else
                                                             {
@@ -279,7 +280,7 @@ namespace OLMConverterWizard
 
                                                             try
                                                             {
-                                                                logoutput = StringTable.Get(22855) + StringTable.Get(23301) + mcc + StringTable.Get(12592);
+                                                                logoutput = StringTable.GetString(22855) + StringTable.GetString(23301) + mcc + StringTable.GetString(12592);
                                                                 WriteLog(logoutput);
                                                             }
                                                             catch
@@ -302,12 +303,12 @@ namespace OLMConverterWizard
                                         }
                                     }
                                 }
-                                else if (SearchTag == StringTable.Get(23416))
+                                else if (SearchTag == StringTable.GetString(23416))
                                 {
                                     SearchTag = string.Empty;
                                     string outerxml = reader.ReadOuterXml();
                                     if (outerxml.Length == 0) break;
-                                    if (outerxml.IndexOf(StringTable.Get(22982), 0) == 0)
+                                    if (outerxml.IndexOf(StringTable.GetString(22982), 0) == 0)
                                     {
                                         try
                                         {
@@ -317,18 +318,18 @@ namespace OLMConverterWizard
                                             while (true)
                                             {
                                                 if (mCancelFlag == true) break;
-                                                int sender_ind = xml.IndexOf(StringTable.Get(23009), 0);
-                                                int sender_end = xml.IndexOf(StringTable.Get(23068), 0);
+                                                int sender_ind = xml.IndexOf(StringTable.GetString(23009), 0);
+                                                int sender_end = xml.IndexOf(StringTable.GetString(23068), 0);
                                                 if (sender_ind != -1 && sender_end != -1)
                                                 {
                                                     string sender_displayname_value = "";
                                                     Element_Value = xml.Substring(sender_ind, sender_end - sender_ind);
-                                                    int fndn_ind = Element_Value.IndexOf(StringTable.Get(23121), 0);
+                                                    int fndn_ind = Element_Value.IndexOf(StringTable.GetString(23121), 0);
 
                                                     if (fndn_ind != -1)
                                                     {
                                                         sender_displayname_value = Element_Value.Substring(fndn_ind, Element_Value.Length - fndn_ind);
-                                                        sender_displayname_value = sender_displayname_value.Replace(StringTable.Get(23174), "");
+                                                        sender_displayname_value = sender_displayname_value.Replace(StringTable.GetString(23174), "");
                                                         if (sender_displayname_value[0] == '"') sender_displayname_value = sender_displayname_value.Remove(0, 1);
                                                         if (sender_displayname_value[sender_displayname_value.Length - 1] == ' ') sender_displayname_value = sender_displayname_value.Remove(sender_displayname_value.Length - 1, 1);
                                                         if (sender_displayname_value[sender_displayname_value.Length - 1] == '"') sender_displayname_value = sender_displayname_value.Remove(sender_displayname_value.Length - 1, 1);
@@ -336,14 +337,14 @@ namespace OLMConverterWizard
                                                         Element_Value = Element_Value.Remove(fndn_ind, Element_Value.Length - fndn_ind);
                                                     }
 
-                                                    Element_Value = Element_Value.Replace(StringTable.Get(23229), "");
+                                                    Element_Value = Element_Value.Replace(StringTable.GetString(23229), "");
                                                     if (Element_Value[0] == '"') Element_Value = Element_Value.Remove(0, 1);
                                                     if (Element_Value[Element_Value.Length - 1] == ' ') Element_Value = Element_Value.Remove(Element_Value.Length - 1, 1);
                                                     if (Element_Value[Element_Value.Length - 1] == '"') Element_Value = Element_Value.Remove(Element_Value.Length - 1, 1);
 
                                                     if (sender_displayname_value.Length > 0)
                                                     {
-                                                        mSender = mSender + sender_displayname_value + StringTable.Get(17316) + StringTable.Get(23295) + Element_Value + StringTable.Get(23298);
+                                                        mSender = mSender + sender_displayname_value + StringTable.GetString(17316) + StringTable.GetString(23295) + Element_Value + StringTable.GetString(23298);
                                                     }
                                                     else
                                                     {
@@ -352,7 +353,7 @@ namespace OLMConverterWizard
 
                                                     try
                                                     {
-                                                        logoutput = StringTable.Get(22855) + StringTable.Get(23301) + mSender + StringTable.Get(12592);
+                                                        logoutput = StringTable.GetString(22855) + StringTable.GetString(23301) + mSender + StringTable.GetString(12592);
                                                         WriteLog(logoutput);
                                                     }
                                                     catch
@@ -369,7 +370,7 @@ namespace OLMConverterWizard
                                         }
                                     }
                                 }
-                                else if (SearchTag == StringTable.Get(23475))
+                                else if (SearchTag == StringTable.GetString(23475))
                                 {
                                     SearchTag = string.Empty;
                                     while (true)
@@ -380,7 +381,7 @@ namespace OLMConverterWizard
                                             string outerxml = reader.ReadOuterXml();
                                             if (outerxml.Length == 0) break;
 
-                                            if (outerxml.IndexOf(StringTable.Get(22982), 0) == 0)
+                                            if (outerxml.IndexOf(StringTable.GetString(22982), 0) == 0)
                                             {
                                                 try
                                                 {
@@ -390,18 +391,18 @@ namespace OLMConverterWizard
                                                     while (true)
                                                     {
                                                         if (mCancelFlag == true) break;
-                                                        int from_ind = xml.IndexOf(StringTable.Get(23009), 0);
-                                                        int from_end = xml.IndexOf(StringTable.Get(23068), 0);
+                                                        int from_ind = xml.IndexOf(StringTable.GetString(23009), 0);
+                                                        int from_end = xml.IndexOf(StringTable.GetString(23068), 0);
                                                         if (from_ind != -1 && from_end != -1)
                                                         {
                                                             string from_displayname_value = "";
                                                             Element_Value = xml.Substring(from_ind, from_end - from_ind);
-                                                            int fndn_ind = Element_Value.IndexOf(StringTable.Get(23121), 0);
+                                                            int fndn_ind = Element_Value.IndexOf(StringTable.GetString(23121), 0);
 
                                                             if (fndn_ind != -1)
                                                             {
                                                                 from_displayname_value = Element_Value.Substring(fndn_ind, Element_Value.Length - fndn_ind);
-                                                                from_displayname_value = from_displayname_value.Replace(StringTable.Get(23174), "");
+                                                                from_displayname_value = from_displayname_value.Replace(StringTable.GetString(23174), "");
                                                                 if (from_displayname_value[0] == '"') from_displayname_value = from_displayname_value.Remove(0, 1);
                                                                 if (from_displayname_value[from_displayname_value.Length - 1] == ' ') from_displayname_value = from_displayname_value.Remove(from_displayname_value.Length - 1, 1);
                                                                 if (from_displayname_value[from_displayname_value.Length - 1] == '"') from_displayname_value = from_displayname_value.Remove(from_displayname_value.Length - 1, 1);
@@ -409,19 +410,19 @@ namespace OLMConverterWizard
                                                                 Element_Value = Element_Value.Remove(fndn_ind, Element_Value.Length - fndn_ind);
                                                             }
 
-                                                            Element_Value = Element_Value.Replace(StringTable.Get(23229), "");
+                                                            Element_Value = Element_Value.Replace(StringTable.GetString(23229), "");
                                                             if (Element_Value[0] == '"') Element_Value = Element_Value.Remove(0, 1);
                                                             if (Element_Value[Element_Value.Length - 1] == ' ') Element_Value = Element_Value.Remove(Element_Value.Length - 1, 1);
                                                             if (Element_Value[Element_Value.Length - 1] == '"') Element_Value = Element_Value.Remove(Element_Value.Length - 1, 1);
 
                                                             if (mFrom.Length > 0)
                                                             {
-                                                                mFrom = mFrom + StringTable.Get(23290);
+                                                                mFrom = mFrom + StringTable.GetString(23290);
                                                             }
 
                                                             if (from_displayname_value.Length > 0)
                                                             {
-                                                                mFrom = mFrom + from_displayname_value + StringTable.Get(17316) + StringTable.Get(23295) + Element_Value + StringTable.Get(23298);
+                                                                mFrom = mFrom + from_displayname_value + StringTable.GetString(17316) + StringTable.GetString(23295) + Element_Value + StringTable.GetString(23298);
                                                             }
                                                             else
                                                             {
@@ -430,7 +431,7 @@ namespace OLMConverterWizard
 
                                                             try
                                                             {
-                                                                logoutput = StringTable.Get(22855) + StringTable.Get(23301) + mFrom + StringTable.Get(12592);
+                                                                logoutput = StringTable.GetString(22855) + StringTable.GetString(23301) + mFrom + StringTable.GetString(12592);
                                                                 WriteLog(logoutput);
                                                             }
                                                             catch
@@ -453,7 +454,7 @@ namespace OLMConverterWizard
                                         }
                                     }
                                 }
-                                else if (SearchTag == StringTable.Get(23534))
+                                else if (SearchTag == StringTable.GetString(23534))
                                 {
                                     SearchTag = string.Empty;
                                     while (true)
@@ -464,7 +465,7 @@ namespace OLMConverterWizard
                                             string outerxml = reader.ReadOuterXml();
                                             if (outerxml.Length == 0) break;
 
-                                            if (outerxml.IndexOf(StringTable.Get(23595), 0) == 0)
+                                            if (outerxml.IndexOf(StringTable.GetString(23595), 0) == 0)
                                             {
                                                 try
                                                 {
@@ -474,22 +475,22 @@ namespace OLMConverterWizard
                                                     while (true)
                                                     {
                                                         if (mCancelFlag == true) break;
-                                                        int att_ind = xml.IndexOf(StringTable.Get(23595), 0);
-                                                        int att_end = xml.IndexOf(StringTable.Get(23632), 0);
+                                                        int att_ind = xml.IndexOf(StringTable.GetString(23595), 0);
+                                                        int att_end = xml.IndexOf(StringTable.GetString(23632), 0);
 
                                                         if (att_ind != -1 && att_end != -1)
                                                         {
                                                             string att_value = "";
                                                             Element_Value = xml.Substring(att_ind, att_end - att_ind);
-                                                            int AttributesInd = Element_Value.IndexOf(StringTable.Get(23673), 0);
+                                                            int AttributesInd = Element_Value.IndexOf(StringTable.GetString(23673), 0);
 
                                                             if (AttributesInd != -1)
                                                             {
-                                                                int SubEnd = xml.IndexOf(StringTable.Get(23718), 0);
+                                                                int SubEnd = xml.IndexOf(StringTable.GetString(23718), 0);
                                                                 if (SubEnd != -1)
                                                                 {
                                                                     att_value = Element_Value.Substring(AttributesInd, SubEnd - AttributesInd);
-                                                                    att_value = att_value.Replace(StringTable.Get(23767), "");
+                                                                    att_value = att_value.Replace(StringTable.GetString(23767), "");
                                                                     if (att_value[0] == '"') att_value = att_value.Remove(0, 1);
                                                                     if (att_value[att_value.Length - 1] == ' ') att_value = att_value.Remove(att_value.Length - 1, 1);
                                                                     if (att_value[att_value.Length - 1] == '"') att_value = att_value.Remove(att_value.Length - 1, 1);
@@ -499,15 +500,15 @@ namespace OLMConverterWizard
 
                                                             string ContentIDApdx = string.Empty;
 
-                                                            AttributesInd = Element_Value.IndexOf(StringTable.Get(23814), 0);
+                                                            AttributesInd = Element_Value.IndexOf(StringTable.GetString(23814), 0);
                                                             if (AttributesInd != -1)
                                                             {
-                                                                int SubEnd = xml.IndexOf(StringTable.Get(23849), 0);
+                                                                int SubEnd = xml.IndexOf(StringTable.GetString(23849), 0);
 
                                                                 if (SubEnd != -1)
                                                                 {
                                                                     ContentIDApdx = Element_Value.Substring(AttributesInd, SubEnd - AttributesInd);
-                                                                    ContentIDApdx = ContentIDApdx.Replace(StringTable.Get(23882), "");
+                                                                    ContentIDApdx = ContentIDApdx.Replace(StringTable.GetString(23882), "");
                                                                     if (ContentIDApdx[0] == '"') ContentIDApdx = ContentIDApdx.Remove(0, 1);
                                                                     if (ContentIDApdx[ContentIDApdx.Length - 1] == ' ') ContentIDApdx = ContentIDApdx.Remove(ContentIDApdx.Length - 1, 1);
                                                                     if (ContentIDApdx[ContentIDApdx.Length - 1] == '"') ContentIDApdx = ContentIDApdx.Remove(ContentIDApdx.Length - 1, 1);
@@ -521,12 +522,12 @@ namespace OLMConverterWizard
                                                                 }
                                                             }
 
-                                                            AttributesInd = Element_Value.IndexOf(StringTable.Get(23849), 0);
+                                                            AttributesInd = Element_Value.IndexOf(StringTable.GetString(23849), 0);
 
                                                             if (AttributesInd != -1)
                                                             {
                                                                 att_value = Element_Value.Substring(AttributesInd, Element_Value.Length - AttributesInd);
-                                                                att_value = att_value.Replace(StringTable.Get(23919), "");
+                                                                att_value = att_value.Replace(StringTable.GetString(23919), "");
                                                                 if (att_value[0] == '"') att_value = att_value.Remove(0, 1);
                                                                 if (att_value[att_value.Length - 1] == '>') att_value = att_value.Remove(att_value.Length - 1, 1);
                                                                 if (att_value[att_value.Length - 1] == '"') att_value = att_value.Remove(att_value.Length - 1, 1);
@@ -536,7 +537,7 @@ namespace OLMConverterWizard
 
                                                             try
                                                             {
-                                                                logoutput = StringTable.Get(22855) + StringTable.Get(23301) + mAttFmt + StringTable.Get(12592);
+                                                                logoutput = StringTable.GetString(22855) + StringTable.GetString(23301) + mAttFmt + StringTable.GetString(12592);
                                                                 WriteLog(logoutput);
                                                             }
                                                             catch
@@ -560,95 +561,95 @@ namespace OLMConverterWizard
                                     }
                                 }
 
-                                SearchTag = StringTable.Get(23295) + reader.Name + StringTable.Get(23298);
+                                SearchTag = StringTable.GetString(23295) + reader.Name + StringTable.GetString(23298);
 
-                                xmloutput += StringTable.Get(23295) + reader.Name + StringTable.Get(23298);
+                                xmloutput += StringTable.GetString(23295) + reader.Name + StringTable.GetString(23298);
                                 if (reader.NodeType == System.Xml.XmlNodeType.EndElement)
                                 {
-                                    SearchTag = StringTable.Get(23954) + reader.Name + StringTable.Get(23298);
+                                    SearchTag = StringTable.GetString(23954) + reader.Name + StringTable.GetString(23298);
 
-                                    xmloutput += StringTable.Get(23954) + reader.Name + StringTable.Get(23298);
+                                    xmloutput += StringTable.GetString(23954) + reader.Name + StringTable.GetString(23298);
                                 }
 
                                 break;
                             case System.Xml.XmlNodeType.Text: //Display the text in each element.
                                 xmloutput += reader.Value;
-                                if (SearchTag == StringTable.Get(23959))
+                                if (SearchTag == StringTable.GetString(23959))
                                 {
                                     mSubject = reader.Value;
 
                                     try
                                     {
-                                        logoutput = StringTable.Get(22855) + StringTable.Get(23301) + mAttFmt + StringTable.Get(12592);
+                                        logoutput = StringTable.GetString(22855) + StringTable.GetString(23301) + mAttFmt + StringTable.GetString(12592);
                                         WriteLog(logoutput);
                                     }
                                     catch
                                     {
                                     }
                                 }
-                                else if (SearchTag == StringTable.Get(24006))
+                                else if (SearchTag == StringTable.GetString(24006))
                                 {
                                     mSending_Time = reader.Value;
 
                                     try
                                     {
-                                        logoutput = StringTable.Get(22855) + StringTable.Get(24053);
+                                        logoutput = StringTable.GetString(22855) + StringTable.GetString(24053);
                                         WriteLog(logoutput);
                                     }
                                     catch
                                     {
                                     }
                                 }
-                                else if (SearchTag == StringTable.Get(24066))
+                                else if (SearchTag == StringTable.GetString(24066))
                                 {
                                     mDelivery_Time = reader.Value;
 
                                     try
                                     {
-                                        logoutput = StringTable.Get(22855) + StringTable.Get(24053);
+                                        logoutput = StringTable.GetString(22855) + StringTable.GetString(24053);
                                         WriteLog(logoutput);
                                     }
                                     catch
                                     {
                                     }
                                 }
-                                else if (SearchTag == StringTable.Get(24115))
+                                else if (SearchTag == StringTable.GetString(24115))
                                 {
                                     mDate = reader.Value;
 
                                     try
                                     {
-                                        logoutput = StringTable.Get(22855) + StringTable.Get(24053);
+                                        logoutput = StringTable.GetString(22855) + StringTable.GetString(24053);
                                         WriteLog(logoutput);
                                     }
                                     catch
                                     {
                                     }
                                 }
-                                else if (SearchTag == StringTable.Get(24172))
+                                else if (SearchTag == StringTable.GetString(24172))
                                 {
                                     mBody = reader.Value;
 
                                     try
                                     {
-                                        logoutput = StringTable.Get(22855) + StringTable.Get(24213);
+                                        logoutput = StringTable.GetString(22855) + StringTable.GetString(24213);
                                         WriteLog(logoutput);
                                     }
                                     catch
                                     {
                                     }
                                 }
-                                else if (SearchTag == StringTable.Get(24226))
+                                else if (SearchTag == StringTable.GetString(24226))
                                 {
                                     mHTMLBody = reader.Value;
                                 }
-                                else if (SearchTag == StringTable.Get(24271))
+                                else if (SearchTag == StringTable.GetString(24271))
                                 {
                                     mAttachmentsName = reader.Value;
 
                                     try
                                     {
-                                        logoutput = StringTable.Get(22855) + StringTable.Get(24314);
+                                        logoutput = StringTable.GetString(22855) + StringTable.GetString(24314);
                                         WriteLog(logoutput);
                                     }
                                     catch
@@ -657,9 +658,9 @@ namespace OLMConverterWizard
                                 }
                                 break;
                             case System.Xml.XmlNodeType.EndElement: //Display the end of the element.
-                                SearchTag = StringTable.Get(23954) + reader.Name + StringTable.Get(23298);
+                                SearchTag = StringTable.GetString(23954) + reader.Name + StringTable.GetString(23298);
 
-                                xmloutput += StringTable.Get(23954) + reader.Name + StringTable.Get(23298);
+                                xmloutput += StringTable.GetString(23954) + reader.Name + StringTable.GetString(23298);
 
                                 break;
                             case System.Xml.XmlNodeType.Attribute: // Display the attribut .
@@ -752,12 +753,12 @@ namespace OLMConverterWizard
                 bool cidFlag = false;
                 try
                 {
-                    string searchHTML = StringTable.Get(24408);
+                    string searchHTML = StringTable.GetString(24408);
                     int cidIndex = mBody.IndexOf(searchHTML, 0);
                     if (cidIndex != -1)
                     {
                         cidFlag = true;
-                        mBody = mBody.Replace(StringTable.Get(24408), "");
+                        mBody = mBody.Replace(StringTable.GetString(24408), "");
                     }
                 }
                 catch
@@ -765,7 +766,7 @@ namespace OLMConverterWizard
                 }
                 try
                 {
-                    if (mHTMLBody.Substring(0, 1) == StringTable.Get(24417)) message.HtmlBody = mBody;
+                    if (mHTMLBody.Substring(0, 1) == StringTable.GetString(24417)) message.HtmlBody = mBody;
                     else message.Body = mBody;
                 }
                 catch
@@ -818,13 +819,13 @@ namespace OLMConverterWizard
                         if (indx != -1)
                         {
                             ExtractRootFolder = xmlFilePath.Substring(0, indx);
-                            ExtractRootFolder = ExtractRootFolder + StringTable.Get(24420);
+                            ExtractRootFolder = ExtractRootFolder + StringTable.GetString(24420);
                         }
                     }
                     else
                     {
                         ExtractRootFolder = System.IO.Path.GetTempPath();
-                        ExtractRootFolder = ExtractRootFolder + StringTable.Get(24477);
+                        ExtractRootFolder = ExtractRootFolder + StringTable.GetString(24477);
                     }
 
                     for (int i = 0; i < mAttNames.Count; i++)
@@ -868,7 +869,7 @@ namespace OLMConverterWizard
 
                             try
                             {
-                                logoutput = StringTable.Get(22855) + StringTable.Get(24506) + AttFilename + StringTable.Get(12592);
+                                logoutput = StringTable.GetString(22855) + StringTable.GetString(24506) + AttFilename + StringTable.GetString(12592);
                                 WriteLog(logoutput);
                             }
                             catch
@@ -876,20 +877,20 @@ namespace OLMConverterWizard
                             }
 
                             AttFilename = System.IO.Path.GetFileName(AttFilename);
-                            string FullPath = ExtractRootFolder + StringTable.Get(3015) + AttFilename;
+                            string FullPath = ExtractRootFolder + StringTable.GetString(3015) + AttFilename;
                             string ContentID = string.Empty;
 
                             int indx1 = mAttFmt[i].LastIndexOf('/');
                             if (indx1 != -1)
                             {
                                 ContentID = mAttFmt[i].Substring(indx1 + 1);
-                                ContentID = ContentID.Replace(StringTable.Get(24543), StringTable.Get(11366));
-                                ContentID = ContentID.Replace(StringTable.Get(24552), StringTable.Get(11366));
-                                ContentID = ContentID.Replace(StringTable.Get(24561), StringTable.Get(11366));
+                                ContentID = ContentID.Replace(StringTable.GetString(24543), StringTable.GetString(11366));
+                                ContentID = ContentID.Replace(StringTable.GetString(24552), StringTable.GetString(11366));
+                                ContentID = ContentID.Replace(StringTable.GetString(24561), StringTable.GetString(11366));
                                 ContentID = System.IO.Path.GetFileName(ContentID);
                             }
 
-                            string AttFullPath = ExtractRootFolder + StringTable.Get(3015) + ContentID;
+                            string AttFullPath = ExtractRootFolder + StringTable.GetString(3015) + ContentID;
                             if (System.IO.File.Exists(AttFullPath))
                             {
                                 System.IO.File.Copy(AttFullPath, FullPath, true);
@@ -898,8 +899,8 @@ namespace OLMConverterWizard
                                     try
                                     {
                                         string FullPath2 = System.IO.Path.GetTempPath();
-                                        FullPath2 += StringTable.Get(24477);
-                                        FullPath2 = FullPath2 + StringTable.Get(3015) + AttFilename;
+                                        FullPath2 += StringTable.GetString(24477);
+                                        FullPath2 = FullPath2 + StringTable.GetString(3015) + AttFilename;
                                         System.IO.File.Copy(AttFullPath, FullPath2, true);
                                     }
                                     catch

@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using Aspose.Email.Mapi;
-using StringProtection;
+using Resources;
 
 namespace OLMConverterWizard
 {
@@ -39,9 +39,9 @@ namespace OLMConverterWizard
                 txtDestinationPath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 saveFileDialog.InitialDirectory = txtDestinationPath.Text;
                 strSelectedFormat =
-                    StringTable.Get(3291);
+                    StringTable.GetString(3291);
                 DateTime dtCurrent = DateTime.Now;
-                string strDate = dtCurrent.ToString(StringTable.Get(2935));
+                string strDate = dtCurrent.ToString(StringTable.GetString(2935));
                 chkExportType3Checked = !blCache;
                 if (!chkExportType3Checked)
                 {
@@ -52,11 +52,11 @@ namespace OLMConverterWizard
                     {
                         strFileName = srcMboxFiles[0].ToString().Substring(iFindBackSlash + 1);
                         string suggestedFileName =
-                            strDate + StringTable.Get(11366) + strFileName;
+                            strDate + StringTable.GetString(11366) + strFileName;
                         saveFileDialog.FileName = suggestedFileName;
                         txtDestinationPath.Text = txtDestinationPath.Text +
-                                                  StringTable.Get(3015) + suggestedFileName +
-                                                  StringTable.Get(11369);
+                                                  StringTable.GetString(3015) + suggestedFileName +
+                                                  StringTable.GetString(11369);
                     }
                 }
                 else
@@ -64,8 +64,8 @@ namespace OLMConverterWizard
                     string suggestedFileName = strDate;
                     saveFileDialog.FileName = suggestedFileName;
                     txtDestinationPath.Text = txtDestinationPath.Text +
-                                              StringTable.Get(3015) + suggestedFileName +
-                                              StringTable.Get(11369);
+                                              StringTable.GetString(3015) + suggestedFileName +
+                                              StringTable.GetString(11369);
                 }
                 chkExportType3Checked = !blExtraFormats || blAllFormats;
                 if (!chkExportType3Checked)
@@ -206,9 +206,9 @@ namespace OLMConverterWizard
             chkExportType3Checked = !(iFileNamingOption == 0);
             if (!chkExportType3Checked)
             {
-                strNumbering = strClassName + StringTable.Get(11366) +
-                               strEmail_day + StringTable.Get(17313) +
-                               strEmail_month + StringTable.Get(17313) +
+                strNumbering = strClassName + StringTable.GetString(11366) +
+                               strEmail_day + StringTable.GetString(17313) +
+                               strEmail_month + StringTable.GetString(17313) +
                                strEmail_year;
             }
             else
@@ -216,10 +216,10 @@ namespace OLMConverterWizard
                 chkExportType3Checked = !(iFileNamingOption == 1);
                 if (!chkExportType3Checked)
                 {
-                    strNumbering = strEmailFrom + StringTable.Get(11366) +
-                                   strClassName + StringTable.Get(11366) +
-                                   strEmail_year + StringTable.Get(17313) +
-                                   strEmail_month + StringTable.Get(17313) +
+                    strNumbering = strEmailFrom + StringTable.GetString(11366) +
+                                   strClassName + StringTable.GetString(11366) +
+                                   strEmail_year + StringTable.GetString(17313) +
+                                   strEmail_month + StringTable.GetString(17313) +
                                    strEmail_day;
                 }
                 else
@@ -227,10 +227,10 @@ namespace OLMConverterWizard
                     chkExportType3Checked = !(iFileNamingOption == 2);
                     if (!chkExportType3Checked)
                     {
-                        strNumbering = strEmailFrom + StringTable.Get(11366) +
-                                       strClassName + StringTable.Get(11366) +
-                                       strEmail_day + StringTable.Get(17313) +
-                                       strEmail_month + StringTable.Get(17313) +
+                        strNumbering = strEmailFrom + StringTable.GetString(11366) +
+                                       strClassName + StringTable.GetString(11366) +
+                                       strEmail_day + StringTable.GetString(17313) +
+                                       strEmail_month + StringTable.GetString(17313) +
                                        strEmail_year;
                     }
                     else
@@ -238,10 +238,10 @@ namespace OLMConverterWizard
                         chkExportType3Checked = !(iFileNamingOption == 3);
                         if (!chkExportType3Checked)
                         {
-                            strNumbering = strEmail_day + StringTable.Get(17313) +
-                                           strEmail_month + StringTable.Get(17313) +
-                                           strEmail_year + StringTable.Get(11366) +
-                                           strEmailFrom + StringTable.Get(11366) +
+                            strNumbering = strEmail_day + StringTable.GetString(17313) +
+                                           strEmail_month + StringTable.GetString(17313) +
+                                           strEmail_year + StringTable.GetString(11366) +
+                                           strEmailFrom + StringTable.GetString(11366) +
                                            strClassName;
                         }
                         else
@@ -249,13 +249,13 @@ namespace OLMConverterWizard
                             chkExportType3Checked = !(iFileNamingOption == 4);
                             if (!chkExportType3Checked)
                             {
-                                strNumbering = strEmail_year + StringTable.Get(17313) +
-                                               strEmail_month + StringTable.Get(17313) +
-                                               strEmail_day + StringTable.Get(17316) +
-                                               strEmail_hour + StringTable.Get(11366) +
-                                               strEmail_minute + StringTable.Get(11366) +
-                                               strEmail_second + StringTable.Get(11366) +
-                                               strEmailFrom + StringTable.Get(11366) +
+                                strNumbering = strEmail_year + StringTable.GetString(17313) +
+                                               strEmail_month + StringTable.GetString(17313) +
+                                               strEmail_day + StringTable.GetString(17316) +
+                                               strEmail_hour + StringTable.GetString(11366) +
+                                               strEmail_minute + StringTable.GetString(11366) +
+                                               strEmail_second + StringTable.GetString(11366) +
+                                               strEmailFrom + StringTable.GetString(11366) +
                                                strClassName;
                             }
                             else
@@ -263,9 +263,9 @@ namespace OLMConverterWizard
                                 chkExportType3Checked = !(iFileNamingOption == 5);
                                 if (!chkExportType3Checked)
                                 {
-                                    strNumbering = strEmail_year + StringTable.Get(17313) +
-                                                   strEmail_month + StringTable.Get(17313) +
-                                                   strEmail_day + StringTable.Get(17313) +
+                                    strNumbering = strEmail_year + StringTable.GetString(17313) +
+                                                   strEmail_month + StringTable.GetString(17313) +
+                                                   strEmail_day + StringTable.GetString(17313) +
                                                    strEmail_hour + strEmail_minute;
                                 }
                                 else
@@ -273,10 +273,10 @@ namespace OLMConverterWizard
                                     chkExportType3Checked = !(iFileNamingOption == 6);
                                     if (!chkExportType3Checked)
                                     {
-                                        strNumbering = strEmailFrom + StringTable.Get(11366) +
-                                                       strEmail_year + StringTable.Get(17313) +
-                                                       strEmail_month + StringTable.Get(17313) +
-                                                       strEmail_day + StringTable.Get(17313) +
+                                        strNumbering = strEmailFrom + StringTable.GetString(11366) +
+                                                       strEmail_year + StringTable.GetString(17313) +
+                                                       strEmail_month + StringTable.GetString(17313) +
+                                                       strEmail_day + StringTable.GetString(17313) +
                                                        strEmail_hour + strEmail_minute;
                                     }
                                     else
@@ -284,10 +284,10 @@ namespace OLMConverterWizard
                                         chkExportType3Checked = !(iFileNamingOption == 7);
                                         if (!chkExportType3Checked)
                                         {
-                                            strNumbering = strEmail_month + StringTable.Get(17313) +
-                                                           strEmail_day + StringTable.Get(17313) +
-                                                           strEmail_year + StringTable.Get(11366) +
-                                                           strClassName + StringTable.Get(11366) +
+                                            strNumbering = strEmail_month + StringTable.GetString(17313) +
+                                                           strEmail_day + StringTable.GetString(17313) +
+                                                           strEmail_year + StringTable.GetString(11366) +
+                                                           strClassName + StringTable.GetString(11366) +
                                                            strEmailFrom;
                                         }
                                         else
@@ -295,10 +295,10 @@ namespace OLMConverterWizard
                                             chkExportType3Checked = !(iFileNamingOption == 8);
                                             if (!chkExportType3Checked)
                                             {
-                                                strNumbering = strEmail_year + StringTable.Get(17313) +
-                                                               strEmail_month + StringTable.Get(17313) +
-                                                               strEmail_day + StringTable.Get(11366) +
-                                                               strEmailFrom + StringTable.Get(11366) +
+                                                strNumbering = strEmail_year + StringTable.GetString(17313) +
+                                                               strEmail_month + StringTable.GetString(17313) +
+                                                               strEmail_day + StringTable.GetString(11366) +
+                                                               strEmailFrom + StringTable.GetString(11366) +
                                                                strClassName;
                                             }
                                             else
@@ -355,7 +355,7 @@ namespace OLMConverterWizard
                         }
                     }
                     string strDestinationDir = txtDestinationPath.Text +
-                                               StringTable.Get(3015) + strFileName;
+                                               StringTable.GetString(3015) + strFileName;
                     chkExportType3Checked = Directory.Exists(strDestinationDir);
                     if (!chkExportType3Checked)
                     {
@@ -376,11 +376,11 @@ namespace OLMConverterWizard
                         {
                             ShowTarProgress(-1);
                             Chilkat.Tar tar = new Chilkat.Tar();
-                            bool bIsUnlocked = tar.UnlockComponent(StringTable.Get(19203));
+                            bool bIsUnlocked = tar.UnlockComponent(StringTable.GetString(19203));
                             chkExportType3Checked = !bIsUnlocked;
                             if (!chkExportType3Checked)
                             {
-                                tar.WriteFormat = StringTable.Get(19258);
+                                tar.WriteFormat = StringTable.GetString(19258);
                                 bIsUnlocked = tar.AddDirRoot(strDestinationDir);
                                 chkExportType3Checked = !bIsUnlocked;
                                 if (!chkExportType3Checked)
@@ -392,8 +392,8 @@ namespace OLMConverterWizard
                                             strFileName.Length - iFindDotName);
                                     iTrackFileMove = 0;
                                     string strDestinationTarGZFile = txtDestinationPath.Text +
-                                                                     StringTable.Get(3015) + strFileName +
-                                                                     StringTable.Get(3018);
+                                                                     StringTable.GetString(3015) + strFileName +
+                                                                     StringTable.GetString(3018);
                                     bIsUnlocked = tar.WriteTarGz(strDestinationTarGZFile);
                                     chkExportType3Checked = !bIsUnlocked;
                                     if (!chkExportType3Checked)
@@ -417,11 +417,11 @@ namespace OLMConverterWizard
                             {
                                 ShowTarProgress(-1);
                                 Chilkat.Tar tar = new Chilkat.Tar();
-                                bool bIsUnlocked = tar.UnlockComponent(StringTable.Get(19203));
+                                bool bIsUnlocked = tar.UnlockComponent(StringTable.GetString(19203));
                                 chkExportType3Checked = !bIsUnlocked;
                                 if (!chkExportType3Checked)
                                 {
-                                    tar.WriteFormat = StringTable.Get(19258);
+                                    tar.WriteFormat = StringTable.GetString(19258);
                                     bIsUnlocked = tar.AddDirRoot(strDestinationDir);
                                     chkExportType3Checked = !bIsUnlocked;
                                     if (!chkExportType3Checked)
@@ -433,8 +433,8 @@ namespace OLMConverterWizard
                                                 strFileName.Length - iFindDotName);
                                         iTrackFileMove = 0;
                                         string strDestinationTarGZFile = txtDestinationPath.Text +
-                                                                         StringTable.Get(3015) + strFileName +
-                                                                         StringTable.Get(3018);
+                                                                         StringTable.GetString(3015) + strFileName +
+                                                                         StringTable.GetString(3018);
                                         bIsUnlocked = tar.WriteTarGz(strDestinationTarGZFile);
                                         chkExportType3Checked = !bIsUnlocked;
                                         if (!chkExportType3Checked)
@@ -455,22 +455,22 @@ namespace OLMConverterWizard
                 chkExportType3Checked = !blFullSubFolder;
                 string strLine3;
                 if (!chkExportType3Checked)
-                    strLine3 = StringTable.Get(19265);
+                    strLine3 = StringTable.GetString(19265);
                 else
-                    strLine3 = StringTable.Get(19304);
-                strLine3 += String.Concat(StringTable.Get(19373), txtDestinationPath.Text.Trim());
+                    strLine3 = StringTable.GetString(19304);
+                strLine3 += String.Concat(StringTable.GetString(19373), txtDestinationPath.Text.Trim());
                 string strExportLocation = txtDestinationPath.Text;
                 RestoreControls();
                 DialogResult result = TopMostMessageBox.Show(strLine3, strMessageTitle);
                 chkExportType3Checked = !bOpenOutputFileLocationWindow;
                 if (!chkExportType3Checked)
                 {
-                    strLine3 = StringTable.Get(19440);
+                    strLine3 = StringTable.GetString(19440);
                     DialogResult result1 = TopMostMessageBox.Show(strLine3, strMessageTitle);
                 }
                 chkExportType3Checked = !Directory.Exists(strExportLocation);
                 if (!chkExportType3Checked)
-                    Process.Start(StringTable.Get(19666),
+                    Process.Start(StringTable.GetString(19666),
                         strExportLocation);
             }
             catch (Exception ex)
@@ -501,19 +501,19 @@ namespace OLMConverterWizard
                     objNotesSession = new Domino.NotesSession();
                     objNotesSession.Initialize("");
                     strNotesExe = objNotesSession.NotesVersion;
-                    strNotesExe = strNotesExe.Replace(StringTable.Get(19691), "");
+                    strNotesExe = strNotesExe.Replace(StringTable.GetString(19691), "");
                     clsName = strNotesExe.Substring(0, 3);
                     chkExportType3Checked = clsName.Length <= 0;
                     if (!chkExportType3Checked)
                     {
-                        clsName = clsName.Replace(StringTable.Get(19708), "");
-                        clsName = clsName.Replace(StringTable.Get(5200), "");
+                        clsName = clsName.Replace(StringTable.GetString(19708), "");
+                        clsName = clsName.Replace(StringTable.GetString(5200), "");
                     }
                 }
                 catch
                 {
                     s155 = new string[1];
-                    s155[0] = StringTable.Get(19711);
+                    s155[0] = StringTable.GetString(19711);
                     strLine31 = string.Concat(s155);
                     DialogResult result1 = TopMostMessageBox.Show(strLine31, strMessageTitle,
                         MessageBoxButtons.OK);
@@ -557,20 +557,20 @@ namespace OLMConverterWizard
                             noteDataBaseNewtd2 = null;
                             noteDatabase2 = null;
                             strNSFFileToExport = txtDestinationPath.Text +
-                                StringTable.Get(3015) + strFileName +
-                                                 StringTable.Get(19859);
+                                StringTable.GetString(3015) + strFileName +
+                                                 StringTable.GetString(19859);
                             strNSFFileToImport = txtDestinationPath.Text +
-                                                 StringTable.Get(3015) +
-                                                 strFileName + StringTable.Get(12200);
-                            strLink = StringTable.Get(19880) + clsName +
-                                      StringTable.Get(19889);
+                                                 StringTable.GetString(3015) +
+                                                 strFileName + StringTable.GetString(12200);
+                            strLink = StringTable.GetString(19880) + clsName +
+                                      StringTable.GetString(19889);
                             noteDataBaseNeedToModify =
                                 objNotesSession.GetDatabase("", strLink,
                                     true);
                             noteDatabase2 =
                                 noteDataBaseNeedToModify.CreateFromTemplate("",
                                     strNSFFileToImport, true, 0);
-                            noteDatabase2.GrantAccess(StringTable.Get(19898),
+                            noteDatabase2.GrantAccess(StringTable.GetString(19898),
                                 Domino.ACLLEVEL.ACLLEVEL_READER);
                             ReadFolderStructure(10, null, "",
                                 srcMboxFiles[iReadInformation].ToString(), "", null, null);
@@ -581,7 +581,7 @@ namespace OLMConverterWizard
                         catch
                         {
                             s155 = new string[1];
-                            s155[0] = StringTable.Get(19913);
+                            s155[0] = StringTable.GetString(19913);
                             strLine31 = string.Concat(s155);
                             TopMostMessageBox.Show(strLine31, strMessageTitle, MessageBoxButtons.OK);
                             break;
@@ -601,25 +601,25 @@ namespace OLMConverterWizard
                 }
                 chkExportType3Checked = !blFullSubFolder;
                 if (!chkExportType3Checked)
-                    strLine3 = StringTable.Get(19265);
+                    strLine3 = StringTable.GetString(19265);
                 else
-                    strLine3 = StringTable.Get(19304);
+                    strLine3 = StringTable.GetString(19304);
                 strLine32 = txtDestinationPath.Text.Trim();
-                strLine3 += String.Concat(StringTable.Get(19373), strLine32);
+                strLine3 += String.Concat(StringTable.GetString(19373), strLine32);
                 strExportLocation = txtDestinationPath.Text;
                 RestoreControls();
                 DialogResult result2 = TopMostMessageBox.Show(strLine3, strMessageTitle);
                 chkExportType3Checked = !bOpenOutputFileLocationWindow;
                 if (!chkExportType3Checked)
                 {
-                    strLine3 = StringTable.Get(19440);
+                    strLine3 = StringTable.GetString(19440);
                     DialogResult result1 = TopMostMessageBox.Show(strLine3, strMessageTitle);
                 }
                 chkExportType3Checked = !Directory.Exists(strExportLocation);
                 if (!chkExportType3Checked)
                 {
                     Process process =
-                        Process.Start(StringTable.Get(19666), strExportLocation);
+                        Process.Start(StringTable.GetString(19666), strExportLocation);
                 }
             }
             catch (Exception ex)

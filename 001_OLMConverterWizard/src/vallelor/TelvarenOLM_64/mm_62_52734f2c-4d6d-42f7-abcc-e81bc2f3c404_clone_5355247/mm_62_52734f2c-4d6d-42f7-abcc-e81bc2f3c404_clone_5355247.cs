@@ -5,6 +5,7 @@ using System.Threading;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Resources;
 using MessageBox = System.Windows.Forms.MessageBox;
 using DString = System.String;
 
@@ -38,31 +39,31 @@ namespace OLMConverterWizard
 
 					if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 18)
 					{
-						message = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(16606);
+						message = A.StringTable.GetString(16606);
 					}
 					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 20)
 					{
-						message = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(16701);
+						message = A.StringTable.GetString(16701);
 					}
 					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 21)
 					{
-						message = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(16796);
+						message = A.StringTable.GetString(16796);
 					}
 					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 25)
 					{
-						message = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(16901);
+						message = A.StringTable.GetString(16901);
 					}
 					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 26)
 					{
-						message = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17000);
+						message = A.StringTable.GetString(17000);
 					}
 					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 27)
 					{
-						message = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17103);
+						message = A.StringTable.GetString(17103);
 					}
 					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 28)
 					{
-						message = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17218);
+						message = A.StringTable.GetString(17218);
 					}
 
 					MessageBox.Show(message, this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -75,8 +76,8 @@ namespace OLMConverterWizard
 				if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 21)
 				{
 					targetFolder = this.c4ea954c60aa0934f12a4385b90e75bdf.Text;
-					targetFolder = targetFolder.Replace(A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17313), A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(11366));
-					targetFolder = targetFolder.Replace(A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17316), A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(11366));
+					targetFolder = targetFolder.Replace(A.StringTable.GetString(17313), A.StringTable.GetString(11366));
+					targetFolder = targetFolder.Replace(A.StringTable.GetString(17316), A.StringTable.GetString(11366));
 				}
 
 				try
@@ -86,32 +87,32 @@ namespace OLMConverterWizard
 
 					if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 18 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 25)
 					{
-						domain = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17319);
-						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17340);
+						domain = A.StringTable.GetString(17319);
+						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.StringTable.GetString(17340);
 						this.ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
 					}
 					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 20)
 					{
-						domain = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17369);
-						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17390);
+						domain = A.StringTable.GetString(17369);
+						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.StringTable.GetString(17390);
 						this.ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
 					}
 					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 21)
 					{
-						domain = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17429);
-						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17466);
+						domain = A.StringTable.GetString(17429);
+						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.StringTable.GetString(17466);
 						this.ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
 					}
 					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 26)
 					{
 						domain = "";
-						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17511);
+						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.StringTable.GetString(17511);
 						this.ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
 					}
 					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 27)
 					{
 						domain = "";
-						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17568);
+						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.StringTable.GetString(17568);
 						this.ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
 					}
 					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 28)
@@ -122,11 +123,11 @@ namespace OLMConverterWizard
 
 							if (this.c437df424bd1471b7c8d25340f9456bfc.Text.Trim() == string.Empty)
 							{
-								message = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17631);
+								message = A.StringTable.GetString(17631);
 							}
 							else
 							{
-								message = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17688);
+								message = A.StringTable.GetString(17688);
 							}
 
 							MessageBox.Show(message, this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -155,7 +156,7 @@ namespace OLMConverterWizard
 
 					client.Timeout = 40000;
 					client.ConnectionTimeout = 40000;
-					client.GetFolderInfo(A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17960));
+					client.GetFolderInfo(A.StringTable.GetString(17960));
 
 					if (this.c4ab9fc9363389c00a6f500760aa3c1a5 != 21)
 					{
@@ -167,7 +168,7 @@ namespace OLMConverterWizard
 							}
 							catch
 							{
-								targetFolder = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17764) + targetFolder;
+								targetFolder = A.StringTable.GetString(17764) + targetFolder;
 								client.CreateFolder(targetFolder);
 								c6f155677c18682e5f6efc38863ec3dd5(targetFolder);
 								this.cd9610eb514415470077139863e9728fb = true;
@@ -182,12 +183,12 @@ namespace OLMConverterWizard
 				{
 					if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 26)
 					{
-						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17777);
+						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.StringTable.GetString(17777);
 						this.ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
 					}
 					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 27)
 					{
-						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17834);
+						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.StringTable.GetString(17834);
 						this.ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
 					}
 
@@ -198,7 +199,7 @@ namespace OLMConverterWizard
 						client = new ImapClient(this.c75ca56fb5f497acb5f734ebd66090fb2, this.ce34791d2586ff2486b4db6ae7bda6fc6, this.c6b19ca4c7c34b151f8817a950432d758, this.ce398a8305da404d358de8a663e110d1d);
 						client.Timeout = 15000;
 						client.ConnectionTimeout = 15000;
-						client.GetFolderInfo(A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17960));
+						client.GetFolderInfo(A.StringTable.GetString(17960));
 
 						if (this.c4ab9fc9363389c00a6f500760aa3c1a5 != 21)
 						{
@@ -210,7 +211,7 @@ namespace OLMConverterWizard
 								}
 								catch
 								{
-									targetFolder = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17764) + targetFolder;
+									targetFolder = A.StringTable.GetString(17764) + targetFolder;
 									client.CreateFolder(targetFolder);
 									c6f155677c18682e5f6efc38863ec3dd5(targetFolder);
 									this.cd9610eb514415470077139863e9728fb = true;
@@ -226,22 +227,22 @@ namespace OLMConverterWizard
 						{
 							if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 18 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 25)
 							{
-								MessageBox.Show(A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17971), this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								MessageBox.Show(A.StringTable.GetString(17971), this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
 							else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 20)
 							{
-								MessageBox.Show(A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(18411), this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								MessageBox.Show(A.StringTable.GetString(18411), this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
 							else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 21 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 26 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 27 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 28)
 							{
-								MessageBox.Show(A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(18917), this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								MessageBox.Show(A.StringTable.GetString(18917), this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
 
 							cc9f3fbd14583404a3e1591faa5d016b7();
 							return;
 						}
 
-						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17897);
+						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.StringTable.GetString(17897);
 						this.ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
 
 						try
@@ -251,7 +252,7 @@ namespace OLMConverterWizard
 							client = new ImapClient(this.c75ca56fb5f497acb5f734ebd66090fb2, this.ce34791d2586ff2486b4db6ae7bda6fc6, this.c6b19ca4c7c34b151f8817a950432d758, this.ce398a8305da404d358de8a663e110d1d);
 							client.Timeout = 15000;
 							client.ConnectionTimeout = 15000;
-							client.GetFolderInfo(A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17960));
+							client.GetFolderInfo(A.StringTable.GetString(17960));
 
 							if (!client.ExistFolder(targetFolder))
 							{
@@ -261,7 +262,7 @@ namespace OLMConverterWizard
 								}
 								catch
 								{
-									targetFolder = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17764) + targetFolder;
+									targetFolder = A.StringTable.GetString(17764) + targetFolder;
 									client.CreateFolder(targetFolder);
 									c6f155677c18682e5f6efc38863ec3dd5(targetFolder);
 									this.cd9610eb514415470077139863e9728fb = true;
@@ -274,15 +275,15 @@ namespace OLMConverterWizard
 						{
 							if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 18 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 25)
 							{
-								MessageBox.Show(A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(17971), this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								MessageBox.Show(A.StringTable.GetString(17971), this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
 							else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 20)
 							{
-								MessageBox.Show(A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(18411), this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								MessageBox.Show(A.StringTable.GetString(18411), this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
 							else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 21 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 26 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 27 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 28)
 							{
-								MessageBox.Show(A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(18917), this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								MessageBox.Show(A.StringTable.GetString(18917), this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
 
 							cc9f3fbd14583404a3e1591faa5d016b7();
@@ -295,7 +296,7 @@ namespace OLMConverterWizard
 			}
 			catch
 			{
-				message = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(16221);
+				message = A.StringTable.GetString(16221);
 				MessageBox.Show(message, this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				cc9f3fbd14583404a3e1591faa5d016b7();
 			}
@@ -316,8 +317,8 @@ namespace OLMConverterWizard
 
 					if (this.c4647487efed9d593020c520830883c59 != null)
 					{
-						this.cb755b25211f9b3a679b2f7a2d7b1589f.Text = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(2815);
-						this.cfb780245324dbe759d693ae8ea8b1c4d.Text = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(2968);
+						this.cb755b25211f9b3a679b2f7a2d7b1589f.Text = A.StringTable.GetString(2815);
+						this.cfb780245324dbe759d693ae8ea8b1c4d.Text = A.StringTable.GetString(2968);
 						this.c358e48030c3681bd1739c04a9124a3f7.Enabled = false;
 						this.c2945674f7bcfe6cb8b75fcd50ee03c75.Enabled = false;
 						this.c437df424bd1471b7c8d25340f9456bfc.Enabled = false;
@@ -370,30 +371,30 @@ namespace OLMConverterWizard
 
 				if (this.c54f4c0cbe61d3ca588268c7660b26bed.ShowDialog() == DialogResult.OK)
 				{
-					stamp = DateTime.Now.ToString(A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(2935));
+					stamp = DateTime.Now.ToString(A.StringTable.GetString(2935));
 					path = this.c54f4c0cbe61d3ca588268c7660b26bed.SelectedPath;
-					path += string.Concat(A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(12476), stamp);
+					path += string.Concat(A.StringTable.GetString(12476), stamp);
 					Directory.CreateDirectory(path);
 					this.c4ea954c60aa0934f12a4385b90e75bdf.Text = path;
-					this.c3de2910496916a17f6595cc40064e467 = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(2977);
+					this.c3de2910496916a17f6595cc40064e467 = A.StringTable.GetString(2977);
 				}
 			}
 			else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 != 0 && this.c4ab9fc9363389c00a6f500760aa3c1a5 != 15)
 			{
 				if (this.c54f4c0cbe61d3ca588268c7660b26bed.ShowDialog() == DialogResult.OK)
 				{
-					stamp = DateTime.Now.ToString(A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(2935));
+					stamp = DateTime.Now.ToString(A.StringTable.GetString(2935));
 					path = this.c54f4c0cbe61d3ca588268c7660b26bed.SelectedPath;
-					path += string.Concat(A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(12476), stamp);
+					path += string.Concat(A.StringTable.GetString(12476), stamp);
 					Directory.CreateDirectory(path);
 					this.c4ea954c60aa0934f12a4385b90e75bdf.Text = path;
-					this.c3de2910496916a17f6595cc40064e467 = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(2977);
+					this.c3de2910496916a17f6595cc40064e467 = A.StringTable.GetString(2977);
 				}
 			}
 			else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 0)
 			{
 				fileName = string.Empty;
-				stamp = DateTime.Now.ToString(A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(2935));
+				stamp = DateTime.Now.ToString(A.StringTable.GetString(2935));
 
 				if (this.srcMboxFiles.Count == 1)
 				{
@@ -409,7 +410,7 @@ namespace OLMConverterWizard
 							baseName = baseName.Substring(0, baseName.Length - 4);
 						}
 
-						fileName = stamp + A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(11366) + baseName;
+						fileName = stamp + A.StringTable.GetString(11366) + baseName;
 						this.c04f236a5b85e02d02da83cd3114fac39.FileName = fileName;
 					}
 				}
@@ -420,11 +421,11 @@ namespace OLMConverterWizard
 				}
 				else
 				{
-					fileName = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(11378) + stamp;
+					fileName = A.StringTable.GetString(11378) + stamp;
 					this.c04f236a5b85e02d02da83cd3114fac39.FileName = fileName;
 				}
 
-				this.c04f236a5b85e02d02da83cd3114fac39.Filter = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(11013);
+				this.c04f236a5b85e02d02da83cd3114fac39.Filter = A.StringTable.GetString(11013);
 
 				if (this.c04f236a5b85e02d02da83cd3114fac39.ShowDialog() == DialogResult.OK)
 				{
@@ -437,20 +438,20 @@ namespace OLMConverterWizard
 
 					this.c4ea954c60aa0934f12a4385b90e75bdf.Text = this.c04f236a5b85e02d02da83cd3114fac39.FileName;
 					this.c04f236a5b85e02d02da83cd3114fac39.FileName = fileName;
-					this.c3de2910496916a17f6595cc40064e467 = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(3291);
+					this.c3de2910496916a17f6595cc40064e467 = A.StringTable.GetString(3291);
 				}
 			}
 			else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 15)
 			{
-				stamp = DateTime.Now.ToString(A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(3230));
-				fileName = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(11378) + stamp;
+				stamp = DateTime.Now.ToString(A.StringTable.GetString(3230));
+				fileName = A.StringTable.GetString(11378) + stamp;
 				this.c04f236a5b85e02d02da83cd3114fac39.FileName = fileName;
-				this.c04f236a5b85e02d02da83cd3114fac39.Filter = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(12169);
+				this.c04f236a5b85e02d02da83cd3114fac39.Filter = A.StringTable.GetString(12169);
 
 				if (this.c04f236a5b85e02d02da83cd3114fac39.ShowDialog() == DialogResult.OK)
 				{
 					this.c4ea954c60aa0934f12a4385b90e75bdf.Text = this.c04f236a5b85e02d02da83cd3114fac39.FileName;
-					this.c3de2910496916a17f6595cc40064e467 = A.ccf17ab0ca7c27d957d7edd67792c11bb.c70996fcbae32bd976af9119bbb536a0a(3291);
+					this.c3de2910496916a17f6595cc40064e467 = A.StringTable.GetString(3291);
 				}
 			}
 		}

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using Encoded;
+using Resources;
 
 namespace OLMConverterWizard
 {
@@ -49,7 +49,7 @@ namespace OLMConverterWizard
 							displayPath =
 								displayPath.Remove(0,
 									length - 50);
-							displayPath = StringTable.Get(4184) +
+							displayPath = StringTable.GetString(4184) +
 							              displayPath;
 						}
 
@@ -107,7 +107,7 @@ namespace OLMConverterWizard
 							label1.Visible = true;
 							// Text
 							label1.Text =
-								StringTable.Get(12499);
+								StringTable.GetString(12499);
 							// Enabled
 							button1.Enabled = false;
 							// Rows
@@ -122,7 +122,7 @@ namespace OLMConverterWizard
 							{
 								// HeaderText
 								dataGridView1.Columns[1].HeaderText =
-									StringTable.Get(12554);
+									StringTable.GetString(12554);
 							}
 							else
 							{
@@ -132,7 +132,7 @@ namespace OLMConverterWizard
 								{
 									// HeaderText
 									dataGridView1.Columns[1].HeaderText =
-										StringTable.Get(11144);
+										StringTable.GetString(11144);
 								}
 							}
 						}
@@ -180,8 +180,8 @@ namespace OLMConverterWizard
 										{
 											try
 											{
-												var entry = userNames[i] + StringTable.Get(12587) +
-												            accountsSelected[i] + StringTable.Get(12592);
+												var entry = userNames[i] + StringTable.GetString(12587) +
+												            accountsSelected[i] + StringTable.GetString(12592);
 												arayaccnamesforIBMnotes4564.Add(entry);
 											}
 											catch
@@ -201,8 +201,8 @@ namespace OLMConverterWizard
 										{
 											var address = ((Aspose.Email.MailAddress)addressBookEntries[i].EmailAddresses[0]).Address;
 											var addressParts = address.Split(new char[] { ',' });
-											var entry = addressBookEntries[i].DisplayName + StringTable.Get(12587) +
-											            addressParts[0] + StringTable.Get(12592);
+											var entry = addressBookEntries[i].DisplayName + StringTable.GetString(12587) +
+											            addressParts[0] + StringTable.GetString(12592);
 											arayaccnamesforIBMnotes4564.Add(entry);
 										}
 										catch
@@ -232,8 +232,8 @@ namespace OLMConverterWizard
 									{
 										dataGridView1.Rows.Add();
 										dataGridView1.Rows[i].Cells[0].Value = mailFileNames[i];
-										dataGridView1.Rows[i].Cells[1].Value = StringTable.Get(4184);
-										dataGridView1.Rows[i].Cells[2].Value = StringTable.Get(11196);
+										dataGridView1.Rows[i].Cells[1].Value = StringTable.GetString(4184);
+										dataGridView1.Rows[i].Cells[2].Value = StringTable.GetString(11196);
 									}
 									catch
 									{
@@ -314,7 +314,7 @@ namespace OLMConverterWizard
 									label1.Visible = true;
 									// Text
 									label1.Text =
-										StringTable.Get(12595);
+										StringTable.GetString(12595);
 								}
 							}
 						}
@@ -384,7 +384,7 @@ namespace OLMConverterWizard
 						label1.Visible = true;
 						// Text
 						label1.Text =
-							StringTable.Get(12684);
+							StringTable.GetString(12684);
 					}
 					else
 					{
@@ -396,7 +396,7 @@ namespace OLMConverterWizard
 							label1.Visible = true;
 							// Text
 							label1.Text =
-								StringTable.Get(12743);
+								StringTable.GetString(12743);
 						}
 						else
 						{
@@ -410,7 +410,7 @@ namespace OLMConverterWizard
 								var text = string.Empty;
 								// t
 								text = text +
-								       strCurrentMailbox + StringTable.Get(12792) + StringTable.Get(12799);
+								       strCurrentMailbox + StringTable.GetString(12792) + StringTable.GetString(12799);
 								// Text
 								label1.Text = text;
 							}
@@ -425,8 +425,8 @@ namespace OLMConverterWizard
 									// t
 									var text = string.Empty;
 									// t
-									text = string.Concat(text, strCurrentMailbox, StringTable.Get(12792),
-										progressValue.ToString(), StringTable.Get(12840));
+									text = string.Concat(text, strCurrentMailbox, StringTable.GetString(12792),
+										progressValue.ToString(), StringTable.GetString(12840));
 									// Text
 									label1.Text = text;
 								}
@@ -457,7 +457,7 @@ namespace OLMConverterWizard
 						label1.Visible = true;
 						// Text
 						label1.Text =
-							StringTable.Get(12879);
+							StringTable.GetString(12879);
 						// Visible
 						progressBarGatheringMailboxes.Visible = false;
 					}
@@ -471,7 +471,7 @@ namespace OLMConverterWizard
 							label1.Visible = true;
 							// Text
 							label1.Text =
-								StringTable.Get(12958);
+								StringTable.GetString(12958);
 							// Visible
 							progressBarGatheringMailboxes.Visible = false;
 						}
@@ -517,7 +517,7 @@ namespace OLMConverterWizard
 						label1.Visible = true;
 						// Text
 						label1.Text =
-							StringTable.Get(12879);
+							StringTable.GetString(12879);
 						// Visible
 						progressBarGatheringMailboxes.Visible = false;
 					}
@@ -531,7 +531,7 @@ namespace OLMConverterWizard
 							label1.Visible = true;
 							// Text
 							label1.Text =
-								StringTable.Get(12958);
+								StringTable.GetString(12958);
 							// Visible
 							progressBarGatheringMailboxes.Visible = false;
 						}
@@ -545,7 +545,7 @@ namespace OLMConverterWizard
 								label1.Visible = true;
 								// Text
 								label1.Text =
-									StringTable.Get(12743);
+									StringTable.GetString(12743);
 							}
 							else
 							{
@@ -559,7 +559,7 @@ namespace OLMConverterWizard
 									var text = string.Empty;
 									// t
 									text = text +
-									       StringTable.Get(13033) + StringTable.Get(13080);
+									       StringTable.GetString(13033) + StringTable.GetString(13080);
 									// Text
 									label1.Text = text;
 								}
@@ -575,7 +575,7 @@ namespace OLMConverterWizard
 										var text = string.Empty;
 										// t
 										text = text +
-										       StringTable.Get(13101) + progressValue.ToString() + StringTable.Get(13150);
+										       StringTable.GetString(13101) + progressValue.ToString() + StringTable.GetString(13150);
 										// Text
 										label1.Text = text;
 									}
@@ -603,7 +603,7 @@ namespace OLMConverterWizard
 			{
 				// cEncoded
 				var encodedLicense =
-					StringTable.Get(13169);
+					StringTable.GetString(13169);
 				// decodedBytes
 				var decodedBytes = Convert.FromBase64String(encodedLicense);
 				// cDecoded
@@ -629,7 +629,7 @@ namespace OLMConverterWizard
 			{
 				// Mime
 				MailBee.Global.LicenseKey =
-					StringTable.Get(15779);
+					StringTable.GetString(15779);
 			}
 			catch
 			{
@@ -686,9 +686,9 @@ namespace OLMConverterWizard
 					// Visible
 					labCopyingFolder.Visible = false;
 					// Text
-					button3.Text = StringTable.Get(9628);
+					button3.Text = StringTable.GetString(9628);
 					// Text
-					button2.Text = StringTable.Get(4367);
+					button2.Text = StringTable.GetString(4367);
 					bExportRunning = false;
 					bStopRequested = false;
 					// Enabled
@@ -757,7 +757,7 @@ namespace OLMConverterWizard
 						Client = null;
 						// strIBMLotusNotesPath
 						strIBMLotusNotesPath =
-							StringTable.Get(2977);
+							StringTable.GetString(2977);
 						// Visible
 						pictureBox22.Visible = false;
 						// Visible
@@ -835,7 +835,7 @@ namespace OLMConverterWizard
 				// tssi
 				var menuItem = (ToolStripItem)sender;
 				// ==
-				r = menuItem.Text == StringTable.Get(15858);
+				r = menuItem.Text == StringTable.GetString(15858);
 				if (r)
 				{
 					// Rows
