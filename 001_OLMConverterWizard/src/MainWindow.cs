@@ -19,13 +19,13 @@ namespace OLMConverterWizard
         {
             InitializeComponent();  
 
-            rtfLicense.Rtf = Resources.LicenseText;
+            logTextBox.Rtf = Resources.LicenseText;
 
             bool ret = getSettings();
 
             SetOption(optionIndex);
 
-            dgv_viewMsg.Columns.AddRange(txt_Attachment_View, col_Type, col_Attachment);
+            detailGridView.Columns.AddRange(nameColumn, pathColumn, actionColumn);
         }
 
         public Aspose.Email.Clients.Exchange.WebService.IEWSClient Client { get; set; }
@@ -33,12 +33,12 @@ namespace OLMConverterWizard
         #region Declaration and assignment of variables
 
         bool blIgnoreControls;
-        Aspose.Email.PersonalInfo.Contact[] contacts;
+        Aspose.Email.PersonalInfo.Contact[] addressBookEntries;
         TreeNode selectedNode;
         int totalItems;
         string str_selectedOLM;
         int processedItems;
-        private Domino.NotesSession session = null;
+        private Domino.NotesSession objNotesSession = null;
         private Domino.NotesDatabase mailDb = null, nameDb = null, adminMailDb = null;
         string Domino_Server_Name;
         string Domino_Username;
@@ -54,7 +54,7 @@ namespace OLMConverterWizard
         Thread BackgroundDownloadOLMData = null;
         string strFileName;
         Thread BackgroundConvertData = null;
-        TreeNode rootNode;
+        TreeNode archiveRootNode;
         bool isTrial;
         bool isProEdition;
 
@@ -67,7 +67,7 @@ namespace OLMConverterWizard
         bool IsExchangeServer = false;
         string strMultipleMBOX = String.Empty;
 
-        private SevenZipExtractor.ArchiveFile objExtractor = null;
+        private SevenZipExtractor.ArchiveFile data_extractor = null;
         private string tempDir = string.Empty;
         private List<string> selectedFiles = new List<string>();
         private List<string> parsedFiles = new List<string>();
@@ -99,7 +99,7 @@ namespace OLMConverterWizard
 
         private string strHTTPURL = String.Empty;
         string gfilepath1 = String.Empty;
-        private UseOffice useOffice = null;
+        private UseOffice wordConverter = null;
         string ExchangeURL = String.Empty;
         bool isEnterpriseEdition = false;
 
@@ -107,7 +107,7 @@ namespace OLMConverterWizard
 
         string strTitle = String.Empty;
         string strRegistryKey = String.Empty;
-        string strProductName = String.Empty;
+        string dialogCaption = String.Empty;
         int optionIndex = 2;
         private Stopwatch stopwatch = new Stopwatch();
 
@@ -115,117 +115,116 @@ namespace OLMConverterWizard
 
         #region Designer controls
 
-        private TabControl tabControlMain;
-        private TabPage tabPageConvert;
-        private Button btnNext;
-        private ImageList imageListTree;
-        private ImageList imageListIcons;
-        private RichTextBox rtfLicense;
-        private Button btnAccept;
-        private Panel panelHeader;
-        private Label lblHeader;
-        private Panel panelStep1;
-        private Panel panelStep2;
-        private Label lblStep2;
-        private Panel panelStep3;
-        private Label lblStep3;
-        private Panel panelStep4;
-        private Label lblStep4;
-        private Button btnBack;
-        private Label lblStep1;
-        private Panel panelSteps;
-        private ToolStripMenuItem menuItemCheckAll;
-        private ToolStripSeparator menuSeparator1;
-        private ToolStripMenuItem menuItemUncheckAll;
-        private ToolStripSeparator menuSeparator2;
-        private ToolStripMenuItem menuItemExpand;
-        private ToolStripMenuItem menuItemCollapse;
-        private ToolStripSeparator menuSeparator3;
-        private ToolStripMenuItem menuItemExpandAll;
-        private ToolStripMenuItem menuItemCollapseAll;
-        private ContextMenuStrip contextMenuTree;
-        private TabPage tabPageAbout;
-        private Label lblSupport;
-        private LinkLabel linkSupport;
-        private Label lblWebsite;
-        private LinkLabel linkWebsite;
-        private Label lblVersion;
-        private Label lblCopyright;
-        private Label lblProductName;
-        private Label lblBuy;
-        private LinkLabel linkBuy;
+        private TabControl mainTabControl;
+        private TabPage settingPage;
+        private Button backToSettingButton;
+        private ImageList treeImageList;
+        private ImageList iconImageList;
+        private RichTextBox logTextBox;
+        private Button selectFileFolderButton;
+        private Panel topPanel;
+        private Label titleLabel;
+        private Panel minOptionIndicatorPanel;
+        private Panel emlSettingPanel;
+        private Label expansionSettingLabel;
+        private Panel minIndexMaxAddressIndicatorPanel;
+        private Label indexSettingLabel;
+        private Panel minAddressIndicatorPanel;
+        private Label settingAppOperationLabel;
+        private Button startConversionButton;
+        private Label toolSettingLabel;
+        private Panel shortcutPanel;
+        private ToolStripMenuItem moreActionMenuItem;
+        private ToolStripSeparator toolStripSeparator3;
+        private ToolStripMenuItem nonDeepMenuItem;
+        private ToolStripSeparator toolStripSeparator4;
+        private ToolStripMenuItem addIndexToolStripMenuItem;
+        private ToolStripMenuItem addIndexMenuItem;
+        private ToolStripSeparator toolStripSeparator1;
+        private ToolStripMenuItem refreshMenuItem;
+        private ToolStripMenuItem deleteMenuItem;
+        private ContextMenuStrip contextMenuStrip2;
+        private TabPage instructionsPage;
+        private Label supportLabel;
+        private LinkLabel supportLinkLabel;
+        private Label relyFewPathCaptionLabel;
+        private LinkLabel relyFewPathLinkLabel;
+        private Label softwareLabel;
+        private Label softwareWebSiteLabel;
+        private Label productTitleLabel;
+        private Label relyLibraryLabel;
+        private LinkLabel libraryLinkLabel;
         private FolderBrowserDialog folderBrowserDialog;
-        private SaveFileDialog saveFileDialog;
-        private OpenFileDialog openFileDialog;
-        private BackgroundWorker backgroundWorkerConvert;
-        private Panel panelOptions;
-        private ComboBox cmbFormat;
-        private Label lblFormat;
+        private SaveFileDialog saveFileDialog1;
+        private OpenFileDialog openFileDialog1;
+        private BackgroundWorker processWorker;
+        private Panel convertSourceOptionPanel;
+        private ComboBox mailLocationComboBox;
+        private Label mailLocationLabel;
         private Label lblFileName;
         private TextBox txtFileName;
-        private Label lblDestination;
-        private TextBox txtDestination;
-        private Button btnBrowseDestination;
+        private Label mailCursorUserNameLabel;
+        private TextBox selectPathTextBox;
+        private Button showPasswordButton;
         private Label lblSplit;
-        private Label lblNaming;
-        private ComboBox cmbNaming;
+        private Label selectMailboxLabel;
+        private ComboBox selectedMailboxComboBox;
         private TextBox txtStatus;
-        private Label lblProgress;
-        private ProgressBar progressBarConvert;
-        private Panel panelSource;
+        private Label convertTimeLabel;
+        private ProgressBar convertProgressBar;
+        private Panel convertMailboxPanel;
         private Panel panelTree;
-        private TextBox txtSourcePath;
-        private TreeView treeViewFolders;
-        private Label lblSource;
+        private TextBox notesIdPathTextBox;
+        private TreeView mailCursorTreeView;
+        private Label selectIdFilePathLabel;
         private Label lblFolders;
         private Label lblSelectFile;
         private CheckBox chkSelectAll;
-        private Button btnBuyNow;
-        private Button btnActivate;
-        private Button btnConvert;
-        private BackgroundWorker backgroundWorkerLoad;
-        private Button btnBrowseSource;
-        private ImageList imageListSmall;
-        private OpenFileDialog openFileDialogOlm;
+        private Button singleIndexButton;
+        private Button multipleIndexButton;
+        private BackgroundWorker mainWorker;
+        private Button selectIdFileButton;
+        private ImageList mainImageList;
+        private OpenFileDialog openFileDialog2;
         private Label lblSplitSize;
         private ComboBox cmbSplitSize;
         private CheckBox chkSplit;
         private CheckBox chkDateFilter;
         private ComboBox cmbLanguage;
-        private RadioButton rdoAllFolders;
-        private RadioButton rdoSelectedFolders;
-        private RadioButton rdoMailsOnly;
+        private RadioButton autoFromDbRadioButton;
+        private RadioButton manualRadioButton;
+        private RadioButton selectMonthRadioButton;
         private GroupBox groupBoxOptions;
-        private Button btnStop;
+        private Button runAgainButton;
         private Label lblItemProgress;
-        private ProgressBar progressBarItem;
-        private Label lblCurrentFolder;
+        private ProgressBar mainProgressBar;
+        private Label optionsLabel;
         private Label lblCurrentItem;
         private CheckBox chkLogin;
-        private TextBox txtUserName;
-        private Label lblUserName;
-        private TextBox txtPassword;
-        private Label lblPassword;
+        private TextBox mailCursorUserNameTextBox;
+        private Label mailCursorOnlineLabel;
+        private TextBox mailCursorPasswordTextBox;
+        private Label mailCursorPasswordLabel;
         private CheckBox chkAttachments;
         private Label lblTempPath;
         private Button btnBrowseTemp;
         private Label lblTemp;
         private TextBox txtTempPath;
-        private PictureBox pictureBoxLoading;
+        private PictureBox welcomePictureBox;
         private CheckBox chkSaveLog;
-        private Label lblInfo;
+        private Label progressMessageLabel;
         private CheckBox chkRemoveDuplicates;
-        private TabPage tabPageView;
-        private DataGridViewTextBoxColumn txt_Attachment_View;
-        private DataGridViewTextBoxColumn col_Type;
-        private DataGridViewButtonColumn col_Attachment;
-        private ContextMenuStrip contextMenuGrid;
-        private Panel panelView;
-        private Panel panelViewButtons;
-        private Button btnViewBack;
-        private Button btnViewSave;
-        private GroupBox groupBoxView;
-        private DataGridView dgv_viewMsg;
+        private TabPage aboutTabPage;
+        private DataGridViewTextBoxColumn nameColumn;
+        private DataGridViewTextBoxColumn pathColumn;
+        private DataGridViewButtonColumn actionColumn;
+        private ContextMenuStrip contextMenuStrip1;
+        private Panel aboutPanel;
+        private Panel aboutBottomPanel;
+        private Button backToMainButton;
+        private Button updateVersionButton;
+        private GroupBox systemDetailGroupBox;
+        private DataGridView detailGridView;
         private CheckBox chkViewMessage;
         private IContainer components = null;
 
@@ -318,12 +317,12 @@ namespace OLMConverterWizard
 
             if (isTrial)
             {
-                strProductName = "[product name]";
+                dialogCaption = "[product name]";
                 strTitle = "[trial title]";
             }
             else
             {
-                strProductName = "[product name]";
+                dialogCaption = "[product name]";
                 if (isProEdition && isEnterpriseEdition)
                 {
                     strTitle = "[enterprise edition title]";
@@ -337,8 +336,8 @@ namespace OLMConverterWizard
                     strTitle = "[standard edition title]";
                 }
 
-                btnBuyNow.Visible = false;
-                btnActivate.Visible = false;
+                singleIndexButton.Visible = false;
+                multipleIndexButton.Visible = false;
             }
 
             this.Text = strTitle;

@@ -18,7 +18,7 @@ namespace OLMConverterWizard
                 {
                     try
                     {
-                        if (cd75169175bc1f8519f4cd2d349886dd7 == true)
+                        if (isStopRequested == true)
                         { break; }
                         #region 2017 New Modifications
                         string strDirectoryName = string.Empty;
@@ -26,17 +26,17 @@ namespace OLMConverterWizard
                         //Code to Store the Directory path in output folder
                         try
                         {
-                            if (c9a6ca3300101bb08d0ea5d0905f4a7f4 == false)
+                            if (useSourceDirectory == false)
                             {
                                 int lastIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
                                 if (lastIndex != -1)
                                 {
                                     Directory_name = srcMboxFiles[i].ToString().Substring(lastIndex + 1 );
-                                    strDirectoryName = this.c4ea954c60aa0934f12a4385b90e75bdf.Text + '\\' + Directory_name + ".pst";
+                                    strDirectoryName = this.selectPathTextBox.Text + '\\' + Directory_name + ".pst";
                                     if (!(System.IO.Directory.Exists(strDirectoryName)))
                                     {
                                         DirectoryInfo dir = System.IO.Directory.CreateDirectory(strDirectoryName);
-                                        c103ff4bf2433c8759c654f9e96f33ed7 = this.c4ea954c60aa0934f12a4385b90e75bdf.Text + '\\' + Directory_name;
+                                        c103ff4bf2433c8759c654f9e96f33ed7 = this.selectPathTextBox.Text + '\\' + Directory_name;
                                         FileStream fs = File.Create(c103ff4bf2433c8759c654f9e96f33ed7);
                                     }
                                 }
@@ -47,11 +47,11 @@ namespace OLMConverterWizard
                                 if (lastIndex != -1)
                                 {
                                     Directory_name = strSourceDirectory.ToString().Substring(lastIndex + 1 );
-                                    strDirectoryName = this.c4ea954c60aa0934f12a4385b90e75bdf.Text + '\\' + Directory_name + ".pst";
+                                    strDirectoryName = this.selectPathTextBox.Text + '\\' + Directory_name + ".pst";
                                     if (!(System.IO.Directory.Exists(strDirectoryName)))
                                     {
                                         DirectoryInfo dir = System.IO.Directory.CreateDirectory(strDirectoryName);
-                                        c103ff4bf2433c8759c654f9e96f33ed7 = this.c4ea954c60aa0934f12a4385b90e75bdf.Text + '\\' + Directory_name;
+                                        c103ff4bf2433c8759c654f9e96f33ed7 = this.selectPathTextBox.Text + '\\' + Directory_name;
                                         FileStream fs = File.Create(c103ff4bf2433c8759c654f9e96f33ed7);
                                     }
                                 }
@@ -64,7 +64,7 @@ namespace OLMConverterWizard
                     catch { }
                 }
                 string Message = string.Empty;
-                if (cd75169175bc1f8519f4cd2d349886dd7 == false)
+                if (isStopRequested == false)
                 {
                     Message = "Migration Completed \n\nOLM files converted to EMLX Format \n\n\n";
                 }
@@ -72,18 +72,18 @@ namespace OLMConverterWizard
                 {
                     Message = "Migration Process has been stopped.\n\n\n\n";
                 }
-                Message += " EMLX Folder is located at " + c4ea954c60aa0934f12a4385b90e75bdf.Text.Trim();
+                Message += " EMLX Folder is located at " + selectPathTextBox.Text.Trim();
 
                 try
                 {
-                    string Destination_Folder = c4ea954c60aa0934f12a4385b90e75bdf.Text;
-                    cc9f3fbd14583404a3e1591faa5d016b7();
+                    string Destination_Folder = selectPathTextBox.Text;
+                    EnableAzureOption();
 
-                    DialogResult DLRslt = TopMostMessageBox.Show(Message, c2f681c87268684a98493c611a4f9f679);
-                    if (cb65ca86b51a4a186603b1f567df0baa2 == true)
+                    DialogResult DLRslt = TopMostMessageBox.Show(Message, dialogCaption);
+                    if (showWarning == true)
                     {
                         Message = "Migration completed.";
-                        TopMostMessageBox.Show(Message, c2f681c87268684a98493c611a4f9f679);
+                        TopMostMessageBox.Show(Message, dialogCaption);
                     }
                     if (System.IO.Directory.Exists(Destination_Folder))
                     {
@@ -118,13 +118,13 @@ namespace OLMConverterWizard
         {
             try
             {
-                if (c4647487efed9d593020c520830883c59 != null)
+                if (gThread != null)
                 {
-                    if (c4647487efed9d593020c520830883c59 != null) { c4647487efed9d593020c520830883c59.Suspend(); }
+                    if (gThread != null) { gThread.Suspend(); }
                     string Message = "Closing the application will stop any further conversion. Do you really want to close this application?";
                     System.Windows.Forms.MessageBoxButtons buttons = System.Windows.Forms.MessageBoxButtons.OK;
-                    System.Windows.Forms.MessageBox.Show(Message, c2f681c87268684a98493c611a4f9f679, buttons, System.Windows.Forms.MessageBoxIcon.Warning);
-                    if (c4647487efed9d593020c520830883c59 != null) { c4647487efed9d593020c520830883c59.Resume(); }
+                    System.Windows.Forms.MessageBox.Show(Message, dialogCaption, buttons, System.Windows.Forms.MessageBoxIcon.Warning);
+                    if (gThread != null) { gThread.Resume(); }
                     e.Cancel = true;
                     return;
                 }
@@ -132,7 +132,7 @@ namespace OLMConverterWizard
                 {
                     string Message = "Are you sure, you want to close this application?";
                     System.Windows.Forms.MessageBoxButtons buttons = System.Windows.Forms.MessageBoxButtons.YesNo;
-                    System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show(Message, c2f681c87268684a98493c611a4f9f679, buttons, System.Windows.Forms.MessageBoxIcon.Question);
+                    System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show(Message, dialogCaption, buttons, System.Windows.Forms.MessageBoxIcon.Question);
                     if (result == System.Windows.Forms.DialogResult.Yes)
                     {
                         Process[] prs = Process.GetProcesses();
@@ -176,28 +176,28 @@ namespace OLMConverterWizard
         private void btnSourceDirectory_Click(object sender, EventArgs e)
         {
             int lastIndex;
-            if (ca23882af6f31bcc4c340c8cb64bcad62.Visible == true)
+            if (convertMailboxToPstCheckBox.Visible == true)
             {
-                if (ca23882af6f31bcc4c340c8cb64bcad62.Checked == true)
+                if (convertMailboxToPstCheckBox.Checked == true)
                 {
                     lastIndex = strSourceDirectory.ToString().LastIndexOf('\\');
                     if (lastIndex != -1)
                     {
-                        c4ea954c60aa0934f12a4385b90e75bdf.Text = strSourceDirectory.Substring(0 , lastIndex);
+                        selectPathTextBox.Text = strSourceDirectory.Substring(0 , lastIndex);
                     }
                     else
-                        c4ea954c60aa0934f12a4385b90e75bdf.Text = strSourceDirectory;
-                    c3de2910496916a17f6595cc40064e467 = "_BandwidthReduced";
-                    c14c8035397392557ecb7495f8af1479f.Enabled = false;
+                        selectPathTextBox.Text = strSourceDirectory;
+                    destinationType = "_BandwidthReduced";
+                    showPasswordButton.Enabled = false;
                 }
                 else
                 {
                     string CorrectTime = DateTime.Now.ToString("hh-mm tt");
                     string desktopPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
                     desktopPath = desktopPath + "\\OLM_Converted_Emails_@@" + CorrectTime;
-                    c4ea954c60aa0934f12a4385b90e75bdf.Text = desktopPath;
-                    c3de2910496916a17f6595cc40064e467 = "_BandwidthReduced";
-                    c14c8035397392557ecb7495f8af1479f.Enabled = true;
+                    selectPathTextBox.Text = desktopPath;
+                    destinationType = "_BandwidthReduced";
+                    showPasswordButton.Enabled = true;
                 }
             }
 
@@ -214,8 +214,8 @@ namespace OLMConverterWizard
                     System.Diagnostics.Process process = System.Diagnostics.Process.Start("LogsMigrationStats.exe", cc3e17ec36087c57adcebac5ca47d2e36);
                     process.WaitForExit();
 
-                    bool b = c50fb671de7548788291e53d29795ad5f();
-                    bool a = ce65ea120e4a848cf2b71867873d57103();
+                    bool b = getSettings();
+                    bool a = SetDefaultExportSettings();
                 }
             }
             catch { }
@@ -227,18 +227,18 @@ namespace OLMConverterWizard
         }
         public void Add1(System.Windows.Forms.TreeNode treeNodes, string strSource, int iImage, int yImage)
         {
-            ccb1c19c47e2f029fabe3e387c303c654.Text = strSource + " for migration...";
-            if (c059f031cb8e5128620489630c0674841.Nodes.Count == 0)
+            progressMessageLabel.Text = strSource + " for migration...";
+            if (mailCursorTreeView.Nodes.Count == 0)
             {
-                ca0d35882601905a45a719bf6c2c2f650 = c059f031cb8e5128620489630c0674841.Nodes.Add(strSource, strSource, iImage, yImage);
-                c059f031cb8e5128620489630c0674841.SelectedNode = c059f031cb8e5128620489630c0674841.Nodes[0];
-                bool isFocus = c059f031cb8e5128620489630c0674841.Focus();
+                root_node = mailCursorTreeView.Nodes.Add(strSource, strSource, iImage, yImage);
+                mailCursorTreeView.SelectedNode = mailCursorTreeView.Nodes[0];
+                bool isFocus = mailCursorTreeView.Focus();
             }
             else
             {
-                ca0d35882601905a45a719bf6c2c2f650 = treeNodes.Nodes.Add(strSource, strSource, iImage, yImage);
+                root_node = treeNodes.Nodes.Add(strSource, strSource, iImage, yImage);
             }
-            c059f031cb8e5128620489630c0674841.ExpandAll();
+            mailCursorTreeView.ExpandAll();
         }
 
         private void outlook_to_sym(string strSource, System.Windows.Forms.TreeNode tnNode_parent)
@@ -247,12 +247,12 @@ namespace OLMConverterWizard
             try
             {
                 string[] arrDirs = null;
-                if (c9a6ca3300101bb08d0ea5d0905f4a7f4 == true)
+                if (useSourceDirectory == true)
                 {
                     arrDirs = Directory.GetDirectories(strSource, "*.*", SearchOption.TopDirectoryOnly);
                     for (int iCount = 0; iCount < arrDirs.Length; iCount++)
                     {
-                        if (ce6494e723fe62d6145caa6db4022782d == true)
+                        if (blStopButton == true)
                         {
                             break;
                         }
@@ -272,7 +272,7 @@ namespace OLMConverterWizard
                             {
                                 AddFolderNodes(strFolderName, tnNode_parent);
                             }
-                            System.Windows.Forms.TreeNode tnChildNode = ca0d35882601905a45a719bf6c2c2f650;
+                            System.Windows.Forms.TreeNode tnChildNode = root_node;
                             outlook_to_sym(strSubSource, tnChildNode);
                         }
                         else
@@ -286,30 +286,30 @@ namespace OLMConverterWizard
                     arrDirs = Directory.GetFiles(strSource, "*.*", SearchOption.TopDirectoryOnly);
                     for (int iCount = 0; iCount < arrDirs.Length; iCount++)
                     {
-                        if (ce6494e723fe62d6145caa6db4022782d == true)
+                        if (blStopButton == true)
                             break;
                         string strSubSource = arrDirs[iCount];
 
                         if (strSubSource.ToLower().EndsWith(strfiletype))
                         {
                             c995bfe6f90e5069507e63a7a1d3f1e76++;
-                            if (cb65ca86b51a4a186603b1f567df0baa2 == false)
+                            if (showWarning == false)
                             {
-                                if (c31b9d501d9ce4750bf50a907b671ad10 == false)
+                                if (isLicensed == false)
                                 {
                                     if (c995bfe6f90e5069507e63a7a1d3f1e76 > 1)
                                     {
                                         string strLimitMessage = "This version converts only one file.";
-                                        DialogResult limitResult = TopMostMessageBox.Show(strLimitMessage, c2f681c87268684a98493c611a4f9f679);
+                                        DialogResult limitResult = TopMostMessageBox.Show(strLimitMessage, dialogCaption);
                                         return;
                                     }
                                 }
-                                else if (c31b9d501d9ce4750bf50a907b671ad10 == true && cee91afda349ceab1a1ae1249e7c409bb == false)
+                                else if (isLicensed == true && isUnlimitedLicense == false)
                                 {
                                     if (c995bfe6f90e5069507e63a7a1d3f1e76 > 100)
                                     {
                                         string strLimitMessage = "This version converts only 100 files.";
-                                        TopMostMessageBox.Show(strLimitMessage, c2f681c87268684a98493c611a4f9f679);
+                                        TopMostMessageBox.Show(strLimitMessage, dialogCaption);
                                         return;
                                     }
                                 }
@@ -320,15 +320,15 @@ namespace OLMConverterWizard
                             {
                                 strFolderName = strSubSource.ToString().Substring(lastIndex + 1);
                             }
-                            c059f031cb8e5128620489630c0674841.Invoke(new Add(this.Add1), new object[] { tnNode_parent, strFolderName, 19, 20 });
-                            System.Windows.Forms.TreeNode tnFileNode = ca0d35882601905a45a719bf6c2c2f650;
+                            mailCursorTreeView.Invoke(new Add(this.Add1), new object[] { tnNode_parent, strFolderName, 19, 20 });
+                            System.Windows.Forms.TreeNode tnFileNode = root_node;
 
                             System.IO.Stream myStrm = System.IO.File.OpenRead(strSubSource);
                             ICSharpCode.SharpZipLib.Zip.ZipInputStream s = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(myStrm);
                             ICSharpCode.SharpZipLib.Zip.ZipEntry theEntry = s.GetNextEntry();
                             while (theEntry != null)
                             {
-                                if (ce6494e723fe62d6145caa6db4022782d == true)
+                                if (blStopButton == true)
                                     break;
                                 try
                                 {
@@ -347,11 +347,11 @@ namespace OLMConverterWizard
                                     }
                                     catch
                                     {
-                                        this.ca0d35882601905a45a719bf6c2c2f650.ForeColor = Color.Red;
+                                        this.root_node.ForeColor = Color.Red;
                                         tnFileNode.ForeColor = Color.Red;
-                                        Font redFont = new Font(this.c059f031cb8e5128620489630c0674841.Font, FontStyle.Bold);
+                                        Font redFont = new Font(this.mailCursorTreeView.Font, FontStyle.Bold);
                                         tnFileNode.NodeFont = redFont;
-                                        this.ca0d35882601905a45a719bf6c2c2f650.NodeFont = redFont;
+                                        this.root_node.NodeFont = redFont;
                                         break;
                                     }
                                 }
@@ -387,8 +387,8 @@ namespace OLMConverterWizard
                             }
                             if (flgFound == true)
                             {
-                                c059f031cb8e5128620489630c0674841.Invoke(new Add(this.Add1), new object[] { tnNode_parent, strOutlookFolderName, 6, 6 });
-                                System.Windows.Forms.TreeNode tnChildNode = ca0d35882601905a45a719bf6c2c2f650;
+                                mailCursorTreeView.Invoke(new Add(this.Add1), new object[] { tnNode_parent, strOutlookFolderName, 6, 6 });
+                                System.Windows.Forms.TreeNode tnChildNode = root_node;
 
                                 outlook_to_sym(strSrouceOutlookDataDirectory, tnChildNode);
                             }
@@ -464,8 +464,8 @@ namespace OLMConverterWizard
                     System.Windows.Forms.TreeNode childNode = null;
                     if (!parentNode.Nodes.ContainsKey(strDisplayDirName))
                     {
-                        c059f031cb8e5128620489630c0674841.Invoke(new Add(this.Add1), new object[] { parentNode, strDisplayDirName, iImage, iImage });
-                        childNode = ca0d35882601905a45a719bf6c2c2f650;
+                        mailCursorTreeView.Invoke(new Add(this.Add1), new object[] { parentNode, strDisplayDirName, iImage, iImage });
+                        childNode = root_node;
                     }
                     else
                         childNode = parentNode.Nodes[strDisplayDirName];

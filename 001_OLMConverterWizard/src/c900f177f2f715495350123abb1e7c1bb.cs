@@ -10,49 +10,49 @@ namespace OLMConverterWizard
         // Methods
         private void cmbOutputFormat_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.btnConvert.Text = StringTable.GetString(0x9cf);
-            this.lblExtraOption.Visible = false;
-            this.txtExtraOption.Visible = false;
-            this.lblExtraOption2.Visible = false;
-            this.txtExtraOption2.Visible = false;
-            this.lblAuthNote.Visible = false;
-            this.chkAuthOption.Visible = false;
-            this.txtDestinationPath.Text = "";
-            this.btnBrowseDestination.Enabled = true;
-            this.chkSaveInSourceFolder.Checked = false;
+            this.backToSettingButton.Text = StringTable.GetString(0x9cf);
+            this.passwordLabel.Visible = false;
+            this.notesPathTextBox.Visible = false;
+            this.selectPathTextLabel.Visible = false;
+            this.notesPasswordFileTextBox.Visible = false;
+            this.selectPathLabel.Visible = false;
+            this.sourceNsfExtractedCheckBox.Visible = false;
+            this.selectPathTextBox.Text = "";
+            this.showPasswordButton.Enabled = true;
+            this.convertMailboxToPstCheckBox.Checked = false;
             this.lblAdvancedSettings.Visible = false;
-            this.tabControlSettings.TabPages.Remove(this.tabPageAdvanced);
-            this.chkAdditionalOption.Visible = false;
-            this.txtAdditionalOption.Visible = false;
-            this.chkAdditionalOption.Enabled = false;
-            this.txtAdditionalOption.Enabled = false;
-            this.selectedFormatIndex = this.cmbOutputFormat.SelectedIndex;
+            this.mainTabControl.TabPages.Remove(this.aboutTabPage);
+            this.indexPathCheckBox.Visible = false;
+            this.monthAsPathComboBox.Visible = false;
+            this.indexPathCheckBox.Enabled = false;
+            this.monthAsPathComboBox.Enabled = false;
+            this.selectedFormatIndex = this.mailLocationComboBox.SelectedIndex;
             if ((this.selectedFormatIndex != 11) && (this.selectedFormatIndex != 12))
             {
-                this.rbDefaultMode.Checked = true;
+                this.autoFromDbRadioButton.Checked = true;
             }
             if (this.selectedFormatIndex == 0)
             {
-                this.lblDestinationPath.Visible = true;
-                this.txtDestinationPath.Visible = true;
-                this.btnBrowseDestination.Visible = true;
-                this.lblAccountHeader.Visible = false;
-                this.txtAccountUser.Visible = false;
-                this.lblAccountPassword.Visible = false;
-                this.txtAccountPassword.Visible = false;
-                this.lblExtraOption.Visible = false;
-                this.lblExtraOption2.Visible = false;
-                this.txtExtraOption.Visible = false;
-                this.txtExtraOption2.Visible = false;
-                this.chkAdditionalOption.Visible = true;
-                this.txtAdditionalOption.Visible = true;
-                this.chkSaveInSourceFolder.Visible = false;
-                this.cmbFileNaming.Visible = false;
-                this.lblFileNaming.Visible = false;
-                this.txtDestinationPath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                this.saveFileDialog.InitialDirectory = this.txtDestinationPath.Text;
+                this.mailCursorUserNameLabel.Visible = true;
+                this.selectPathTextBox.Visible = true;
+                this.showPasswordButton.Visible = true;
+                this.mailCursorOnlineLabel.Visible = false;
+                this.mailCursorUserNameTextBox.Visible = false;
+                this.mailCursorPasswordLabel.Visible = false;
+                this.mailCursorPasswordTextBox.Visible = false;
+                this.passwordLabel.Visible = false;
+                this.selectPathTextLabel.Visible = false;
+                this.notesPathTextBox.Visible = false;
+                this.notesPasswordFileTextBox.Visible = false;
+                this.indexPathCheckBox.Visible = true;
+                this.monthAsPathComboBox.Visible = true;
+                this.convertMailboxToPstCheckBox.Visible = false;
+                this.selectedMailboxComboBox.Visible = false;
+                this.selectMailboxLabel.Visible = false;
+                this.selectPathTextBox.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                this.saveFileDialog1.InitialDirectory = this.selectPathTextBox.Text;
                 this.destinationType = StringTable.GetString(0xcdb);
-                this.saveFileDialog.Filter = StringTable.GetString(0x2b05);
+                this.saveFileDialog1.Filter = StringTable.GetString(0x2b05);
                 string timestamp = DateTime.Now.ToString(StringTable.GetString(0xb77));
                 if (this.srcMboxFiles.Count == 1)
                 {
@@ -61,253 +61,253 @@ namespace OLMConverterWizard
                     if (index != -1)
                     {
                         sourceName = this.srcMboxFiles[0].ToString().Substring(index + 1);
-                        if (!keepSourceExtension)
+                        if (!useSourceDirectory)
                         {
                             sourceName = sourceName.Substring(0, sourceName.Length - 4);
                         }
                         string fileName = timestamp + StringTable.GetString(0x2c66) + sourceName;
-                        this.saveFileDialog.FileName = fileName;
-                        this.txtDestinationPath.Text = this.txtDestinationPath.Text + StringTable.GetString(0xbc7) + fileName + StringTable.GetString(0x2c69);
+                        this.saveFileDialog1.FileName = fileName;
+                        this.selectPathTextBox.Text = this.selectPathTextBox.Text + StringTable.GetString(0xbc7) + fileName + StringTable.GetString(0x2c69);
                     }
                 }
-                else if (!this.chkDateOnlyName.Checked)
+                else if (!this.extractedCheckBox.Checked)
                 {
                     string fileName = StringTable.GetString(0x2c72) + timestamp;
-                    this.saveFileDialog.FileName = fileName;
-                    this.txtDestinationPath.Text = this.saveFileDialog.InitialDirectory + StringTable.GetString(0xbc7) + fileName + StringTable.GetString(0x2c69);
+                    this.saveFileDialog1.FileName = fileName;
+                    this.selectPathTextBox.Text = this.saveFileDialog1.InitialDirectory + StringTable.GetString(0xbc7) + fileName + StringTable.GetString(0x2c69);
                 }
                 else
                 {
                     string[] nameParts = new string[] { timestamp };
                     string fileName = string.Concat(nameParts);
-                    this.saveFileDialog.FileName = fileName;
-                    this.txtDestinationPath.Text = this.saveFileDialog.InitialDirectory + StringTable.GetString(0xbc7) + fileName + StringTable.GetString(0x2c69);
+                    this.saveFileDialog1.FileName = fileName;
+                    this.selectPathTextBox.Text = this.saveFileDialog1.InitialDirectory + StringTable.GetString(0xbc7) + fileName + StringTable.GetString(0x2c69);
                 }
-                this.chkDateOnlyName.Visible = true;
+                this.extractedCheckBox.Visible = true;
             }
             else
             {
-                this.chkAdditionalOption.Visible = false;
-                this.txtAdditionalOption.Visible = false;
-                this.chkDateOnlyName.Visible = false;
+                this.indexPathCheckBox.Visible = false;
+                this.monthAsPathComboBox.Visible = false;
+                this.extractedCheckBox.Visible = false;
                 if ((this.selectedFormatIndex == 0x12) || (this.selectedFormatIndex == 0x13) || (this.selectedFormatIndex == 20) || (this.selectedFormatIndex == 0x15) || (this.selectedFormatIndex == 0x16) || (this.selectedFormatIndex == 0x17) || (this.selectedFormatIndex == 0x18) || (this.selectedFormatIndex == 0x19) || (this.selectedFormatIndex == 0x1a) || (this.selectedFormatIndex == 0x1b) || (this.selectedFormatIndex == 0x1c))
                 {
                     if (this.selectedFormatIndex == 0x16)
                     {
-                        this.tabPageAdvanced.Text = StringTable.GetString(0x2c87);
+                        this.aboutTabPage.Text = StringTable.GetString(0x2c87);
                         this.lblAdvancedTitle.Text = StringTable.GetString(0x2ca6);
-                        this.lblAccountHeader.Text = StringTable.GetString(0x2cd7);
+                        this.mailCursorOnlineLabel.Text = StringTable.GetString(0x2cd7);
                         this.lblAdvancedSettings.Visible = true;
-                        this.chkAdditionalOption.Visible = true;
-                        this.txtAdditionalOption.Visible = true;
-                        this.chkAdditionalOption.Enabled = true;
-                        if (this.chkAdditionalOption.Checked)
+                        this.indexPathCheckBox.Visible = true;
+                        this.monthAsPathComboBox.Visible = true;
+                        this.indexPathCheckBox.Enabled = true;
+                        if (this.indexPathCheckBox.Checked)
                         {
-                            this.txtAdditionalOption.Enabled = true;
+                            this.monthAsPathComboBox.Enabled = true;
                         }
                         else
                         {
-                            this.txtAdditionalOption.Enabled = false;
+                            this.monthAsPathComboBox.Enabled = false;
                         }
-                        this.chkAuthOption.Visible = true;
-                        this.lblAuthNote.Visible = true;
-                        this.lblAuthNote.Text = StringTable.GetString(0x2d04);
-                        if (this.chkAuthOption.Checked)
+                        this.sourceNsfExtractedCheckBox.Visible = true;
+                        this.selectPathLabel.Visible = true;
+                        this.selectPathLabel.Text = StringTable.GetString(0x2d04);
+                        if (this.sourceNsfExtractedCheckBox.Checked)
                         {
-                            this.btnConvert.Text = StringTable.GetString(0x2d8a);
+                            this.backToSettingButton.Text = StringTable.GetString(0x2d8a);
                         }
                     }
                     else if (this.selectedFormatIndex == 0x17)
                     {
-                        this.tabPageAdvanced.Text = StringTable.GetString(0x2c87);
+                        this.aboutTabPage.Text = StringTable.GetString(0x2c87);
                         this.lblAdvancedTitle.Text = StringTable.GetString(0x2ca6);
-                        this.lblAccountHeader.Text = StringTable.GetString(0x2d9b);
+                        this.mailCursorOnlineLabel.Text = StringTable.GetString(0x2d9b);
                         this.lblAdvancedSettings.Visible = true;
-                        this.chkAdditionalOption.Visible = true;
-                        this.txtAdditionalOption.Visible = true;
-                        this.chkAdditionalOption.Enabled = true;
-                        if (this.chkAdditionalOption.Checked)
+                        this.indexPathCheckBox.Visible = true;
+                        this.monthAsPathComboBox.Visible = true;
+                        this.indexPathCheckBox.Enabled = true;
+                        if (this.indexPathCheckBox.Checked)
                         {
-                            this.txtAdditionalOption.Enabled = true;
+                            this.monthAsPathComboBox.Enabled = true;
                         }
                         else
                         {
-                            this.txtAdditionalOption.Enabled = false;
+                            this.monthAsPathComboBox.Enabled = false;
                         }
-                        this.chkAuthOption.Visible = true;
-                        this.lblAuthNote.Visible = true;
-                        this.lblAuthNote.Text = StringTable.GetString(0x11ee);
-                        if (this.chkAuthOption.Checked)
+                        this.sourceNsfExtractedCheckBox.Visible = true;
+                        this.selectPathLabel.Visible = true;
+                        this.selectPathLabel.Text = StringTable.GetString(0x11ee);
+                        if (this.sourceNsfExtractedCheckBox.Checked)
                         {
-                            this.btnConvert.Text = StringTable.GetString(0x2d8a);
+                            this.backToSettingButton.Text = StringTable.GetString(0x2d8a);
                         }
                     }
                     else if (this.selectedFormatIndex == 0x18)
                     {
-                        this.tabPageAdvanced.Text = StringTable.GetString(0x2c87);
+                        this.aboutTabPage.Text = StringTable.GetString(0x2c87);
                         this.lblAdvancedTitle.Text = StringTable.GetString(0x2ca6);
-                        this.lblAccountHeader.Text = StringTable.GetString(0x2dc0);
+                        this.mailCursorOnlineLabel.Text = StringTable.GetString(0x2dc0);
                         this.lblAdvancedSettings.Visible = true;
-                        this.chkAdditionalOption.Visible = true;
-                        this.txtAdditionalOption.Visible = true;
-                        this.chkAdditionalOption.Enabled = true;
-                        if (this.chkAdditionalOption.Checked)
+                        this.indexPathCheckBox.Visible = true;
+                        this.monthAsPathComboBox.Visible = true;
+                        this.indexPathCheckBox.Enabled = true;
+                        if (this.indexPathCheckBox.Checked)
                         {
-                            this.txtAdditionalOption.Enabled = true;
+                            this.monthAsPathComboBox.Enabled = true;
                         }
                         else
                         {
-                            this.txtAdditionalOption.Enabled = false;
+                            this.monthAsPathComboBox.Enabled = false;
                         }
-                        this.chkAuthOption.Visible = true;
-                        this.lblAuthNote.Visible = true;
-                        this.lblAuthNote.Text = StringTable.GetString(0x11ee);
-                        if (this.chkAuthOption.Checked)
+                        this.sourceNsfExtractedCheckBox.Visible = true;
+                        this.selectPathLabel.Visible = true;
+                        this.selectPathLabel.Text = StringTable.GetString(0x11ee);
+                        if (this.sourceNsfExtractedCheckBox.Checked)
                         {
-                            this.btnConvert.Text = StringTable.GetString(0x2d8a);
+                            this.backToSettingButton.Text = StringTable.GetString(0x2d8a);
                         }
                     }
                     else if (this.selectedFormatIndex == 0x12)
                     {
-                        this.lblAccountHeader.Text = StringTable.GetString(0x2def);
+                        this.mailCursorOnlineLabel.Text = StringTable.GetString(0x2def);
                     }
                     else if (this.selectedFormatIndex == 0x13)
                     {
-                        this.lblAccountHeader.Text = StringTable.GetString(0x2e1e);
+                        this.mailCursorOnlineLabel.Text = StringTable.GetString(0x2e1e);
                     }
                     else if (this.selectedFormatIndex == 20)
                     {
-                        this.lblAccountHeader.Text = StringTable.GetString(0x2e45);
+                        this.mailCursorOnlineLabel.Text = StringTable.GetString(0x2e45);
                     }
                     else if (this.selectedFormatIndex == 0x15)
                     {
-                        this.lblAccountHeader.Text = StringTable.GetString(0x2e72);
+                        this.mailCursorOnlineLabel.Text = StringTable.GetString(0x2e72);
                     }
                     else if (this.selectedFormatIndex == 0x19)
                     {
-                        this.lblAccountHeader.Text = StringTable.GetString(0x2e9f);
+                        this.mailCursorOnlineLabel.Text = StringTable.GetString(0x2e9f);
                     }
                     else if (this.selectedFormatIndex == 0x1a)
                     {
-                        this.lblAccountHeader.Text = StringTable.GetString(0x2ed2);
+                        this.mailCursorOnlineLabel.Text = StringTable.GetString(0x2ed2);
                     }
                     else if (this.selectedFormatIndex == 0x1b)
                     {
-                        this.lblAccountHeader.Text = StringTable.GetString(0x2eff);
+                        this.mailCursorOnlineLabel.Text = StringTable.GetString(0x2eff);
                     }
                     else if (this.selectedFormatIndex == 0x1c)
                     {
-                        this.lblAccountHeader.Text = StringTable.GetString(0x2f24);
+                        this.mailCursorOnlineLabel.Text = StringTable.GetString(0x2f24);
                     }
                     this.destinationType = StringTable.GetString(0xba1);
-                    this.cmbFileNaming.Visible = false;
-                    this.lblFileNaming.Visible = false;
-                    this.lblDestinationPath.Visible = false;
-                    this.txtDestinationPath.Visible = false;
-                    this.btnBrowseDestination.Visible = false;
-                    this.lblAccountHeader.Visible = true;
-                    this.txtAccountUser.Visible = true;
-                    this.lblAccountPassword.Visible = true;
-                    this.txtAccountPassword.Visible = true;
-                    this.chkSaveInSourceFolder.Visible = false;
-                    this.txtDestinationPath.Text = DateTime.Now.ToString(StringTable.GetString(0xb77));
+                    this.selectedMailboxComboBox.Visible = false;
+                    this.selectMailboxLabel.Visible = false;
+                    this.mailCursorUserNameLabel.Visible = false;
+                    this.selectPathTextBox.Visible = false;
+                    this.showPasswordButton.Visible = false;
+                    this.mailCursorOnlineLabel.Visible = true;
+                    this.mailCursorUserNameTextBox.Visible = true;
+                    this.mailCursorPasswordLabel.Visible = true;
+                    this.mailCursorPasswordTextBox.Visible = true;
+                    this.convertMailboxToPstCheckBox.Visible = false;
+                    this.selectPathTextBox.Text = DateTime.Now.ToString(StringTable.GetString(0xb77));
                     if (!(this.selectedFormatIndex == 0x16))
                     {
                         if ((this.selectedFormatIndex == 0x17) || (this.selectedFormatIndex == 0x18))
                         {
-                            this.lblExtraOption.Visible = true;
-                            this.lblExtraOption.Text = StringTable.GetString(0x2f4f);
-                            this.txtExtraOption.Visible = true;
-                            this.lblExtraOption2.Visible = false;
-                            this.txtExtraOption2.Visible = false;
-                            this.chkAuthOption.Enabled = true;
+                            this.passwordLabel.Visible = true;
+                            this.passwordLabel.Text = StringTable.GetString(0x2f4f);
+                            this.notesPathTextBox.Visible = true;
+                            this.selectPathTextLabel.Visible = false;
+                            this.notesPasswordFileTextBox.Visible = false;
+                            this.sourceNsfExtractedCheckBox.Enabled = true;
                         }
                         else if (this.selectedFormatIndex == 0x1c)
                         {
-                            this.lblExtraOption.Visible = true;
-                            this.lblExtraOption.Text = StringTable.GetString(0x2f6a);
-                            this.lblExtraOption2.Visible = true;
-                            this.txtExtraOption.Visible = true;
-                            this.txtExtraOption2.Visible = true;
+                            this.passwordLabel.Visible = true;
+                            this.passwordLabel.Text = StringTable.GetString(0x2f6a);
+                            this.selectPathTextLabel.Visible = true;
+                            this.notesPathTextBox.Visible = true;
+                            this.notesPasswordFileTextBox.Visible = true;
                         }
                         else
                         {
-                            this.lblExtraOption.Visible = false;
-                            this.lblExtraOption2.Visible = false;
-                            this.txtExtraOption.Visible = false;
-                            this.txtExtraOption2.Visible = false;
+                            this.passwordLabel.Visible = false;
+                            this.selectPathTextLabel.Visible = false;
+                            this.notesPathTextBox.Visible = false;
+                            this.notesPasswordFileTextBox.Visible = false;
                         }
                     }
                     else
                     {
-                        this.chkAuthOption.Enabled = true;
+                        this.sourceNsfExtractedCheckBox.Enabled = true;
                     }
                 }
                 else
                 {
                     if (this.selectedFormatIndex == 11)
                     {
-                        this.rbModeA.Checked = true;
+                        this.manualRadioButton.Checked = true;
                     }
                     else if (this.selectedFormatIndex == 12)
                     {
-                        this.rbModeB.Checked = true;
+                        this.selectMonthRadioButton.Checked = true;
                     }
                     else if (this.selectedFormatIndex == 15)
                     {
-                        this.lblDestinationPath.Visible = true;
-                        this.txtDestinationPath.Visible = true;
-                        this.btnBrowseDestination.Visible = true;
-                        this.lblAccountHeader.Visible = false;
-                        this.txtAccountUser.Visible = false;
-                        this.lblAccountPassword.Visible = false;
-                        this.txtAccountPassword.Visible = false;
-                        this.lblExtraOption.Visible = false;
-                        this.lblExtraOption2.Visible = false;
-                        this.txtExtraOption.Visible = false;
-                        this.txtExtraOption2.Visible = false;
-                        this.chkSaveInSourceFolder.Visible = false;
-                        this.cmbFileNaming.Visible = false;
-                        this.lblFileNaming.Visible = false;
-                        this.txtDestinationPath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                        this.saveFileDialog.InitialDirectory = this.txtDestinationPath.Text;
+                        this.mailCursorUserNameLabel.Visible = true;
+                        this.selectPathTextBox.Visible = true;
+                        this.showPasswordButton.Visible = true;
+                        this.mailCursorOnlineLabel.Visible = false;
+                        this.mailCursorUserNameTextBox.Visible = false;
+                        this.mailCursorPasswordLabel.Visible = false;
+                        this.mailCursorPasswordTextBox.Visible = false;
+                        this.passwordLabel.Visible = false;
+                        this.selectPathTextLabel.Visible = false;
+                        this.notesPathTextBox.Visible = false;
+                        this.notesPasswordFileTextBox.Visible = false;
+                        this.convertMailboxToPstCheckBox.Visible = false;
+                        this.selectedMailboxComboBox.Visible = false;
+                        this.selectMailboxLabel.Visible = false;
+                        this.selectPathTextBox.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                        this.saveFileDialog1.InitialDirectory = this.selectPathTextBox.Text;
                         this.destinationType = StringTable.GetString(0xcdb);
                         string timestamp = DateTime.Now.ToString(StringTable.GetString(0xc9e));
                         string fileName = StringTable.GetString(0x2c72) + timestamp;
-                        this.saveFileDialog.FileName = fileName;
-                        this.saveFileDialog.Filter = StringTable.GetString(0x2f89);
-                        this.txtDestinationPath.Text = this.txtDestinationPath.Text + StringTable.GetString(0xbc7) + fileName + StringTable.GetString(0x2fa8);
+                        this.saveFileDialog1.FileName = fileName;
+                        this.saveFileDialog1.Filter = StringTable.GetString(0x2f89);
+                        this.selectPathTextBox.Text = this.selectPathTextBox.Text + StringTable.GetString(0xbc7) + fileName + StringTable.GetString(0x2fa8);
                     }
                     else
                     {
-                        this.cmbFileNaming.Visible = true;
-                        this.cmbFileNaming.Enabled = true;
-                        this.lblFileNaming.Visible = true;
-                        this.lblDestinationPath.Visible = true;
-                        this.txtDestinationPath.Visible = true;
-                        this.btnBrowseDestination.Visible = true;
-                        this.lblAccountHeader.Visible = false;
-                        this.txtAccountUser.Visible = false;
-                        this.lblAccountPassword.Visible = false;
-                        this.txtAccountPassword.Visible = false;
-                        this.lblExtraOption.Visible = false;
-                        this.lblExtraOption2.Visible = false;
-                        this.txtExtraOption.Visible = false;
-                        this.txtExtraOption2.Visible = false;
+                        this.selectedMailboxComboBox.Visible = true;
+                        this.selectedMailboxComboBox.Enabled = true;
+                        this.selectMailboxLabel.Visible = true;
+                        this.mailCursorUserNameLabel.Visible = true;
+                        this.selectPathTextBox.Visible = true;
+                        this.showPasswordButton.Visible = true;
+                        this.mailCursorOnlineLabel.Visible = false;
+                        this.mailCursorUserNameTextBox.Visible = false;
+                        this.mailCursorPasswordLabel.Visible = false;
+                        this.mailCursorPasswordTextBox.Visible = false;
+                        this.passwordLabel.Visible = false;
+                        this.selectPathTextLabel.Visible = false;
+                        this.notesPathTextBox.Visible = false;
+                        this.notesPasswordFileTextBox.Visible = false;
                         if (this.selectedFormatIndex == 0x11)
                         {
-                            this.chkSaveInSourceFolder.Visible = false;
+                            this.convertMailboxToPstCheckBox.Visible = false;
                             this.profileFound = false;
-                            this.btnBrowseDestination.Visible = false;
-                            this.cmbFileNaming.Visible = false;
-                            this.lblFileNaming.Visible = false;
+                            this.showPasswordButton.Visible = false;
+                            this.selectedMailboxComboBox.Visible = false;
+                            this.selectMailboxLabel.Visible = false;
                             string profileRoot = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
                             profileRoot = profileRoot + StringTable.GetString(0x2fb1);
                             if (!System.IO.Directory.Exists(profileRoot))
                             {
                                 string message = StringTable.GetString(0xbe2);
                                 MessageBoxButtons buttons = MessageBoxButtons.OK;
-                                MessageBox.Show(message, this.messageTitle, buttons, MessageBoxIcon.Exclamation);
+                                MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Exclamation);
                                 return;
                             }
                             this.destinationType = StringTable.GetString(0xba1);
@@ -326,52 +326,52 @@ namespace OLMConverterWizard
                                 this.profileFound = true;
                                 destFilename = destFilename + StringTable.GetString(0x2fed);
                                 this.profilePath = destFilename;
-                                this.txtDestinationPath.Text = this.profilePath;
+                                this.selectPathTextBox.Text = this.profilePath;
                             }
                             else
                             {
                                 string message = StringTable.GetString(0x3014);
                                 MessageBoxButtons buttons = MessageBoxButtons.OK;
-                                MessageBox.Show(message, this.messageTitle, buttons, MessageBoxIcon.Exclamation);
+                                MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Exclamation);
                             }
                         }
                         else
                         {
                             if ((this.selectedFormatIndex == 4) || (this.selectedFormatIndex == 0x10) || (this.selectedFormatIndex == 13))
                             {
-                                this.cmbFileNaming.Visible = false;
-                                this.chkSaveInSourceFolder.Visible = false;
-                                this.lblFileNaming.Visible = false;
+                                this.selectedMailboxComboBox.Visible = false;
+                                this.convertMailboxToPstCheckBox.Visible = false;
+                                this.selectMailboxLabel.Visible = false;
                             }
                             else
                             {
-                                this.cmbFileNaming.Visible = true;
-                                this.cmbFileNaming.Enabled = true;
-                                if (!this.chkMultipleSources.Checked)
+                                this.selectedMailboxComboBox.Visible = true;
+                                this.selectedMailboxComboBox.Enabled = true;
+                                if (!this.fileNameCheckBox.Checked)
                                 {
-                                    this.chkSaveInSourceFolder.Visible = true;
+                                    this.convertMailboxToPstCheckBox.Visible = true;
                                 }
-                                this.lblFileNaming.Visible = true;
+                                this.selectMailboxLabel.Visible = true;
                             }
-                            if (this.chkSaveInSourceFolder.Checked)
+                            if (this.convertMailboxToPstCheckBox.Checked)
                             {
                                 int separatorIndex = this.strSourceDirectory.ToString().LastIndexOf('\\');
                                 if (separatorIndex != -1)
                                 {
-                                    this.txtDestinationPath.Text = this.strSourceDirectory.Substring(0, separatorIndex);
+                                    this.selectPathTextBox.Text = this.strSourceDirectory.Substring(0, separatorIndex);
                                 }
                                 else
                                 {
-                                    this.txtDestinationPath.Text = this.strSourceDirectory;
+                                    this.selectPathTextBox.Text = this.strSourceDirectory;
                                 }
                                 this.destinationType = StringTable.GetString(0xba1);
-                                this.btnBrowseDestination.Enabled = false;
+                                this.showPasswordButton.Enabled = false;
                             }
                             else
                             {
                                 string timestamp = DateTime.Now.ToString(StringTable.GetString(0xb77));
                                 object[] pathParts = new object[] { Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringTable.GetString(0x30bc), timestamp };
-                                this.txtDestinationPath.Text = string.Concat(pathParts);
+                                this.selectPathTextBox.Text = string.Concat(pathParts);
                                 this.destinationType = StringTable.GetString(0xba1);
                             }
                         }
@@ -382,7 +382,7 @@ namespace OLMConverterWizard
 
         private void cmbFileNaming_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.fileNamingIndex = this.cmbFileNaming.SelectedIndex;
+            this.iFileNamingOption = this.selectedMailboxComboBox.SelectedIndex;
         }
     }
 }

@@ -122,6 +122,68 @@ namespace OLMConverterWizard
             pathColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             actionColumn = new System.Windows.Forms.DataGridViewButtonColumn();
             contextMenuStrip2 = new System.Windows.Forms.ContextMenuStrip(components);
+            btnSelectFormat = new System.Windows.Forms.Button();
+            button1 = new System.Windows.Forms.Button();
+            button10 = new System.Windows.Forms.Button();
+            mrgnxt = new System.Windows.Forms.Button();
+            mrgprev = new System.Windows.Forms.Button();
+            c26d541bae125605586ffe4de2a954b62 = new System.Windows.Forms.CheckBox();
+            cbEmlFormat = new System.Windows.Forms.CheckBox();
+            cbFolders = new System.Windows.Forms.CheckBox();
+            cbIncludeSpecialChar = new System.Windows.Forms.CheckBox();
+            cbLogin = new System.Windows.Forms.CheckBox();
+            cbNSF = new System.Windows.Forms.CheckBox();
+            cbNSFName = new System.Windows.Forms.CheckBox();
+            cbPST = new System.Windows.Forms.CheckBox();
+            cbRemoveDuplicateMails = new System.Windows.Forms.CheckBox();
+            checkBoxAdvancedOptions = new System.Windows.Forms.CheckBox();
+            checkBoxExportToExchange = new System.Windows.Forms.CheckBox();
+            checkbox1 = new System.Windows.Forms.CheckBox();
+            chkExportType1 = new System.Windows.Forms.CheckBox();
+            cmbSaveOption = new System.Windows.Forms.ComboBox();
+            dodDominoFormat = new System.Windows.Forms.ComboBox();
+            cbCRLF = new System.Windows.Forms.TabControl();
+            cbCRLFS = new System.Windows.Forms.Panel();
+            panel1 = new System.Windows.Forms.Panel();
+            panelExportToExchange = new System.Windows.Forms.Panel();
+            panelSelectFormat = new System.Windows.Forms.Panel();
+            groupBox3 = new System.Windows.Forms.GroupBox();
+            grpAdvancedOptions = new System.Windows.Forms.GroupBox();
+            labCopyingFolder = new System.Windows.Forms.Label();
+            label8 = new System.Windows.Forms.Label();
+            label11 = new System.Windows.Forms.Label();
+            label13 = new System.Windows.Forms.Label();
+            label14 = new System.Windows.Forms.Label();
+            label15 = new System.Windows.Forms.Label();
+            label16 = new System.Windows.Forms.Label();
+            labelDirAttach = new System.Windows.Forms.Label();
+            labelExportMailFolders = new System.Windows.Forms.Label();
+            labelExportType = new System.Windows.Forms.Label();
+            labelOptions = new System.Windows.Forms.Label();
+            labelOutMailDirectory = new System.Windows.Forms.Label();
+            lblAdvancedSettings = new System.Windows.Forms.Label();
+            lblAdvancedTitle = new System.Windows.Forms.Label();
+            lblApp = new System.Windows.Forms.Label();
+            lblBrowseError = new System.Windows.Forms.Label();
+            lblDominoVersion = new System.Windows.Forms.Label();
+            lblSaveOption = new System.Windows.Forms.Label();
+            line = new System.Windows.Forms.Label();
+            mrgLabel = new System.Windows.Forms.Label();
+            pictureBox2 = new System.Windows.Forms.PictureBox();
+            pictureBox4 = new System.Windows.Forms.PictureBox();
+            pictureBox6 = new System.Windows.Forms.PictureBox();
+            pictureBox13 = new System.Windows.Forms.PictureBox();
+            pictureBox18 = new System.Windows.Forms.PictureBox();
+            pictureBox22 = new System.Windows.Forms.PictureBox();
+            radioButtonOneOlkFile = new System.Windows.Forms.RadioButton();
+            rbPST = new System.Windows.Forms.RadioButton();
+            rdbTargetFile = new System.Windows.Forms.RadioButton();
+            rdbTargetFolder = new System.Windows.Forms.RadioButton();
+            dodDominoVersion = new System.Windows.Forms.TextBox();
+            textBox1 = new System.Windows.Forms.TextBox();
+            textbox1 = new System.Windows.Forms.TextBox();
+            txtAttachmentsFolder = new System.Windows.Forms.TextBox();
+            txtMailOutputFolder = new System.Windows.Forms.TextBox();
             mainTabControl.SuspendLayout();
             settingPage.SuspendLayout();
             convertMailboxPanel.SuspendLayout();
@@ -205,7 +267,7 @@ namespace OLMConverterWizard
             backToSettingButton.Text = StringTable.GetString(2511);
             backToSettingButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             backToSettingButton.UseVisualStyleBackColor = false;
-            backToSettingButton.Click += new System.EventHandler(this.BackToSettingButton_Click);
+            backToSettingButton.Click += new System.EventHandler(this.btnNext_Click);
             // 
             // mainImageList
             // 
@@ -234,7 +296,7 @@ namespace OLMConverterWizard
             startConversionButton.Text = StringTable.GetString(4367);
             startConversionButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             startConversionButton.UseVisualStyleBackColor = false;
-            startConversionButton.Click += new System.EventHandler(this.StartConversionButton_Click);
+            startConversionButton.Click += new System.EventHandler(this.btnBack_Click);
             // 
             // convertMailboxPanel
             // 
@@ -319,7 +381,7 @@ namespace OLMConverterWizard
             extractedCheckBox.Text = StringTable.GetString(4493);
             extractedCheckBox.UseVisualStyleBackColor = true;
             extractedCheckBox.Visible = false;
-            extractedCheckBox.CheckedChanged += new System.EventHandler(this.ExtractedCheckBox_CheckedChanged);
+            extractedCheckBox.CheckedChanged += new System.EventHandler(this.UpdateStatusText);
             // 
             // selectPathLabel
             // 
@@ -498,7 +560,7 @@ namespace OLMConverterWizard
             monthAsPathComboBox.Name = StringTable.GetString(5289);
             monthAsPathComboBox.Size = new System.Drawing.Size(183, 26);
             monthAsPathComboBox.TabIndex = 126;
-            monthAsPathComboBox.SelectedIndexChanged += new System.EventHandler(this.MonthAsPathComboBox_SelectedIndexChanged);
+            monthAsPathComboBox.SelectedIndexChanged += new System.EventHandler(this.OnSourceIndexChanged);
             // 
             // typeOfPathComboBox
             // 
@@ -527,7 +589,7 @@ namespace OLMConverterWizard
             typeOfPathComboBox.Size = new System.Drawing.Size(339, 26);
             typeOfPathComboBox.TabIndex = 130;
             typeOfPathComboBox.Visible = false;
-            typeOfPathComboBox.SelectedIndexChanged += new System.EventHandler(this.TypeOfPathComboBox_SelectedIndexChanged);
+            typeOfPathComboBox.SelectedIndexChanged += new System.EventHandler(this.OnModeIndexChanged);
             // 
             // selectMonthRadioButton
             // 
@@ -545,7 +607,7 @@ namespace OLMConverterWizard
             selectMonthRadioButton.TabIndex = 129;
             selectMonthRadioButton.Text = StringTable.GetString(5984);
             selectMonthRadioButton.UseVisualStyleBackColor = true;
-            selectMonthRadioButton.CheckedChanged += new System.EventHandler(this.SelectMonthRadioButton_CheckedChanged);
+            selectMonthRadioButton.CheckedChanged += new System.EventHandler(this.ShowSingleFormatView);
             // 
             // manualRadioButton
             // 
@@ -563,7 +625,7 @@ namespace OLMConverterWizard
             manualRadioButton.TabIndex = 128;
             manualRadioButton.Text = StringTable.GetString(6028);
             manualRadioButton.UseVisualStyleBackColor = true;
-            manualRadioButton.CheckedChanged += new System.EventHandler(this.ManualRadioButton_CheckedChanged);
+            manualRadioButton.CheckedChanged += new System.EventHandler(this.ShowFormatSelection);
             // 
             // autoFromDbRadioButton
             // 
@@ -583,7 +645,7 @@ namespace OLMConverterWizard
             autoFromDbRadioButton.TabStop = true;
             autoFromDbRadioButton.Text = StringTable.GetString(6070);
             autoFromDbRadioButton.UseVisualStyleBackColor = true;
-            autoFromDbRadioButton.CheckedChanged += new System.EventHandler(this.AutoFromDbRadioButton_CheckedChanged);
+            autoFromDbRadioButton.CheckedChanged += new System.EventHandler(this.ShowOptionsPanel);
             autoFromDbRadioButton.Click += new System.EventHandler(this.AutoFromDbRadioButton_Click);
             // 
             // indexPathCheckBox
@@ -597,7 +659,7 @@ namespace OLMConverterWizard
             indexPathCheckBox.TabIndex = 125;
             indexPathCheckBox.Text = StringTable.GetString(6136);
             indexPathCheckBox.UseVisualStyleBackColor = true;
-            indexPathCheckBox.CheckedChanged += new System.EventHandler(this.IndexPathCheckBox_CheckedChanged);
+            indexPathCheckBox.CheckedChanged += new System.EventHandler(this.OnOptionCheckedChanged);
             // 
             // mailPathCheckBox
             // 
@@ -624,7 +686,7 @@ namespace OLMConverterWizard
             convertMailboxToPstCheckBox.TabIndex = 123;
             convertMailboxToPstCheckBox.Text = StringTable.GetString(6294);
             convertMailboxToPstCheckBox.UseVisualStyleBackColor = true;
-            convertMailboxToPstCheckBox.CheckedChanged += new System.EventHandler(this.ConvertMailboxToPstCheckBox_CheckedChanged);
+            convertMailboxToPstCheckBox.CheckedChanged += new System.EventHandler(this.btnSourceDirectory_Click);
             // 
             // selectedMailboxComboBox
             // 
@@ -653,7 +715,7 @@ namespace OLMConverterWizard
             selectedMailboxComboBox.Name = StringTable.GetString(6385);
             selectedMailboxComboBox.Size = new System.Drawing.Size(587, 26);
             selectedMailboxComboBox.TabIndex = 122;
-            selectedMailboxComboBox.SelectedIndexChanged += new System.EventHandler(this.SelectedMailboxComboBox_SelectedIndexChanged);
+            selectedMailboxComboBox.SelectedIndexChanged += new System.EventHandler(this.cmbFileNaming_SelectedIndexChanged);
             // 
             // selectMailboxLabel
             // 
@@ -740,7 +802,7 @@ namespace OLMConverterWizard
             showPasswordButton.Size = new System.Drawing.Size(37, 36);
             showPasswordButton.TabIndex = 116;
             showPasswordButton.UseVisualStyleBackColor = false;
-            showPasswordButton.Click += new System.EventHandler(this.ShowPasswordButton_Click);
+            showPasswordButton.Click += new System.EventHandler(this.btnBrowse_Click);
             // 
             // mailCursorUserNameLabel
             // 
@@ -815,7 +877,7 @@ namespace OLMConverterWizard
             mailLocationComboBox.Name = StringTable.GetString(7342);
             mailLocationComboBox.Size = new System.Drawing.Size(339, 26);
             mailLocationComboBox.TabIndex = 113;
-            mailLocationComboBox.SelectedIndexChanged += new System.EventHandler(this.MailLocationComboBox_SelectedIndexChanged);
+            mailLocationComboBox.SelectedIndexChanged += new System.EventHandler(this.cmbOutputFormat_SelectedIndexChanged);
             // 
             // selectPathTextBox
             // 
@@ -912,7 +974,7 @@ namespace OLMConverterWizard
             runAgainButton.Text = StringTable.GetString(2815);
             runAgainButton.UseVisualStyleBackColor = false;
             runAgainButton.Visible = false;
-            runAgainButton.Click += new System.EventHandler(this.RunAgainButton_Click);
+            runAgainButton.Click += new System.EventHandler(this.ConfirmStopExtraction);
             // 
             // progressMessageLabel
             // 
@@ -954,7 +1016,7 @@ namespace OLMConverterWizard
             finishButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             finishButton.UseVisualStyleBackColor = false;
             finishButton.Visible = false;
-            finishButton.Click += new System.EventHandler(this.FinishButton_Click);
+            finishButton.Click += new System.EventHandler(this.BrowseDestinationFolder);
             // 
             // mailCursorMandatoryLabel
             // 
@@ -993,7 +1055,7 @@ namespace OLMConverterWizard
             moreInfoLabel.Size = new System.Drawing.Size(46, 20);
             moreInfoLabel.TabIndex = 98;
             moreInfoLabel.Text = StringTable.GetString(5073);
-            moreInfoLabel.Click += new System.EventHandler(this.MoreInfoLabel_Click);
+            moreInfoLabel.Click += new System.EventHandler(this.OpenHelpLink);
             // 
             // rememberSettingCheckBox
             // 
@@ -1006,7 +1068,7 @@ namespace OLMConverterWizard
             rememberSettingCheckBox.TabIndex = 96;
             rememberSettingCheckBox.Text = StringTable.GetString(7968);
             rememberSettingCheckBox.UseVisualStyleBackColor = true;
-            rememberSettingCheckBox.CheckedChanged += new System.EventHandler(this.RememberSettingCheckBox_CheckedChanged);
+            rememberSettingCheckBox.CheckedChanged += new System.EventHandler(this.UpdateConvertButtonState);
             // 
             // accessNotesEnvLabel
             // 
@@ -1034,7 +1096,7 @@ namespace OLMConverterWizard
             authenticateNotesEnvButton.Text = StringTable.GetString(8127);
             authenticateNotesEnvButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             authenticateNotesEnvButton.UseVisualStyleBackColor = true;
-            authenticateNotesEnvButton.Click += new System.EventHandler(this.AuthenticateNotesEnvButton_Click);
+            authenticateNotesEnvButton.Click += new System.EventHandler(this.OnBrowseClicked);
             // 
             // selectIdFileButton
             // 
@@ -1053,7 +1115,7 @@ namespace OLMConverterWizard
             selectIdFileButton.Text = StringTable.GetString(8248);
             selectIdFileButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             selectIdFileButton.UseVisualStyleBackColor = true;
-            selectIdFileButton.Click += new System.EventHandler(this.SelectIdFileButton_Click);
+            selectIdFileButton.Click += new System.EventHandler(this.selectSourceBrowseButton_Click);
             // 
             // notesIdPathTextBox
             // 
@@ -1107,7 +1169,7 @@ namespace OLMConverterWizard
             mailCursorTreeView.SelectedImageIndex = 0;
             mailCursorTreeView.Size = new System.Drawing.Size(894, 435);
             mailCursorTreeView.TabIndex = 24;
-            mailCursorTreeView.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.MailCursorTreeView_AfterCheck);
+            mailCursorTreeView.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.TreeViewWhat_AfterCheck);
             //
             // treeImageList
             // 
@@ -1148,7 +1210,7 @@ namespace OLMConverterWizard
             logTextBox.Size = new System.Drawing.Size(862, 319);
             logTextBox.TabIndex = 21;
             logTextBox.Text = "";
-            logTextBox.TextChanged += new System.EventHandler(this.LogTextBox_TextChanged);
+            logTextBox.TextChanged += new System.EventHandler(this.richTextBox1_TextChanged);
             // 
             // selectFileFolderButton
             // 
@@ -1170,7 +1232,7 @@ namespace OLMConverterWizard
             selectFileFolderButton.Text = StringTable.GetString(9031);
             selectFileFolderButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             selectFileFolderButton.UseVisualStyleBackColor = false;
-            selectFileFolderButton.Click += new System.EventHandler(this.SelectFileFolderButton_Click);
+            selectFileFolderButton.Click += new System.EventHandler(this.OpenHelpLink);
             // 
             // shortcutPanel
             // 
@@ -1339,7 +1401,7 @@ namespace OLMConverterWizard
             singleIndexButton.Text = StringTable.GetString(9460);
             singleIndexButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             singleIndexButton.UseVisualStyleBackColor = false;
-            singleIndexButton.Click += new System.EventHandler(this.SingleIndexButton_Click);
+            singleIndexButton.Click += new System.EventHandler(this.lnkWebsite_Click);
             // 
             // aboutTabPage
             // 
@@ -1394,7 +1456,7 @@ namespace OLMConverterWizard
             updateVersionButton.Text = StringTable.GetString(9628);
             updateVersionButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             updateVersionButton.UseVisualStyleBackColor = false;
-            updateVersionButton.Click += new System.EventHandler(this.UpdateVersionButton_Click);
+            updateVersionButton.Click += new System.EventHandler(this.ValidateRowsAndConvert);
             // 
             // backToMainButton
             // 
@@ -1446,7 +1508,7 @@ namespace OLMConverterWizard
             detailGridView.RowTemplate.Resizable = System.Windows.Forms.DataGridViewTriState.False;
             detailGridView.Size = new System.Drawing.Size(846, 255);
             detailGridView.TabIndex = 1;
-            detailGridView.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DetailGridView_CellContentClick);
+            detailGridView.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.OnGridCellClick);
             // 
             // instructionsPage
             // 
@@ -1492,7 +1554,7 @@ namespace OLMConverterWizard
             relyFewPathLinkLabel.TabIndex = 21;
             relyFewPathLinkLabel.TabStop = true;
             relyFewPathLinkLabel.Text = StringTable.GetString(4125);
-            relyFewPathLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.RelyFewPathLinkLabel_LinkClicked);
+            relyFewPathLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnkWebsite_Click);
             // 
             // supportLabel
             // 
@@ -1516,7 +1578,7 @@ namespace OLMConverterWizard
             supportLinkLabel.TabIndex = 19;
             supportLinkLabel.TabStop = true;
             supportLinkLabel.Text = StringTable.GetString(10019);
-            supportLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.SupportLinkLabel_LinkClicked);
+            supportLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.webSiteLink_Click);
             // 
             // relyLibraryLabel
             // 
@@ -1540,7 +1602,7 @@ namespace OLMConverterWizard
             libraryLinkLabel.TabIndex = 15;
             libraryLinkLabel.TabStop = true;
             libraryLinkLabel.Text = StringTable.GetString(10117);
-            libraryLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LibraryLinkLabel_LinkClicked);
+            libraryLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.OpenReadme);
             // 
             // softwareWebSiteLabel
             // 
@@ -1706,7 +1768,7 @@ namespace OLMConverterWizard
             contextMenuStrip1.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
             contextMenuStrip1.ShowImageMargin = false;
             contextMenuStrip1.Size = new System.Drawing.Size(36, 4);
-            contextMenuStrip1.Opening += new System.ComponentModel.CancelEventHandler(this.ContextMenuStrip1_Opening);
+            contextMenuStrip1.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStrip1_Opening);
             // 
             // saveFileDialog1
             // 
@@ -1718,11 +1780,11 @@ namespace OLMConverterWizard
             // 
             // mainWorker
             // 
-            mainWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.MainWorker_DoWork);
+            mainWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.ExtractArchiveWork);
             // 
             // processWorker
             // 
-            processWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.ProcessWorker_DoWork);
+            processWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.ConvertWorker_DoWork);
             // 
             // openFileDialog2
             // 
@@ -1759,6 +1821,316 @@ namespace OLMConverterWizard
             contextMenuStrip2.Name = StringTable.GetString(11234);
             contextMenuStrip2.Size = new System.Drawing.Size(61, 4);
             // 
+            // btnSelectFormat
+            // 
+            btnSelectFormat.Name = "btnSelectFormat";
+            btnSelectFormat.Visible = false;
+            // 
+            // button1
+            // 
+            button1.Name = "button1";
+            button1.Visible = false;
+            // 
+            // button10
+            // 
+            button10.Name = "button10";
+            button10.Visible = false;
+            // 
+            // mrgnxt
+            // 
+            mrgnxt.Name = "mrgnxt";
+            mrgnxt.Visible = false;
+            // 
+            // mrgprev
+            // 
+            mrgprev.Name = "mrgprev";
+            mrgprev.Visible = false;
+            // 
+            // c26d541bae125605586ffe4de2a954b62
+            // 
+            c26d541bae125605586ffe4de2a954b62.Name = "c26d541bae125605586ffe4de2a954b62";
+            c26d541bae125605586ffe4de2a954b62.Visible = false;
+            // 
+            // cbEmlFormat
+            // 
+            cbEmlFormat.Name = "cbEmlFormat";
+            cbEmlFormat.Visible = false;
+            // 
+            // cbFolders
+            // 
+            cbFolders.Name = "cbFolders";
+            cbFolders.Visible = false;
+            // 
+            // cbIncludeSpecialChar
+            // 
+            cbIncludeSpecialChar.Name = "cbIncludeSpecialChar";
+            cbIncludeSpecialChar.Visible = false;
+            // 
+            // cbLogin
+            // 
+            cbLogin.Name = "cbLogin";
+            cbLogin.Visible = false;
+            // 
+            // cbNSF
+            // 
+            cbNSF.Name = "cbNSF";
+            cbNSF.Visible = false;
+            // 
+            // cbNSFName
+            // 
+            cbNSFName.Name = "cbNSFName";
+            cbNSFName.Visible = false;
+            // 
+            // cbPST
+            // 
+            cbPST.Name = "cbPST";
+            cbPST.Visible = false;
+            // 
+            // cbRemoveDuplicateMails
+            // 
+            cbRemoveDuplicateMails.Name = "cbRemoveDuplicateMails";
+            cbRemoveDuplicateMails.Visible = false;
+            // 
+            // checkBoxAdvancedOptions
+            // 
+            checkBoxAdvancedOptions.Name = "checkBoxAdvancedOptions";
+            checkBoxAdvancedOptions.Visible = false;
+            // 
+            // checkBoxExportToExchange
+            // 
+            checkBoxExportToExchange.Name = "checkBoxExportToExchange";
+            checkBoxExportToExchange.Visible = false;
+            // 
+            // checkbox1
+            // 
+            checkbox1.Name = "checkbox1";
+            checkbox1.Visible = false;
+            // 
+            // chkExportType1
+            // 
+            chkExportType1.Name = "chkExportType1";
+            chkExportType1.Visible = false;
+            // 
+            // cmbSaveOption
+            // 
+            cmbSaveOption.Name = "cmbSaveOption";
+            cmbSaveOption.Visible = false;
+            // 
+            // dodDominoFormat
+            // 
+            dodDominoFormat.Name = "dodDominoFormat";
+            dodDominoFormat.Visible = false;
+            // 
+            // cbCRLF
+            // 
+            cbCRLF.Name = "cbCRLF";
+            cbCRLF.Visible = false;
+            // 
+            // cbCRLFS
+            // 
+            cbCRLFS.Name = "cbCRLFS";
+            cbCRLFS.Visible = false;
+            // 
+            // panel1
+            // 
+            panel1.Name = "panel1";
+            panel1.Visible = false;
+            // 
+            // panelExportToExchange
+            // 
+            panelExportToExchange.Name = "panelExportToExchange";
+            panelExportToExchange.Visible = false;
+            // 
+            // panelSelectFormat
+            // 
+            panelSelectFormat.Name = "panelSelectFormat";
+            panelSelectFormat.Visible = false;
+            // 
+            // groupBox3
+            // 
+            groupBox3.Name = "groupBox3";
+            groupBox3.Visible = false;
+            // 
+            // grpAdvancedOptions
+            // 
+            grpAdvancedOptions.Name = "grpAdvancedOptions";
+            grpAdvancedOptions.Visible = false;
+            // 
+            // labCopyingFolder
+            // 
+            labCopyingFolder.Name = "labCopyingFolder";
+            labCopyingFolder.Visible = false;
+            // 
+            // label8
+            // 
+            label8.Name = "label8";
+            label8.Visible = false;
+            // 
+            // label11
+            // 
+            label11.Name = "label11";
+            label11.Visible = false;
+            // 
+            // label13
+            // 
+            label13.Name = "label13";
+            label13.Visible = false;
+            // 
+            // label14
+            // 
+            label14.Name = "label14";
+            label14.Visible = false;
+            // 
+            // label15
+            // 
+            label15.Name = "label15";
+            label15.Visible = false;
+            // 
+            // label16
+            // 
+            label16.Name = "label16";
+            label16.Visible = false;
+            // 
+            // labelDirAttach
+            // 
+            labelDirAttach.Name = "labelDirAttach";
+            labelDirAttach.Visible = false;
+            // 
+            // labelExportMailFolders
+            // 
+            labelExportMailFolders.Name = "labelExportMailFolders";
+            labelExportMailFolders.Visible = false;
+            // 
+            // labelExportType
+            // 
+            labelExportType.Name = "labelExportType";
+            labelExportType.Visible = false;
+            // 
+            // labelOptions
+            // 
+            labelOptions.Name = "labelOptions";
+            labelOptions.Visible = false;
+            // 
+            // labelOutMailDirectory
+            // 
+            labelOutMailDirectory.Name = "labelOutMailDirectory";
+            labelOutMailDirectory.Visible = false;
+            // 
+            // lblAdvancedSettings
+            // 
+            lblAdvancedSettings.Name = "lblAdvancedSettings";
+            lblAdvancedSettings.Visible = false;
+            // 
+            // lblAdvancedTitle
+            // 
+            lblAdvancedTitle.Name = "lblAdvancedTitle";
+            lblAdvancedTitle.Visible = false;
+            // 
+            // lblApp
+            // 
+            lblApp.Name = "lblApp";
+            lblApp.Visible = false;
+            // 
+            // lblBrowseError
+            // 
+            lblBrowseError.Name = "lblBrowseError";
+            lblBrowseError.Visible = false;
+            // 
+            // lblDominoVersion
+            // 
+            lblDominoVersion.Name = "lblDominoVersion";
+            lblDominoVersion.Visible = false;
+            // 
+            // lblSaveOption
+            // 
+            lblSaveOption.Name = "lblSaveOption";
+            lblSaveOption.Visible = false;
+            // 
+            // line
+            // 
+            line.Name = "line";
+            line.Visible = false;
+            // 
+            // mrgLabel
+            // 
+            mrgLabel.Name = "mrgLabel";
+            mrgLabel.Visible = false;
+            // 
+            // pictureBox2
+            // 
+            pictureBox2.Name = "pictureBox2";
+            pictureBox2.Visible = false;
+            // 
+            // pictureBox4
+            // 
+            pictureBox4.Name = "pictureBox4";
+            pictureBox4.Visible = false;
+            // 
+            // pictureBox6
+            // 
+            pictureBox6.Name = "pictureBox6";
+            pictureBox6.Visible = false;
+            // 
+            // pictureBox13
+            // 
+            pictureBox13.Name = "pictureBox13";
+            pictureBox13.Visible = false;
+            // 
+            // pictureBox18
+            // 
+            pictureBox18.Name = "pictureBox18";
+            pictureBox18.Visible = false;
+            // 
+            // pictureBox22
+            // 
+            pictureBox22.Name = "pictureBox22";
+            pictureBox22.Visible = false;
+            // 
+            // radioButtonOneOlkFile
+            // 
+            radioButtonOneOlkFile.Name = "radioButtonOneOlkFile";
+            radioButtonOneOlkFile.Visible = false;
+            // 
+            // rbPST
+            // 
+            rbPST.Name = "rbPST";
+            rbPST.Visible = false;
+            // 
+            // rdbTargetFile
+            // 
+            rdbTargetFile.Name = "rdbTargetFile";
+            rdbTargetFile.Visible = false;
+            // 
+            // rdbTargetFolder
+            // 
+            rdbTargetFolder.Name = "rdbTargetFolder";
+            rdbTargetFolder.Visible = false;
+            // 
+            // dodDominoVersion
+            // 
+            dodDominoVersion.Name = "dodDominoVersion";
+            dodDominoVersion.Visible = false;
+            // 
+            // textBox1
+            // 
+            textBox1.Name = "textBox1";
+            textBox1.Visible = false;
+            // 
+            // textbox1
+            // 
+            textbox1.Name = "textbox1";
+            textbox1.Visible = false;
+            // 
+            // txtAttachmentsFolder
+            // 
+            txtAttachmentsFolder.Name = "txtAttachmentsFolder";
+            txtAttachmentsFolder.Visible = false;
+            // 
+            // txtMailOutputFolder
+            // 
+            txtMailOutputFolder.Name = "txtMailOutputFolder";
+            txtMailOutputFolder.Visible = false;
+            // 
             // MainWindow
             // 
             this.AllowDrop = true;
@@ -1775,7 +2147,7 @@ namespace OLMConverterWizard
             this.Text = StringTable.GetString(9839);
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Activated += new System.EventHandler(this.MainWindow_Activated);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainWindow_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.new_MainWindow_Closing);
             this.Load += new System.EventHandler(this.MainWindow_Load);
             this.ResizeBegin += new System.EventHandler(this.MainWindow_ResizeBegin);
             this.ResizeEnd += new System.EventHandler(this.MainWindow_ResizeEnd);

@@ -28,17 +28,17 @@ namespace OLMConverterWizard
                 OLMConverterWizard.FolderSelect.FolderSelectDialog folderSelectDialog1 = new OLMConverterWizard.FolderSelect.FolderSelectDialog();
                 if (folderSelectDialog1.ShowDialog())
                 {
-                    if (sameLocationCheckBox.Checked == true)
+                    if (convertMailboxToPstCheckBox.Checked == true)
                     {
                         bIsOutPutLocSame = true;
-                        outputFolderLabel_1.Visible = false;
-                        outputPathTextBox_1.Visible = false;
-                        selectOutputBrowseButton.Visible = false;
+                        mailCursorUserNameLabel.Visible = false;
+                        selectPathTextBox.Visible = false;
+                        showPasswordButton.Visible = false;
                         
                     }
                     else
                         bIsOutPutLocSame = false;
-                    whatTextBox_1.Text = folderSelectDialog1.FileName;
+                    notesIdPathTextBox.Text = folderSelectDialog1.FileName;
                     bIsOutputAfterFeature = false;
                     strSourceDirectory = folderSelectDialog1.FileName;
                 }

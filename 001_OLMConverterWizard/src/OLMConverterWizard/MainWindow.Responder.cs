@@ -25,11 +25,11 @@ namespace OLMConverterWizard
             try
             {
 
-                if ((c358e48030c3681bd1739c04a9124a3f7.Text.Trim().Equals(System.String.Empty)) || (c2945674f7bcfe6cb8b75fcd50ee03c75.Text.Trim().Equals(System.String.Empty)))
+                if ((mailCursorUserNameTextBox.Text.Trim().Equals(System.String.Empty)) || (mailCursorPasswordTextBox.Text.Trim().Equals(System.String.Empty)))
                 {
                     string message = "Please enter the valid EmailAddress and Password for Azure Active Directory"; ;
                     MessageBoxButtons buttons = MessageBoxButtons.OK;
-                    DialogResult dr = MessageBox.Show(message, c2f681c87268684a98493c611a4f9f679, buttons, MessageBoxIcon.Warning);
+                    DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                     EnableAzureOption();
                     return;
                 }
@@ -37,12 +37,12 @@ namespace OLMConverterWizard
 
                 try
                 {
-                    if (c87f985b5541be9e23a432620b0291b9d.Checked)
-                        WriteIntoDebuggerTextFile(0);
+                    if (sourceNsfExtractedCheckBox.Checked)
+                        UpdateMailboxesFetching(0);
                     else
                         UpdateDebuggerState(-1);
 
-                    nc = new NetworkCredential(c358e48030c3681bd1739c04a9124a3f7.Text, c2945674f7bcfe6cb8b75fcd50ee03c75.Text, "");
+                    nc = new NetworkCredential(mailCursorUserNameTextBox.Text, mailCursorPasswordTextBox.Text, "");
 
                     try
                     {
@@ -55,28 +55,28 @@ namespace OLMConverterWizard
 
                     Client.UseSlashAsFolderSeparator = true;
 
-                    c6463b31cf7f5924dedfe3549492056b3 = Client.GetMailboxInfo(c358e48030c3681bd1739c04a9124a3f7.Text);
+                    mailboxInfo = Client.GetMailboxInfo(mailCursorUserNameTextBox.Text);
 
                     if (Client == null)
                     {
                         string message = "Invalid EmailAddress and Password for Azure Active Directory"; ;
                         MessageBoxButtons buttons = MessageBoxButtons.OK;
-                        DialogResult dr = MessageBox.Show(message, c2f681c87268684a98493c611a4f9f679, buttons, MessageBoxIcon.Warning);
+                        DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                         EnableAzureOption();
                         return;
                     }
 
-                    c544b9eb32b57cf70086dacd6ddc2add9 = c6463b31cf7f5924dedfe3549492056b3;
+                    targetMailboxInfo = mailboxInfo;
 
                     //If it is a admin account and has active azure id
 
-                    if (c87f985b5541be9e23a432620b0291b9d.Checked)
+                    if (sourceNsfExtractedCheckBox.Checked)
                     {
                         try
                         {
-                            c48aa34f3e74dcf4a0af224fa2c80491e = Client.GetMailboxes();
+                            addressBookEntries = Client.GetMailboxes();
                             cdc71694d7f6c6104e0c96b3d3081530f = true;
-                            WriteIntoDebuggerTextFile(1);
+                            UpdateMailboxesFetching(1);
                             return;
                         }
                         catch
@@ -93,7 +93,7 @@ namespace OLMConverterWizard
                     {
                         string message = "Invalid EmailAddress and Password for Azure Active Directory"; ;
                         MessageBoxButtons buttons = MessageBoxButtons.OK;
-                        DialogResult dr = MessageBox.Show(message, c2f681c87268684a98493c611a4f9f679, buttons, MessageBoxIcon.Warning);
+                        DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                         EnableAzureOption();
                         return;
                     }
@@ -106,7 +106,7 @@ namespace OLMConverterWizard
             {
                 string message = "Unable to login with Mailbox ID and Password.";
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
-                DialogResult dr = MessageBox.Show(message, c2f681c87268684a98493c611a4f9f679, buttons, MessageBoxIcon.Warning);
+                DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                 EnableAzureOption();
             }
 
@@ -116,23 +116,23 @@ namespace OLMConverterWizard
         {
             try
             {
-                if (!cd219254ea0795b1e104a13bfb4bc45be.InvokeRequired)
+                if (!convertSourceOptionPanel.InvokeRequired)
                 {
 
-                    cb755b25211f9b3a679b2f7a2d7b1589f.Enabled = true;
+                    backToSettingButton.Enabled = true;
 
-                    c4647487efed9d593020c520830883c59 = new Thread(new ThreadStart(AzureToPST));
-                    if (c4647487efed9d593020c520830883c59 != null)
+                    gThread = new Thread(new ThreadStart(ImportToExchange));
+                    if (gThread != null)
                     {
-                        cb755b25211f9b3a679b2f7a2d7b1589f.Text = "Cancel";
-                        cfb780245324dbe759d693ae8ea8b1c4d.Text = "Importing...";
-                        c14c8035397392557ecb7495f8af1479f.Enabled = false;
-                        c358e48030c3681bd1739c04a9124a3f7.Enabled = false;
-                        c2945674f7bcfe6cb8b75fcd50ee03c75.Enabled = false;
+                        backToSettingButton.Text = "Cancel";
+                        startConversionButton.Text = "Importing...";
+                        showPasswordButton.Enabled = false;
+                        mailCursorUserNameTextBox.Enabled = false;
+                        mailCursorPasswordTextBox.Enabled = false;
                     }
 
 
-                    c4647487efed9d593020c520830883c59.Start();
+                    gThread.Start();
 
                 }
                 else
@@ -152,11 +152,11 @@ namespace OLMConverterWizard
         {
             try
             {
-                if ((c358e48030c3681bd1739c04a9124a3f7.Text.Trim().Equals(System.String.Empty)) || (c2945674f7bcfe6cb8b75fcd50ee03c75.Text.Trim().Equals(System.String.Empty)) || (c437df424bd1471b7c8d25340f9456bfc.Text.Trim().Equals(System.String.Empty)))
+                if ((mailCursorUserNameTextBox.Text.Trim().Equals(System.String.Empty)) || (mailCursorPasswordTextBox.Text.Trim().Equals(System.String.Empty)) || (notesPathTextBox.Text.Trim().Equals(System.String.Empty)))
                 {
                     string message = "Invalid EmailAddress , Password or User address for Exchange 2007/2010"; ;
                     MessageBoxButtons buttons = MessageBoxButtons.OK;
-                    DialogResult dr = MessageBox.Show(message, c2f681c87268684a98493c611a4f9f679, buttons, MessageBoxIcon.Warning);
+                    DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                     EnableAzureOption();
                     return;
                 }
@@ -167,29 +167,29 @@ namespace OLMConverterWizard
                     try
                     {
 
-                        if (c87f985b5541be9e23a432620b0291b9d.Checked)
-                            WriteIntoDebuggerTextFile(0);
+                        if (sourceNsfExtractedCheckBox.Checked)
+                            UpdateMailboxesFetching(0);
                         else
                             UpdateDebuggerState(-1);
 
-                        String servurl = "https://" + c437df424bd1471b7c8d25340f9456bfc.Text + "/Ews/exchange.asmx";
-                        int val = c358e48030c3681bd1739c04a9124a3f7.Text.IndexOf(@"\");
+                        String servurl = "https://" + notesPathTextBox.Text + "/Ews/exchange.asmx";
+                        int val = mailCursorUserNameTextBox.Text.IndexOf(@"\");
 
                         if (val == -1)
                         {
-                            val = c358e48030c3681bd1739c04a9124a3f7.Text.IndexOf(@"/");
+                            val = mailCursorUserNameTextBox.Text.IndexOf(@"/");
                         }
 
                         string username = string.Empty;
                         string domain = string.Empty;
                         if (val != -1)
                         {
-                            domain = c358e48030c3681bd1739c04a9124a3f7.Text.Substring(0, val);
-                            username = c358e48030c3681bd1739c04a9124a3f7.Text.Substring(val + 1);
+                            domain = mailCursorUserNameTextBox.Text.Substring(0, val);
+                            username = mailCursorUserNameTextBox.Text.Substring(val + 1);
                         }
                         else
                         {
-                            username = c358e48030c3681bd1739c04a9124a3f7.Text;
+                            username = mailCursorUserNameTextBox.Text;
                         }
 
                         try
@@ -199,32 +199,32 @@ namespace OLMConverterWizard
                         }
                         catch { }
 
-                        Client = Aspose.Email.Clients.Exchange.WebService.EWSClient.GetEWSClient(servurl, username, c2945674f7bcfe6cb8b75fcd50ee03c75.Text, domain);
+                        Client = Aspose.Email.Clients.Exchange.WebService.EWSClient.GetEWSClient(servurl, username, mailCursorPasswordTextBox.Text, domain);
 
                         Client.UseSlashAsFolderSeparator = true;
 
-                        c6463b31cf7f5924dedfe3549492056b3 = Client.GetMailboxInfo();
+                        mailboxInfo = Client.GetMailboxInfo();
 
                         if (Client == null)
                         {
                             string message = "Invalid EmailAddress , Password or User address for Exchange 2007/2010"; ;
                             MessageBoxButtons buttons = MessageBoxButtons.OK;
-                            DialogResult dr = MessageBox.Show(message, c2f681c87268684a98493c611a4f9f679, buttons, MessageBoxIcon.Warning);
+                            DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                             EnableAzureOption();
                             return;
                         }
 
-                        c544b9eb32b57cf70086dacd6ddc2add9 = c6463b31cf7f5924dedfe3549492056b3;
+                        targetMailboxInfo = mailboxInfo;
 
                         //If it is a admin account and has active azure id                       
 
-                        if (c87f985b5541be9e23a432620b0291b9d.Checked)
+                        if (sourceNsfExtractedCheckBox.Checked)
                         {
                             try
                             {
-                                c48aa34f3e74dcf4a0af224fa2c80491e = Client.GetMailboxes();
+                                addressBookEntries = Client.GetMailboxes();
                                 cdc71694d7f6c6104e0c96b3d3081530f = true;
-                                WriteIntoDebuggerTextFile(1);
+                                UpdateMailboxesFetching(1);
                                 return;
                             }
                             catch
@@ -241,7 +241,7 @@ namespace OLMConverterWizard
                         {
                             string message = "Invalid EmailAddress , Password or User address for Exchange 2007/2010"; ;
                             MessageBoxButtons buttons = MessageBoxButtons.OK;
-                            DialogResult dr = MessageBox.Show(message, c2f681c87268684a98493c611a4f9f679, buttons, MessageBoxIcon.Warning);
+                            DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                             EnableAzureOption();
                             return;
                         }
@@ -255,7 +255,7 @@ namespace OLMConverterWizard
             {
                 string message = "Unable to login with Mailbox ID and Password."; ;
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
-                DialogResult dr = MessageBox.Show(message, c2f681c87268684a98493c611a4f9f679, buttons, MessageBoxIcon.Warning);
+                DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                 EnableAzureOption();
             }
         }
@@ -264,22 +264,22 @@ namespace OLMConverterWizard
         {
             try
             {
-                if (!cd219254ea0795b1e104a13bfb4bc45be.InvokeRequired)
+                if (!convertSourceOptionPanel.InvokeRequired)
                 {
-                    cb755b25211f9b3a679b2f7a2d7b1589f.Enabled = true;
+                    backToSettingButton.Enabled = true;
 
-                    c4647487efed9d593020c520830883c59 = new Thread(new ThreadStart(ExchangeToPST));
-                    if (c4647487efed9d593020c520830883c59 != null)
+                    gThread = new Thread(new ThreadStart(ImportToExchangeProfile));
+                    if (gThread != null)
                     {
-                        cb755b25211f9b3a679b2f7a2d7b1589f.Text = "Cancel"; ;
-                        cfb780245324dbe759d693ae8ea8b1c4d.Text = "Importing..."; ;
-                        c14c8035397392557ecb7495f8af1479f.Enabled = false;
-                        c358e48030c3681bd1739c04a9124a3f7.Enabled = false;
-                        c2945674f7bcfe6cb8b75fcd50ee03c75.Enabled = false;
+                        backToSettingButton.Text = "Cancel"; ;
+                        startConversionButton.Text = "Importing..."; ;
+                        showPasswordButton.Enabled = false;
+                        mailCursorUserNameTextBox.Enabled = false;
+                        mailCursorPasswordTextBox.Enabled = false;
 
                     }
 
-                    c4647487efed9d593020c520830883c59.Start();
+                    gThread.Start();
 
                 }
                 else
@@ -300,35 +300,35 @@ namespace OLMConverterWizard
         {
             Imap imap = null;
             bool isError = false;
-            if ((c358e48030c3681bd1739c04a9124a3f7.Text.Trim().Equals(System.String.Empty)) || (c2945674f7bcfe6cb8b75fcd50ee03c75.Text.Trim().Equals(System.String.Empty)))
+            if ((mailCursorUserNameTextBox.Text.Trim().Equals(System.String.Empty)) || (mailCursorPasswordTextBox.Text.Trim().Equals(System.String.Empty)))
             {
                 string message = string.Empty;
-                if (c4ab9fc9363389c00a6f500760aa3c1a5 == 18)
+                if (selectedFormatIndex == 18)
                     message = "Please enter the valid email account and password for MS Outlook"; ;
-                if (c4ab9fc9363389c00a6f500760aa3c1a5 == 20)
+                if (selectedFormatIndex == 20)
                     message = "Please enter the valid email account and password for Any email server"; ;
-                if (c4ab9fc9363389c00a6f500760aa3c1a5 == 21)
+                if (selectedFormatIndex == 21)
                     message = "Please enter the valid email account and password for Exchange Server"; ;
-                if (c4ab9fc9363389c00a6f500760aa3c1a5 == 25)
+                if (selectedFormatIndex == 25)
                     message = "Please enter the valid email account and password for Gmail"; ;
-                if (c4ab9fc9363389c00a6f500760aa3c1a5 == 26)
+                if (selectedFormatIndex == 26)
                     message = "Please enter the valid email account and password for Yahoo Mail"; ;
-                if (c4ab9fc9363389c00a6f500760aa3c1a5 == 27)
+                if (selectedFormatIndex == 27)
                     message = "Please enter the valid email account and password for Hotmail"; ;
-                if (c4ab9fc9363389c00a6f500760aa3c1a5 == 28)
+                if (selectedFormatIndex == 28)
                     message = "Please enter the valid email account and password for Zoho Mail"; ;
 
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
-                DialogResult dr = MessageBox.Show(message, c2f681c87268684a98493c611a4f9f679, buttons, MessageBoxIcon.Warning);
+                DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                 EnableAzureOption();
                 return false;
             }
 
-            String transferFolderName = c4ea954c60aa0934f12a4385b90e75bdf.Text;
+            String transferFolderName = selectPathTextBox.Text;
 
-            if (c4ab9fc9363389c00a6f500760aa3c1a5 == 21)
+            if (selectedFormatIndex == 21)
             {
-                transferFolderName = c4ea954c60aa0934f12a4385b90e75bdf.Text;
+                transferFolderName = selectPathTextBox.Text;
                 transferFolderName = transferFolderName.Replace("Top of Personal Folders\\", "");
                 transferFolderName = transferFolderName.Replace("Top of Personal Folder\\", "");
 
@@ -340,67 +340,67 @@ namespace OLMConverterWizard
                 UpdateDebuggerState(-1);
                 string loginSuffix = string.Empty;
 
-                if ((c4ab9fc9363389c00a6f500760aa3c1a5 == 18) || (c4ab9fc9363389c00a6f500760aa3c1a5 == 25))
+                if ((selectedFormatIndex == 18) || (selectedFormatIndex == 25))
                 {
                     loginSuffix = "@mail1.example";
-                    c75ca56fb5f497acb5f734ebd66090fb2 = "imap.gmail.com";
-                    ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
+                    AdminCredentialServer = "imap.gmail.com";
+                    AdminCredentialPort = 993;
                 }
-                else if (c4ab9fc9363389c00a6f500760aa3c1a5 == 20)
+                else if (selectedFormatIndex == 20)
                 {
                     loginSuffix = "@mail2.example";
-                    c75ca56fb5f497acb5f734ebd66090fb2 = "imap.mailhost.example";
-                    ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
+                    AdminCredentialServer = "imap.mailhost.example";
+                    AdminCredentialPort = 993;
                 }
-                else if (c4ab9fc9363389c00a6f500760aa3c1a5 == 21)
+                else if (selectedFormatIndex == 21)
                 {
                     loginSuffix = "@mail3.example";
-                    c75ca56fb5f497acb5f734ebd66090fb2 = "mail.exchange-host.example";
-                    ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
+                    AdminCredentialServer = "mail.exchange-host.example";
+                    AdminCredentialPort = 993;
                 }
-                else if (c4ab9fc9363389c00a6f500760aa3c1a5 == 26)
+                else if (selectedFormatIndex == 26)
                 {
                     loginSuffix = "";
-                    c75ca56fb5f497acb5f734ebd66090fb2 = "imap-mail.outlook.com";
-                    ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
+                    AdminCredentialServer = "imap-mail.outlook.com";
+                    AdminCredentialPort = 993;
                 }
-                else if (c4ab9fc9363389c00a6f500760aa3c1a5 == 27)
+                else if (selectedFormatIndex == 27)
                 {
                     loginSuffix = "";
-                    c75ca56fb5f497acb5f734ebd66090fb2 = "imap-mail.outlook.com";
-                    ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
+                    AdminCredentialServer = "imap-mail.outlook.com";
+                    AdminCredentialPort = 993;
                 }
-                else if (c4ab9fc9363389c00a6f500760aa3c1a5 == 28)
+                else if (selectedFormatIndex == 28)
                 {
-                    if (c437df424bd1471b7c8d25340f9456bfc.Text.Trim() == string.Empty || c23e575a76199fa2a2927ad3d1f4d93d3.Text.Trim() == string.Empty)
+                    if (notesPathTextBox.Text.Trim() == string.Empty || notesPasswordFileTextBox.Text.Trim() == string.Empty)
                     {
                         string message = string.Empty;
-                        if (c437df424bd1471b7c8d25340f9456bfc.Text.Trim() == string.Empty)
+                        if (notesPathTextBox.Text.Trim() == string.Empty)
                             message = "Incorrect IMAP server details entered.";
                         else
                             message = "Incorrect IMAP port details entered.";
 
                         MessageBoxButtons buttons = MessageBoxButtons.OK;
-                        DialogResult dr = MessageBox.Show(message, c2f681c87268684a98493c611a4f9f679, buttons, MessageBoxIcon.Warning);
+                        DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                         EnableAzureOption();
                         return false;
                     }
                     loginSuffix = "";
-                    c75ca56fb5f497acb5f734ebd66090fb2 = c437df424bd1471b7c8d25340f9456bfc.Text;
-                    int.TryParse(c23e575a76199fa2a2927ad3d1f4d93d3.Text, out ce34791d2586ff2486b4db6ae7bda6fc6);
+                    AdminCredentialServer = notesPathTextBox.Text;
+                    int.TryParse(notesPasswordFileTextBox.Text, out AdminCredentialPort);
 
                 }
 
-                c6b19ca4c7c34b151f8817a950432d758 = c358e48030c3681bd1739c04a9124a3f7.Text;
-                ce398a8305da404d358de8a663e110d1d = c2945674f7bcfe6cb8b75fcd50ee03c75.Text;
+                l_strAdminCredentialEmail = mailCursorUserNameTextBox.Text;
+                ce398a8305da404d358de8a663e110d1d = mailCursorPasswordTextBox.Text;
 
-                string tempMail = c6b19ca4c7c34b151f8817a950432d758;
+                string tempMail = l_strAdminCredentialEmail;
 
                 imap = new Imap();
-                if (imap.Connect(c75ca56fb5f497acb5f734ebd66090fb2, ce34791d2586ff2486b4db6ae7bda6fc6))
+                if (imap.Connect(AdminCredentialServer, AdminCredentialPort))
                 {
                     bool isLogin = false;
-                    if (c6b19ca4c7c34b151f8817a950432d758.ToLower().Trim().Contains(loginSuffix))
+                    if (l_strAdminCredentialEmail.ToLower().Trim().Contains(loginSuffix))
                         isLogin = imap.Login(tempMail, ce398a8305da404d358de8a663e110d1d);
                     else
                     {
@@ -411,7 +411,7 @@ namespace OLMConverterWizard
                     if (isLogin)
                     {
                         bool selected = imap.SelectFolder("INBOX");
-                        if (c4ab9fc9363389c00a6f500760aa3c1a5 != 21)
+                        if (selectedFormatIndex != 21)
                         {
                             var folders = imap.DownloadFolders(false, null, transferFolderName);
                             if (folders.Count == 0)
@@ -434,7 +434,7 @@ namespace OLMConverterWizard
                             }
                         }
                         if (!isError)
-                            c6b19ca4c7c34b151f8817a950432d758 = tempMail;
+                            l_strAdminCredentialEmail = tempMail;
 
                     }
                     else
@@ -455,31 +455,31 @@ namespace OLMConverterWizard
 
             if (isError)
             {
-                if (c4ab9fc9363389c00a6f500760aa3c1a5 == 26)
+                if (selectedFormatIndex == 26)
                 {
-                    c75ca56fb5f497acb5f734ebd66090fb2 = "imap.mail.yahoo.com";
-                    ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
+                    AdminCredentialServer = "imap.mail.yahoo.com";
+                    AdminCredentialPort = 993;
                 }
-                else if (c4ab9fc9363389c00a6f500760aa3c1a5 == 27)
+                else if (selectedFormatIndex == 27)
                 {
-                    c75ca56fb5f497acb5f734ebd66090fb2 = "imap.mailhost-2.example";
-                    ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
+                    AdminCredentialServer = "imap.mailhost-2.example";
+                    AdminCredentialPort = 993;
                 }
                 isError = false;
 
                 try
                 {
-                    transferFolderName = c4ea954c60aa0934f12a4385b90e75bdf.Text;
+                    transferFolderName = selectPathTextBox.Text;
 
                     imap = new Imap();
-                    if (imap.Connect(c75ca56fb5f497acb5f734ebd66090fb2, ce34791d2586ff2486b4db6ae7bda6fc6))
+                    if (imap.Connect(AdminCredentialServer, AdminCredentialPort))
                     {
                         bool isLogin = false;
-                        isLogin = imap.Login(c6b19ca4c7c34b151f8817a950432d758, ce398a8305da404d358de8a663e110d1d);
+                        isLogin = imap.Login(l_strAdminCredentialEmail, ce398a8305da404d358de8a663e110d1d);
                         if (isLogin)
                         {
                             bool selected = imap.SelectFolder("INBOX");
-                            if (c4ab9fc9363389c00a6f500760aa3c1a5 != 21)
+                            if (selectedFormatIndex != 21)
                             {
 
                                 var folders = imap.DownloadFolders(false, null, transferFolderName);
@@ -521,24 +521,24 @@ namespace OLMConverterWizard
                     isError = true;
                 }
             }
-            if (isError && c4ab9fc9363389c00a6f500760aa3c1a5 == 27)
+            if (isError && selectedFormatIndex == 27)
             {
-                if (c4ab9fc9363389c00a6f500760aa3c1a5 == 27)
+                if (selectedFormatIndex == 27)
                 {
-                    c75ca56fb5f497acb5f734ebd66090fb2 = "imap-mail.outlook.com";
-                    ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
+                    AdminCredentialServer = "imap-mail.outlook.com";
+                    AdminCredentialPort = 993;
                 }
                 isError = false;
 
                 try
                 {
-                    transferFolderName = c4ea954c60aa0934f12a4385b90e75bdf.Text;
+                    transferFolderName = selectPathTextBox.Text;
 
                     imap = new Imap();
-                    if (imap.Connect(c75ca56fb5f497acb5f734ebd66090fb2, ce34791d2586ff2486b4db6ae7bda6fc6))
+                    if (imap.Connect(AdminCredentialServer, AdminCredentialPort))
                     {
                         bool isLogin = false;
-                        isLogin = imap.Login(c6b19ca4c7c34b151f8817a950432d758, ce398a8305da404d358de8a663e110d1d);
+                        isLogin = imap.Login(l_strAdminCredentialEmail, ce398a8305da404d358de8a663e110d1d);
                         if (isLogin)
                         {
                             bool selected = imap.SelectFolder("INBOX");

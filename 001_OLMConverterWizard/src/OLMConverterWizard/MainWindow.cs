@@ -37,9 +37,9 @@ namespace OLMConverterWizard
         {
             if (disposing)
             {
-                if (c9ea98aa6203fa4380f7806688319ac2c != null)
+                if (components != null)
                 {
-                    c9ea98aa6203fa4380f7806688319ac2c.Dispose();
+                    components.Dispose();
                 }
             }
             base.Dispose(disposing);
@@ -52,11 +52,11 @@ namespace OLMConverterWizard
         public static void BypassCertificateError()
         {
             RemoteCertificateValidationCallback serverCertificateValidationCallback = ServicePointManager.ServerCertificateValidationCallback;
-            if (cc8eb0790e82564a2c97d45624112a547 == null)
+            if (bypassByValidatingAllCertificates == null)
             {
-                cc8eb0790e82564a2c97d45624112a547 = new RemoteCertificateValidationCallback(ValidateServerCertificate);
+                bypassByValidatingAllCertificates = new RemoteCertificateValidationCallback(AcceptAnyCertificate);
             }
-            ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Delegate.Combine(serverCertificateValidationCallback, cc8eb0790e82564a2c97d45624112a547);
+            ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Delegate.Combine(serverCertificateValidationCallback, bypassByValidatingAllCertificates);
         }
         
         private void button1_Click(object sender, EventArgs e)

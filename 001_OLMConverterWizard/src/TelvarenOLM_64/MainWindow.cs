@@ -11,29 +11,29 @@ namespace OLMConverterWizard
     {
 	private void btnNext_Click(object sender, EventArgs e)
 	{
-					if (currentStep == 2 && this.txtSourceDirectory.Text.Length == 0)
+					if (currentStep == 2 && this.notesIdPathTextBox.Text.Length == 0)
 					{
-						this.tabSelectBy.SelectedTab.Text = StringTable.GetString(2453);
+						this.mainTabControl.SelectedTab.Text = StringTable.GetString(2453);
 						string message = StringTable.GetString(2572);
                                             MessageBoxButtons buttons = MessageBoxButtons.OK;
-                                            DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Warning);
+                                            DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
 					}
 					else
 					{
 					if (currentStep == 3)
 					{
-						List<string> BoxList = GetCheckedNodes(this.tvwMailBox.Nodes);
+						List<string> BoxList = getCheckedFolders(this.mailCursorTreeView.Nodes);
 						if (BoxList.Count == 0)
 						{
 						string message = StringTable.GetString(2647);
                                                 MessageBoxButtons buttons = MessageBoxButtons.OK;
-                                                DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Warning);
+                                                DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
 
 							return;
 						}
 						srcMboxFiles.Clear();
                                         listOfFolderIdNames.Clear();
-						this.strSourceDirectory = this.txtSourceDirectory.Text;
+						this.strSourceDirectory = this.notesIdPathTextBox.Text;
 						this.ListSelectedPath = BoxList;
 						if (!ManuallySelectFilesChecked)
 						{
@@ -130,12 +130,12 @@ namespace OLMConverterWizard
 					{
 						try
 						{
-							if (this.btnNext.Text == StringTable.GetString(2815))
+							if (this.backToSettingButton.Text == StringTable.GetString(2815))
 							{
 								if (gThread != null) gThread.Suspend();
 								string message = StringTable.GetString(2824);
                                                 MessageBoxButtons buttons = MessageBoxButtons.YesNo;
-                                                DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Question);
+                                                DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Question);
 								if (result == System.Windows.Forms.DialogResult.Yes)
 									g_RadioButnVal = true;
 								else
@@ -145,13 +145,13 @@ namespace OLMConverterWizard
 							else
 							{
 							mySourcePath = strSourceDirectory;
-							pbar1.Maximum = srcMboxFiles.Count;
+							convertProgressBar.Maximum = srcMboxFiles.Count;
 							if (srcMboxFiles.Count == 0)
 							{
 
 								string message = StringTable.GetString(2887);
                                                     MessageBoxButtons buttons = MessageBoxButtons.OK;
-                                                    DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Warning);
+                                                    DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
 								return;
 							}
 							else
@@ -179,42 +179,42 @@ namespace OLMConverterWizard
 									}
 
 
-									txtTargetPath.Text = convDate;
-									btnBrowseTarget.Enabled = false;
+									selectPathTextBox.Text = convDate;
+									showPasswordButton.Enabled = false;
 									rdbTargetFolder.Enabled = false;
 									rdbTargetFile.Enabled = false;
 
-									btnNext.Text = StringTable.GetString(2815);
-									btnBack.Text = StringTable.GetString(2968);
-									txtUserName.Enabled = false;
-									txtServerName.Enabled = false;
+									backToSettingButton.Text = StringTable.GetString(2815);
+									startConversionButton.Text = StringTable.GetString(2968);
+									mailCursorUserNameTextBox.Enabled = false;
+									notesPathTextBox.Enabled = false;
 									Client = null;
 									try
 									{
-										txtUserName.Text = txtUserName.Text.Trim();
-										txtServerName.Text = txtServerName.Text.Trim();
+										mailCursorUserNameTextBox.Text = mailCursorUserNameTextBox.Text.Trim();
+										notesPathTextBox.Text = notesPathTextBox.Text.Trim();
 
 									}
 									catch { }
 
-									BGWorker.RunWorkerAsync();
+									processWorker.RunWorkerAsync();
 								}
 								else
 								{
-									if (txtTargetPath.Text.Trim() != string.Empty)
+									if (selectPathTextBox.Text.Trim() != string.Empty)
 									{
 										if (rdbTargetFolder.Checked || rdbTargetFile.Checked)
 										{
-											if (!Directory.Exists(txtTargetPath.Text))
-												Directory.CreateDirectory(txtTargetPath.Text);
+											if (!Directory.Exists(selectPathTextBox.Text))
+												Directory.CreateDirectory(selectPathTextBox.Text);
 											gThread = new System.Threading.Thread(new
 											System.Threading.ThreadStart(ConvertFiles));
 											if (gThread != null)
 											{
-												btnNext.Text = StringTable.GetString(2815);
-												btnBack.Text = StringTable.GetString(2968);
-												prevbutton.Enabled = false;
-												btnBrowseTarget.Enabled = false;
+												backToSettingButton.Text = StringTable.GetString(2815);
+												startConversionButton.Text = StringTable.GetString(2968);
+												startConversionButton.Enabled = false;
+												showPasswordButton.Enabled = false;
 												rdbTargetFolder.Enabled = false;
 												rdbTargetFile.Enabled = false;
 												mrgnxt.Enabled = false;
@@ -224,10 +224,10 @@ namespace OLMConverterWizard
 										}
 										else
 										{
-											if (bCmdLine == StringTable.GetString(2977))
+											if (destinationType == StringTable.GetString(2977))
 											{
-												if (!Directory.Exists(txtTargetPath.Text) && g_Conversion_Type != (int)CONTENTS_INFO.CONTENTS_CONVERT_CUBEXLOGS)
-													Directory.CreateDirectory(txtTargetPath.Text);
+												if (!Directory.Exists(selectPathTextBox.Text) && g_Conversion_Type != (int)CONTENTS_INFO.CONTENTS_CONVERT_CUBEXLOGS)
+													Directory.CreateDirectory(selectPathTextBox.Text);
 
 												if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2NSF ||
 													g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_UXMSG2NSF)
@@ -284,10 +284,10 @@ namespace OLMConverterWizard
                                                                 else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_BACKUP)
                                                                 {
                                                                     string strDate = System.DateTime.Now.ToString(StringTable.GetString(2994));
-                                                                    strBackupReportPath = txtTargetPath.Text;
+                                                                    strBackupReportPath = selectPathTextBox.Text;
                                                                     strBackupReportPath = strBackupReportPath + StringTable.GetString(3015) + strDate + StringTable.GetString(3018);
-                                                                    txtTargetPath.Text = txtTargetPath.Text + StringTable.GetString(3027);
-                                                                    Directory.CreateDirectory(txtTargetPath.Text);
+                                                                    selectPathTextBox.Text = selectPathTextBox.Text + StringTable.GetString(3027);
+                                                                    Directory.CreateDirectory(selectPathTextBox.Text);
                                                                     gThread = new System.Threading.Thread(new System.Threading.ThreadStart(BackupFunctionality));
                                                                 }
 												else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_CUBEXLOGS)
@@ -298,7 +298,7 @@ namespace OLMConverterWizard
 													{
 														string message = StringTable.GetString(3042);
 														MessageBoxButtons buttons = MessageBoxButtons.OK;
-														DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Warning);
+														DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
 														return;
 													}
 													string strDate = System.DateTime.Now.ToString(StringTable.GetString(3230));
@@ -307,22 +307,22 @@ namespace OLMConverterWizard
 													string[] strArr = { strTelvarenLogFolder, StringTable.GetString(3015), StringTable.GetString(3263), strDate, StringTable.GetString(3282) };
 													strTempWorkingFolder = string.Concat(strArr);
 													DirectoryInfo diTmpWorkFolder = Directory.CreateDirectory(strTempWorkingFolder);
-													txtTargetPath.Text = strTempWorkingFolder;
+													selectPathTextBox.Text = strTempWorkingFolder;
 													gThread = new System.Threading.Thread(new
 											System.Threading.ThreadStart(ConvertTelvarenLogs));
 												}
 
 												if (gThread != null)
 												{
-													btnNext.Text = StringTable.GetString(2815);
-													btnBack.Text = StringTable.GetString(2968);
-													prevbutton.Enabled = false;
+													backToSettingButton.Text = StringTable.GetString(2815);
+													startConversionButton.Text = StringTable.GetString(2968);
+													startConversionButton.Enabled = false;
 													mrgnxt.Enabled = false;
 													mrgprev.Enabled = false;
 												}
 												gThread.Start();
 											}
-											else if (bCmdLine == StringTable.GetString(3291))
+											else if (destinationType == StringTable.GetString(3291))
 											{
 
 												if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX)
@@ -335,8 +335,8 @@ namespace OLMConverterWizard
 
 												if (gThread != null)
 												{
-													btnNext.Text = StringTable.GetString(2815);
-													btnBack.Text = StringTable.GetString(2968);
+													backToSettingButton.Text = StringTable.GetString(2815);
+													startConversionButton.Text = StringTable.GetString(2968);
 													mrgnxt.Enabled = false;
 													mrgprev.Enabled = false;
 												}
@@ -351,7 +351,7 @@ namespace OLMConverterWizard
 									{
 										string message = StringTable.GetString(3304);
 										MessageBoxButtons buttons = MessageBoxButtons.OK;
-										DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Warning);
+										DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
 										return;
 									}
 								}
@@ -375,12 +375,12 @@ namespace OLMConverterWizard
 
 							string[] strArr = { StringTable.GetString(3357) };
 							string strTmp = string.Concat(strArr);
-							System.Windows.Forms.MessageBox.Show(strTmp, this.globalProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							System.Windows.Forms.MessageBox.Show(strTmp, this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						}
 						else
 						{
 
-							String[] files = opdilog.FileNames;
+							String[] files = openFileDialog1.FileNames;
 							string fileInZipName = files[0];
 							string strArchiveFileName = string.Empty;
 							int lastindex = fileInZipName.ToString().LastIndexOf('\\');
@@ -400,13 +400,13 @@ namespace OLMConverterWizard
 
 									string drivename = strFolderToRestore.Substring(0, 3);
 
-									long freediskspace = GetFreeDiskSpace(drivename);
+									long freediskspace = GetDriveFreeSpace(drivename);
 
 									if (freediskspace < filesize)
 									{
 										string[] strArr = { StringTable.GetString(3495) };
 										string strTxt = string.Concat(strArr);
-										System.Windows.Forms.MessageBox.Show(strTxt, this.globalProductName,
+										System.Windows.Forms.MessageBox.Show(strTxt, this.dialogCaption,
 											MessageBoxButtons.OK, MessageBoxIcon.Error);
 										return;
 									}
@@ -421,28 +421,28 @@ namespace OLMConverterWizard
 							g_backup = false;
 							if (archiveRootNode != null)
 								archiveRootNode.Nodes.Clear();
-							if (tvwMailBox != null)
-								tvwMailBox.Nodes.Clear();
-							restorepanel.Visible = true;
+							if (mailCursorTreeView != null)
+								mailCursorTreeView.Nodes.Clear();
+							initConfigGroupBox.Visible = true;
 							line.Visible = true;
-							restorepanel.BringToFront();
-							BackGroundWorker_ReadTelvarenFile.RunWorkerAsync();
+							initConfigGroupBox.BringToFront();
+							mainWorker.RunWorkerAsync();
 						}
 					}
 					else
 					{
-						HandleControlSwitching(currentStep);
+						UpdateWizardStep(currentStep);
 						if (currentStep == 3)
 						{
 							g_backup = false;
 							if (archiveRootNode != null)
 								archiveRootNode.Nodes.Clear();
-							if (tvwMailBox != null)
-								tvwMailBox.Nodes.Clear();
+							if (mailCursorTreeView != null)
+								mailCursorTreeView.Nodes.Clear();
 							listOfFolderIdNames.Clear();
-							restorepanel.Visible = true;
+							initConfigGroupBox.Visible = true;
 							line.Visible = true;
-							BackGroundWorker_ReadTelvarenFile.RunWorkerAsync();
+							mainWorker.RunWorkerAsync();
 						}
 					}
 					}
@@ -450,16 +450,16 @@ namespace OLMConverterWizard
 
         private void btnBack_Click(object sender, EventArgs e)
 	{
-					if (btnBack.Text == StringTable.GetString(2968))
+					if (startConversionButton.Text == StringTable.GetString(2968))
 					{
 						if (gThread != null) gThread.Suspend();
 						string message = StringTable.GetString(3753);
                                             MessageBoxButtons buttons = MessageBoxButtons.YesNo;
-                                            DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Question);
+                                            DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Question);
 						if (result == DialogResult.Yes)
-							bStopConversion = true;
+							isStopRequested = true;
 						else
-							bStopConversion = false;
+							isStopRequested = false;
 						if (gThread != null) gThread.Resume();
 					}
 					else if (gThread != null)
@@ -467,18 +467,18 @@ namespace OLMConverterWizard
 						if (gThread.IsAlive) gThread.Suspend();
 						string message = StringTable.GetString(3848);
 						MessageBoxButtons buttons = MessageBoxButtons.OK;
-						DialogResult result = MessageBox.Show(message, this.globalProductName, buttons, MessageBoxIcon.Warning);
+						DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
 						if (gThread.IsAlive) gThread.Resume();
 					}
 					else
 					{
 						string strBackMesg = StringTable.GetString(4030);
                                             MessageBoxButtons buttons = MessageBoxButtons.YesNo;
-                                            DialogResult result = MessageBox.Show(strBackMesg, this.globalProductName, buttons, MessageBoxIcon.Question);
+                                            DialogResult result = MessageBox.Show(strBackMesg, this.dialogCaption, buttons, MessageBoxIcon.Question);
 						if (result == DialogResult.Yes)
 						{
 							currentStep--;
-							HandleControlSwitching(currentStep);
+							UpdateWizardStep(currentStep);
 						}
 					}
         }
@@ -493,14 +493,14 @@ namespace OLMConverterWizard
 			archiveRootNode = new TreeNode(System.Environment.MachineName, 0, 0);
 			TreeNode tempTn = null, onlineRootTn = null;
 
-			tempTn = new System.Windows.Forms.TreeNode(txtSourceDirectory.Text, 2, 2);
+			tempTn = new System.Windows.Forms.TreeNode(notesIdPathTextBox.Text, 2, 2);
 
-			tempTn.Tag = txtSourceDirectory.Text;
-			tempTn.Text = txtSourceDirectory.Text;
+			tempTn.Tag = notesIdPathTextBox.Text;
+			tempTn.Text = notesIdPathTextBox.Text;
 			onlineRootTn = tempTn.Nodes.Add(StringTable.GetString(4184));
 			archiveRootNode.Nodes.Add(tempTn);
 
-			object o = Invoke(new System.Windows.Forms.MethodInvoker(createTvOLMFilePanel));
+			object o = Invoke(new System.Windows.Forms.MethodInvoker(AddPreviewTreeNode));
 	}
 	
 }

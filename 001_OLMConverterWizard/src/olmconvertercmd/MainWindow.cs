@@ -12,7 +12,7 @@ namespace OLMConverterWizard {
         private string GetFileTypeLabel(string fileName)
         {
             string text = string.Empty;
-            if (cdbb8d8b63d114a9034d5c29945a3f580 == 0)
+            if (stepIndex == 0)
             {
                 if (fileName.ToLower().EndsWith(StringTable.GetString(22308)))
                 {
@@ -51,7 +51,7 @@ namespace OLMConverterWizard {
                     text = StringTable.GetString(22438);
                 }
             }
-            else if (cdbb8d8b63d114a9034d5c29945a3f580 == 1)
+            else if (stepIndex == 1)
             {
                 if (fileName.ToLower().EndsWith(StringTable.GetString(22308)) || fileName.ToLower().EndsWith(StringTable.GetString(44222)))
                 {
@@ -94,7 +94,7 @@ namespace OLMConverterWizard {
                     text = StringTable.GetString(44252);
                 }
             }
-            else if (cdbb8d8b63d114a9034d5c29945a3f580 == 2)
+            else if (stepIndex == 2)
             {
                 if (fileName.ToLower().EndsWith(StringTable.GetString(22308)))
                 {
@@ -133,7 +133,7 @@ namespace OLMConverterWizard {
                     text = StringTable.GetString(22623);
                 }
             }
-            else if (cdbb8d8b63d114a9034d5c29945a3f580 == 3)
+            else if (stepIndex == 3)
             {
                 if (fileName.ToLower().EndsWith(StringTable.GetString(22308)))
                 {

@@ -22,12 +22,12 @@ namespace OLMConverterWizard
                 {
                     try
                     {
-                        if (cd75169175bc1f8519f4cd2d349886dd7)
+                        if (isStopRequested)
                             break;
 
                         string mailboxName = string.Empty;
                         int indexNo;
-                        if (c9a6ca3300101bb08d0ea5d0905f4a7f4)
+                        if (useSourceDirectory)
                         {
                             indexNo = strSourceDirectory.ToString().LastIndexOf('\\');
                             if (indexNo != -1)
@@ -46,16 +46,16 @@ namespace OLMConverterWizard
                             }
                         }
 
-                        string folderName = c4ea954c60aa0934f12a4385b90e75bdf.Text.ToString() + "\\" + mailboxName;
+                        string folderName = selectPathTextBox.Text.ToString() + "\\" + mailboxName;
                         ccabb0d3bdfd775dbdea50f8752871b28 = folderName;
 
-                        if (!c87f985b5541be9e23a432620b0291b9d.Checked)
+                        if (!sourceNsfExtractedCheckBox.Checked)
                         {
-                            string rootUri = c6463b31cf7f5924dedfe3549492056b3.RootUri;
+                            string rootUri = mailboxInfo.RootUri;
                             if (c26d541bae125605586ffe4de2a954b62.Checked)
-                                c4c0572dc37e1b11fd427ae3974d7de64 = Client.GetFolderInfo(rootUri);
+                                targetFolderInfo = Client.GetFolderInfo(rootUri);
                             else
-                                c4c0572dc37e1b11fd427ae3974d7de64 = Client.CreateFolder(rootUri, folderName);
+                                targetFolderInfo = Client.CreateFolder(rootUri, folderName);
                         }
                         else
                         {
@@ -63,9 +63,9 @@ namespace OLMConverterWizard
                             {
                                 string userAddress = string.Empty;
                                 string outFileName = srcMboxFiles[i].ToString();
-                                if (c9a6ca3300101bb08d0ea5d0905f4a7f4)
+                                if (useSourceDirectory)
                                 {
-                                    outFileName = cdf399073a18f61f6705fbf094612ef17[0];
+                                    outFileName = mailFileNames[0];
                                 }
                                 else
                                 {
@@ -77,12 +77,12 @@ namespace OLMConverterWizard
                                     }
                                 }
 
-                                for (int j = 0; j < cdf399073a18f61f6705fbf094612ef17.Count; j++)
+                                for (int j = 0; j < mailFileNames.Count; j++)
                                 {
                                     try
                                     {
-                                        if (outFileName.IndexOf(cdf399073a18f61f6705fbf094612ef17[j], 0, outFileName.Length, StringComparison.OrdinalIgnoreCase) == 0
-                                            || cdf399073a18f61f6705fbf094612ef17[j].IndexOf(outFileName, 0, outFileName.Length, StringComparison.OrdinalIgnoreCase) == 0)
+                                        if (outFileName.IndexOf(mailFileNames[j], 0, outFileName.Length, StringComparison.OrdinalIgnoreCase) == 0
+                                            || mailFileNames[j].IndexOf(outFileName, 0, outFileName.Length, StringComparison.OrdinalIgnoreCase) == 0)
                                         {
                                             userAddress = c6c62ef533bbb182695d0d34d7191ae52[j];
                                             break;
@@ -105,24 +105,24 @@ namespace OLMConverterWizard
                                     catch (Exception)
                                     {
                                     }
-                                    c6463b31cf7f5924dedfe3549492056b3 = Client.GetMailboxInfo(userAddress);
+                                    mailboxInfo = Client.GetMailboxInfo(userAddress);
                                 }
                                 catch (Exception)
                                 {
                                     continue;
                                 }
 
-                                string rootUri = c6463b31cf7f5924dedfe3549492056b3.RootUri;
+                                string rootUri = mailboxInfo.RootUri;
                                 if (c26d541bae125605586ffe4de2a954b62.Checked)
                                 {
-                                    c4c0572dc37e1b11fd427ae3974d7de64 = Client.GetFolderInfo(rootUri);
+                                    targetFolderInfo = Client.GetFolderInfo(rootUri);
                                 }
                                 else
                                 {
-                                    Client.FolderExists(rootUri, folderName, out c4c0572dc37e1b11fd427ae3974d7de64);
+                                    Client.FolderExists(rootUri, folderName, out targetFolderInfo);
 
-                                    if (c4c0572dc37e1b11fd427ae3974d7de64 == null)
-                                        c4c0572dc37e1b11fd427ae3974d7de64 = Client.CreateFolder(rootUri, folderName);
+                                    if (targetFolderInfo == null)
+                                        targetFolderInfo = Client.CreateFolder(rootUri, folderName);
                                 }
                             }
                             catch
@@ -136,37 +136,37 @@ namespace OLMConverterWizard
                     catch (Exception ex)
                     {
                         DialogResult result = MessageBox.Show(ex.Message);
-                        StopWindowAnimation();
+                        EnableAzureOption();
                         return;
                     }
                 }
 
                 string strMessage;
 
-                if (cd75169175bc1f8519f4cd2d349886dd7)
+                if (isStopRequested)
                     strMessage = "Conversion completed successfully.";
                 else
                     strMessage = "Conversion completed successfully.";
                 string singleOrMulti = "";
 
-                singleOrMulti = c4ea954c60aa0934f12a4385b90e75bdf.Text.Trim();
+                singleOrMulti = selectPathTextBox.Text.Trim();
 
                 if (c26d541bae125605586ffe4de2a954b62.Checked)
                     singleOrMulti = string.Empty;
 
                 strMessage += "\n\nOutPut Exchange Mailbox:\n" + singleOrMulti;
-                StopWindowAnimation();
-                DialogResult tt = TopMostMessageBox.Show(strMessage, c2f681c87268684a98493c611a4f9f679);
-                if (cb65ca86b51a4a186603b1f567df0baa2)
+                EnableAzureOption();
+                DialogResult tt = TopMostMessageBox.Show(strMessage, dialogCaption);
+                if (showWarning)
                 {
                     strMessage = "Do you want to open the converted file(s) folder?";
-                    DialogResult ttSSS = TopMostMessageBox.Show(strMessage, c2f681c87268684a98493c611a4f9f679);
+                    DialogResult ttSSS = TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
             }
             catch (Exception ex)
             {
                 DialogResult result = MessageBox.Show(ex.Message);
-                StopWindowAnimation();
+                EnableAzureOption();
             }
         }
 
@@ -179,12 +179,12 @@ namespace OLMConverterWizard
                 {
                     try
                     {
-                        if (cd75169175bc1f8519f4cd2d349886dd7)
+                        if (isStopRequested)
                             break;
 
                         string mailboxName = string.Empty;
                         int indexNo;
-                        if (c9a6ca3300101bb08d0ea5d0905f4a7f4)
+                        if (useSourceDirectory)
                         {
                             indexNo = strSourceDirectory.ToString().LastIndexOf('\\');
                             if (indexNo != -1)
@@ -203,16 +203,16 @@ namespace OLMConverterWizard
                             }
                         }
 
-                        string folderName = c4ea954c60aa0934f12a4385b90e75bdf.Text.ToString() + "\\" + mailboxName;
+                        string folderName = selectPathTextBox.Text.ToString() + "\\" + mailboxName;
                         ccabb0d3bdfd775dbdea50f8752871b28 = folderName;
 
-                        if (!c87f985b5541be9e23a432620b0291b9d.Checked)
+                        if (!sourceNsfExtractedCheckBox.Checked)
                         {
-                            string rootUri = c6463b31cf7f5924dedfe3549492056b3.RootUri;
+                            string rootUri = mailboxInfo.RootUri;
                             if (c26d541bae125605586ffe4de2a954b62.Checked)
-                                c4c0572dc37e1b11fd427ae3974d7de64 = Client.GetFolderInfo(rootUri);
+                                targetFolderInfo = Client.GetFolderInfo(rootUri);
                             else
-                                c4c0572dc37e1b11fd427ae3974d7de64 = Client.CreateFolder(rootUri, folderName);
+                                targetFolderInfo = Client.CreateFolder(rootUri, folderName);
                         }
                         else
                         {
@@ -220,9 +220,9 @@ namespace OLMConverterWizard
                             {
                                 string userAddress = string.Empty;
                                 string outFileName = srcMboxFiles[i].ToString();
-                                if (c9a6ca3300101bb08d0ea5d0905f4a7f4)
+                                if (useSourceDirectory)
                                 {
-                                    outFileName = cdf399073a18f61f6705fbf094612ef17[0];
+                                    outFileName = mailFileNames[0];
                                 }
                                 else
                                 {
@@ -234,12 +234,12 @@ namespace OLMConverterWizard
                                     }
                                 }
 
-                                for (int j = 0; j < cdf399073a18f61f6705fbf094612ef17.Count; j++)
+                                for (int j = 0; j < mailFileNames.Count; j++)
                                 {
                                     try
                                     {
-                                        if (outFileName.IndexOf(cdf399073a18f61f6705fbf094612ef17[j], 0, outFileName.Length, StringComparison.OrdinalIgnoreCase) == 0
-                                            || cdf399073a18f61f6705fbf094612ef17[j].IndexOf(outFileName, 0, outFileName.Length, StringComparison.OrdinalIgnoreCase) == 0)
+                                        if (outFileName.IndexOf(mailFileNames[j], 0, outFileName.Length, StringComparison.OrdinalIgnoreCase) == 0
+                                            || mailFileNames[j].IndexOf(outFileName, 0, outFileName.Length, StringComparison.OrdinalIgnoreCase) == 0)
                                         {
                                             userAddress = c6c62ef533bbb182695d0d34d7191ae52[j];
                                             break;
@@ -262,24 +262,24 @@ namespace OLMConverterWizard
                                     catch (Exception)
                                     {
                                     }
-                                    c6463b31cf7f5924dedfe3549492056b3 = Client.GetMailboxInfo(userAddress);
+                                    mailboxInfo = Client.GetMailboxInfo(userAddress);
                                 }
                                 catch (Exception)
                                 {
                                     continue;
                                 }
 
-                                string rootUri = c6463b31cf7f5924dedfe3549492056b3.RootUri;
+                                string rootUri = mailboxInfo.RootUri;
                                 if (c26d541bae125605586ffe4de2a954b62.Checked)
                                 {
-                                    c4c0572dc37e1b11fd427ae3974d7de64 = Client.GetFolderInfo(rootUri);
+                                    targetFolderInfo = Client.GetFolderInfo(rootUri);
                                 }
                                 else
                                 {
-                                    Client.FolderExists(rootUri, folderName, out c4c0572dc37e1b11fd427ae3974d7de64);
+                                    Client.FolderExists(rootUri, folderName, out targetFolderInfo);
 
-                                    if (c4c0572dc37e1b11fd427ae3974d7de64 == null)
-                                        c4c0572dc37e1b11fd427ae3974d7de64 = Client.CreateFolder(rootUri, folderName);
+                                    if (targetFolderInfo == null)
+                                        targetFolderInfo = Client.CreateFolder(rootUri, folderName);
                                 }
                             }
                             catch
@@ -293,35 +293,35 @@ namespace OLMConverterWizard
                     catch (Exception exx)
                     {
                         DialogResult result = MessageBox.Show(exx.Message);
-                        StopWindowAnimation();
+                        EnableAzureOption();
                         return;
                     }
                 }
                 string strMessage;
 
-                if (cd75169175bc1f8519f4cd2d349886dd7)
+                if (isStopRequested)
                     strMessage = "Conversion completed successfully.";
                 else
                     strMessage = "Conversion completed successfully.";
                 string singleOrMulti = "";
-                singleOrMulti = c4ea954c60aa0934f12a4385b90e75bdf.Text.Trim();
+                singleOrMulti = selectPathTextBox.Text.Trim();
 
                 if (c26d541bae125605586ffe4de2a954b62.Checked)
                     singleOrMulti = string.Empty;
 
                 strMessage += "\n\nOutPut Exchange Mailbox:\n" + singleOrMulti;
-                StopWindowAnimation();
-                DialogResult tt = TopMostMessageBox.Show(strMessage, c2f681c87268684a98493c611a4f9f679);
-                if (cb65ca86b51a4a186603b1f567df0baa2)
+                EnableAzureOption();
+                DialogResult tt = TopMostMessageBox.Show(strMessage, dialogCaption);
+                if (showWarning)
                 {
                     strMessage = "Do you want to open the converted file(s) folder?";
-                    TopMostMessageBox.Show(strMessage, c2f681c87268684a98493c611a4f9f679);
+                    TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                StopWindowAnimation();
+                EnableAzureOption();
             }
 
         }
@@ -338,7 +338,7 @@ namespace OLMConverterWizard
                         MailBeeImap.Imap clientMailbee = new MailBeeImap.Imap();
                         if (c880ba12f3a4e614aa6a414b89fb349b6 == 0)
                         {
-                            clienttt = new ImapClient(c75ca56fb5f497acb5f734ebd66090fb2, ce34791d2586ff2486b4db6ae7bda6fc6, c6b19ca4c7c34b151f8817a950432d758, ce398a8305da404d358de8a663e110d1d);
+                            clienttt = new ImapClient(AdminCredentialServer, AdminCredentialPort, l_strAdminCredentialEmail, ce398a8305da404d358de8a663e110d1d);
                             clienttt.Timeout = 400000;
                         }
 
@@ -347,9 +347,9 @@ namespace OLMConverterWizard
                             try
                             {
                                 clientMailbee = new MailBeeImap.Imap();
-                                if (clientMailbee.Connect(c75ca56fb5f497acb5f734ebd66090fb2, ce34791d2586ff2486b4db6ae7bda6fc6))
+                                if (clientMailbee.Connect(AdminCredentialServer, AdminCredentialPort))
                                 {
-                                    if (clientMailbee.Login(c6b19ca4c7c34b151f8817a950432d758, ce398a8305da404d358de8a663e110d1d))
+                                    if (clientMailbee.Login(l_strAdminCredentialEmail, ce398a8305da404d358de8a663e110d1d))
                                     {
                                         try
                                         {
@@ -373,14 +373,14 @@ namespace OLMConverterWizard
                             }
                         }
 
-                        string outPstFileName = c4ea954c60aa0934f12a4385b90e75bdf.Text.ToString();
+                        string outPstFileName = selectPathTextBox.Text.ToString();
 
-                        if (cd75169175bc1f8519f4cd2d349886dd7)
+                        if (isStopRequested)
                             break;
 
                         string mailboxName = string.Empty;
                         int indexNo;
-                        if (c9a6ca3300101bb08d0ea5d0905f4a7f4)
+                        if (useSourceDirectory)
                         {
                             indexNo = strSourceDirectory.ToString().LastIndexOf('\\');
                             if (indexNo != -1)
@@ -403,8 +403,8 @@ namespace OLMConverterWizard
                         {
                             outPstFileName = outPstFileName + "\\" + mailboxName;
 
-                            if (c4ab9fc9363389c00a6f500760aa3c1a5 == 21)
-                                outPstFileName = c4ea954c60aa0934f12a4385b90e75bdf.Text.ToString();
+                            if (selectedFormatIndex == 21)
+                                outPstFileName = selectPathTextBox.Text.ToString();
                             else
                             {
                                 if (c880ba12f3a4e614aa6a414b89fb349b6 == 0)
@@ -449,7 +449,7 @@ namespace OLMConverterWizard
                     catch (Exception ex1)
                     {
                         DialogResult result = MessageBox.Show(ex1.Message);
-                        StopWindowAnimation();
+                        EnableAzureOption();
                         return;
                     }
                 }
@@ -459,41 +459,41 @@ namespace OLMConverterWizard
 
                 string strMessage;
 
-                if (cd75169175bc1f8519f4cd2d349886dd7)
+                if (isStopRequested)
                     strMessage = "Conversion completed successfully.";
                 else
                     strMessage = "Conversion completed successfully.";
 
-                string outputMailbox = c4ea954c60aa0934f12a4385b90e75bdf.Text.Trim();
+                string outputMailbox = selectPathTextBox.Text.Trim();
 
-                if (c4ab9fc9363389c00a6f500760aa3c1a5 == 18)
+                if (selectedFormatIndex == 18)
                     strMessage += "\n\nOutPut Mailbox:\n" + outputMailbox;
-                else if (c4ab9fc9363389c00a6f500760aa3c1a5 == 25)
+                else if (selectedFormatIndex == 25)
                     strMessage += "\n\nOutPut Mailbox:\n" + outputMailbox;
-                else if (c4ab9fc9363389c00a6f500760aa3c1a5 == 20)
+                else if (selectedFormatIndex == 20)
                     strMessage += "\n\nOutPut Mailbox:\n" + outputMailbox;
-                else if (c4ab9fc9363389c00a6f500760aa3c1a5 == 21)
+                else if (selectedFormatIndex == 21)
                     strMessage += "\n\nOutPut Mailbox:\n" + outputMailbox;
-                else if (c4ab9fc9363389c00a6f500760aa3c1a5 == 26)
+                else if (selectedFormatIndex == 26)
                     strMessage += "\n\nOutPut Mailbox:\n" + outputMailbox;
-                else if (c4ab9fc9363389c00a6f500760aa3c1a5 == 27)
+                else if (selectedFormatIndex == 27)
                     strMessage += "\n\nOutPut Mailbox:\n" + outputMailbox;
-                else if (c4ab9fc9363389c00a6f500760aa3c1a5 == 28)
+                else if (selectedFormatIndex == 28)
                     strMessage += "\n\nOutPut Mailbox:\n" + outputMailbox;
 
-                StopWindowAnimation();
-                TopMostMessageBox.Show(strMessage, c2f681c87268684a98493c611a4f9f679);
+                EnableAzureOption();
+                TopMostMessageBox.Show(strMessage, dialogCaption);
 
-                if (cb65ca86b51a4a186603b1f567df0baa2)
+                if (showWarning)
                 {
                     strMessage = "Do you want to open the converted file(s) folder?";
-                    DialogResult ttSSS = TopMostMessageBox.Show(strMessage, c2f681c87268684a98493c611a4f9f679);
+                    DialogResult ttSSS = TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
             }
             catch (Exception ex)
             {
                 DialogResult result = MessageBox.Show(ex.Message);
-                StopWindowAnimation();
+                EnableAzureOption();
             }
         }
 
@@ -502,19 +502,19 @@ namespace OLMConverterWizard
             try
             {
                 cb99f986266a8d8701915083b89eeabd9 = null;
-                if (!c6f5549779bf38b61b55a94ca8955c203.Checked)
+                if (!extractedCheckBox.Checked)
                 {
-                    cb99f986266a8d8701915083b89eeabd9 = Aspose.Email.Storage.Pst.PersonalStorage.Create(c4ea954c60aa0934f12a4385b90e75bdf.Text.Trim(),
+                    cb99f986266a8d8701915083b89eeabd9 = Aspose.Email.Storage.Pst.PersonalStorage.Create(selectPathTextBox.Text.Trim(),
                                                                                   Aspose.Email.Storage.Pst.
                                                                                       FileFormatVersion.Unicode);
-                    cb99f986266a8d8701915083b89eeabd9.Store.ChangeDisplayName(c04f236a5b85e02d02da83cd3114fac39.FileName);
+                    cb99f986266a8d8701915083b89eeabd9.Store.ChangeDisplayName(saveFileDialog1.FileName);
                 }
 
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
                     try
                     {
-                        if (cd75169175bc1f8519f4cd2d349886dd7)
+                        if (isStopRequested)
                             break;
 
                         string pstMailFolder = string.Empty;
@@ -522,24 +522,24 @@ namespace OLMConverterWizard
                         if (slashIndex != -1)
                         {
                             pstMailFolder = srcMboxFiles[i].ToString().Substring(slashIndex + 1);
-                            if (!c9a6ca3300101bb08d0ea5d0905f4a7f4)
+                            if (!useSourceDirectory)
                                 pstMailFolder = pstMailFolder.Substring(0, pstMailFolder.Length - 4);
                         }
 
                         Aspose.Email.Storage.Pst.FolderInfo folderInf = null;
-                        if (c6f5549779bf38b61b55a94ca8955c203.Checked)
+                        if (extractedCheckBox.Checked)
                         {
                             if (cb99f986266a8d8701915083b89eeabd9 != null) cb99f986266a8d8701915083b89eeabd9.Dispose();
 
-                            string destinationStoreFileName = c4ea954c60aa0934f12a4385b90e75bdf.Text.Substring(0, c4ea954c60aa0934f12a4385b90e75bdf.Text.Length - 4);
+                            string destinationStoreFileName = selectPathTextBox.Text.Substring(0, selectPathTextBox.Text.Length - 4);
 
                             destinationStoreFileName = destinationStoreFileName + " - " + pstMailFolder + ".pst";
                             if (File.Exists(destinationStoreFileName))
                             {
                                 for (int j = 0; j < 100; j++)
                                 {
-                                    destinationStoreFileName = c4ea954c60aa0934f12a4385b90e75bdf.Text.Substring(0,
-                                                                                                   c4ea954c60aa0934f12a4385b90e75bdf.
+                                    destinationStoreFileName = selectPathTextBox.Text.Substring(0,
+                                                                                                   selectPathTextBox.
                                                                                                        Text.Length - 4);
 
                                     pstMailFolder = pstMailFolder + " - " + j.ToString();
@@ -549,7 +549,7 @@ namespace OLMConverterWizard
                                         break;
                                 }
                             }
-                            string newStoreFileDisplayName = c04f236a5b85e02d02da83cd3114fac39.FileName + " - " + pstMailFolder;
+                            string newStoreFileDisplayName = saveFileDialog1.FileName + " - " + pstMailFolder;
 
                             cb99f986266a8d8701915083b89eeabd9 = Aspose.Email.Storage.Pst.PersonalStorage.Create(destinationStoreFileName.Trim(),
                                                                                           Aspose.Email.Storage.Pst.
@@ -559,7 +559,7 @@ namespace OLMConverterWizard
                         }
                         else
                         {
-                            if (c9a6ca3300101bb08d0ea5d0905f4a7f4)
+                            if (useSourceDirectory)
                             {
                                 try
                                 {
@@ -591,13 +591,13 @@ namespace OLMConverterWizard
                     cb99f986266a8d8701915083b89eeabd9.Dispose();
 
                 string strMessage;
-                if (cd75169175bc1f8519f4cd2d349886dd7)
+                if (isStopRequested)
                     strMessage = "Conversion completed successfully.";
                 else
                     strMessage = "Conversion completed successfully.";
 
-                string singlePSTFileOutPath = c4ea954c60aa0934f12a4385b90e75bdf.Text.Trim();
-                if (c6f5549779bf38b61b55a94ca8955c203.Checked)
+                string singlePSTFileOutPath = selectPathTextBox.Text.Trim();
+                if (extractedCheckBox.Checked)
                 {
                     singlePSTFileOutPath = singlePSTFileOutPath.Substring(0, singlePSTFileOutPath.Length - 4);
                     singlePSTFileOutPath = singlePSTFileOutPath + " - [Date].pst";
@@ -606,18 +606,18 @@ namespace OLMConverterWizard
 
 
                 string outFilePath = "";
-                int lastIndx = c4ea954c60aa0934f12a4385b90e75bdf.Text.LastIndexOf('\\');
+                int lastIndx = selectPathTextBox.Text.LastIndexOf('\\');
                 if (lastIndx != -1)
                 {
-                    outFilePath = c4ea954c60aa0934f12a4385b90e75bdf.Text.Substring(0);
+                    outFilePath = selectPathTextBox.Text.Substring(0);
                     outFilePath = outFilePath.Remove(lastIndx + 1);
                 }
-                StopWindowAnimation();
-                DialogResult tt = TopMostMessageBox.Show(strMessage, c2f681c87268684a98493c611a4f9f679);
-                if (cb65ca86b51a4a186603b1f567df0baa2)
+                EnableAzureOption();
+                DialogResult tt = TopMostMessageBox.Show(strMessage, dialogCaption);
+                if (showWarning)
                 {
                     strMessage = "Do you want to open the converted file(s) folder?";
-                    DialogResult ttSSS = TopMostMessageBox.Show(strMessage, c2f681c87268684a98493c611a4f9f679);
+                    DialogResult ttSSS = TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
                 if (Directory.Exists(outFilePath))
                 {
@@ -627,7 +627,7 @@ namespace OLMConverterWizard
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                StopWindowAnimation();
+                EnableAzureOption();
             }
         }
 

@@ -18,9 +18,9 @@ namespace OLMConverterWizard
 
         private void OnModeChanged(object sender, EventArgs e)
         {
-            cbPivot.SelectedIndex = 0;
-            cbPivot.Visible = true;
-            cbPivot.Enabled = true;
+            mailLocationComboBox.SelectedIndex = 0;
+            mailLocationComboBox.Visible = true;
+            mailLocationComboBox.Enabled = true;
             dodDominoFormat.Visible = true;
             dodDominoFormat.Enabled = true;
             cbCRLFS.Visible = true;
@@ -28,28 +28,28 @@ namespace OLMConverterWizard
             cbNSF.Visible = true;
             cbNSFName.Visible = true;
             cbEmlFormat.Visible = true;
-            valueSelected = cbPivot.SelectedIndex;
+            selectedFormatIndex = mailLocationComboBox.SelectedIndex;
 
 
-            if (valueSelected == 0)
+            if (selectedFormatIndex == 0)
             {
                 dodDominoFormat.Visible = false;
                 cbCRLFS.Visible = false;
-                outputPathTextBox.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                ResultDialog.InitialDirectory = outputPathTextBox.Text;
-                box = StringTable.GetString(3291);
+                selectPathTextBox.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                saveFileDialog1.InitialDirectory = selectPathTextBox.Text;
+                destinationType = StringTable.GetString(3291);
                 string CAlias = DateTime.Now.ToString("dd_MMM_yyyy_hhmm_ss");
                 if (!cbEmlFormat.Checked)
                 {
                     string CBOX = "TelvarenOLM_" + CAlias;
-                    ResultDialog.FileName = CBOX;
-                    outputPathTextBox.Text = ResultDialog.InitialDirectory + @"\" + CBOX + ".mbox";
+                    saveFileDialog1.FileName = CBOX;
+                    selectPathTextBox.Text = saveFileDialog1.InitialDirectory + @"\" + CBOX + ".mbox";
                 }
                 else
                 {
                     string CBOX = CAlias;
-                    ResultDialog.FileName = CBOX;
-                    outputPathTextBox.Text = ResultDialog.InitialDirectory + @"\" + CBOX + ".mbox";
+                    saveFileDialog1.FileName = CBOX;
+                    selectPathTextBox.Text = saveFileDialog1.InitialDirectory + @"\" + CBOX + ".mbox";
                 }
 
                 cbEmlFormat.Visible = true;
@@ -65,14 +65,14 @@ namespace OLMConverterWizard
         {
             try
             {
-                txtSourceList.Clear();
+                lstAllFolders.Clear();
 
                 FolderSelect.FolderSelectDialog folderDialog = new FolderSelect.FolderSelectDialog();
 
                 if (folderDialog.ShowDialog())
                 {
                     useSourceDirectory = true;
-                    txtSourceDirectory.Text = folderDialog.FileName;
+                    notesIdPathTextBox.Text = folderDialog.FileName;
                     boolFileSelected = false;
                     strSourceDirectory = folderDialog.FileName;
                 }
@@ -91,19 +91,19 @@ namespace OLMConverterWizard
 
         private void UpdateConvertButtonState(object sender, EventArgs e)
         {
-            lblOlmFileNotFound.Visible = false;
-            txtDestinationDirectory.Visible = false;
-            btnSourceFileBrowse.Visible = false;
+            mailCursorMandatoryLabel.Visible = false;
+            mailCursorPathTextBox.Visible = false;
+            finishButton.Visible = false;
 
 
-            if (chkDirectory.Checked == true)
+            if (rememberSettingCheckBox.Checked == true)
             {
-                if (txtSourceDirectory.Text.Length > 0)
+                if (notesIdPathTextBox.Text.Length > 0)
                 {
                     if (boolFileSelected == false) { useSourceDirectory = true; } else { useSourceDirectory = false; }
                 }
 
-                if (boolFileSelected == true) { lblOlmFileNotFound.Visible = true; txtDestinationDirectory.Visible = true; btnSourceFileBrowse.Visible = true; }
+                if (boolFileSelected == true) { mailCursorMandatoryLabel.Visible = true; mailCursorPathTextBox.Visible = true; finishButton.Visible = true; }
 
             }
 
@@ -114,14 +114,14 @@ namespace OLMConverterWizard
             try
             {
                 FolderSelect.FolderSelectDialog folderDialog = new FolderSelect.FolderSelectDialog();
-                folderDialog.InitialDirectory = txtDestinationDirectory.Text;
+                folderDialog.InitialDirectory = mailCursorPathTextBox.Text;
 
                 if (folderDialog.ShowDialog())
                 {
                     if (folderDialog.FileName.Length > 3)
-                        txtDestinationDirectory.Text = folderDialog.FileName + StringTable.GetString(2419);
+                        mailCursorPathTextBox.Text = folderDialog.FileName + StringTable.GetString(2419);
                     else
-                        txtDestinationDirectory.Text = folderDialog.FileName + StringTable.GetString(46919);
+                        mailCursorPathTextBox.Text = folderDialog.FileName + StringTable.GetString(46919);
                 }
             }
             catch
@@ -135,22 +135,22 @@ namespace OLMConverterWizard
             lblDominoVersion.Visible = false;
             dodDominoVersion.Visible = false;
             dodDominoVersion.Text = "";
-            box = StringTable.GetString(2977);
+            destinationType = StringTable.GetString(2977);
             dodDominoFormat.Enabled = false;
             dodDominoFormat.Visible = false;
             cbCRLFS.Visible = false;
-            lblOutputPath.Visible = false;
-            outputPathTextBox.Visible = false;
-            btnOutputBrowse.Visible = false;
-            lblSourceDirectory.Visible = true;
+            mailCursorUserNameLabel.Visible = false;
+            selectPathTextBox.Visible = false;
+            showPasswordButton.Visible = false;
+            selectIdFilePathLabel.Visible = true;
             rbPST.Visible = true;
             lblApp.Visible = true;
             cbPST.Visible = true;
             rbPST.Enabled = true;
             cbPST.Enabled = true;
-            btnConvert.Enabled = true;
-            btnBack.Enabled = true;
-            chkConvertToPST.Text = "&Includes emails from sub-folders";
+            backToSettingButton.Enabled = true;
+            startConversionButton.Enabled = true;
+            mailPathCheckBox.Text = "&Includes emails from sub-folders";
         }
 
         private void ValidateRowsAndConvert(object sender, EventArgs e)
@@ -158,11 +158,11 @@ namespace OLMConverterWizard
             bool onlyAllPimObjects;
 
             onlyAllPimObjects = true;
-            treeView1.Clear();
+            c6c62ef533bbb182695d0d34d7191ae52.Clear();
 
 
 
-            foreach (DataGridViewRow row in DaGridView.Rows)
+            foreach (DataGridViewRow row in detailGridView.Rows)
             {
                 try
                 {
@@ -183,7 +183,7 @@ namespace OLMConverterWizard
                     }
 
 
-                    treeView1.Add(folderName);
+                    c6c62ef533bbb182695d0d34d7191ae52.Add(folderName);
                     if (folderName != "&All Pim Objects")
                     {
                         onlyAllPimObjects = false;
@@ -211,11 +211,11 @@ namespace OLMConverterWizard
             {
                 cbLogin.Enabled = false;
                 cbCRLF.SelectedIndex = 0;
-                if (valueSelected == 22)
+                if (selectedFormatIndex == 22)
                 {
                     notesTree();
                 }
-                else if (valueSelected == 23 || valueSelected == 24)
+                else if (selectedFormatIndex == 23 || selectedFormatIndex == 24)
                 {
                     lotusTree();
                 }
@@ -226,10 +226,10 @@ namespace OLMConverterWizard
 
         private void UpdateStatusText(object sender, EventArgs e)
         {
-            if (chkIncludesubfolders.Checked)
-                chkConvertToPST.Text = "&Includes emails from sub-folders";
+            if (doubleEscapeCheckBox.Checked)
+                mailPathCheckBox.Text = "&Includes emails from sub-folders";
             else
-                chkConvertToPST.Text = "&Converts emails from all subfolders";
+                mailPathCheckBox.Text = "&Converts emails from all subfolders";
         }
 
         private void OnTabSelected(object sender, EventArgs e)
@@ -238,11 +238,11 @@ namespace OLMConverterWizard
 
             if (tabName == "EML")
             {
-                chkConvertToPST.Text = "Check for  'Convert to one eml file'";
-                if (valueSelected == 22 || valueSelected == 23 || valueSelected == 24)
+                mailPathCheckBox.Text = "Check for  'Convert to one eml file'";
+                if (selectedFormatIndex == 22 || selectedFormatIndex == 23 || selectedFormatIndex == 24)
                 {
-                    if (chkIncludesubfolders.Checked)
-                        chkConvertToPST.Text = "&Includes emails from sub-folders";
+                    if (doubleEscapeCheckBox.Checked)
+                        mailPathCheckBox.Text = "&Includes emails from sub-folders";
 
                 }
             }
@@ -256,12 +256,12 @@ namespace OLMConverterWizard
 
         private void AddPreviewTreeNode()
         {
-            ultimateTreeView1.Nodes.Add(node);
+            mailCursorTreeView.Nodes.Add(archiveRootNode);
 
 
-            ultimateTreeView1.Nodes[0].Expand();
+            mailCursorTreeView.Nodes[0].Expand();
             // Expand the first child of the first parent added.
-            ultimateTreeView1.Nodes[0].Nodes[0].Expand();
+            mailCursorTreeView.Nodes[0].Nodes[0].Expand();
         }
 
         private static bool AcceptAnyCertificate(object sender, X509Certificate cert, X509Chain chain, SslPolicyErrors policyErrors)
@@ -304,7 +304,7 @@ namespace OLMConverterWizard
 
         public delegate void _FillTree();
 
-        private delegate void FinishHandler();
+        private delegate void HideFetchingProgressBarCallback();
 
         private delegate void AppendLineHandler(string strData);
 
@@ -312,19 +312,19 @@ namespace OLMConverterWizard
 
         private delegate void RefreshAction();
 
-        private delegate void UpdateTotalCount(int Total);
+        private delegate void UpdateFetchingProgressCallback(int Total);
 
-        private delegate void StatusHandler(string strData);
+        private delegate void UpdateServerFolderCallback(string strData);
 
         private delegate void CompleteAction();
 
-        private delegate void ReportTotal(int Total);
+        private delegate void UpdateGenericProgressCallback(int Total);
 
-        private delegate void SetProgressTotal(int Total);
+        private delegate void UpdateMailboxesFetchingCallback(int Total);
 
         private delegate void AppendDataHandler(string strData);
 
-        private delegate void SetPathHandler(string strPath);
+        private delegate void UpdateFolderLabelCallback(string strPath);
 
         private delegate void ScreenChangedHandler(int iScreenNo);
 

@@ -36,7 +36,7 @@ namespace OLMConverterWizard
                                 strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
-                        string strDestinationDirectory = outputPathTextBox.Text + "\\" + strRelDirInput;
+                        string strDestinationDirectory = selectPathTextBox.Text + "\\" + strRelDirInput;
                         if (!Directory.Exists(strDestinationDirectory))
                         {
                             try
@@ -60,8 +60,8 @@ namespace OLMConverterWizard
                     strMessage = "Conversion Completed Successfully";
                 strMessage += Environment.NewLine;
                 strMessage += "Converted Files are located at ";
-                strMessage += outputPathTextBox.Text.Trim();
-                string destDir = outputPathTextBox.Text;
+                strMessage += selectPathTextBox.Text.Trim();
+                string destDir = selectPathTextBox.Text;
                 cleanupFilesFolterst();
                 DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
@@ -107,7 +107,7 @@ namespace OLMConverterWizard
                                 strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
-                        string strDestinationDirectory = outputPathTextBox.Text + "\\" + strRelDirInput;
+                        string strDestinationDirectory = selectPathTextBox.Text + "\\" + strRelDirInput;
                         if (!Directory.Exists(strDestinationDirectory))
                         {
                             try
@@ -131,8 +131,8 @@ namespace OLMConverterWizard
                     strMessage = "Conversion Completed Successfully";
                 strMessage += Environment.NewLine;
                 strMessage += "Converted Files are located at ";
-                strMessage += outputPathTextBox.Text.Trim();
-                string destDir = outputPathTextBox.Text;
+                strMessage += selectPathTextBox.Text.Trim();
+                string destDir = selectPathTextBox.Text;
                 cleanupFilesFolterst();
                 DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
@@ -179,7 +179,7 @@ namespace OLMConverterWizard
                                 strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
-                        string strDestinationDirectory = outputPathTextBox.Text + "\\" + strRelDirInput;
+                        string strDestinationDirectory = selectPathTextBox.Text + "\\" + strRelDirInput;
                         if (!Directory.Exists(strDestinationDirectory))
                         {
                             try
@@ -203,8 +203,8 @@ namespace OLMConverterWizard
                     strMessage = "Conversion Completed Successfully";
                 strMessage += Environment.NewLine;
                 strMessage += "Converted Files are located at ";
-                strMessage += outputPathTextBox.Text.Trim();
-                string destDir = outputPathTextBox.Text;
+                strMessage += selectPathTextBox.Text.Trim();
+                string destDir = selectPathTextBox.Text;
                 cleanupFilesFolterst();
                 DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
@@ -249,7 +249,7 @@ namespace OLMConverterWizard
                                 strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
-                        string strDestinationDirectory = outputPathTextBox.Text + "\\" + strRelDirInput;
+                        string strDestinationDirectory = selectPathTextBox.Text + "\\" + strRelDirInput;
                         if (!Directory.Exists(strDestinationDirectory))
                         {
                             try
@@ -273,8 +273,8 @@ namespace OLMConverterWizard
                     strMessage = "Conversion Completed Successfully";
                 strMessage += Environment.NewLine;
                 strMessage += "Converted Files are located at ";
-                strMessage += outputPathTextBox.Text.Trim();
-                string destDir = outputPathTextBox.Text;
+                strMessage += selectPathTextBox.Text.Trim();
+                string destDir = selectPathTextBox.Text;
                 cleanupFilesFolterst();
                 TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
@@ -320,7 +320,7 @@ namespace OLMConverterWizard
                                 strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
-                        string strDestinationDirectory = outputPathTextBox.Text + "\\" + strRelDirInput;
+                        string strDestinationDirectory = selectPathTextBox.Text + "\\" + strRelDirInput;
                         if (!Directory.Exists(strDestinationDirectory))
                         {
                             try
@@ -344,8 +344,8 @@ namespace OLMConverterWizard
                     strMessage = "Conversion Completed Successfully";
                 strMessage += Environment.NewLine;
                 strMessage += "Converted Files are located at ";
-                strMessage += outputPathTextBox.Text.Trim();
-                string destDir = outputPathTextBox.Text;
+                strMessage += selectPathTextBox.Text.Trim();
+                string destDir = selectPathTextBox.Text;
                 cleanupFilesFolterst();
                 DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
@@ -413,7 +413,7 @@ namespace OLMConverterWizard
                                 strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
-                        string strDestinationDirectory = outputPathTextBox.Text + "\\" + strRelDirInput;
+                        string strDestinationDirectory = selectPathTextBox.Text + "\\" + strRelDirInput;
                         if (!Directory.Exists(strDestinationDirectory))
                         {
                             try
@@ -444,8 +444,8 @@ namespace OLMConverterWizard
                     strMessage = "Conversion Completed Successfully";
                 strMessage += Environment.NewLine;
                 strMessage += "Converted Files are located at ";
-                strMessage += outputPathTextBox.Text.Trim();
-                string destDir = outputPathTextBox.Text;
+                strMessage += selectPathTextBox.Text.Trim();
+                string destDir = selectPathTextBox.Text;
                 cleanupFilesFolterst();
                 DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
@@ -515,7 +515,7 @@ namespace OLMConverterWizard
                                 strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
-                        string strDestinationDirectory = outputPathTextBox.Text + "\\" + strRelDirInput;
+                        string strDestinationDirectory = selectPathTextBox.Text + "\\" + strRelDirInput;
                         if (!Directory.Exists(strDestinationDirectory))
                         {
                             try
@@ -546,8 +546,8 @@ namespace OLMConverterWizard
                     strMessage = "Conversion Completed Successfully";
                 strMessage += Environment.NewLine;
                 strMessage += "Converted Files are located at ";
-                strMessage += outputPathTextBox.Text.Trim();
-                string destDir = outputPathTextBox.Text;
+                strMessage += selectPathTextBox.Text.Trim();
+                string destDir = selectPathTextBox.Text;
                 cleanupFilesFolterst();
                 DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
@@ -593,7 +593,7 @@ namespace OLMConverterWizard
                                 strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
-                        string strDestinationDirectory = outputPathTextBox.Text + "\\" + strRelDirInput;
+                        string strDestinationDirectory = selectPathTextBox.Text + "\\" + strRelDirInput;
                         if (!Directory.Exists(strDestinationDirectory))
                         {
                             try
@@ -618,8 +618,8 @@ namespace OLMConverterWizard
                     strMessage = "Conversion Completed Successfully";
                 strMessage += Environment.NewLine;
                 strMessage += "Converted Files are located at ";
-                strMessage += outputPathTextBox.Text.Trim();
-                string destDir = outputPathTextBox.Text;
+                strMessage += selectPathTextBox.Text.Trim();
+                string destDir = selectPathTextBox.Text;
                 cleanupFilesFolterst();
                 DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
@@ -664,7 +664,7 @@ namespace OLMConverterWizard
                                 strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
-                        string strDestinationDirectory = outputPathTextBox.Text + "\\" + strRelDirInput;
+                        string strDestinationDirectory = selectPathTextBox.Text + "\\" + strRelDirInput;
                         if (!Directory.Exists(strDestinationDirectory))
                         {
                             try
@@ -688,8 +688,8 @@ namespace OLMConverterWizard
                     strMessage = "Conversion Completed Successfully";
                 strMessage += Environment.NewLine;
                 strMessage += "Converted Files are located at ";
-                strMessage += outputPathTextBox.Text.Trim();
-                string destDir = outputPathTextBox.Text;
+                strMessage += selectPathTextBox.Text.Trim();
+                string destDir = selectPathTextBox.Text;
                 cleanupFilesFolterst();
                 DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)

@@ -37,10 +37,10 @@ namespace OLMConverterWizard
                 if (useSourceDirectory)
                 {
                     nodeNumber = 0;
-                    this.treeView1.Invoke(
+                    this.mailCursorTreeView.Invoke(
                         new Add(Add1), null, strSourceDirectory, 0, 0);
                     root = root_node;
-                    FillDirectoryNodes(this.txtSourceDirectory.Text, root);
+                    outlook_to_sym(this.notesIdPathTextBox.Text, root);
                     RefreshTreeView();
                 }
                 else
@@ -48,16 +48,16 @@ namespace OLMConverterWizard
                     if (!bExtractAttachMessage)
                     {
                         nodeNumber = 0;
-                        this.treeView1.Invoke(
+                        this.mailCursorTreeView.Invoke(
                         new Add(Add1), null, strSourceDirectory, 0, 0);
                         root = root_node;
-                        FillDirectoryNodes(this.txtSourceDirectory.Text, root);
+                        outlook_to_sym(this.notesIdPathTextBox.Text, root);
                         RefreshTreeView();
                     }
                     else
                     {
                         dbname = string.Empty;
-                        string[] files = this.OpenOlmFileDialog.FileNames;
+                        string[] files = this.openFileDialog2.FileNames;
                         int count1 = files.Length;
                         if (!showWarning)
                         {
@@ -86,7 +86,7 @@ namespace OLMConverterWizard
                             if (k0 != -1)
                             {
                                 strSourceDirectory = files[0].ToString().Substring(0, k0);
-                                this.treeView1.Invoke(
+                                this.mailCursorTreeView.Invoke(
                                 new Add(Add1), null, strSourceDirectory, 0, 0);
                                 root = root_node;
 
@@ -107,7 +107,7 @@ namespace OLMConverterWizard
                                         if (outlook == StringTable.GetString(27987)) mailbox = mailbox.Replace(StringTable.GetString(27987), "");
                                     }
 
-                                    this.treeView1.Invoke(
+                                    this.mailCursorTreeView.Invoke(
                                     new Add(Add1), root, mailbox, 19, 20);
                                     TreeNode mailboxNode = root_node;
 
@@ -125,7 +125,7 @@ namespace OLMConverterWizard
 
                                             if ((entry.IsDirectory) && (strName.IndexOf(StringTable.GetString(27361), 0) == -1))
                                             {
-                                                AddEntryNode(entry.Name, mailboxNode);
+                                                AddFolderNodes(entry.Name, mailboxNode);
                                             }
 
                                             entry = zipInStream.GetNextEntry();
@@ -142,7 +142,7 @@ namespace OLMConverterWizard
                                                 mailboxNode.ForeColor = Color.Red;
 
                                                 Font f = new System.Drawing.Font(
-                                                    treeView1.Font, FontStyle.Bold);
+                                                    mailCursorTreeView.Font, FontStyle.Bold);
                                                 mailboxNode.NodeFont = f;
 
                                                 root_node.NodeFont = f;
@@ -161,8 +161,8 @@ namespace OLMConverterWizard
                                 }
                             }
 
-                            this.OpenOlmFileDialog.FileName = files[0];
-                            this.sourcePath = this.OpenOlmFileDialog.FileName;
+                            this.openFileDialog2.FileName = files[0];
+                            this.sourcePath = this.openFileDialog2.FileName;
                             RefreshTreeView();
                         }
                     }
@@ -176,28 +176,28 @@ namespace OLMConverterWizard
         {
             try
             {
-                if (this.treeView1.InvokeRequired)
+                if (this.mailCursorTreeView.InvokeRequired)
                 {
                     this.Invoke(new RefreshTreeDelegate(RefreshTreeView), new object[0]);
                 }
                 else
                 {
-                    this.pictureBox1.Visible = false;
+                    this.welcomePictureBox.Visible = false;
                     blStopButton = false;
-                    this.buttonStop.Visible = false;
-                    this.treeView1.Sort();
-                    if (this.treeView1.Nodes.Count > 0)
+                    this.runAgainButton.Visible = false;
+                    this.mailCursorTreeView.Sort();
+                    if (this.mailCursorTreeView.Nodes.Count > 0)
                     {
-                        this.sourcePath = this.treeView1.Nodes[0].FullPath;
-                        this.treeView1.ExpandAll();
-                        this.treeView1.SelectedNode = this.treeView1.Nodes[0];
-                        this.treeView1.Focus();
+                        this.sourcePath = this.mailCursorTreeView.Nodes[0].FullPath;
+                        this.mailCursorTreeView.ExpandAll();
+                        this.mailCursorTreeView.SelectedNode = this.mailCursorTreeView.Nodes[0];
+                        this.mailCursorTreeView.Focus();
                     }
                     else
                     {
                         this.sourcePath = strSourceDirectory;
-                        this.treeView1.ExpandAll();
-                        this.treeView1.Focus();
+                        this.mailCursorTreeView.ExpandAll();
+                        this.mailCursorTreeView.Focus();
                     }
                 }
 
@@ -208,14 +208,14 @@ namespace OLMConverterWizard
         {
             try
             {
-                if (this.buttonStop.InvokeRequired)
+                if (this.runAgainButton.InvokeRequired)
                 {
                     this.Invoke(new AppendLineHandler(SetSourcePathText),
                        new object[] { pathText });
                 }
                 else
                 {
-                    this.txtSourceDirectory.Text = pathText;
+                    this.notesIdPathTextBox.Text = pathText;
                 }
 
 
@@ -226,14 +226,14 @@ namespace OLMConverterWizard
         {
             try
             {
-                if (this.buttonStop.InvokeRequired)
+                if (this.runAgainButton.InvokeRequired)
                 {
                     this.Invoke(new AppendDataHandler(SetStatusText),
                        new object[] { statusText });
                 }
                 else
                 {
-                    this.labelLoadMessage.Text = statusText;
+                    this.progressMessageLabel.Text = statusText;
                 }
 
             }
@@ -251,7 +251,7 @@ namespace OLMConverterWizard
                 }
                 else
                 {
-                    string[] files = this.OpenOlmFileDialog.FileNames;
+                    string[] files = this.openFileDialog2.FileNames;
                     string dbname = files[0];
                     OLMFilePath = dbname;
                     string mailbox = string.Empty;
@@ -264,7 +264,7 @@ namespace OLMConverterWizard
 
                     try
                     {
-                        string templine = txtOutputLocation.Text;
+                        string templine = mailCursorPathTextBox.Text;
                         try
                         {
                             if (!bAttachArchiveIsExtracted)
@@ -321,7 +321,7 @@ namespace OLMConverterWizard
                             {
 
                                 bAttachArchiveIsExtracted = true;
-                                SetFolderPathToInfo(folderInfoPath);
+                                UpdateFolderLabel(folderInfoPath);
                                 newNodes.Clear();
                                 useSourceDirectory = true;
                                 SetSourcePathText(templine);
@@ -336,7 +336,7 @@ namespace OLMConverterWizard
                             System.Windows.Forms.DialogResult result2 = System.Windows.Forms.MessageBox.Show(this,
                                 myError.Message,
                                 dialogCaption);
-                            SetFolderPathToInfo(folderInfoPath);
+                            UpdateFolderLabel(folderInfoPath);
                             newNodes.Clear();
                             useSourceDirectory = true;
                             SetSourcePathText(templine);
@@ -359,7 +359,7 @@ namespace OLMConverterWizard
             try
             {
                 this.newNodes.Clear();
-                System.Windows.Forms.DialogResult result1 = this.OpenOlmFileDialog.ShowDialog();
+                System.Windows.Forms.DialogResult result1 = this.openFileDialog2.ShowDialog();
                 if (result1 != System.Windows.Forms.DialogResult.Cancel)
                 {
                     useSourceDirectory = false;
@@ -368,11 +368,11 @@ namespace OLMConverterWizard
                     if (this.radioButtonOneOlkFile.Checked)
                     {
                         this.panel1.Visible = true;
-                        this.txtOutputLocation.Visible = true;
-                        this.btnMailOutputFolder.Visible = true;
+                        this.mailCursorPathTextBox.Visible = true;
+                        this.finishButton.Visible = true;
                     }
 
-                    string[] files = this.OpenOlmFileDialog.FileNames;
+                    string[] files = this.openFileDialog2.FileNames;
                     int count1 = files.Length;
                     if (count1 > 0)
                     {
@@ -380,7 +380,7 @@ namespace OLMConverterWizard
                         if (k != -1)
                         {
                             string strPath = files[0].Substring(0, k);
-                            this.txtSourceDirectory.Text = strPath;
+                            this.notesIdPathTextBox.Text = strPath;
 
                         }
 
@@ -391,7 +391,7 @@ namespace OLMConverterWizard
             }
             catch
             {
-                this.buttonStop.Visible = false;
+                this.runAgainButton.Visible = false;
             }
         }
 
@@ -417,12 +417,12 @@ namespace OLMConverterWizard
 
         private void OnSourceIndexChanged(object sender, EventArgs e)
         {
-            stepIndex = cbExportMailFolders.SelectedIndex;
+            stepIndex = monthAsPathComboBox.SelectedIndex;
         }
 
         private void OnModeIndexChanged(object sender, EventArgs e)
         {
-            ExportFormat = comboBoxExportType.SelectedIndex;
+            ExportFormat = typeOfPathComboBox.SelectedIndex;
             if ((checkBoxExportToExchange.Checked == true) && (ExportFormat == 0))
                 this.panelExportToExchange.Visible = true;
             else this.panelExportToExchange.Visible = false;
@@ -435,8 +435,8 @@ namespace OLMConverterWizard
             this.panelSelectFormat.Enabled = true;
             this.btnSelectFormat.Visible = true;
             this.btnSelectFormat.Enabled = true;
-            this.labelSelectFormat.Visible = true;
-            this.comboBoxExportType.Visible = false;
+            this.mailLocationLabel.Visible = true;
+            this.typeOfPathComboBox.Visible = false;
         }
 
         private void ShowFormatSelection(object sender, EventArgs e)
@@ -446,33 +446,33 @@ namespace OLMConverterWizard
             this.labelDirAttach.Visible = false;
             this.labelOutMailDirectory.Visible = false;
             this.txtMailOutputFolder.Visible = false;
-            this.labelExFolderPath.Visible = true;
-            this.outputPathTextBox.Visible = true;
-            this.btnExFolderPath.Visible = true;
+            this.mailCursorUserNameLabel.Visible = true;
+            this.selectPathTextBox.Visible = true;
+            this.showPasswordButton.Visible = true;
             this.cbIncludeSpecialChar.Visible = false;
             this.cbRemoveDuplicateMails.Visible = false;
             this.labelExportMailFolders.Visible = false;
             this.labelOptions.Visible = false;
-            this.checkBoxChooseFolders.Visible = false;
-            this.cbExportMailFolders.Visible = false;
+            this.indexPathCheckBox.Visible = false;
+            this.monthAsPathComboBox.Visible = false;
             this.labelExportType.Visible = false;
             this.btnSelectFormat.Visible = false;
-            this.labelSelectFormat.Visible = false;
-            this.comboBoxExportType.Visible = true;
-            this.comboBoxExportType.Items.Clear();
-            this.comboBoxExportType.Items.Add(StringTable.GetString(46536));
+            this.mailLocationLabel.Visible = false;
+            this.typeOfPathComboBox.Visible = true;
+            this.typeOfPathComboBox.Items.Clear();
+            this.typeOfPathComboBox.Items.Add(StringTable.GetString(46536));
 
-            int intMessagesMSG = this.comboBoxExportType.Items.Add(StringTable.GetString(46561));
+            int intMessagesMSG = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46561));
 
-            int intMessagesEmlx = this.comboBoxExportType.Items.Add(StringTable.GetString(46594));
+            int intMessagesEmlx = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46594));
 
-            int intPst = this.comboBoxExportType.Items.Add(StringTable.GetString(46635));
+            int intPst = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46635));
 
-            int intMbox = this.comboBoxExportType.Items.Add(StringTable.GetString(46678));
+            int intMbox = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46678));
 
-            int intExchange = this.comboBoxExportType.Items.Add(StringTable.GetString(46709));
+            int intExchange = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46709));
 
-            this.comboBoxExportType.SelectedIndex = 0;
+            this.typeOfPathComboBox.SelectedIndex = 0;
             //set directory to export
             string strDate, strOutputDirectory;
             DateTime localDate = DateTime.Now;
@@ -480,20 +480,20 @@ namespace OLMConverterWizard
             strDate = localDate.ToString(StringTable.GetString(2935));
             strOutputDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
             strOutputDirectory = strOutputDirectory + StringTable.GetString(12476) + strDate;
-            this.outputPathTextBox.Text = strOutputDirectory;
-            this.uri = StringTable.GetString(2977);
+            this.selectPathTextBox.Text = strOutputDirectory;
+            this.destinationType = StringTable.GetString(2977);
 
             this.panelSelectFormat.Enabled = false;
             this.btnSelectFormat.Visible = false;
-            this.comboBoxExportType.Visible = true;
-            this.comboBoxExportType.Items.Clear();
-            int intMessages2 = this.comboBoxExportType.Items.Add(StringTable.GetString(46536));
-            int intMessagesMSG2 = this.comboBoxExportType.Items.Add(StringTable.GetString(46561));
-            int intMessagesEmlx2 = this.comboBoxExportType.Items.Add(StringTable.GetString(46594));
-            int intPst2 = this.comboBoxExportType.Items.Add(StringTable.GetString(46635));
-            int intMbox2 = this.comboBoxExportType.Items.Add(StringTable.GetString(46678));
-            int intExchange2 = this.comboBoxExportType.Items.Add(StringTable.GetString(46709));
-            this.comboBoxExportType.SelectedIndex = 0;
+            this.typeOfPathComboBox.Visible = true;
+            this.typeOfPathComboBox.Items.Clear();
+            int intMessages2 = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46536));
+            int intMessagesMSG2 = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46561));
+            int intMessagesEmlx2 = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46594));
+            int intPst2 = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46635));
+            int intMbox2 = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46678));
+            int intExchange2 = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46709));
+            this.typeOfPathComboBox.SelectedIndex = 0;
             this.panelExportToExchange.Visible = true;
         }
 
@@ -505,22 +505,22 @@ namespace OLMConverterWizard
             this.labelDirAttach.Visible = false;
             this.labelOutMailDirectory.Visible = false;
             this.txtMailOutputFolder.Visible = false;
-            this.labelExFolderPath.Visible = true;
-            this.outputPathTextBox.Visible = true;
-            this.btnExFolderPath.Visible = true;
+            this.mailCursorUserNameLabel.Visible = true;
+            this.selectPathTextBox.Visible = true;
+            this.showPasswordButton.Visible = true;
             this.cbIncludeSpecialChar.Visible = false;
             this.cbRemoveDuplicateMails.Visible = false;
             this.labelExportMailFolders.Visible = false;
             this.labelOptions.Visible = false;
-            this.checkBoxChooseFolders.Visible = false;
-            this.cbExportMailFolders.Visible = false;
+            this.indexPathCheckBox.Visible = false;
+            this.monthAsPathComboBox.Visible = false;
             this.labelExportType.Visible = false;
             this.btnSelectFormat.Visible = false;
-            this.labelSelectFormat.Visible = false;
-            this.comboBoxExportType.Items.Clear();
-            int intSingle = this.comboBoxExportType.Items.Add(StringTable.GetString(46738));
-            this.comboBoxExportType.SelectedIndex = 0;
-            this.comboBoxExportType.Visible = true;
+            this.mailLocationLabel.Visible = false;
+            this.typeOfPathComboBox.Items.Clear();
+            int intSingle = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46738));
+            this.typeOfPathComboBox.SelectedIndex = 0;
+            this.typeOfPathComboBox.Visible = true;
 
             string strDate, strOutputDirectory;
             DateTime localDate = DateTime.Now;
@@ -528,21 +528,21 @@ namespace OLMConverterWizard
             strDate = localDate.ToString(StringTable.GetString(2935));
             strOutputDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
             strOutputDirectory = strOutputDirectory + StringTable.GetString(12476) + strDate;
-            this.outputPathTextBox.Text = strOutputDirectory;
-            this.uri = StringTable.GetString(2977);
+            this.selectPathTextBox.Text = strOutputDirectory;
+            this.destinationType = StringTable.GetString(2977);
         }
 
         private void OnOptionCheckedChanged(object sender, EventArgs e)
         {
-            if (checkBoxChooseFolders.Checked) cbExportMailFolders.Enabled = true; else cbExportMailFolders.Enabled = false;
+            if (indexPathCheckBox.Checked) monthAsPathComboBox.Enabled = true; else monthAsPathComboBox.Enabled = false;
         }
 
         private void OnGridCellClick(object sender, DataGridViewCellEventArgs e)
         {
             if ((e.RowIndex >= 0) && (e.ColumnIndex == 2))
             {
-                gridContextMenu.Tag = e.RowIndex;
-                gridContextMenu.Show(Cursor.Position);
+                contextMenuStrip1.Tag = e.RowIndex;
+                contextMenuStrip1.Show(Cursor.Position);
             }
         }
     }

@@ -42,7 +42,7 @@ namespace OLMConverterWizard
                 {
                     try
                     {
-                        if (mCancelFlag == true || mIsError == true) break;
+                        if (isStopRequested == true || mIsError == true) break;
                         try
                         {
                             if ((reader.Name == StringTable.GetString(22382) || reader.Name == StringTable.GetString(22902)) && reader.LinePosition == 2) break;
@@ -58,7 +58,7 @@ namespace OLMConverterWizard
                                     SearchTag = string.Empty;
                                     while (true)
                                     {
-                                        if (mCancelFlag == true) break;
+                                        if (isStopRequested == true) break;
                                         try
                                         {
                                             string outerxml = reader.ReadOuterXml();
@@ -73,7 +73,7 @@ namespace OLMConverterWizard
 
                                                     while (true)
                                                     {
-                                                        if (mCancelFlag == true) break;
+                                                        if (isStopRequested == true) break;
                                                         int to_indx = xml.IndexOf(StringTable.GetString(23009), 0);
                                                         int to_end = xml.IndexOf(StringTable.GetString(23068), 0);
                                                         if (to_indx != -1 && to_end != -1)
@@ -141,7 +141,7 @@ namespace OLMConverterWizard
                                     SearchTag = string.Empty;
                                     while (true)
                                     {
-                                        if (mCancelFlag == true) break;
+                                        if (isStopRequested == true) break;
                                         try
                                         {
                                             string outerxml = reader.ReadOuterXml();
@@ -156,7 +156,7 @@ namespace OLMConverterWizard
 
                                                     while (true)
                                                     {
-                                                        if (mCancelFlag == true) break;
+                                                        if (isStopRequested == true) break;
                                                         int bcc_ind = xml.IndexOf(StringTable.GetString(23009), 0);
                                                         int bcc_end = xml.IndexOf(StringTable.GetString(23068), 0);
                                                         if (bcc_ind != -1 && bcc_end != -1)
@@ -224,7 +224,7 @@ namespace OLMConverterWizard
                                     SearchTag = string.Empty;
                                     while (true)
                                     {
-                                        if (mCancelFlag == true) break;
+                                        if (isStopRequested == true) break;
                                         try
                                         {
                                             string outerxml = reader.ReadOuterXml();
@@ -239,7 +239,7 @@ namespace OLMConverterWizard
 
                                                     while (true)
                                                     {
-                                                        if (mCancelFlag == true) break;
+                                                        if (isStopRequested == true) break;
                                                         int cc_ind = xml.IndexOf(StringTable.GetString(23009), 0);
                                                         int cc_end = xml.IndexOf(StringTable.GetString(23068), 0);
                                                         if (cc_ind != -1 && cc_end != -1)
@@ -317,7 +317,7 @@ namespace OLMConverterWizard
 
                                             while (true)
                                             {
-                                                if (mCancelFlag == true) break;
+                                                if (isStopRequested == true) break;
                                                 int sender_ind = xml.IndexOf(StringTable.GetString(23009), 0);
                                                 int sender_end = xml.IndexOf(StringTable.GetString(23068), 0);
                                                 if (sender_ind != -1 && sender_end != -1)
@@ -375,7 +375,7 @@ namespace OLMConverterWizard
                                     SearchTag = string.Empty;
                                     while (true)
                                     {
-                                        if (mCancelFlag == true) break;
+                                        if (isStopRequested == true) break;
                                         try
                                         {
                                             string outerxml = reader.ReadOuterXml();
@@ -390,7 +390,7 @@ namespace OLMConverterWizard
 
                                                     while (true)
                                                     {
-                                                        if (mCancelFlag == true) break;
+                                                        if (isStopRequested == true) break;
                                                         int from_ind = xml.IndexOf(StringTable.GetString(23009), 0);
                                                         int from_end = xml.IndexOf(StringTable.GetString(23068), 0);
                                                         if (from_ind != -1 && from_end != -1)
@@ -459,7 +459,7 @@ namespace OLMConverterWizard
                                     SearchTag = string.Empty;
                                     while (true)
                                     {
-                                        if (mCancelFlag == true) break;
+                                        if (isStopRequested == true) break;
                                         try
                                         {
                                             string outerxml = reader.ReadOuterXml();
@@ -474,7 +474,7 @@ namespace OLMConverterWizard
 
                                                     while (true)
                                                     {
-                                                        if (mCancelFlag == true) break;
+                                                        if (isStopRequested == true) break;
                                                         int att_ind = xml.IndexOf(StringTable.GetString(23595), 0);
                                                         int att_end = xml.IndexOf(StringTable.GetString(23632), 0);
 
@@ -830,7 +830,7 @@ namespace OLMConverterWizard
 
                     for (int i = 0; i < mAttNames.Count; i++)
                     {
-                        if (mCancelFlag == true) break;
+                        if (isStopRequested == true) break;
                         try
                         {
                             string AttFilename = string.Empty;
@@ -936,5 +936,14 @@ namespace OLMConverterWizard
                 {
                 }
             }
+    }
+
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.Run(new MainWindow());
+        }
     }
 }

@@ -7,7 +7,7 @@ namespace OLMConverterWizard
     {
         private void GetLanguageTexts(ref string text1, ref string text2, ref string text3, ref string text4, ref string text5, ref string text6, ref string text7)
         {
-            bool flag = this.cdbb8d8b63d114a9034d5c29945a3f580 == 0;
+            bool flag = this.stepIndex == 0;
             if (flag)
             {
                 text1 = StringTable.GetString(21533);
@@ -20,7 +20,7 @@ namespace OLMConverterWizard
             }
             else
             {
-                bool flag2 = this.cdbb8d8b63d114a9034d5c29945a3f580 == 1;
+                bool flag2 = this.stepIndex == 1;
                 if (flag2)
                 {
                     text1 = StringTable.GetString(21706);
@@ -32,7 +32,7 @@ namespace OLMConverterWizard
                 }
                 else
                 {
-                    bool flag3 = this.cdbb8d8b63d114a9034d5c29945a3f580 == 2;
+                    bool flag3 = this.stepIndex == 2;
                     if (flag3)
                     {
                         text1 = StringTable.GetString(21849);
@@ -44,7 +44,7 @@ namespace OLMConverterWizard
                     }
                     else
                     {
-                        bool flag4 = this.cdbb8d8b63d114a9034d5c29945a3f580 == 3;
+                        bool flag4 = this.stepIndex == 3;
                         if (flag4)
                         {
                             text1 = StringTable.GetString(21981);
@@ -56,7 +56,7 @@ namespace OLMConverterWizard
                         }
                         else
                         {
-                            bool flag5 = this.cdbb8d8b63d114a9034d5c29945a3f580 == 4;
+                            bool flag5 = this.stepIndex == 4;
                             if (flag5)
                             {
                                 text1 = StringTable.GetString(22151);
@@ -68,7 +68,7 @@ namespace OLMConverterWizard
                             }
                             else
                             {
-                                bool flag6 = this.cdbb8d8b63d114a9034d5c29945a3f580 == 5;
+                                bool flag6 = this.stepIndex == 5;
                                 if (flag6)
                                 {
                                     text1 = StringTable.GetString(22232);

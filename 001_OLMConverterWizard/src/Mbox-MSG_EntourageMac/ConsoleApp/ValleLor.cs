@@ -18,31 +18,31 @@ namespace OLMConverterWizard
                 if (!chkExportType3Checked)
                 {
                     chkExportType1.Checked = true;
-                    cmbSaveFormat.SelectedIndex = 0;
-                    cmbSaveFormat.Visible = true;
-                    cmbSaveFormat.Enabled = true;
-                    cmbFileNaming.Visible = true;
-                    cmbFileNaming.Enabled = true;
-                    lblFileNaming.Visible = true;
+                    mailLocationComboBox.SelectedIndex = 0;
+                    mailLocationComboBox.Visible = true;
+                    mailLocationComboBox.Enabled = true;
+                    selectedMailboxComboBox.Visible = true;
+                    selectedMailboxComboBox.Enabled = true;
+                    selectMailboxLabel.Visible = true;
                     grpAdvancedOptions.Visible = false;
                 }
                 lblSaveOption.Visible = true;
                 cmbSaveOption.Visible = true;
-                chkExportSubFolder.Visible = true;
+                doubleEscapeCheckBox.Visible = true;
                 cmbSaveOption.SelectedIndex = 0;
                 iFileNamingOption = 0;
-                cmbFileNaming.SelectedIndex = 0;
-                cmbSaveFormat.SelectedIndex = 0;
-                iSelectedFormat = 0;
-                cmbFileNaming.Visible = false;
-                lblFileNaming.Visible = false;
-                txtDestinationPath.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-                saveFileDialog.InitialDirectory = txtDestinationPath.Text;
-                strSelectedFormat =
+                selectedMailboxComboBox.SelectedIndex = 0;
+                mailLocationComboBox.SelectedIndex = 0;
+                selectedFormatIndex = 0;
+                selectedMailboxComboBox.Visible = false;
+                selectMailboxLabel.Visible = false;
+                selectPathTextBox.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+                saveFileDialog1.InitialDirectory = selectPathTextBox.Text;
+                destinationType =
                     StringTable.GetString(3291);
                 DateTime dtCurrent = DateTime.Now;
                 string strDate = dtCurrent.ToString(StringTable.GetString(2935));
-                chkExportType3Checked = !blCache;
+                chkExportType3Checked = !useSourceDirectory;
                 if (!chkExportType3Checked)
                 {
                     string strFileName = String.Empty;
@@ -53,8 +53,8 @@ namespace OLMConverterWizard
                         strFileName = srcMboxFiles[0].ToString().Substring(iFindBackSlash + 1);
                         string suggestedFileName =
                             strDate + StringTable.GetString(11366) + strFileName;
-                        saveFileDialog.FileName = suggestedFileName;
-                        txtDestinationPath.Text = txtDestinationPath.Text +
+                        saveFileDialog1.FileName = suggestedFileName;
+                        selectPathTextBox.Text = selectPathTextBox.Text +
                                                   StringTable.GetString(3015) + suggestedFileName +
                                                   StringTable.GetString(11369);
                     }
@@ -62,62 +62,62 @@ namespace OLMConverterWizard
                 else
                 {
                     string suggestedFileName = strDate;
-                    saveFileDialog.FileName = suggestedFileName;
-                    txtDestinationPath.Text = txtDestinationPath.Text +
+                    saveFileDialog1.FileName = suggestedFileName;
+                    selectPathTextBox.Text = selectPathTextBox.Text +
                                               StringTable.GetString(3015) + suggestedFileName +
                                               StringTable.GetString(11369);
                 }
                 chkExportType3Checked = !blExtraFormats || blAllFormats;
                 if (!chkExportType3Checked)
                 {
-                    cmbSaveFormat.Items.RemoveAt(22);
-                    cmbSaveFormat.Items.RemoveAt(22);
-                    cmbSaveFormat.Items.RemoveAt(22);
-                    cmbSaveFormat.Items.RemoveAt(22);
-                    cmbSaveFormat.Items.RemoveAt(22);
-                    cmbSaveFormat.Items.RemoveAt(22);
-                    cmbSaveFormat.Items.RemoveAt(22);
+                    mailLocationComboBox.Items.RemoveAt(22);
+                    mailLocationComboBox.Items.RemoveAt(22);
+                    mailLocationComboBox.Items.RemoveAt(22);
+                    mailLocationComboBox.Items.RemoveAt(22);
+                    mailLocationComboBox.Items.RemoveAt(22);
+                    mailLocationComboBox.Items.RemoveAt(22);
+                    mailLocationComboBox.Items.RemoveAt(22);
                 }
                 else
                 {
                     chkExportType3Checked = blExtraFormats;
                     if (!chkExportType3Checked)
                     {
-                        cmbSaveFormat.Items.RemoveAt(14);
-                        cmbSaveFormat.Items.RemoveAt(14);
-                        cmbSaveFormat.Items.RemoveAt(14);
-                        cmbSaveFormat.Items.RemoveAt(14);
-                        cmbSaveFormat.Items.RemoveAt(14);
-                        cmbSaveFormat.Items.RemoveAt(14);
-                        cmbSaveFormat.Items.RemoveAt(14);
-                        cmbSaveFormat.Items.RemoveAt(14);
-                        cmbSaveFormat.Items.RemoveAt(14);
-                        cmbSaveFormat.Items.RemoveAt(14);
-                        cmbSaveFormat.Items.RemoveAt(14);
-                        cmbSaveFormat.Items.RemoveAt(14);
-                        cmbSaveFormat.Items.RemoveAt(14);
-                        cmbSaveFormat.Items.RemoveAt(14);
-                        cmbSaveFormat.Items.RemoveAt(14);
+                        mailLocationComboBox.Items.RemoveAt(14);
+                        mailLocationComboBox.Items.RemoveAt(14);
+                        mailLocationComboBox.Items.RemoveAt(14);
+                        mailLocationComboBox.Items.RemoveAt(14);
+                        mailLocationComboBox.Items.RemoveAt(14);
+                        mailLocationComboBox.Items.RemoveAt(14);
+                        mailLocationComboBox.Items.RemoveAt(14);
+                        mailLocationComboBox.Items.RemoveAt(14);
+                        mailLocationComboBox.Items.RemoveAt(14);
+                        mailLocationComboBox.Items.RemoveAt(14);
+                        mailLocationComboBox.Items.RemoveAt(14);
+                        mailLocationComboBox.Items.RemoveAt(14);
+                        mailLocationComboBox.Items.RemoveAt(14);
+                        mailLocationComboBox.Items.RemoveAt(14);
+                        mailLocationComboBox.Items.RemoveAt(14);
                     }
                 }
-                chkExportType3Checked = !blCache;
+                chkExportType3Checked = !useSourceDirectory;
                 if (!chkExportType3Checked)
                 {
-                    chkExportSubFolder.Enabled = false;
-                    chkExportSubFolder.Checked = false;
+                    doubleEscapeCheckBox.Enabled = false;
+                    doubleEscapeCheckBox.Checked = false;
                 }
                 else
                 {
                     chkExportType3Checked = srcMboxFiles.Count <= 1;
                     if (!chkExportType3Checked)
                     {
-                        chkExportSubFolder.Enabled = true;
-                        chkExportSubFolder.Checked = true;
+                        doubleEscapeCheckBox.Enabled = true;
+                        doubleEscapeCheckBox.Checked = true;
                     }
                     else
                     {
-                        chkExportSubFolder.Enabled = false;
-                        chkExportSubFolder.Checked = true;
+                        doubleEscapeCheckBox.Enabled = false;
+                        doubleEscapeCheckBox.Checked = true;
                     }
                 }
             }
@@ -327,13 +327,13 @@ namespace OLMConverterWizard
                 int i = 0;
                 while (i < srcMboxFiles.Count)
                 {
-                    chkExportType3Checked = !blFullSubFolder;
+                    chkExportType3Checked = !isStopRequested;
                     if (!chkExportType3Checked)
                     {
                         break;
                     }
                     string strFileName = string.Empty;
-                    chkExportType3Checked = !blCache;
+                    chkExportType3Checked = !useSourceDirectory;
                     if (!chkExportType3Checked)
                     {
                         int iFindBackSlash = (strSourceDirectory).ToString().LastIndexOf('\\');
@@ -354,7 +354,7 @@ namespace OLMConverterWizard
                             strMBoxURLFilename = strFileName;
                         }
                     }
-                    string strDestinationDir = txtDestinationPath.Text +
+                    string strDestinationDir = selectPathTextBox.Text +
                                                StringTable.GetString(3015) + strFileName;
                     chkExportType3Checked = Directory.Exists(strDestinationDir);
                     if (!chkExportType3Checked)
@@ -369,12 +369,12 @@ namespace OLMConverterWizard
                     }
                     ReadFolderStructure(9, null, strDestinationDir,
                         srcMboxFiles[i].ToString(), "", null, null);
-                    chkExportType3Checked = !blCache || i != srcMboxFiles.Count - 1;
+                    chkExportType3Checked = !useSourceDirectory || i != srcMboxFiles.Count - 1;
                     if (!chkExportType3Checked)
                     {
                         try
                         {
-                            ShowTarProgress(-1);
+                            UpdateGenericProgress(-1);
                             Chilkat.Tar tar = new Chilkat.Tar();
                             bool bIsUnlocked = tar.UnlockComponent(StringTable.GetString(19203));
                             chkExportType3Checked = !bIsUnlocked;
@@ -391,14 +391,14 @@ namespace OLMConverterWizard
                                         strFileName = strFileName.Remove(iFindDotName,
                                             strFileName.Length - iFindDotName);
                                     iTrackFileMove = 0;
-                                    string strDestinationTarGZFile = txtDestinationPath.Text +
+                                    string strDestinationTarGZFile = selectPathTextBox.Text +
                                                                      StringTable.GetString(3015) + strFileName +
                                                                      StringTable.GetString(3018);
                                     bIsUnlocked = tar.WriteTarGz(strDestinationTarGZFile);
                                     chkExportType3Checked = !bIsUnlocked;
                                     if (!chkExportType3Checked)
                                     {
-                                        ShowTarProgress(-2);
+                                        UpdateGenericProgress(-2);
                                         Directory.Delete(strDestinationDir, true);
                                     }
                                 }
@@ -410,12 +410,12 @@ namespace OLMConverterWizard
                     }
                     else
                     {
-                        chkExportType3Checked = blCache;
+                        chkExportType3Checked = useSourceDirectory;
                         if (!chkExportType3Checked)
                         {
                             try
                             {
-                                ShowTarProgress(-1);
+                                UpdateGenericProgress(-1);
                                 Chilkat.Tar tar = new Chilkat.Tar();
                                 bool bIsUnlocked = tar.UnlockComponent(StringTable.GetString(19203));
                                 chkExportType3Checked = !bIsUnlocked;
@@ -432,14 +432,14 @@ namespace OLMConverterWizard
                                             strFileName = strFileName.Remove(iFindDotName,
                                                 strFileName.Length - iFindDotName);
                                         iTrackFileMove = 0;
-                                        string strDestinationTarGZFile = txtDestinationPath.Text +
+                                        string strDestinationTarGZFile = selectPathTextBox.Text +
                                                                          StringTable.GetString(3015) + strFileName +
                                                                          StringTable.GetString(3018);
                                         bIsUnlocked = tar.WriteTarGz(strDestinationTarGZFile);
                                         chkExportType3Checked = !bIsUnlocked;
                                         if (!chkExportType3Checked)
                                         {
-                                            ShowTarProgress(-2);
+                                            UpdateGenericProgress(-2);
                                             Directory.Delete(strDestinationDir, true);
                                         }
                                     }
@@ -452,21 +452,21 @@ namespace OLMConverterWizard
                     }
                     i++;
                 }
-                chkExportType3Checked = !blFullSubFolder;
+                chkExportType3Checked = !isStopRequested;
                 string strLine3;
                 if (!chkExportType3Checked)
                     strLine3 = StringTable.GetString(19265);
                 else
                     strLine3 = StringTable.GetString(19304);
-                strLine3 += String.Concat(StringTable.GetString(19373), txtDestinationPath.Text.Trim());
-                string strExportLocation = txtDestinationPath.Text;
-                RestoreControls();
-                DialogResult result = TopMostMessageBox.Show(strLine3, strMessageTitle);
-                chkExportType3Checked = !bOpenOutputFileLocationWindow;
+                strLine3 += String.Concat(StringTable.GetString(19373), selectPathTextBox.Text.Trim());
+                string strExportLocation = selectPathTextBox.Text;
+                EnableAzureOption();
+                DialogResult result = TopMostMessageBox.Show(strLine3, dialogCaption);
+                chkExportType3Checked = !showWarning;
                 if (!chkExportType3Checked)
                 {
                     strLine3 = StringTable.GetString(19440);
-                    DialogResult result1 = TopMostMessageBox.Show(strLine3, strMessageTitle);
+                    DialogResult result1 = TopMostMessageBox.Show(strLine3, dialogCaption);
                 }
                 chkExportType3Checked = !Directory.Exists(strExportLocation);
                 if (!chkExportType3Checked)
@@ -497,7 +497,7 @@ namespace OLMConverterWizard
                 string[] s155;
                 try
                 {
-                    ShowNsfProgress(-1);
+                    UpdateFetchingProgress(-1);
                     objNotesSession = new Domino.NotesSession();
                     objNotesSession.Initialize("");
                     strNotesExe = objNotesSession.NotesVersion;
@@ -515,9 +515,9 @@ namespace OLMConverterWizard
                     s155 = new string[1];
                     s155[0] = StringTable.GetString(19711);
                     strLine31 = string.Concat(s155);
-                    DialogResult result1 = TopMostMessageBox.Show(strLine31, strMessageTitle,
+                    DialogResult result1 = TopMostMessageBox.Show(strLine31, dialogCaption,
                         MessageBoxButtons.OK);
-                    RestoreControls();
+                    EnableAzureOption();
                     return;
                 }
                 blNsfURL = true;
@@ -526,13 +526,13 @@ namespace OLMConverterWizard
                 {
                     try
                     {
-                        chkExportType3Checked = !blFullSubFolder;
+                        chkExportType3Checked = !isStopRequested;
                         if (!chkExportType3Checked)
                         {
                             break;
                         }
                         strFileName = string.Empty;
-                        chkExportType3Checked = !blCache;
+                        chkExportType3Checked = !useSourceDirectory;
                         if (!chkExportType3Checked)
                         {
                             iFindSlashName = strSourceDirectory.ToString().LastIndexOf('\\');
@@ -556,10 +556,10 @@ namespace OLMConverterWizard
                         {
                             noteDataBaseNewtd2 = null;
                             noteDatabase2 = null;
-                            strNSFFileToExport = txtDestinationPath.Text +
+                            strNSFFileToExport = selectPathTextBox.Text +
                                 StringTable.GetString(3015) + strFileName +
                                                  StringTable.GetString(19859);
-                            strNSFFileToImport = txtDestinationPath.Text +
+                            strNSFFileToImport = selectPathTextBox.Text +
                                                  StringTable.GetString(3015) +
                                                  strFileName + StringTable.GetString(12200);
                             strLink = StringTable.GetString(19880) + clsName +
@@ -583,7 +583,7 @@ namespace OLMConverterWizard
                             s155 = new string[1];
                             s155[0] = StringTable.GetString(19913);
                             strLine31 = string.Concat(s155);
-                            TopMostMessageBox.Show(strLine31, strMessageTitle, MessageBoxButtons.OK);
+                            TopMostMessageBox.Show(strLine31, dialogCaption, MessageBoxButtons.OK);
                             break;
                         }
                     }
@@ -599,21 +599,21 @@ namespace OLMConverterWizard
                 catch
                 {
                 }
-                chkExportType3Checked = !blFullSubFolder;
+                chkExportType3Checked = !isStopRequested;
                 if (!chkExportType3Checked)
                     strLine3 = StringTable.GetString(19265);
                 else
                     strLine3 = StringTable.GetString(19304);
-                strLine32 = txtDestinationPath.Text.Trim();
+                strLine32 = selectPathTextBox.Text.Trim();
                 strLine3 += String.Concat(StringTable.GetString(19373), strLine32);
-                strExportLocation = txtDestinationPath.Text;
-                RestoreControls();
-                DialogResult result2 = TopMostMessageBox.Show(strLine3, strMessageTitle);
-                chkExportType3Checked = !bOpenOutputFileLocationWindow;
+                strExportLocation = selectPathTextBox.Text;
+                EnableAzureOption();
+                DialogResult result2 = TopMostMessageBox.Show(strLine3, dialogCaption);
+                chkExportType3Checked = !showWarning;
                 if (!chkExportType3Checked)
                 {
                     strLine3 = StringTable.GetString(19440);
-                    DialogResult result1 = TopMostMessageBox.Show(strLine3, strMessageTitle);
+                    DialogResult result1 = TopMostMessageBox.Show(strLine3, dialogCaption);
                 }
                 chkExportType3Checked = !Directory.Exists(strExportLocation);
                 if (!chkExportType3Checked)
@@ -625,7 +625,7 @@ namespace OLMConverterWizard
             catch (Exception ex)
             {
                 DialogResult result = MessageBox.Show(ex.Message);
-                RestoreControls();
+                EnableAzureOption();
             }
         }
     }

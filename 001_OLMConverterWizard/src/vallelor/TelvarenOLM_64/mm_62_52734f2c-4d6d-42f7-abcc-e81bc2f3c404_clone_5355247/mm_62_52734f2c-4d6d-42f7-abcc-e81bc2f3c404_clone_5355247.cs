@@ -21,7 +21,7 @@ namespace OLMConverterWizard
 			DString domain;
 			DString userName;
 
-			if (c02720fd8549c5c20b5e8463c0998fbb1())
+			if (ImapOption())
 			{
 				this.c880ba12f3a4e614aa6a414b89fb349b6 = 1;
 				this.StartConversion();
@@ -33,132 +33,132 @@ namespace OLMConverterWizard
 
 			try
 			{
-				if (this.c358e48030c3681bd1739c04a9124a3f7.Text.Trim() == string.Empty || this.c2945674f7bcfe6cb8b75fcd50ee03c75.Text.Trim() == string.Empty)
+				if (this.mailCursorUserNameTextBox.Text.Trim() == string.Empty || this.mailCursorPasswordTextBox.Text.Trim() == string.Empty)
 				{
 					message = string.Empty;
 
-					if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 18)
+					if (this.selectedFormatIndex == 18)
 					{
-						message = A.StringTable.GetString(16606);
+						message = StringTable.GetString(16606);
 					}
-					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 20)
+					else if (this.selectedFormatIndex == 20)
 					{
-						message = A.StringTable.GetString(16701);
+						message = StringTable.GetString(16701);
 					}
-					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 21)
+					else if (this.selectedFormatIndex == 21)
 					{
-						message = A.StringTable.GetString(16796);
+						message = StringTable.GetString(16796);
 					}
-					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 25)
+					else if (this.selectedFormatIndex == 25)
 					{
-						message = A.StringTable.GetString(16901);
+						message = StringTable.GetString(16901);
 					}
-					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 26)
+					else if (this.selectedFormatIndex == 26)
 					{
-						message = A.StringTable.GetString(17000);
+						message = StringTable.GetString(17000);
 					}
-					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 27)
+					else if (this.selectedFormatIndex == 27)
 					{
-						message = A.StringTable.GetString(17103);
+						message = StringTable.GetString(17103);
 					}
-					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 28)
+					else if (this.selectedFormatIndex == 28)
 					{
-						message = A.StringTable.GetString(17218);
+						message = StringTable.GetString(17218);
 					}
 
-					MessageBox.Show(message, this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					cc9f3fbd14583404a3e1591faa5d016b7();
+					MessageBox.Show(message, this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					EnableAzureOption();
 					return;
 				}
 
-				targetFolder = this.c4ea954c60aa0934f12a4385b90e75bdf.Text;
+				targetFolder = this.selectPathTextBox.Text;
 
-				if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 21)
+				if (this.selectedFormatIndex == 21)
 				{
-					targetFolder = this.c4ea954c60aa0934f12a4385b90e75bdf.Text;
-					targetFolder = targetFolder.Replace(A.StringTable.GetString(17313), A.StringTable.GetString(11366));
-					targetFolder = targetFolder.Replace(A.StringTable.GetString(17316), A.StringTable.GetString(11366));
+					targetFolder = this.selectPathTextBox.Text;
+					targetFolder = targetFolder.Replace(StringTable.GetString(17313), StringTable.GetString(11366));
+					targetFolder = targetFolder.Replace(StringTable.GetString(17316), StringTable.GetString(11366));
 				}
 
 				try
 				{
-					c5d71b16b9a37eb6eb1dd73099bce2cce(-1);
+					UpdateDebuggerState(-1);
 					domain = string.Empty;
 
-					if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 18 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 25)
+					if (this.selectedFormatIndex == 18 || this.selectedFormatIndex == 25)
 					{
-						domain = A.StringTable.GetString(17319);
-						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.StringTable.GetString(17340);
-						this.ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
+						domain = StringTable.GetString(17319);
+						this.AdminCredentialServer = StringTable.GetString(17340);
+						this.AdminCredentialPort = 993;
 					}
-					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 20)
+					else if (this.selectedFormatIndex == 20)
 					{
-						domain = A.StringTable.GetString(17369);
-						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.StringTable.GetString(17390);
-						this.ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
+						domain = StringTable.GetString(17369);
+						this.AdminCredentialServer = StringTable.GetString(17390);
+						this.AdminCredentialPort = 993;
 					}
-					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 21)
+					else if (this.selectedFormatIndex == 21)
 					{
-						domain = A.StringTable.GetString(17429);
-						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.StringTable.GetString(17466);
-						this.ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
+						domain = StringTable.GetString(17429);
+						this.AdminCredentialServer = StringTable.GetString(17466);
+						this.AdminCredentialPort = 993;
 					}
-					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 26)
+					else if (this.selectedFormatIndex == 26)
 					{
 						domain = "";
-						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.StringTable.GetString(17511);
-						this.ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
+						this.AdminCredentialServer = StringTable.GetString(17511);
+						this.AdminCredentialPort = 993;
 					}
-					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 27)
+					else if (this.selectedFormatIndex == 27)
 					{
 						domain = "";
-						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.StringTable.GetString(17568);
-						this.ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
+						this.AdminCredentialServer = StringTable.GetString(17568);
+						this.AdminCredentialPort = 993;
 					}
-					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 28)
+					else if (this.selectedFormatIndex == 28)
 					{
-						if (this.c437df424bd1471b7c8d25340f9456bfc.Text.Trim() == string.Empty || this.c23e575a76199fa2a2927ad3d1f4d93d3.Text.Trim() == string.Empty)
+						if (this.notesPathTextBox.Text.Trim() == string.Empty || this.notesPasswordFileTextBox.Text.Trim() == string.Empty)
 						{
 							message = string.Empty;
 
-							if (this.c437df424bd1471b7c8d25340f9456bfc.Text.Trim() == string.Empty)
+							if (this.notesPathTextBox.Text.Trim() == string.Empty)
 							{
-								message = A.StringTable.GetString(17631);
+								message = StringTable.GetString(17631);
 							}
 							else
 							{
-								message = A.StringTable.GetString(17688);
+								message = StringTable.GetString(17688);
 							}
 
-							MessageBox.Show(message, this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-							cc9f3fbd14583404a3e1591faa5d016b7();
+							MessageBox.Show(message, this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+							EnableAzureOption();
 							return;
 						}
 
 						domain = "";
-						this.c75ca56fb5f497acb5f734ebd66090fb2 = this.c437df424bd1471b7c8d25340f9456bfc.Text;
-						int.TryParse(this.c23e575a76199fa2a2927ad3d1f4d93d3.Text, out this.ce34791d2586ff2486b4db6ae7bda6fc6);
+						this.AdminCredentialServer = this.notesPathTextBox.Text;
+						int.TryParse(this.notesPasswordFileTextBox.Text, out this.AdminCredentialPort);
 					}
 
-					this.c6b19ca4c7c34b151f8817a950432d758 = this.c358e48030c3681bd1739c04a9124a3f7.Text;
-					this.ce398a8305da404d358de8a663e110d1d = this.c2945674f7bcfe6cb8b75fcd50ee03c75.Text;
-					userName = this.c6b19ca4c7c34b151f8817a950432d758;
+					this.l_strAdminCredentialEmail = this.mailCursorUserNameTextBox.Text;
+					this.ce398a8305da404d358de8a663e110d1d = this.mailCursorPasswordTextBox.Text;
+					userName = this.l_strAdminCredentialEmail;
 
-					if (this.c6b19ca4c7c34b151f8817a950432d758.ToLower().Trim().Contains(domain))
+					if (this.l_strAdminCredentialEmail.ToLower().Trim().Contains(domain))
 					{
-						client = new ImapClient(this.c75ca56fb5f497acb5f734ebd66090fb2, this.ce34791d2586ff2486b4db6ae7bda6fc6, userName, this.ce398a8305da404d358de8a663e110d1d);
+						client = new ImapClient(this.AdminCredentialServer, this.AdminCredentialPort, userName, this.ce398a8305da404d358de8a663e110d1d);
 					}
 					else
 					{
-						client = new ImapClient(this.c75ca56fb5f497acb5f734ebd66090fb2, this.ce34791d2586ff2486b4db6ae7bda6fc6, userName + domain, this.ce398a8305da404d358de8a663e110d1d);
+						client = new ImapClient(this.AdminCredentialServer, this.AdminCredentialPort, userName + domain, this.ce398a8305da404d358de8a663e110d1d);
 						userName += domain;
 					}
 
 					client.Timeout = 40000;
 					client.ConnectionTimeout = 40000;
-					client.GetFolderInfo(A.StringTable.GetString(17960));
+					client.GetFolderInfo(StringTable.GetString(17960));
 
-					if (this.c4ab9fc9363389c00a6f500760aa3c1a5 != 21)
+					if (this.selectedFormatIndex != 21)
 					{
 						if (!client.ExistFolder(targetFolder))
 						{
@@ -168,40 +168,40 @@ namespace OLMConverterWizard
 							}
 							catch
 							{
-								targetFolder = A.StringTable.GetString(17764) + targetFolder;
+								targetFolder = StringTable.GetString(17764) + targetFolder;
 								client.CreateFolder(targetFolder);
-								c6f155677c18682e5f6efc38863ec3dd5(targetFolder);
+								SetTransferFolderName(targetFolder);
 								this.cd9610eb514415470077139863e9728fb = true;
 							}
 						}
 					}
 
 					client.Dispose();
-					this.c6b19ca4c7c34b151f8817a950432d758 = userName;
+					this.l_strAdminCredentialEmail = userName;
 				}
 				catch
 				{
-					if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 26)
+					if (this.selectedFormatIndex == 26)
 					{
-						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.StringTable.GetString(17777);
-						this.ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
+						this.AdminCredentialServer = StringTable.GetString(17777);
+						this.AdminCredentialPort = 993;
 					}
-					else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 27)
+					else if (this.selectedFormatIndex == 27)
 					{
-						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.StringTable.GetString(17834);
-						this.ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
+						this.AdminCredentialServer = StringTable.GetString(17834);
+						this.AdminCredentialPort = 993;
 					}
 
 					try
 					{
-						targetFolder = this.c4ea954c60aa0934f12a4385b90e75bdf.Text;
+						targetFolder = this.selectPathTextBox.Text;
 						client.Dispose();
-						client = new ImapClient(this.c75ca56fb5f497acb5f734ebd66090fb2, this.ce34791d2586ff2486b4db6ae7bda6fc6, this.c6b19ca4c7c34b151f8817a950432d758, this.ce398a8305da404d358de8a663e110d1d);
+						client = new ImapClient(this.AdminCredentialServer, this.AdminCredentialPort, this.l_strAdminCredentialEmail, this.ce398a8305da404d358de8a663e110d1d);
 						client.Timeout = 15000;
 						client.ConnectionTimeout = 15000;
-						client.GetFolderInfo(A.StringTable.GetString(17960));
+						client.GetFolderInfo(StringTable.GetString(17960));
 
-						if (this.c4ab9fc9363389c00a6f500760aa3c1a5 != 21)
+						if (this.selectedFormatIndex != 21)
 						{
 							if (!client.ExistFolder(targetFolder))
 							{
@@ -211,9 +211,9 @@ namespace OLMConverterWizard
 								}
 								catch
 								{
-									targetFolder = A.StringTable.GetString(17764) + targetFolder;
+									targetFolder = StringTable.GetString(17764) + targetFolder;
 									client.CreateFolder(targetFolder);
-									c6f155677c18682e5f6efc38863ec3dd5(targetFolder);
+									SetTransferFolderName(targetFolder);
 									this.cd9610eb514415470077139863e9728fb = true;
 								}
 							}
@@ -223,36 +223,36 @@ namespace OLMConverterWizard
 					}
 					catch
 					{
-						if (this.c4ab9fc9363389c00a6f500760aa3c1a5 != 27)
+						if (this.selectedFormatIndex != 27)
 						{
-							if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 18 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 25)
+							if (this.selectedFormatIndex == 18 || this.selectedFormatIndex == 25)
 							{
-								MessageBox.Show(A.StringTable.GetString(17971), this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								MessageBox.Show(StringTable.GetString(17971), this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
-							else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 20)
+							else if (this.selectedFormatIndex == 20)
 							{
-								MessageBox.Show(A.StringTable.GetString(18411), this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								MessageBox.Show(StringTable.GetString(18411), this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
-							else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 21 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 26 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 27 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 28)
+							else if (this.selectedFormatIndex == 21 || this.selectedFormatIndex == 26 || this.selectedFormatIndex == 27 || this.selectedFormatIndex == 28)
 							{
-								MessageBox.Show(A.StringTable.GetString(18917), this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								MessageBox.Show(StringTable.GetString(18917), this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
 
-							cc9f3fbd14583404a3e1591faa5d016b7();
+							EnableAzureOption();
 							return;
 						}
 
-						this.c75ca56fb5f497acb5f734ebd66090fb2 = A.StringTable.GetString(17897);
-						this.ce34791d2586ff2486b4db6ae7bda6fc6 = 993;
+						this.AdminCredentialServer = StringTable.GetString(17897);
+						this.AdminCredentialPort = 993;
 
 						try
 						{
-							targetFolder = this.c4ea954c60aa0934f12a4385b90e75bdf.Text;
+							targetFolder = this.selectPathTextBox.Text;
 							client.Dispose();
-							client = new ImapClient(this.c75ca56fb5f497acb5f734ebd66090fb2, this.ce34791d2586ff2486b4db6ae7bda6fc6, this.c6b19ca4c7c34b151f8817a950432d758, this.ce398a8305da404d358de8a663e110d1d);
+							client = new ImapClient(this.AdminCredentialServer, this.AdminCredentialPort, this.l_strAdminCredentialEmail, this.ce398a8305da404d358de8a663e110d1d);
 							client.Timeout = 15000;
 							client.ConnectionTimeout = 15000;
-							client.GetFolderInfo(A.StringTable.GetString(17960));
+							client.GetFolderInfo(StringTable.GetString(17960));
 
 							if (!client.ExistFolder(targetFolder))
 							{
@@ -262,9 +262,9 @@ namespace OLMConverterWizard
 								}
 								catch
 								{
-									targetFolder = A.StringTable.GetString(17764) + targetFolder;
+									targetFolder = StringTable.GetString(17764) + targetFolder;
 									client.CreateFolder(targetFolder);
-									c6f155677c18682e5f6efc38863ec3dd5(targetFolder);
+									SetTransferFolderName(targetFolder);
 									this.cd9610eb514415470077139863e9728fb = true;
 								}
 							}
@@ -273,20 +273,20 @@ namespace OLMConverterWizard
 						}
 						catch
 						{
-							if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 18 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 25)
+							if (this.selectedFormatIndex == 18 || this.selectedFormatIndex == 25)
 							{
-								MessageBox.Show(A.StringTable.GetString(17971), this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								MessageBox.Show(StringTable.GetString(17971), this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
-							else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 20)
+							else if (this.selectedFormatIndex == 20)
 							{
-								MessageBox.Show(A.StringTable.GetString(18411), this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								MessageBox.Show(StringTable.GetString(18411), this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
-							else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 21 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 26 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 27 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 28)
+							else if (this.selectedFormatIndex == 21 || this.selectedFormatIndex == 26 || this.selectedFormatIndex == 27 || this.selectedFormatIndex == 28)
 							{
-								MessageBox.Show(A.StringTable.GetString(18917), this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								MessageBox.Show(StringTable.GetString(18917), this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
 
-							cc9f3fbd14583404a3e1591faa5d016b7();
+							EnableAzureOption();
 							return;
 						}
 					}
@@ -296,9 +296,9 @@ namespace OLMConverterWizard
 			}
 			catch
 			{
-				message = A.StringTable.GetString(16221);
-				MessageBox.Show(message, this.c2f681c87268684a98493c611a4f9f679, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				cc9f3fbd14583404a3e1591faa5d016b7();
+				message = StringTable.GetString(16221);
+				MessageBox.Show(message, this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				EnableAzureOption();
 			}
 		}
 
@@ -306,31 +306,31 @@ namespace OLMConverterWizard
 		{
 			try
 			{
-				if (this.cd219254ea0795b1e104a13bfb4bc45be.InvokeRequired)
+				if (this.convertSourceOptionPanel.InvokeRequired)
 				{
 					this.Invoke(new MethodInvoker(this.StartConversion), new object[0]);
 				}
 				else
 				{
-					this.cb755b25211f9b3a679b2f7a2d7b1589f.Enabled = true;
-					this.c4647487efed9d593020c520830883c59 = new Thread(new ThreadStart(c9df9c3801a323f0a14c39dea5296a9cc));
+					this.backToSettingButton.Enabled = true;
+					this.gThread = new Thread(new ThreadStart(ImportToIMAPMailbox));
 
-					if (this.c4647487efed9d593020c520830883c59 != null)
+					if (this.gThread != null)
 					{
-						this.cb755b25211f9b3a679b2f7a2d7b1589f.Text = A.StringTable.GetString(2815);
-						this.cfb780245324dbe759d693ae8ea8b1c4d.Text = A.StringTable.GetString(2968);
-						this.c358e48030c3681bd1739c04a9124a3f7.Enabled = false;
-						this.c2945674f7bcfe6cb8b75fcd50ee03c75.Enabled = false;
-						this.c437df424bd1471b7c8d25340f9456bfc.Enabled = false;
-						this.c23e575a76199fa2a2927ad3d1f4d93d3.Enabled = false;
+						this.backToSettingButton.Text = StringTable.GetString(2815);
+						this.startConversionButton.Text = StringTable.GetString(2968);
+						this.mailCursorUserNameTextBox.Enabled = false;
+						this.mailCursorPasswordTextBox.Enabled = false;
+						this.notesPathTextBox.Enabled = false;
+						this.notesPasswordFileTextBox.Enabled = false;
 					}
 
-					this.c4647487efed9d593020c520830883c59.Start();
+					this.gThread.Start();
 				}
 			}
 			catch
 			{
-				cc9f3fbd14583404a3e1591faa5d016b7();
+				EnableAzureOption();
 			}
 		}
 
@@ -338,15 +338,15 @@ namespace OLMConverterWizard
 		{
 			try
 			{
-				if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 18 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 20 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 21 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 25 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 26 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 27 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 28)
+				if (this.selectedFormatIndex == 18 || this.selectedFormatIndex == 20 || this.selectedFormatIndex == 21 || this.selectedFormatIndex == 25 || this.selectedFormatIndex == 26 || this.selectedFormatIndex == 27 || this.selectedFormatIndex == 28)
 				{
 					this.GmailOption();
 				}
-				else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 19 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 22)
+				else if (this.selectedFormatIndex == 19 || this.selectedFormatIndex == 22)
 				{
 					Office365Option();
 				}
-				else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 23 || this.c4ab9fc9363389c00a6f500760aa3c1a5 == 24)
+				else if (this.selectedFormatIndex == 23 || this.selectedFormatIndex == 24)
 				{
 					ExchangeServerOption();
 				}
@@ -364,37 +364,37 @@ namespace OLMConverterWizard
 			DString baseName;
 			int slashIndex;
 
-			if (this.ce75ef1dbfbc2910ddcd50f3a2e80ebac.Checked || this.c81638f17f858d3aadcf3e2ee47249229.Checked)
+			if (this.manualRadioButton.Checked || this.selectMonthRadioButton.Checked)
 			{
-				this.c4ea954c60aa0934f12a4385b90e75bdf.Text = string.Empty;
-				this.c54f4c0cbe61d3ca588268c7660b26bed.SelectedPath = string.Empty;
+				this.selectPathTextBox.Text = string.Empty;
+				this.folderBrowserDialog.SelectedPath = string.Empty;
 
-				if (this.c54f4c0cbe61d3ca588268c7660b26bed.ShowDialog() == DialogResult.OK)
+				if (this.folderBrowserDialog.ShowDialog() == DialogResult.OK)
 				{
-					stamp = DateTime.Now.ToString(A.StringTable.GetString(2935));
-					path = this.c54f4c0cbe61d3ca588268c7660b26bed.SelectedPath;
-					path += string.Concat(A.StringTable.GetString(12476), stamp);
+					stamp = DateTime.Now.ToString(StringTable.GetString(2935));
+					path = this.folderBrowserDialog.SelectedPath;
+					path += string.Concat(StringTable.GetString(12476), stamp);
 					Directory.CreateDirectory(path);
-					this.c4ea954c60aa0934f12a4385b90e75bdf.Text = path;
-					this.c3de2910496916a17f6595cc40064e467 = A.StringTable.GetString(2977);
+					this.selectPathTextBox.Text = path;
+					this.destinationType = StringTable.GetString(2977);
 				}
 			}
-			else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 != 0 && this.c4ab9fc9363389c00a6f500760aa3c1a5 != 15)
+			else if (this.selectedFormatIndex != 0 && this.selectedFormatIndex != 15)
 			{
-				if (this.c54f4c0cbe61d3ca588268c7660b26bed.ShowDialog() == DialogResult.OK)
+				if (this.folderBrowserDialog.ShowDialog() == DialogResult.OK)
 				{
-					stamp = DateTime.Now.ToString(A.StringTable.GetString(2935));
-					path = this.c54f4c0cbe61d3ca588268c7660b26bed.SelectedPath;
-					path += string.Concat(A.StringTable.GetString(12476), stamp);
+					stamp = DateTime.Now.ToString(StringTable.GetString(2935));
+					path = this.folderBrowserDialog.SelectedPath;
+					path += string.Concat(StringTable.GetString(12476), stamp);
 					Directory.CreateDirectory(path);
-					this.c4ea954c60aa0934f12a4385b90e75bdf.Text = path;
-					this.c3de2910496916a17f6595cc40064e467 = A.StringTable.GetString(2977);
+					this.selectPathTextBox.Text = path;
+					this.destinationType = StringTable.GetString(2977);
 				}
 			}
-			else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 0)
+			else if (this.selectedFormatIndex == 0)
 			{
 				fileName = string.Empty;
-				stamp = DateTime.Now.ToString(A.StringTable.GetString(2935));
+				stamp = DateTime.Now.ToString(StringTable.GetString(2935));
 
 				if (this.srcMboxFiles.Count == 1)
 				{
@@ -405,53 +405,53 @@ namespace OLMConverterWizard
 					{
 						baseName = this.srcMboxFiles[0].ToString().Substring(slashIndex + 1);
 
-						if (!this.c9a6ca3300101bb08d0ea5d0905f4a7f4)
+						if (!this.useSourceDirectory)
 						{
 							baseName = baseName.Substring(0, baseName.Length - 4);
 						}
 
-						fileName = stamp + A.StringTable.GetString(11366) + baseName;
-						this.c04f236a5b85e02d02da83cd3114fac39.FileName = fileName;
+						fileName = stamp + StringTable.GetString(11366) + baseName;
+						this.saveFileDialog1.FileName = fileName;
 					}
 				}
-				else if (this.c6f5549779bf38b61b55a94ca8955c203.Checked)
+				else if (this.extractedCheckBox.Checked)
 				{
 					fileName = stamp;
-					this.c04f236a5b85e02d02da83cd3114fac39.FileName = fileName;
+					this.saveFileDialog1.FileName = fileName;
 				}
 				else
 				{
-					fileName = A.StringTable.GetString(11378) + stamp;
-					this.c04f236a5b85e02d02da83cd3114fac39.FileName = fileName;
+					fileName = StringTable.GetString(11378) + stamp;
+					this.saveFileDialog1.FileName = fileName;
 				}
 
-				this.c04f236a5b85e02d02da83cd3114fac39.Filter = A.StringTable.GetString(11013);
+				this.saveFileDialog1.Filter = StringTable.GetString(11013);
 
-				if (this.c04f236a5b85e02d02da83cd3114fac39.ShowDialog() == DialogResult.OK)
+				if (this.saveFileDialog1.ShowDialog() == DialogResult.OK)
 				{
-					slashIndex = this.c04f236a5b85e02d02da83cd3114fac39.FileName.LastIndexOf('\\');
+					slashIndex = this.saveFileDialog1.FileName.LastIndexOf('\\');
 
 					if (slashIndex != -1)
 					{
-						this.c04f236a5b85e02d02da83cd3114fac39.InitialDirectory = this.c04f236a5b85e02d02da83cd3114fac39.FileName.Substring(0, slashIndex);
+						this.saveFileDialog1.InitialDirectory = this.saveFileDialog1.FileName.Substring(0, slashIndex);
 					}
 
-					this.c4ea954c60aa0934f12a4385b90e75bdf.Text = this.c04f236a5b85e02d02da83cd3114fac39.FileName;
-					this.c04f236a5b85e02d02da83cd3114fac39.FileName = fileName;
-					this.c3de2910496916a17f6595cc40064e467 = A.StringTable.GetString(3291);
+					this.selectPathTextBox.Text = this.saveFileDialog1.FileName;
+					this.saveFileDialog1.FileName = fileName;
+					this.destinationType = StringTable.GetString(3291);
 				}
 			}
-			else if (this.c4ab9fc9363389c00a6f500760aa3c1a5 == 15)
+			else if (this.selectedFormatIndex == 15)
 			{
-				stamp = DateTime.Now.ToString(A.StringTable.GetString(3230));
-				fileName = A.StringTable.GetString(11378) + stamp;
-				this.c04f236a5b85e02d02da83cd3114fac39.FileName = fileName;
-				this.c04f236a5b85e02d02da83cd3114fac39.Filter = A.StringTable.GetString(12169);
+				stamp = DateTime.Now.ToString(StringTable.GetString(3230));
+				fileName = StringTable.GetString(11378) + stamp;
+				this.saveFileDialog1.FileName = fileName;
+				this.saveFileDialog1.Filter = StringTable.GetString(12169);
 
-				if (this.c04f236a5b85e02d02da83cd3114fac39.ShowDialog() == DialogResult.OK)
+				if (this.saveFileDialog1.ShowDialog() == DialogResult.OK)
 				{
-					this.c4ea954c60aa0934f12a4385b90e75bdf.Text = this.c04f236a5b85e02d02da83cd3114fac39.FileName;
-					this.c3de2910496916a17f6595cc40064e467 = A.StringTable.GetString(3291);
+					this.selectPathTextBox.Text = this.saveFileDialog1.FileName;
+					this.destinationType = StringTable.GetString(3291);
 				}
 			}
 		}

@@ -14,7 +14,7 @@ namespace OLMConverterWizard
 			try
 			{
 				// InvokeRequired
-				var r = mainPanel.InvokeRequired;
+				var r = convertSourceOptionPanel.InvokeRequired;
 				if (r)
 				{
 					// Invoke
@@ -75,7 +75,7 @@ namespace OLMConverterWizard
 			try
 			{
 				// InvokeRequired
-				var r = mainPanel.InvokeRequired;
+				var r = convertSourceOptionPanel.InvokeRequired;
 				if (r)
 				{
 					// Invoke
@@ -85,15 +85,15 @@ namespace OLMConverterWizard
 				else
 				{
 					// Visible
-					progressBarGatheringMailboxes.Visible = true;
+					convertProgressBar.Visible = true;
 					// Visible
-					label1.Visible = true;
+					convertTimeLabel.Visible = true;
 					// <=
 					r = progressValue <= 0;
 					if (!r)
 					{
 						// Value
-						progressBarGatheringMailboxes.Value = progressValue;
+						convertProgressBar.Value = progressValue;
 					}
 
 					// Try-Catch
@@ -104,34 +104,34 @@ namespace OLMConverterWizard
 						if (r)
 						{
 							// Visible
-							label1.Visible = true;
+							convertTimeLabel.Visible = true;
 							// Text
-							label1.Text =
+							convertTimeLabel.Text =
 								StringTable.GetString(12499);
 							// Enabled
 							button1.Enabled = false;
 							// Rows
-							dataGridView1.Rows.Clear();
+							detailGridView.Rows.Clear();
 							// Clear
 							arayaccnamesforIBMnotes4564.Clear();
 							// Items
 							contextMenuStrip1.Items.Clear();
 							// ==
-							r = iSelectedIndex == 22;
+							r = selectedFormatIndex == 22;
 							if (r)
 							{
 								// HeaderText
-								dataGridView1.Columns[1].HeaderText =
+								detailGridView.Columns[1].HeaderText =
 									StringTable.GetString(12554);
 							}
 							else
 							{
 								// ==
-								r = iSelectedIndex == 23 || iSelectedIndex == 24;
+								r = selectedFormatIndex == 23 || selectedFormatIndex == 24;
 								if (r)
 								{
 									// HeaderText
-									dataGridView1.Columns[1].HeaderText =
+									detailGridView.Columns[1].HeaderText =
 										StringTable.GetString(11144);
 								}
 							}
@@ -153,16 +153,16 @@ namespace OLMConverterWizard
 									// window
 									var searchWindow = new SearchMails(
 										addressBookEntries,
-										iSelectedIndex);
+										selectedFormatIndex);
 									// Try-Catch
 									try
 									{
-										// strMessageBoxCaption
-										searchWindow.strMessageBoxCaption =
-											strMessageBoxCaption;
+										// dialogCaption
+										searchWindow.dialogCaption =
+											dialogCaption;
 										// iListViewSelectedIndex
 										searchWindow.iListViewSelectedIndex =
-											iSelectedIndex;
+											selectedFormatIndex;
 									}
 									catch
 									{
@@ -212,17 +212,17 @@ namespace OLMConverterWizard
 								}
 
 								// Remove
-								tabControl1.TabPages.Remove(tabPage2);
+								mainTabControl.TabPages.Remove(aboutTabPage);
 								// Insert
-								tabControl1.TabPages.Insert(1, tabPage2);
+								mainTabControl.TabPages.Insert(1, aboutTabPage);
 								// Visible
-								label1.Visible = false;
+								convertTimeLabel.Visible = false;
 								// Text
-								label1.Text = "";
+								convertTimeLabel.Text = "";
 								// Visible
-								progressBarGatheringMailboxes.Visible = false;
+								convertProgressBar.Visible = false;
 								// SelectedIndex
-								tabControl1.SelectedIndex = 1;
+								mainTabControl.SelectedIndex = 1;
 								// Enabled
 								button1.Enabled = true;
 
@@ -230,10 +230,10 @@ namespace OLMConverterWizard
 								{
 									try
 									{
-										dataGridView1.Rows.Add();
-										dataGridView1.Rows[i].Cells[0].Value = mailFileNames[i];
-										dataGridView1.Rows[i].Cells[1].Value = StringTable.GetString(4184);
-										dataGridView1.Rows[i].Cells[2].Value = StringTable.GetString(11196);
+										detailGridView.Rows.Add();
+										detailGridView.Rows[i].Cells[0].Value = mailFileNames[i];
+										detailGridView.Rows[i].Cells[1].Value = StringTable.GetString(4184);
+										detailGridView.Rows[i].Cells[2].Value = StringTable.GetString(11196);
 									}
 									catch
 									{
@@ -266,11 +266,11 @@ namespace OLMConverterWizard
 												var entry = arayaccnamesforIBMnotes4564[entryIndex];
 												if (entry.Contains(mailFile))
 												{
-													dataGridView1.Rows[rowIndex].Cells[1].Value = entry;
+													detailGridView.Rows[rowIndex].Cells[1].Value = entry;
 												}
 												else if (entry.IndexOf(mailFile, 0, StringComparison.OrdinalIgnoreCase) != -1)
 												{
-													dataGridView1.Rows[rowIndex].Cells[1].Value = entry;
+													detailGridView.Rows[rowIndex].Cells[1].Value = entry;
 												}
 												else
 												{
@@ -285,11 +285,11 @@ namespace OLMConverterWizard
 														mailFile = mailFile.Substring(0, cutIndex);
 														if (entry.Contains(mailFile))
 														{
-															dataGridView1.Rows[rowIndex].Cells[1].Value = entry;
+															detailGridView.Rows[rowIndex].Cells[1].Value = entry;
 														}
 														else if (entry.IndexOf(mailFile, 0, StringComparison.OrdinalIgnoreCase) != -1)
 														{
-															dataGridView1.Rows[rowIndex].Cells[1].Value = entry;
+															detailGridView.Rows[rowIndex].Cells[1].Value = entry;
 														}
 													}
 												}
@@ -311,9 +311,9 @@ namespace OLMConverterWizard
 								if (r)
 								{
 									// Visible
-									label1.Visible = true;
+									convertTimeLabel.Visible = true;
 									// Text
-									label1.Text =
+									convertTimeLabel.Text =
 										StringTable.GetString(12595);
 								}
 							}
@@ -335,7 +335,7 @@ namespace OLMConverterWizard
 			try
 			{
 				// InvokeRequired
-				var r = mainPanel.InvokeRequired;
+				var r = convertSourceOptionPanel.InvokeRequired;
 				if (r)
 				{
 					// Invoke
@@ -345,9 +345,9 @@ namespace OLMConverterWizard
 				else
 				{
 					// Visible
-					progressBarGatheringMailboxes.Visible = true;
+					convertProgressBar.Visible = true;
 					// Visible
-					label1.Visible = true;
+					convertTimeLabel.Visible = true;
 					// Visible
 					labCopyingFolder.Visible = false;
 					// <=
@@ -355,7 +355,7 @@ namespace OLMConverterWizard
 					if (!r)
 					{
 						// Value
-						progressBarGatheringMailboxes.Value = progressValue;
+						convertProgressBar.Value = progressValue;
 					}
 				}
 			}
@@ -367,7 +367,7 @@ namespace OLMConverterWizard
 			try
 			{
 				// InvokeRequired
-				var r = !label1.InvokeRequired;
+				var r = !convertTimeLabel.InvokeRequired;
 				if (r)
 				{
 					// Invoke
@@ -381,9 +381,9 @@ namespace OLMConverterWizard
 					if (r)
 					{
 						// Visible
-						label1.Visible = true;
+						convertTimeLabel.Visible = true;
 						// Text
-						label1.Text =
+						convertTimeLabel.Text =
 							StringTable.GetString(12684);
 					}
 					else
@@ -393,9 +393,9 @@ namespace OLMConverterWizard
 						if (r)
 						{
 							// Visible
-							label1.Visible = true;
+							convertTimeLabel.Visible = true;
 							// Text
-							label1.Text =
+							convertTimeLabel.Text =
 								StringTable.GetString(12743);
 						}
 						else
@@ -405,14 +405,14 @@ namespace OLMConverterWizard
 							if (r)
 							{
 								// Visible
-								label1.Visible = true;
+								convertTimeLabel.Visible = true;
 								// t
 								var text = string.Empty;
 								// t
 								text = text +
 								       strCurrentMailbox + StringTable.GetString(12792) + StringTable.GetString(12799);
 								// Text
-								label1.Text = text;
+								convertTimeLabel.Text = text;
 							}
 							else
 							{
@@ -421,14 +421,14 @@ namespace OLMConverterWizard
 								if (!r)
 								{
 									// Visible
-									label1.Visible = true;
+									convertTimeLabel.Visible = true;
 									// t
 									var text = string.Empty;
 									// t
 									text = string.Concat(text, strCurrentMailbox, StringTable.GetString(12792),
 										progressValue.ToString(), StringTable.GetString(12840));
 									// Text
-									label1.Text = text;
+									convertTimeLabel.Text = text;
 								}
 							}
 						}
@@ -446,7 +446,7 @@ namespace OLMConverterWizard
 			try
 			{
 				// InvokeRequired
-				var r = !mainPanel.InvokeRequired;
+				var r = !convertSourceOptionPanel.InvokeRequired;
 				if (r)
 				{
 					// ==
@@ -454,12 +454,12 @@ namespace OLMConverterWizard
 					if (r)
 					{
 						// Visible
-						label1.Visible = true;
+						convertTimeLabel.Visible = true;
 						// Text
-						label1.Text =
+						convertTimeLabel.Text =
 							StringTable.GetString(12879);
 						// Visible
-						progressBarGatheringMailboxes.Visible = false;
+						convertProgressBar.Visible = false;
 					}
 					else
 					{
@@ -468,25 +468,25 @@ namespace OLMConverterWizard
 						if (r)
 						{
 							// Visible
-							label1.Visible = true;
+							convertTimeLabel.Visible = true;
 							// Text
-							label1.Text =
+							convertTimeLabel.Text =
 								StringTable.GetString(12958);
 							// Visible
-							progressBarGatheringMailboxes.Visible = false;
+							convertProgressBar.Visible = false;
 						}
 						else
 						{
 							// Visible
-							progressBarGatheringMailboxes.Visible = true;
+							convertProgressBar.Visible = true;
 							// Visible
-							label1.Visible = true;
+							convertTimeLabel.Visible = true;
 							// <=
 							r = progressValue <= 0;
 							if (!r)
 							{
 								// Value
-								progressBarGatheringMailboxes.Value = progressValue;
+								convertProgressBar.Value = progressValue;
 							}
 						}
 					}
@@ -506,7 +506,7 @@ namespace OLMConverterWizard
 			try
 			{
 				// InvokeRequired
-				var r = !label1.InvokeRequired;
+				var r = !convertTimeLabel.InvokeRequired;
 				if (r)
 				{
 					// ==
@@ -514,12 +514,12 @@ namespace OLMConverterWizard
 					if (r)
 					{
 						// Visible
-						label1.Visible = true;
+						convertTimeLabel.Visible = true;
 						// Text
-						label1.Text =
+						convertTimeLabel.Text =
 							StringTable.GetString(12879);
 						// Visible
-						progressBarGatheringMailboxes.Visible = false;
+						convertProgressBar.Visible = false;
 					}
 					else
 					{
@@ -528,12 +528,12 @@ namespace OLMConverterWizard
 						if (r)
 						{
 							// Visible
-							label1.Visible = true;
+							convertTimeLabel.Visible = true;
 							// Text
-							label1.Text =
+							convertTimeLabel.Text =
 								StringTable.GetString(12958);
 							// Visible
-							progressBarGatheringMailboxes.Visible = false;
+							convertProgressBar.Visible = false;
 						}
 						else
 						{
@@ -542,9 +542,9 @@ namespace OLMConverterWizard
 							if (r)
 							{
 								// Visible
-								label1.Visible = true;
+								convertTimeLabel.Visible = true;
 								// Text
-								label1.Text =
+								convertTimeLabel.Text =
 									StringTable.GetString(12743);
 							}
 							else
@@ -554,14 +554,14 @@ namespace OLMConverterWizard
 								if (r)
 								{
 									// Visible
-									label1.Visible = true;
+									convertTimeLabel.Visible = true;
 									// t
 									var text = string.Empty;
 									// t
 									text = text +
 									       StringTable.GetString(13033) + StringTable.GetString(13080);
 									// Text
-									label1.Text = text;
+									convertTimeLabel.Text = text;
 								}
 								else
 								{
@@ -570,14 +570,14 @@ namespace OLMConverterWizard
 									if (r)
 									{
 										// Visible
-										label1.Visible = true;
+										convertTimeLabel.Visible = true;
 										// t
 										var text = string.Empty;
 										// t
 										text = text +
 										       StringTable.GetString(13101) + progressValue.ToString() + StringTable.GetString(13150);
 										// Text
-										label1.Text = text;
+										convertTimeLabel.Text = text;
 									}
 								}
 							}
@@ -642,11 +642,11 @@ namespace OLMConverterWizard
 			try
 			{
 				// InvokeRequired
-				var r = !mainPanel.InvokeRequired;
+				var r = !convertSourceOptionPanel.InvokeRequired;
 				if (r)
 				{
 					// Text
-					txtFolderPath.Text = path;
+					selectPathTextBox.Text = path;
 				}
 				else
 				{
@@ -666,7 +666,7 @@ namespace OLMConverterWizard
 			try
 			{
 				// InvokeRequired
-				var r = mainPanel.InvokeRequired;
+				var r = convertSourceOptionPanel.InvokeRequired;
 				if (r)
 				{
 					// Invoke
@@ -674,50 +674,50 @@ namespace OLMConverterWizard
 				}
 				else
 				{
-					lotusSession = null;
+					objNotesSession = null;
 					// Text
-					txtFolderPath.Text = string.Empty;
+					selectPathTextBox.Text = string.Empty;
 					// Enabled
-					button3.Enabled = true;
+					updateVersionButton.Enabled = true;
 					// Visible
-					progressBarGatheringMailboxes.Visible = false;
+					convertProgressBar.Visible = false;
 					// Visible
-					label1.Visible = false;
+					convertTimeLabel.Visible = false;
 					// Visible
 					labCopyingFolder.Visible = false;
 					// Text
-					button3.Text = StringTable.GetString(9628);
+					updateVersionButton.Text = StringTable.GetString(9628);
 					// Text
-					button2.Text = StringTable.GetString(4367);
+					backToMainButton.Text = StringTable.GetString(4367);
 					bExportRunning = false;
-					bStopRequested = false;
+					isStopRequested = false;
 					// Enabled
 					button10.Enabled = true;
 					// ==
 					r =
-						!checkBox4.Checked &&
-						!checkBox5.Checked;
+						!manualRadioButton.Checked &&
+						!selectMonthRadioButton.Checked;
 					if (!r)
 					{
 						// Enabled
 						textBox1.Enabled = true;
 						// Enabled
-						checkBox4.Enabled = true;
+						manualRadioButton.Enabled = true;
 						// Enabled
-						checkBox5.Enabled = true;
+						selectMonthRadioButton.Enabled = true;
 						// Enabled
-						txtFolderPath.Enabled = true;
+						selectPathTextBox.Enabled = true;
 						// Enabled
-						button11.Enabled = true;
+						showPasswordButton.Enabled = true;
 						return;
 					}
 
 					// ==
 					r =
-						iSelectedIndex != 0 &&
-						iSelectedIndex != 4 &&
-						iSelectedIndex != 16 &&
-						iSelectedIndex != 13;
+						selectedFormatIndex != 0 &&
+						selectedFormatIndex != 4 &&
+						selectedFormatIndex != 16 &&
+						selectedFormatIndex != 13;
 					if (!r)
 					{
 						// Visible
@@ -740,23 +740,23 @@ namespace OLMConverterWizard
 
 					// ==
 					r =
-						iSelectedIndex != 18 &&
-						iSelectedIndex != 19 &&
-						iSelectedIndex != 20 &&
-						iSelectedIndex != 21 &&
-						iSelectedIndex != 22 &&
-						iSelectedIndex != 23 &&
-						iSelectedIndex != 24 &&
-						iSelectedIndex != 25 &&
-						iSelectedIndex != 26 &&
-						iSelectedIndex != 27 &&
-						iSelectedIndex != 28;
+						selectedFormatIndex != 18 &&
+						selectedFormatIndex != 19 &&
+						selectedFormatIndex != 20 &&
+						selectedFormatIndex != 21 &&
+						selectedFormatIndex != 22 &&
+						selectedFormatIndex != 23 &&
+						selectedFormatIndex != 24 &&
+						selectedFormatIndex != 25 &&
+						selectedFormatIndex != 26 &&
+						selectedFormatIndex != 27 &&
+						selectedFormatIndex != 28;
 					if (!r)
 					{
 						// Client
 						Client = null;
-						// strIBMLotusNotesPath
-						strIBMLotusNotesPath =
+						// destinationType
+						destinationType =
 							StringTable.GetString(2977);
 						// Visible
 						pictureBox22.Visible = false;
@@ -767,9 +767,9 @@ namespace OLMConverterWizard
 						// Visible
 						pictureBox13.Visible = false;
 						// Visible
-						txtFolderPath.Visible = false;
+						selectPathTextBox.Visible = false;
 						// Visible
-						button11.Visible = false;
+						showPasswordButton.Visible = false;
 						// Visible
 						label16.Visible = true;
 						// Visible
@@ -792,7 +792,7 @@ namespace OLMConverterWizard
 					else
 					{
 						// ==
-						r = iSelectedIndex == 0;
+						r = selectedFormatIndex == 0;
 						if (r)
 						{
 							// Visible
@@ -808,15 +808,15 @@ namespace OLMConverterWizard
 					// Enabled
 					textBox1.Enabled = true;
 					// Enabled
-					checkBox4.Enabled = true;
+					manualRadioButton.Enabled = true;
 					// Enabled
-					checkBox5.Enabled = true;
+					selectMonthRadioButton.Enabled = true;
 					// Enabled
-					txtFolderPath.Enabled = true;
+					selectPathTextBox.Enabled = true;
 					// Enabled
-					button11.Enabled = true;
+					showPasswordButton.Enabled = true;
 					// Text
-					txtFolderPath.Text = "";
+					selectPathTextBox.Text = "";
 					bFetchingMailboxes = false;
 				}
 			}
@@ -839,11 +839,11 @@ namespace OLMConverterWizard
 				if (r)
 				{
 					// Rows
-					dataGridView1.Rows[(int)contextMenuStrip1.Tag].Cells[1].Value = "";
+					detailGridView.Rows[(int)contextMenuStrip1.Tag].Cells[1].Value = "";
 				}
 				else
 					// Value
-					dataGridView1.Rows[(int)contextMenuStrip1.Tag].Cells[1].Value =
+					detailGridView.Rows[(int)contextMenuStrip1.Tag].Cells[1].Value =
 						menuItem.Text;
 			}
 		}

@@ -1,0 +1,306 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Windows.Forms;
+using Resources;
+
+namespace OLMConverterWizard
+{
+    public partial class MainWindow : Form
+    {
+        int selectedFormatIndex;
+        int stepIndex;
+        int iFileNamingOption;
+        int currentStep = 1;
+        int g_Conversion_Type;
+        int ExportFormat;
+        int nodeNumber;
+        int iTrackFileMove;
+        int c880ba12f3a4e614aa6a414b89fb349b6;
+        int c995bfe6f90e5069507e63a7a1d3f1e76;
+        bool isStopRequested;
+        bool useSourceDirectory;
+        bool showWarning;
+        bool blStopButton;
+        bool boolFileSelected;
+        bool bIsOutputAfterFeature;
+        bool bExtractAttachMessage;
+        bool bAttachArchiveIsExtracted;
+        bool mTelvarenExtraction;
+        bool profileFound;
+        bool g_backup;
+        bool g_RadioButnVal;
+        bool bIsOutPutLocSame;
+        bool mIsError;
+        bool bRestoreFromArchive;
+        bool bLogsFound;
+        bool bFetchingMailboxes;
+        bool bExportRunning;
+        bool ManuallySelectFilesChecked;
+        bool cd9610eb514415470077139863e9728fb;
+        bool cdc71694d7f6c6104e0c96b3d3081530f;
+        bool ce827c92050f06ba56d0849b709c0b706;
+        string destinationType = String.Empty;
+        string sourcePath = String.Empty;
+        string OLMFilePath = String.Empty;
+        string mySourcePath = String.Empty;
+        string strTempWorkingFolder = String.Empty;
+        string strBackupReportPath = String.Empty;
+        string strfiletype = String.Empty;
+        string strTelvarenLogFolder = String.Empty;
+        string strMBoxURLFilename = String.Empty;
+        string strCurrentMailbox = String.Empty;
+        string strNSFFileToExport = String.Empty;
+        string profilePath = String.Empty;
+        string folderInfoPath = String.Empty;
+        string c103ff4bf2433c8759c654f9e96f33ed7 = String.Empty;
+        string c64efcc36291c077df072e7ddd6044468 = String.Empty;
+        string c70a40b2f6f33920cfce94cb442ea6980 = String.Empty;
+        string cc3e17ec36087c57adcebac5ca47d2e36 = String.Empty;
+        string ccabb0d3bdfd775dbdea50f8752871b28 = String.Empty;
+        string ce398a8305da404d358de8a663e110d1d = String.Empty;
+        string cedcd36b082f8f4e55c0dd8eb563a2521 = String.Empty;
+        Thread gThread;
+        TreeNode root_node;
+        List<TreeNode> newNodes = new List<TreeNode>();
+        List<string> listOfFolderIdNames = new List<string>();
+        List<string> lstAllFolders = new List<string>();
+        List<string> mailFileNames = new List<string>();
+        List<string> c6c62ef533bbb182695d0d34d7191ae52 = new List<string>();
+        List<string> arayaccnamesforIBMnotes4564 = new List<string>();
+        Aspose.Email.Storage.Pst.PersonalStorage cb99f986266a8d8701915083b89eeabd9;
+        Domino.NotesDatabase noteDatabase2, noteDataBaseNewtd2;
+
+        // The edition limits, as getSettings() sets them.
+        bool isLicensed { get { return !isTrial; } }
+        bool isUnlimitedLicense { get { return !isTrial && isEnterpriseEdition; } }
+        bool blExtraFormats { get { return isProEdition; } }
+        bool blAllFormats { get { return isEnterpriseEdition; } }
+
+        private void MainWindow_Load(object sender, EventArgs e)
+        {
+            UpdateWizardStep(currentStep);
+        }
+
+        // Selects the output format the wizard starts with.
+        private void SetOption(int index)
+        {
+            mailLocationComboBox.SelectedIndex = index;
+        }
+
+        // Brings the controls back after a run, a stop or a failed login.
+        private void EnableAzureOption()
+        {
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(EnableAzureOption));
+                return;
+            }
+            backToSettingButton.Text = StringTable.GetString(2555);
+            startConversionButton.Text = StringTable.GetString(2511);
+            backToSettingButton.Enabled = true;
+            startConversionButton.Enabled = true;
+            showPasswordButton.Enabled = true;
+            mailCursorUserNameTextBox.Enabled = true;
+            notesPathTextBox.Enabled = true;
+            gThread = null;
+        }
+
+        private void SourceNsfExtractedCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            backToSettingButton.Text = sourceNsfExtractedCheckBox.Checked ? StringTable.GetString(0x2d8a) : StringTable.GetString(2511);
+        }
+
+        private void BackToMainButton_Click(object sender, EventArgs e)
+        {
+            mainTabControl.SelectedTab = settingPage;
+        }
+
+        private void MultipleIndexButton_Click(object sender, EventArgs e)
+        {
+            LoadLicense();
+        }
+
+        private void MoreActionMenuItem_Click(object sender, EventArgs e)
+        {
+            foreach (TreeNode node in mailCursorTreeView.Nodes)
+                node.Checked = true;
+        }
+
+        private void NonDeepMenuItem_Click(object sender, EventArgs e)
+        {
+            foreach (TreeNode node in mailCursorTreeView.Nodes)
+                node.Checked = false;
+        }
+
+        private void AddIndexToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (mailCursorTreeView.SelectedNode != null)
+                mailCursorTreeView.SelectedNode.Expand();
+        }
+
+        private void AddIndexMenuItem_Click(object sender, EventArgs e)
+        {
+            if (mailCursorTreeView.SelectedNode != null)
+                mailCursorTreeView.SelectedNode.Collapse();
+        }
+
+        private void RefreshMenuItem_Click(object sender, EventArgs e)
+        {
+            mailCursorTreeView.ExpandAll();
+        }
+
+        private void DeleteMenuItem_Click(object sender, EventArgs e)
+        {
+            mailCursorTreeView.CollapseAll();
+        }
+
+        // Designer leftovers.
+        private void MainTabControl_SelectedIndexChanged(object sender, EventArgs e) { }
+        private void MainTabControl_Click(object sender, EventArgs e) { }
+        private void SettingPage_Click(object sender, EventArgs e) { }
+        private void InstructionsPage_Click(object sender, EventArgs e) { }
+        private void SoftwareLabel_Click(object sender, EventArgs e) { }
+        private void SelectIdFilePathLabel_Click(object sender, EventArgs e) { }
+        private void FileNameQualifyLabel_Click(object sender, EventArgs e) { }
+        private void AutoFromDbRadioButton_Click(object sender, EventArgs e) { }
+        private void SettingAppOperationLabel_Click(object sender, EventArgs e) { }
+        private void IndexSettingLabel_Click(object sender, EventArgs e) { }
+        private void ExpansionSettingLabel_Click(object sender, EventArgs e) { }
+        private void ToolSettingLabel_Click(object sender, EventArgs e) { }
+        private void SideLabel_Click(object sender, EventArgs e) { }
+        private void ToolStripSeparator1_Click(object sender, EventArgs e) { }
+        private void ToolStripSeparator3_Click(object sender, EventArgs e) { }
+        private void ToolStripSeparator4_Click(object sender, EventArgs e) { }
+        private void ConvertMailboxPanel_Paint(object sender, PaintEventArgs e) { }
+        private void ShortcutPanel_Paint(object sender, PaintEventArgs e) { }
+        private void MinOptionIndicatorPanel_Paint(object sender, PaintEventArgs e) { }
+        private void EmlSettingPanel_Paint(object sender, PaintEventArgs e) { }
+        private void MinIndexMaxAddressIndicatorPanel_Paint(object sender, PaintEventArgs e) { }
+        private void MinAddressIndicatorPanel_Paint(object sender, PaintEventArgs e) { }
+        private void TopPanel_Paint(object sender, PaintEventArgs e) { }
+        private void MainWindow_Activated(object sender, EventArgs e) { }
+        private void MainWindow_ResizeBegin(object sender, EventArgs e) { }
+        private void MainWindow_ResizeEnd(object sender, EventArgs e) { }
+        private void MainWindow_SizeChanged(object sender, EventArgs e) { }
+
+        // Owned by later issues.
+        private void ReadFolderStructure(int mode, Aspose.Email.Storage.Pst.FolderInfo pstFolder, string destination, string olmFile, string folderPath, Aspose.Email.Clients.Imap.ImapClient imapClient, MailBee.ImapMail.Imap mailBeeImap)
+        {
+            throw new NotImplementedException("issue 5: ReadFolderStructure");
+        }
+
+        private void cleanupFilesFolterst()
+        {
+            throw new NotImplementedException("issue 5: cleanupFilesFolterst");
+        }
+
+        private void WriteLog(string text)
+        {
+            throw new NotImplementedException("issue 5: WriteLog");
+        }
+
+        private void SetTransferFolderName(string folderName)
+        {
+            throw new NotImplementedException("issue 9: SetTransferFolderName");
+        }
+
+        private void UpdateDebuggerState(int state)
+        {
+            throw new NotImplementedException("issue 9: UpdateDebuggerState");
+        }
+
+        private void notesTree()
+        {
+            throw new NotImplementedException("issue 10: notesTree");
+        }
+
+        private void lotusTree()
+        {
+            throw new NotImplementedException("issue 10: lotusTree");
+        }
+
+        private bool IgnoreMyDocs()
+        {
+            throw new NotImplementedException("issue 11: IgnoreMyDocs");
+        }
+
+        private void PrepareConversion()
+        {
+            throw new NotImplementedException("issue 11: PrepareConversion");
+        }
+
+        private void ConvertFiles() { throw new NotImplementedException("issue 12: ConvertFiles"); }
+        private void MboxConversion() { throw new NotImplementedException("issue 12: MboxConversion"); }
+        private void MBOX2EML() { throw new NotImplementedException("issue 12: MBOX2EML"); }
+        private void MBOX2HTML() { throw new NotImplementedException("issue 12: MBOX2HTML"); }
+        private void MboxWithoutExtnConversion() { throw new NotImplementedException("issue 12: MboxWithoutExtnConversion"); }
+        private void ConvertNSF2MBOX() { throw new NotImplementedException("issue 12: ConvertNSF2MBOX"); }
+        private void ConvertNSF2NSF() { throw new NotImplementedException("issue 12: ConvertNSF2NSF"); }
+        private void ConvertNSF2ODB() { throw new NotImplementedException("issue 12: ConvertNSF2ODB"); }
+        private void ConvertNSF2PST() { throw new NotImplementedException("issue 12: ConvertNSF2PST"); }
+        private void BackupFunctionality() { throw new NotImplementedException("issue 12: BackupFunctionality"); }
+        private void ConvertTelvarenLogs() { throw new NotImplementedException("issue 12: ConvertTelvarenLogs"); }
+        private void ClientBackUpLogic() { throw new NotImplementedException("issue 12: ClientBackUpLogic"); }
+        private void DominoBakupLogic() { throw new NotImplementedException("issue 12: DominoBakupLogic"); }
+
+        // The wizard's steps, as UpdateWizardStep switches on them.
+        enum cf3228c0524309f37c005546d5a3edb01
+        {
+            cf364cc18ba4b2406f3f05c3bb731e8b1 = 1,
+            cf216d82e7b882f9a74261a4fe32b680c = 2,
+            c755857c5ec444a1bb8817a09081d3241 = 3,
+            cf36239e3a004059e48cbf2b3f174a84e = 4
+        }
+
+        delegate void c99d09814c4422533fd345b85d5b8a257(int step);
+
+        // The form's resources: the text shown on the first step of the wizard.
+        static class Resources
+        {
+            internal const string LicenseText =
+                @"{\rtf1\ansi\deff0{\fonttbl{\f0 Segoe UI;}}\fs20 " +
+                @"{\b OLM Converter Wizard}\par\par " +
+                @"This wizard reads Outlook for Mac archives (.olm) and converts the folders you choose to other mail formats or mailboxes.\par\par " +
+                @"Step 2: choose one or more .olm files, or a folder that holds them.\par " +
+                @"Step 3: check the folders to convert.\par " +
+                @"Step 4: choose the output format and the destination, then start the conversion.\par\par " +
+                @"The trial edition converts one OLM file per run.\par}";
+        }
+    }
+
+    enum CONTENTS_INFO
+    {
+        CONTENTS_CONVERT_MBOX2NSF = 1,
+        CONTENTS_CONVERT_MBOX2NSF_WITHOUT_EXTN,
+        CONTENTS_CONVERT_UXMSG2NSF,
+        CONTENTS_CONVERT_UXMSG2NSF_WITHOUT_EXTN,
+        CONTENTS_CONVERT_MBOX2PST,
+        CONTENTS_CONVERT_MBOX2PST_WITHOUT_EXTN,
+        CONTENTS_CONVERT_MSG2NSF_WITHOUT_TYPE,
+        CONTENTS_CONVERT_MSG2ODB_WITHOUT_TYPE,
+        CONTENTS_CONVERT_MSG2PST_WITHOUT_TYPE,
+        CONTENTS_CONVERT_UXMSG2ODB_WITHOUT_EXTN,
+        CONTENTS_CONVERT_UXMSG2PST_WITHOUT_EXTN,
+        CONTENTS_CONVERT_MBOX2ODB,
+        CONTENTS_CONVERT_MBOX2ODB_WITHOUT_EXTN,
+        CONTENTS_CONVERT_MBOX2UXMSG,
+        CONTENTS_CONVERT_MBOX2EML,
+        CONTENTS_CONVERT_MBOX2HTML,
+        CONTENTS_CONVERT_UXMSG2HTML,
+        CONTENTS_CONVERT_METAOUTLOOKMAILBOX2NSF,
+        CONTENTS_CONVERT_HTML2NSF,
+        CONTENTS_CONVERT_NSF2MBOX,
+        CONTENTS_CONVERT_NSF2NSF,
+        CONTENTS_CONVERT_NSF2ODB,
+        CONTENTS_CONVERT_NSF2PST,
+        CONTENTS_CONVERT_BACKUP,
+        CONTENTS_CONVERT_CUBEXLOGS,
+        CONTENTS_CONVERT_MBOX,
+        CONTENTS_CONVERT_DOMINO
+    }
+
+    class FolderInfoClass
+    {
+    }
+}
