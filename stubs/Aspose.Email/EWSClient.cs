@@ -55,7 +55,7 @@ namespace Aspose.Email.Clients.Exchange.WebService
 
     public static class EWSClient
     {
-        public const string PasswordFileName = ".password";
+        internal const string PasswordFileName = ".password";
 
         public static IEWSClient GetEWSClient(string mailboxUri, ICredentials credentials)
         {

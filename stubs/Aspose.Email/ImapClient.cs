@@ -87,6 +87,6 @@ namespace Aspose.Email.Clients.Imap
             Name = name;
         }
 
-        public string Name { get; }
+        internal string Name { get; }
     }
 }

@@ -167,7 +167,7 @@ namespace Aspose.Email
             SaveType = saveType;
         }
 
-        public MailMessageSaveType SaveType { get; }
+        internal MailMessageSaveType SaveType { get; }
         public bool PreserveOriginalDates { get; set; }
     }
 }

@@ -73,7 +73,7 @@ namespace Domino
             FilePath = Path.IsPathRooted(dbfile) ? dbfile : Path.Combine(DataFolder(), dbfile);
         }
 
-        public string FilePath { get; }
+        internal string FilePath { get; }
 
         public NotesDatabase CreateFromTemplate(string server, string dbfile, bool inherit, int maxsize)
         {
