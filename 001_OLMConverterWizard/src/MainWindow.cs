@@ -317,23 +317,23 @@ namespace OLMConverterWizard
 
             if (isTrial)
             {
-                dialogCaption = "[product name]";
-                strTitle = "[trial title]";
+                dialogCaption = "OLM Converter Wizard";
+                strTitle = "OLM Converter Wizard - Trial Edition";
             }
             else
             {
-                dialogCaption = "[product name]";
+                dialogCaption = "OLM Converter Wizard";
                 if (isProEdition && isEnterpriseEdition)
                 {
-                    strTitle = "[enterprise edition title]";
+                    strTitle = "OLM Converter Wizard - Enterprise Edition";
                 }
                 else if (isProEdition)
                 {
-                    strTitle = "[professional edition title]";
+                    strTitle = "OLM Converter Wizard - Professional Edition";
                 }
                 else
                 {
-                    strTitle = "[standard edition title]";
+                    strTitle = "OLM Converter Wizard - Standard Edition";
                 }
 
                 singleIndexButton.Visible = false;

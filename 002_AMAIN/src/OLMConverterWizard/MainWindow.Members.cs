@@ -80,6 +80,12 @@ namespace OLMConverterWizard
         private void MainWindow_Load(object sender, EventArgs e)
         {
             UpdateWizardStep(currentStep);
+            // Mono stacks the buttons that overlap the bottom strip under it until their visibility changes.
+            foreach (Control button in new Control[] { backToSettingButton, selectFileFolderButton })
+            {
+                button.Visible = false;
+                button.Visible = true;
+            }
         }
 
         // Selects the output format the wizard starts with.

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace OLMConverterWizard.Tests
+{
+    // Drives the real form: reads its private members and answers the message boxes it shows.
+    static class UI
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        public static T Get<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, Any).GetValue(form);
+        }
+
+        public static void Set(object form, string name, object value)
+        {
+            form.GetType().GetField(name, Any).SetValue(form, value);
+        }
+
+        public static string Text(int offset)
+        {
+            Type table = typeof(MainWindow).Assembly.GetType("Resources.StringTable");
+            return (string)table.GetMethod("GetString", Any).Invoke(null, new object[] { offset });
+        }
+
+        // Runs the test body on its own STA thread, as the program's Main does.
+        public static void Run(Action body)
+        {
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                try { body(); }
+                catch (Exception e) { error = e; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            if (!thread.Join(TimeSpan.FromMinutes(2)))
+                throw new TimeoutException("the form did not finish");
+            if (error != null)
+                throw new Exception(error.Message, error);
+        }
+
+        // Calls the action; each message box it shows is answered with the given result. Returns their texts.
+        public static List<string> Answer(DialogResult answer, Action action)
+        {
+            var texts = new List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in new List<Form>(EnumerateForms()))
+                {
+                    if (f is MainWindow || !f.Modal)
+                        continue;
+                    var text = f.Text;
+                    foreach (Control c in f.Controls)
+                        text += "|" + c.Text;
+                    foreach (FieldInfo field in f.GetType().GetFields(Any))
+                        if (field.FieldType == typeof(string))
+                            text += "|" + field.GetValue(f);
+                    texts.Add(text);
+                    f.DialogResult = answer;
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+
+        static IEnumerable<Form> EnumerateForms()
+        {
+            foreach (Form f in Application.OpenForms)
+                yield return f;
+        }
+
+        public static void Wait(Func<bool> done, int seconds = 30)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+    }
+}
