@@ -28,30 +28,30 @@ namespace OLMConverterWizard
                         {
                             if (useSourceDirectory == false)
                             {
-                                int lastIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                                int lastIndex = srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                                 if (lastIndex != -1)
                                 {
                                     Directory_name = srcMboxFiles[i].ToString().Substring(lastIndex + 1 );
-                                    strDirectoryName = this.selectPathTextBox.Text + '\\' + Directory_name + ".pst";
+                                    strDirectoryName = Path.Combine(this.selectPathTextBox.Text, Directory_name + ".pst");
                                     if (!(System.IO.Directory.Exists(strDirectoryName)))
                                     {
                                         DirectoryInfo dir = System.IO.Directory.CreateDirectory(strDirectoryName);
-                                        c103ff4bf2433c8759c654f9e96f33ed7 = this.selectPathTextBox.Text + '\\' + Directory_name;
+                                        c103ff4bf2433c8759c654f9e96f33ed7 = Path.Combine(this.selectPathTextBox.Text, Directory_name);
                                         FileStream fs = File.Create(c103ff4bf2433c8759c654f9e96f33ed7);
                                     }
                                 }
                             }
                             else
                             {
-                                int lastIndex = strSourceDirectory.ToString().LastIndexOf('\\');
+                                int lastIndex = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                                 if (lastIndex != -1)
                                 {
                                     Directory_name = strSourceDirectory.ToString().Substring(lastIndex + 1 );
-                                    strDirectoryName = this.selectPathTextBox.Text + '\\' + Directory_name + ".pst";
+                                    strDirectoryName = Path.Combine(this.selectPathTextBox.Text, Directory_name + ".pst");
                                     if (!(System.IO.Directory.Exists(strDirectoryName)))
                                     {
                                         DirectoryInfo dir = System.IO.Directory.CreateDirectory(strDirectoryName);
-                                        c103ff4bf2433c8759c654f9e96f33ed7 = this.selectPathTextBox.Text + '\\' + Directory_name;
+                                        c103ff4bf2433c8759c654f9e96f33ed7 = Path.Combine(this.selectPathTextBox.Text, Directory_name);
                                         FileStream fs = File.Create(c103ff4bf2433c8759c654f9e96f33ed7);
                                     }
                                 }

@@ -191,21 +191,6 @@ namespace OLMConverterWizard
         private void MainWindow_SizeChanged(object sender, EventArgs e) { }
 
         // Owned by later issues.
-        private void ReadFolderStructure(int mode, Aspose.Email.Storage.Pst.FolderInfo pstFolder, string destination, string olmFile, string folderPath, Aspose.Email.Clients.Imap.ImapClient imapClient, MailBee.ImapMail.Imap mailBeeImap)
-        {
-            throw new NotImplementedException("issue 5: ReadFolderStructure");
-        }
-
-        private void cleanupFilesFolterst()
-        {
-            throw new NotImplementedException("issue 5: cleanupFilesFolterst");
-        }
-
-        private void WriteLog(string text)
-        {
-            throw new NotImplementedException("issue 5: WriteLog");
-        }
-
         private void SetTransferFolderName(string folderName)
         {
             throw new NotImplementedException("issue 9: SetTransferFolderName");

@@ -22,7 +22,7 @@ namespace OLMConverterWizard
                         string strRelDirInput = string.Empty;
                         if (useSourceDirectory)
                         {
-                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf('\\');
+                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
                                 strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
@@ -30,13 +30,13 @@ namespace OLMConverterWizard
                         }
                         else
                         {
-                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
                                 strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
-                        string strDestinationDirectory = selectPathTextBox.Text + "\\" + strRelDirInput;
+                        string strDestinationDirectory = Path.Combine(selectPathTextBox.Text, strRelDirInput);
                         if (!Directory.Exists(strDestinationDirectory))
                         {
                             try
@@ -93,7 +93,7 @@ namespace OLMConverterWizard
                         string strRelDirInput = string.Empty;
                         if (useSourceDirectory)
                         {
-                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf('\\');
+                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
                                 strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
@@ -101,13 +101,13 @@ namespace OLMConverterWizard
                         }
                         else
                         {
-                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
                                 strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
-                        string strDestinationDirectory = selectPathTextBox.Text + "\\" + strRelDirInput;
+                        string strDestinationDirectory = Path.Combine(selectPathTextBox.Text, strRelDirInput);
                         if (!Directory.Exists(strDestinationDirectory))
                         {
                             try
@@ -165,7 +165,7 @@ namespace OLMConverterWizard
                         string strRelDirInput = string.Empty;
                         if (useSourceDirectory)
                         {
-                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf('\\');
+                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
                                 strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
@@ -173,13 +173,13 @@ namespace OLMConverterWizard
                         }
                         else
                         {
-                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
                                 strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
-                        string strDestinationDirectory = selectPathTextBox.Text + "\\" + strRelDirInput;
+                        string strDestinationDirectory = Path.Combine(selectPathTextBox.Text, strRelDirInput);
                         if (!Directory.Exists(strDestinationDirectory))
                         {
                             try
@@ -235,7 +235,7 @@ namespace OLMConverterWizard
                         string strRelDirInput = string.Empty;
                         if (useSourceDirectory)
                         {
-                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf('\\');
+                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
                                 strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
@@ -243,13 +243,13 @@ namespace OLMConverterWizard
                         }
                         else
                         {
-                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
                                 strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
-                        string strDestinationDirectory = selectPathTextBox.Text + "\\" + strRelDirInput;
+                        string strDestinationDirectory = Path.Combine(selectPathTextBox.Text, strRelDirInput);
                         if (!Directory.Exists(strDestinationDirectory))
                         {
                             try
@@ -306,7 +306,7 @@ namespace OLMConverterWizard
                         string strRelDirInput = string.Empty;
                         if (useSourceDirectory)
                         {
-                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf('\\');
+                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
                                 strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
@@ -314,13 +314,13 @@ namespace OLMConverterWizard
                         }
                         else
                         {
-                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
                                 strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
-                        string strDestinationDirectory = selectPathTextBox.Text + "\\" + strRelDirInput;
+                        string strDestinationDirectory = Path.Combine(selectPathTextBox.Text, strRelDirInput);
                         if (!Directory.Exists(strDestinationDirectory))
                         {
                             try
@@ -399,7 +399,7 @@ namespace OLMConverterWizard
                         string strRelDirInput = string.Empty;
                         if (useSourceDirectory)
                         {
-                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf('\\');
+                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
                                 strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
@@ -407,13 +407,13 @@ namespace OLMConverterWizard
                         }
                         else
                         {
-                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
                                 strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
-                        string strDestinationDirectory = selectPathTextBox.Text + "\\" + strRelDirInput;
+                        string strDestinationDirectory = Path.Combine(selectPathTextBox.Text, strRelDirInput);
                         if (!Directory.Exists(strDestinationDirectory))
                         {
                             try
@@ -501,7 +501,7 @@ namespace OLMConverterWizard
                         string strRelDirInput = string.Empty;
                         if (useSourceDirectory)
                         {
-                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf('\\');
+                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
                                 strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
@@ -509,13 +509,13 @@ namespace OLMConverterWizard
                         }
                         else
                         {
-                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
                                 strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
-                        string strDestinationDirectory = selectPathTextBox.Text + "\\" + strRelDirInput;
+                        string strDestinationDirectory = Path.Combine(selectPathTextBox.Text, strRelDirInput);
                         if (!Directory.Exists(strDestinationDirectory))
                         {
                             try
@@ -579,7 +579,7 @@ namespace OLMConverterWizard
                         string strRelDirInput = string.Empty;
                         if (useSourceDirectory)
                         {
-                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf('\\');
+                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
                                 strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
@@ -587,13 +587,13 @@ namespace OLMConverterWizard
                         }
                         else
                         {
-                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
                                 strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
-                        string strDestinationDirectory = selectPathTextBox.Text + "\\" + strRelDirInput;
+                        string strDestinationDirectory = Path.Combine(selectPathTextBox.Text, strRelDirInput);
                         if (!Directory.Exists(strDestinationDirectory))
                         {
                             try
@@ -604,7 +604,7 @@ namespace OLMConverterWizard
                             {
                             }
                         }
-                        string strDestinationFilePath = strDestinationDirectory + "\\" + strRelDirInput + ".Emlx";
+                        string strDestinationFilePath = Path.Combine(strDestinationDirectory, strRelDirInput + ".Emlx");
                         ReadFolderStructure(4, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
                     }
                     catch
@@ -650,7 +650,7 @@ namespace OLMConverterWizard
                         string strRelDirInput = string.Empty;
                         if (useSourceDirectory)
                         {
-                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf('\\');
+                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
                                 strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
@@ -658,13 +658,13 @@ namespace OLMConverterWizard
                         }
                         else
                         {
-                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            int iIndexOfLastBackSlash = srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
                                 strRelDirInput = srcMboxFiles[i].ToString().Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
-                        string strDestinationDirectory = selectPathTextBox.Text + "\\" + strRelDirInput;
+                        string strDestinationDirectory = Path.Combine(selectPathTextBox.Text, strRelDirInput);
                         if (!Directory.Exists(strDestinationDirectory))
                         {
                             try

@@ -8,7 +8,7 @@ namespace OLMConverterWizard
 {
     public partial class MainWindow : Form
     {
-        private void ConvertXmlToMsg(string xmlFilePath, string msgFilePath, string folderPath)
+        private Aspose.Email.MailMessage ConvertXmlToMsg(string xmlFilePath, string msgFilePath, string folderPath)
             {
                 bool ProcessTime = false;
                 if (folderPath.IndexOf(StringTable.GetString(22823), 0, StringComparison.CurrentCultureIgnoreCase) != -1 || folderPath.IndexOf(StringTable.GetString(22834), 0, StringComparison.CurrentCultureIgnoreCase) != -1)
@@ -709,6 +709,7 @@ namespace OLMConverterWizard
 
                 try
                 {
+                    ReplaceEncodedCharacters(ref mSubject);
                     message.Subject = mSubject;
                 }
                 catch
@@ -815,11 +816,11 @@ namespace OLMConverterWizard
                     string ExtractRootFolder = string.Empty;
                     if (mTelvarenExtraction == true)
                     {
-                        int indx = xmlFilePath.LastIndexOf('\\');
+                        int indx = xmlFilePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
                         if (indx != -1)
                         {
                             ExtractRootFolder = xmlFilePath.Substring(0, indx);
-                            ExtractRootFolder = ExtractRootFolder + StringTable.GetString(24420);
+                            ExtractRootFolder = System.IO.Path.Combine(ExtractRootFolder, StringTable.GetString(24420).TrimStart('\\'));
                         }
                     }
                     else
@@ -877,7 +878,7 @@ namespace OLMConverterWizard
                             }
 
                             AttFilename = System.IO.Path.GetFileName(AttFilename);
-                            string FullPath = ExtractRootFolder + StringTable.GetString(3015) + AttFilename;
+                            string FullPath = System.IO.Path.Combine(ExtractRootFolder, AttFilename);
                             string ContentID = string.Empty;
 
                             int indx1 = mAttFmt[i].LastIndexOf('/');
@@ -890,17 +891,17 @@ namespace OLMConverterWizard
                                 ContentID = System.IO.Path.GetFileName(ContentID);
                             }
 
-                            string AttFullPath = ExtractRootFolder + StringTable.GetString(3015) + ContentID;
+                            string AttFullPath = System.IO.Path.Combine(ExtractRootFolder, ContentID);
                             if (System.IO.File.Exists(AttFullPath))
                             {
-                                System.IO.File.Copy(AttFullPath, FullPath, true);
+                                if (AttFullPath != FullPath) System.IO.File.Copy(AttFullPath, FullPath, true);
                                 if (cidFlag && mTelvarenExtraction == true)
                                 {
                                     try
                                     {
                                         string FullPath2 = System.IO.Path.GetTempPath();
                                         FullPath2 += StringTable.GetString(24477);
-                                        FullPath2 = FullPath2 + StringTable.GetString(3015) + AttFilename;
+                                        FullPath2 = System.IO.Path.Combine(FullPath2, AttFilename);
                                         System.IO.File.Copy(AttFullPath, FullPath2, true);
                                     }
                                     catch
@@ -930,11 +931,13 @@ namespace OLMConverterWizard
                     Aspose.Email.MsgSaveOptions opt = new Aspose.Email.MsgSaveOptions(Aspose.Email.MailMessageSaveType.OutlookMessageFormatUnicode);
                     opt.PreserveOriginalDates = true;
                     Aspose.Email.MsgSaveOptions opts = opt;
-                    message.Save(msgFilePath, opts);
+                    if (msgFilePath.Length > 0)
+                        message.Save(msgFilePath, opts);
                 }
                 catch
                 {
                 }
+                return message;
             }
     }
 
