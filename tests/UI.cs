@@ -4,6 +4,9 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
+// Mono's Windows Forms is not safe for forms made on several threads at once.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace OLMConverterWizard.Tests
 {
     // Drives the real form: reads its private members and answers the message boxes it shows.
@@ -27,18 +30,29 @@ namespace OLMConverterWizard.Tests
             return (string)table.GetMethod("GetString", Any).Invoke(null, new object[] { offset });
         }
 
-        // Runs the test body on its own STA thread, as the program's Main does.
+        // Runs the test body on the one STA thread that all the tests share: Mono's Windows Forms hands the
+        // background workers' completion to the first thread that made a form.
+        static readonly System.Collections.Concurrent.BlockingCollection<Action> bodies = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+        static UI()
+        {
+            var thread = new Thread(() => { foreach (var body in bodies.GetConsumingEnumerable()) body(); });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+        }
+
         public static void Run(Action body)
         {
             Exception error = null;
-            var thread = new Thread(() =>
+            var done = new ManualResetEventSlim();
+            bodies.Add(() =>
             {
                 try { body(); }
                 catch (Exception e) { error = e; }
+                done.Set();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            if (!thread.Join(TimeSpan.FromMinutes(2)))
+            if (!done.Wait(TimeSpan.FromMinutes(2)))
                 throw new TimeoutException("the form did not finish");
             if (error != null)
                 throw new Exception(error.Message, error);
@@ -48,12 +62,13 @@ namespace OLMConverterWizard.Tests
         public static List<string> Answer(DialogResult answer, Action action)
         {
             var texts = new List<string>();
+            var answered = new HashSet<Form>();
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += delegate
             {
                 foreach (Form f in new List<Form>(EnumerateForms()))
                 {
-                    if (f is MainWindow || !f.Modal)
+                    if (f is MainWindow || !f.Modal || !answered.Add(f))
                         continue;
                     var text = f.Text;
                     foreach (Control c in f.Controls)
@@ -62,7 +77,11 @@ namespace OLMConverterWizard.Tests
                         if (field.FieldType == typeof(string))
                             text += "|" + field.GetValue(f);
                     texts.Add(text);
-                    f.DialogResult = answer;
+                    var form = f;
+                    if (form.InvokeRequired)
+                        form.BeginInvoke(new MethodInvoker(() => form.DialogResult = answer));
+                    else
+                        form.DialogResult = answer;
                 }
             };
             timer.Start();

@@ -258,7 +258,7 @@ namespace OLMConverterWizard
                         }
                         string strSubSource = arrDirs[iCount];
                         string strFolderName = string.Empty;
-                        int lastIndex = strSubSource.ToString().LastIndexOf('\\');
+                        int lastIndex = strSubSource.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (lastIndex != -1)
                         {
                             strFolderName = strSubSource.ToString().Substring(lastIndex + 1);
@@ -292,12 +292,12 @@ namespace OLMConverterWizard
 
                         if (strSubSource.ToLower().EndsWith(strfiletype))
                         {
-                            c995bfe6f90e5069507e63a7a1d3f1e76++;
+                            nodeNumber++;
                             if (showWarning == false)
                             {
                                 if (isLicensed == false)
                                 {
-                                    if (c995bfe6f90e5069507e63a7a1d3f1e76 > 1)
+                                    if (nodeNumber > 1)
                                     {
                                         string strLimitMessage = "This version converts only one file.";
                                         DialogResult limitResult = TopMostMessageBox.Show(strLimitMessage, dialogCaption);
@@ -306,7 +306,7 @@ namespace OLMConverterWizard
                                 }
                                 else if (isLicensed == true && isUnlimitedLicense == false)
                                 {
-                                    if (c995bfe6f90e5069507e63a7a1d3f1e76 > 100)
+                                    if (nodeNumber > 100)
                                     {
                                         string strLimitMessage = "This version converts only 100 files.";
                                         TopMostMessageBox.Show(strLimitMessage, dialogCaption);
@@ -315,7 +315,7 @@ namespace OLMConverterWizard
                                 }
                             }
                             string strFolderName = string.Empty;
-                            int lastIndex = strSubSource.ToString().LastIndexOf('\\');
+                            int lastIndex = strSubSource.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (lastIndex != -1)
                             {
                                 strFolderName = strSubSource.ToString().Substring(lastIndex + 1);
@@ -365,7 +365,7 @@ namespace OLMConverterWizard
                     {
                         strSrouceOutlookDataDirectory = arrDirs[iCount];
                         string strOutlookFolderName = string.Empty;
-                        int lastIndex = strSrouceOutlookDataDirectory.ToString().LastIndexOf('\\');
+                        int lastIndex = strSrouceOutlookDataDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (lastIndex != -1)
                         {
                             strOutlookFolderName = strSrouceOutlookDataDirectory.ToString().Substring(lastIndex + 1);

@@ -50,7 +50,6 @@ namespace OLMConverterWizard
         private System.Windows.Forms.ComboBox dodDominoFormat;
         private System.Windows.Forms.TabControl cbCRLF;
         private System.Windows.Forms.Panel cbCRLFS;
-        private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panelExportToExchange;
         private System.Windows.Forms.Panel panelSelectFormat;
         private System.Windows.Forms.GroupBox groupBox3;
@@ -81,7 +80,6 @@ namespace OLMConverterWizard
         private System.Windows.Forms.PictureBox pictureBox13;
         private System.Windows.Forms.PictureBox pictureBox18;
         private System.Windows.Forms.PictureBox pictureBox22;
-        private System.Windows.Forms.RadioButton radioButtonOneOlkFile;
         private System.Windows.Forms.RadioButton rbPST;
         private System.Windows.Forms.RadioButton rdbTargetFile;
         private System.Windows.Forms.RadioButton rdbTargetFolder;

@@ -144,7 +144,6 @@ namespace OLMConverterWizard
             dodDominoFormat = new System.Windows.Forms.ComboBox();
             cbCRLF = new System.Windows.Forms.TabControl();
             cbCRLFS = new System.Windows.Forms.Panel();
-            panel1 = new System.Windows.Forms.Panel();
             panelExportToExchange = new System.Windows.Forms.Panel();
             panelSelectFormat = new System.Windows.Forms.Panel();
             groupBox3 = new System.Windows.Forms.GroupBox();
@@ -175,7 +174,6 @@ namespace OLMConverterWizard
             pictureBox13 = new System.Windows.Forms.PictureBox();
             pictureBox18 = new System.Windows.Forms.PictureBox();
             pictureBox22 = new System.Windows.Forms.PictureBox();
-            radioButtonOneOlkFile = new System.Windows.Forms.RadioButton();
             rbPST = new System.Windows.Forms.RadioButton();
             rdbTargetFile = new System.Windows.Forms.RadioButton();
             rdbTargetFolder = new System.Windows.Forms.RadioButton();
@@ -1166,6 +1164,7 @@ namespace OLMConverterWizard
             mailCursorTreeView.Location = new System.Drawing.Point(0, 0);
             mailCursorTreeView.Margin = new System.Windows.Forms.Padding(4);
             mailCursorTreeView.Name = StringTable.GetString(8446);
+            mailCursorTreeView.PathSeparator = System.IO.Path.DirectorySeparatorChar.ToString();
             mailCursorTreeView.SelectedImageIndex = 0;
             mailCursorTreeView.Size = new System.Drawing.Size(894, 435);
             mailCursorTreeView.TabIndex = 24;
@@ -1931,11 +1930,6 @@ namespace OLMConverterWizard
             cbCRLFS.Name = "cbCRLFS";
             cbCRLFS.Visible = false;
             // 
-            // panel1
-            // 
-            panel1.Name = "panel1";
-            panel1.Visible = false;
-            // 
             // panelExportToExchange
             // 
             panelExportToExchange.Name = "panelExportToExchange";
@@ -2085,11 +2079,6 @@ namespace OLMConverterWizard
             // 
             pictureBox22.Name = "pictureBox22";
             pictureBox22.Visible = false;
-            // 
-            // radioButtonOneOlkFile
-            // 
-            radioButtonOneOlkFile.Name = "radioButtonOneOlkFile";
-            radioButtonOneOlkFile.Visible = false;
             // 
             // rbPST
             // 

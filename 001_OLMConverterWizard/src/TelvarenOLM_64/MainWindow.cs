@@ -50,7 +50,7 @@ namespace OLMConverterWizard
 									}
 									else
 									{
-										int lastIndex = SelectedPath.LastIndexOf('\\');
+										int lastIndex = SelectedPath.LastIndexOf(Path.DirectorySeparatorChar);
 										if (lastIndex == -1)
 										{
 											pathExist = false;
@@ -79,7 +79,7 @@ namespace OLMConverterWizard
 									try
 									{
 										string folderId = string.Empty;
-										int lastIndex = SelectedPath.LastIndexOf('\\');
+										int lastIndex = SelectedPath.LastIndexOf(Path.DirectorySeparatorChar);
 										if (lastIndex != -1)
 										{
 											folderId = SelectedPath.Substring(lastIndex + 1);
@@ -116,7 +116,7 @@ namespace OLMConverterWizard
 							try
 							{
 								string folderId = strSourceDirectory;
-								int lastIndex = folderId.LastIndexOf('\\');
+								int lastIndex = folderId.LastIndexOf(Path.DirectorySeparatorChar);
 								if (lastIndex != -1)
 								{
 									folderId = folderId.Remove(0, lastIndex + 1);

@@ -17,7 +17,6 @@ namespace OLMConverterWizard
         int nodeNumber;
         int iTrackFileMove;
         int c880ba12f3a4e614aa6a414b89fb349b6;
-        int c995bfe6f90e5069507e63a7a1d3f1e76;
         bool isStopRequested;
         bool useSourceDirectory;
         bool showWarning;
@@ -36,7 +35,6 @@ namespace OLMConverterWizard
         bool bLogsFound;
         bool bFetchingMailboxes;
         bool bExportRunning;
-        bool ManuallySelectFilesChecked;
         bool cd9610eb514415470077139863e9728fb;
         bool cdc71694d7f6c6104e0c96b3d3081530f;
         bool ce827c92050f06ba56d0849b709c0b706;
@@ -46,7 +44,7 @@ namespace OLMConverterWizard
         string mySourcePath = String.Empty;
         string strTempWorkingFolder = String.Empty;
         string strBackupReportPath = String.Empty;
-        string strfiletype = String.Empty;
+        string strfiletype = ".olm";
         string strTelvarenLogFolder = String.Empty;
         string strMBoxURLFilename = String.Empty;
         string strCurrentMailbox = String.Empty;
@@ -70,6 +68,9 @@ namespace OLMConverterWizard
         List<string> arayaccnamesforIBMnotes4564 = new List<string>();
         Aspose.Email.Storage.Pst.PersonalStorage cb99f986266a8d8701915083b89eeabd9;
         Domino.NotesDatabase noteDatabase2, noteDataBaseNewtd2;
+
+        // Folders are taken as they are, not walked up to their OLM file, when the OLM was extracted first.
+        bool ManuallySelectFilesChecked { get { return rememberSettingCheckBox.Checked; } }
 
         // The edition limits, as getSettings() sets them.
         bool isLicensed { get { return !isTrial; } }

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
@@ -119,7 +120,7 @@ namespace OLMConverterWizard
                 if (folderDialog.ShowDialog())
                 {
                     if (folderDialog.FileName.Length > 3)
-                        mailCursorPathTextBox.Text = folderDialog.FileName + StringTable.GetString(2419);
+                        mailCursorPathTextBox.Text = folderDialog.FileName + Path.DirectorySeparatorChar + StringTable.GetString(46919);
                     else
                         mailCursorPathTextBox.Text = folderDialog.FileName + StringTable.GetString(46919);
                 }

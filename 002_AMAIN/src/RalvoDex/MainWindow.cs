@@ -82,7 +82,7 @@ namespace OLMConverterWizard
                         }
                         if (files.Length > 0)
                         {
-                            var k0 = files[0].ToString().LastIndexOf('\\');
+                            var k0 = files[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (k0 != -1)
                             {
                                 strSourceDirectory = files[0].ToString().Substring(0, k0);
@@ -95,7 +95,7 @@ namespace OLMConverterWizard
                                     dbname = files[i];
                                     string mailbox = string.Empty;
 
-                                    var k = dbname.ToString().LastIndexOf('\\');
+                                    var k = dbname.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                                     if (k != -1)
                                     {
                                         mailbox = dbname.ToString().Substring(k + 1);
@@ -183,6 +183,7 @@ namespace OLMConverterWizard
                 else
                 {
                     this.welcomePictureBox.Visible = false;
+                    this.initConfigGroupBox.Visible = false;
                     blStopButton = false;
                     this.runAgainButton.Visible = false;
                     this.mailCursorTreeView.Sort();
@@ -244,7 +245,7 @@ namespace OLMConverterWizard
         {
             try
             {
-                if ((!this.radioButtonOneOlkFile.Checked) || (!bExtractAttachMessage))
+                if ((!this.rememberSettingCheckBox.Checked) || (!bExtractAttachMessage))
                 {
                     OLMFilePath = string.Empty;
                     FillTree();
@@ -255,7 +256,7 @@ namespace OLMConverterWizard
                     string dbname = files[0];
                     OLMFilePath = dbname;
                     string mailbox = string.Empty;
-                    var k = dbname.ToString().LastIndexOf('\\');
+                    var k = dbname.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                     if (k != -1)
                     {
                         mailbox = dbname.ToString().Substring(k + 1);
@@ -290,7 +291,7 @@ namespace OLMConverterWizard
                                 catch { }
 
                             }
-                            templine = templine + StringTable.GetString(3015) + mailbox;
+                            templine = templine + Path.DirectorySeparatorChar + mailbox;
                             if ((!System.IO.Directory.Exists(templine)) || (!bAttachArchiveIsExtracted))
                             {
                                 try
@@ -365,9 +366,9 @@ namespace OLMConverterWizard
                     useSourceDirectory = false;
                     bExtractAttachMessage = true;
 
-                    if (this.radioButtonOneOlkFile.Checked)
+                    if (this.rememberSettingCheckBox.Checked)
                     {
-                        this.panel1.Visible = true;
+                        this.mailCursorMandatoryLabel.Visible = true;
                         this.mailCursorPathTextBox.Visible = true;
                         this.finishButton.Visible = true;
                     }
@@ -376,7 +377,7 @@ namespace OLMConverterWizard
                     int count1 = files.Length;
                     if (count1 > 0)
                     {
-                        var k = files[0].ToString().LastIndexOf('\\');
+                        var k = files[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (k != -1)
                         {
                             string strPath = files[0].Substring(0, k);

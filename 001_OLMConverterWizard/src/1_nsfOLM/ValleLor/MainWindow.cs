@@ -71,7 +71,7 @@ namespace OLMConverterWizard
                                     int fileCount = selectedFiles.Length;
                                     if (fileCount > 0)
                                     {
-                                        int lastSlashIndex = selectedFiles[0].ToString().LastIndexOf('\\');
+                                        int lastSlashIndex = selectedFiles[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                                         if (lastSlashIndex != -1)
                                         {
                                             string folderPath = selectedFiles[0].Substring(0, lastSlashIndex);
