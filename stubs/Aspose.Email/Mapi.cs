@@ -1,5 +1,5 @@
 // Stand-in for Aspose.Email's MapiMessage, MapiContact and MapiCalendar (paid library, not served):
-// plain data classes holding the properties the code reads.
+// plain data classes holding the properties the code reads (FromMailMessage also keeps the message it was made from).
 using System;
 
 namespace Aspose.Email.Mapi
@@ -12,6 +12,14 @@ namespace Aspose.Email.Mapi
         public string SenderEmailAddress { get; set; } = string.Empty;
         public string DisplayTo { get; set; } = string.Empty;
         public string DisplayCc { get; set; } = string.Empty;
+
+        // The message it was made from: the PST stand-in writes it as .msg.
+        internal MailMessage Source { get; private set; }
+
+        public static MapiMessage FromMailMessage(MailMessage message)
+        {
+            return new MapiMessage { Subject = message.Subject, Source = message };
+        }
     }
 
     public class MapiCalendar

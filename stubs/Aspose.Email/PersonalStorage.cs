@@ -1,9 +1,11 @@
 // Stand-in for Aspose.Email's PersonalStorage (paid library, not served; no served package writes PST): keeps the
-// folder tree and writes it as a zip at the .pst path, one folder entry per FolderInfo, the display name as the zip
-// comment. The file is written on Create and again on Dispose.
+// folder tree and writes it as a zip at the .pst path, one folder entry per FolderInfo and its messages in it as
+// 1.msg, 2.msg, ... (written through the MailMessage stand-in), the display name as the zip comment. The file is
+// written on Create and again on Dispose.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Aspose.Email.Mapi;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace Aspose.Email.Storage.Pst
@@ -45,10 +47,22 @@ namespace Aspose.Email.Storage.Pst
             using (var output = new ZipOutputStream(File.Create(path)))
             {
                 output.SetComment(Store.DisplayName);
-                foreach (FolderInfo folder in RootFolder.Descendants())
+                var folders = new List<FolderInfo> { RootFolder };
+                folders.AddRange(RootFolder.Descendants());
+                foreach (FolderInfo folder in folders)
                 {
-                    output.PutNextEntry(new ZipEntry(folder.FolderPath + "/"));
-                    output.CloseEntry();
+                    string prefix = folder.FolderPath.Length == 0 ? string.Empty : folder.FolderPath + "/";
+                    if (prefix.Length > 0)
+                    {
+                        output.PutNextEntry(new ZipEntry(prefix));
+                        output.CloseEntry();
+                    }
+                    for (int i = 0; i < folder.Messages.Count; i++)
+                    {
+                        output.PutNextEntry(new ZipEntry(prefix + (i + 1) + ".msg"));
+                        output.Write(folder.Messages[i], 0, folder.Messages[i].Length);
+                        output.CloseEntry();
+                    }
                 }
             }
         }
@@ -74,6 +88,7 @@ namespace Aspose.Email.Storage.Pst
         }
 
         internal string FolderPath { get; }
+        internal List<byte[]> Messages { get; } = new List<byte[]>();
 
         public FolderInfo AddSubFolder(string name)
         {
@@ -81,17 +96,35 @@ namespace Aspose.Email.Storage.Pst
             {
                 throw new ArgumentException("Invalid folder name: " + name);
             }
-            string childPath = FolderPath.Length == 0 ? name : FolderPath + "/" + name;
-            foreach (FolderInfo folder in subFolders)
+            if (GetSubFolder(name) != null)
             {
-                if (string.Equals(folder.FolderPath, childPath, StringComparison.OrdinalIgnoreCase))
-                {
-                    throw new InvalidOperationException("The folder already exists: " + name);
-                }
+                throw new InvalidOperationException("The folder already exists: " + name);
             }
-            var child = new FolderInfo(childPath);
+            var child = new FolderInfo(FolderPath.Length == 0 ? name : FolderPath + "/" + name);
             subFolders.Add(child);
             return child;
+        }
+
+        // null when there is none.
+        public FolderInfo GetSubFolder(string name)
+        {
+            string childPath = FolderPath.Length == 0 ? name : FolderPath + "/" + name;
+            return subFolders.Find(folder => string.Equals(folder.FolderPath, childPath, StringComparison.OrdinalIgnoreCase));
+        }
+
+        // Kept as the .msg the MailMessage it was made from writes.
+        public void AddMessage(MapiMessage message)
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                message.Source.Save(file, new MsgSaveOptions(MailMessageSaveType.OutlookMessageFormatUnicode) { PreserveOriginalDates = true });
+                Messages.Add(File.ReadAllBytes(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
 
         internal IEnumerable<FolderInfo> Descendants()

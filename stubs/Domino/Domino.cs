@@ -1,9 +1,12 @@
-// Stand-in for the Lotus Notes / Domino COM interop (Interop.Domino, part of the Notes client, which is not here):
-// a session that opens once initialized and databases that keep what they are given in a text file at their path.
-// Relative database paths are taken under the Notes data folder: OLMWIZARD_NOTES_DATA, else a folder in the temp dir.
+// Stand-in for the Lotus Notes / Domino COM interop (Interop.Domino, part of the Notes client, which is not here).
+// Notes counts as installed when OLMWIZARD_NOTES_DATA names an existing folder, its data folder (where relative
+// database paths are taken); else Initialize fails, as it does with no Notes. A database is a file at its path of
+// XML elements appended as they are given: <database>, then <acl>, saved <document>s (<item>s, <richtext> with its
+// <text> and base64 <attachment>s, the note id) and <folderentry>s (folder name, note id).
 using System;
-using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 
 namespace Domino
 {
@@ -24,6 +27,10 @@ namespace Domino
 
         public void Initialize(string password)
         {
+            if (!Directory.Exists(NotesDatabase.DataFolder()))
+            {
+                throw new InvalidOperationException("Lotus Notes is not installed here: no Notes data folder (OLMWIZARD_NOTES_DATA).");
+            }
             initialized = true;
         }
 
@@ -64,7 +71,7 @@ namespace Domino
     {
         private readonly string server;
         private readonly string template;
-        private readonly List<string> acl = new List<string>();
+        private int notes;
 
         internal NotesDatabase(string server, string dbfile, string template)
         {
@@ -88,34 +95,101 @@ namespace Domino
 
         public void GrantAccess(string name, ACLLEVEL level)
         {
-            acl.RemoveAll(line => line.StartsWith(name + "=", StringComparison.OrdinalIgnoreCase));
-            acl.Add(name + "=" + level);
-            Save();
+            Append(new XElement("acl", new XAttribute("name", name), new XAttribute("level", level)));
+        }
+
+        public NotesDocument CreateDocument()
+        {
+            return new NotesDocument(this);
         }
 
         internal void Save()
         {
-            string folder = Path.GetDirectoryName(Path.GetFullPath(FilePath));
-            Directory.CreateDirectory(folder);
-            var lines = new List<string>();
-            lines.Add("NotesDatabase stand-in");
-            lines.Add("Server: " + server);
-            lines.Add("Template: " + (template ?? string.Empty));
-            foreach (string entry in acl)
-            {
-                lines.Add("ACL: " + entry);
-            }
-            File.WriteAllLines(FilePath, lines);
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(FilePath)));
+            File.WriteAllText(FilePath, string.Empty);
+            Append(new XElement("database", new XAttribute("server", server), new XAttribute("template", template ?? string.Empty)));
         }
 
-        private static string DataFolder()
+        internal void Append(XElement element)
         {
-            string folder = Environment.GetEnvironmentVariable("OLMWIZARD_NOTES_DATA");
-            if (string.IsNullOrEmpty(folder))
+            File.AppendAllText(FilePath, element + Environment.NewLine);
+        }
+
+        internal int NewNoteId()
+        {
+            return ++notes;
+        }
+
+        internal static string DataFolder()
+        {
+            return Environment.GetEnvironmentVariable("OLMWIZARD_NOTES_DATA") ?? string.Empty;
+        }
+    }
+
+    public enum EMBED_TYPE
+    {
+        EMBED_ATTACHMENT = 1454
+    }
+
+    public class NotesDocument
+    {
+        private readonly NotesDatabase database;
+        private readonly XElement element = new XElement("document");
+        private int noteId;
+
+        internal NotesDocument(NotesDatabase database)
+        {
+            this.database = database;
+        }
+
+        public void ReplaceItemValue(string name, object value)
+        {
+            element.Elements().Where(item => (string)item.Attribute("name") == name).Remove();
+            element.Add(new XElement("item", new XAttribute("name", name), value));
+        }
+
+        public NotesRichTextItem CreateRichTextItem(string name)
+        {
+            var item = new XElement("richtext", new XAttribute("name", name));
+            element.Add(item);
+            return new NotesRichTextItem(item);
+        }
+
+        public bool Save(bool force, bool createResponse)
+        {
+            if (noteId == 0)
             {
-                folder = Path.Combine(Path.GetTempPath(), "OLMWizardNotesData");
+                noteId = database.NewNoteId();
             }
-            return folder;
+            element.SetAttributeValue("noteid", noteId);
+            database.Append(element);
+            return true;
+        }
+
+        public void PutInFolder(string name, bool createOnFail)
+        {
+            database.Append(new XElement("folderentry", new XAttribute("folder", name), new XAttribute("noteid", noteId)));
+        }
+    }
+
+    public class NotesRichTextItem
+    {
+        private readonly XElement element;
+
+        internal NotesRichTextItem(XElement element)
+        {
+            this.element = element;
+        }
+
+        public void AppendText(string text)
+        {
+            element.Add(new XElement("text", text));
+        }
+
+        // An attachment takes the source file's name, as in Notes.
+        public void EmbedObject(EMBED_TYPE type, string className, string source, string name)
+        {
+            element.Add(new XElement("attachment", new XAttribute("name", Path.GetFileName(source)), Convert.ToBase64String(File.ReadAllBytes(source))));
         }
     }
 }

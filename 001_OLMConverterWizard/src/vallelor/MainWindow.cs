@@ -518,7 +518,7 @@ namespace OLMConverterWizard
                             break;
 
                         string pstMailFolder = string.Empty;
-                        int slashIndex = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                        int slashIndex = srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (slashIndex != -1)
                         {
                             pstMailFolder = srcMboxFiles[i].ToString().Substring(slashIndex + 1);

@@ -21,7 +21,7 @@ namespace OLMConverterWizard
         // that start it. <folder> is the OLM folder's path inside the archive, under the worker's destination.
         //
         // format index                worker                          mode  output
-        //  0 PST                      ImportToPST                       0   the PST folder (issue 6)
+        //  0 PST                      ImportToPST                       0   <folder> as sub-folders of the worker's PST folder, the messages in them
         //  1 MSG                      ExportMboxFoldersNamed            1   <folder>/<name>.msg per message (ConvertXmlToMsg)
         //  2 EML, 10 Windows Live Mail ExportMboxFoldersOpenOnly        2   <folder>/<name>.eml per message
         //  3 EMLX                     convert_emails                   12   <folder>/<name>.emlx per message (its message names EMLX)
@@ -33,7 +33,7 @@ namespace OLMConverterWizard
         //  7 DOC                      ExportMboxFoldersViaWord          7   issue 7 (Word)
         //  8 RTF                      ExportMboxFoldersViaWordQuiet     8   issue 7 (Word)
         // 14 MHT                      ExportMboxFoldersWithResult      14   <folder>/<name>.mht per message
-        // 15 Lotus Notes              ExportToNsf                      10   the Notes database (issue 8)
+        // 15 Lotus Notes              ExportToNsf                      10   a memo per message in the Notes database, put in the Notes folder <folder>
         // 16 Zimbra                   ExportToTarGz                     9   <folder>/<name>.eml per message, staged for the tar.gz
         // 17 Thunderbird              none in the code
         // 18, 20, 21, 25-28 IMAP      ImportToIMAPMailbox              13   the IMAP folder (issue 9)
@@ -270,13 +270,15 @@ namespace OLMConverterWizard
                     WriteMht(run, message);
                     break;
                 case 0:
-                    throw new NotImplementedException("issue 6: add the message to the PST folder");
+                    OlmPstFolder(run).AddMessage(MapiMessage.FromMailMessage(message));
+                    break;
                 case 6:
                 case 7:
                 case 8:
                     throw new NotImplementedException("issue 7: write the message as a document (PDF, DOC, RTF)");
                 case 10:
-                    throw new NotImplementedException("issue 8: add the message to the Notes database");
+                    AddNotesDocument(run, message);
+                    break;
                 case 11:
                 case 24:
                     throw new NotImplementedException("issue 10: add the message to the Exchange folder");

@@ -336,7 +336,7 @@ namespace OLMConverterWizard
                     chkExportType3Checked = !useSourceDirectory;
                     if (!chkExportType3Checked)
                     {
-                        int iFindBackSlash = (strSourceDirectory).ToString().LastIndexOf('\\');
+                        int iFindBackSlash = (strSourceDirectory).ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         chkExportType3Checked = iFindBackSlash == -1;
                         if (!chkExportType3Checked)
                         {
@@ -346,7 +346,7 @@ namespace OLMConverterWizard
                     }
                     else
                     {
-                        int iFindBackSlash = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                        int iFindBackSlash = srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         chkExportType3Checked = iFindBackSlash == -1;
                         if (!chkExportType3Checked)
                         {
@@ -354,8 +354,8 @@ namespace OLMConverterWizard
                             strMBoxURLFilename = strFileName;
                         }
                     }
-                    string strDestinationDir = selectPathTextBox.Text +
-                                               StringTable.GetString(3015) + strFileName;
+                    string strDestinationDir = Path.Combine(selectPathTextBox.Text,
+                                               strFileName);
                     chkExportType3Checked = Directory.Exists(strDestinationDir);
                     if (!chkExportType3Checked)
                     {
@@ -391,8 +391,7 @@ namespace OLMConverterWizard
                                         strFileName = strFileName.Remove(iFindDotName,
                                             strFileName.Length - iFindDotName);
                                     iTrackFileMove = 0;
-                                    string strDestinationTarGZFile = selectPathTextBox.Text +
-                                                                     StringTable.GetString(3015) + strFileName +
+                                    string strDestinationTarGZFile = Path.Combine(selectPathTextBox.Text, strFileName) +
                                                                      StringTable.GetString(3018);
                                     bIsUnlocked = tar.WriteTarGz(strDestinationTarGZFile);
                                     chkExportType3Checked = !bIsUnlocked;
@@ -432,8 +431,7 @@ namespace OLMConverterWizard
                                             strFileName = strFileName.Remove(iFindDotName,
                                                 strFileName.Length - iFindDotName);
                                         iTrackFileMove = 0;
-                                        string strDestinationTarGZFile = selectPathTextBox.Text +
-                                                                         StringTable.GetString(3015) + strFileName +
+                                        string strDestinationTarGZFile = Path.Combine(selectPathTextBox.Text, strFileName) +
                                                                          StringTable.GetString(3018);
                                         bIsUnlocked = tar.WriteTarGz(strDestinationTarGZFile);
                                         chkExportType3Checked = !bIsUnlocked;
@@ -535,7 +533,7 @@ namespace OLMConverterWizard
                         chkExportType3Checked = !useSourceDirectory;
                         if (!chkExportType3Checked)
                         {
-                            iFindSlashName = strSourceDirectory.ToString().LastIndexOf('\\');
+                            iFindSlashName = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             chkExportType3Checked = iFindSlashName == -1;
                             if (!chkExportType3Checked)
                             {
@@ -544,7 +542,7 @@ namespace OLMConverterWizard
                         }
                         else
                         {
-                            iFindSlashName = srcMboxFiles[iReadInformation].ToString().LastIndexOf('\\');
+                            iFindSlashName = srcMboxFiles[iReadInformation].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             chkExportType3Checked = iFindSlashName == -1;
                             if (!chkExportType3Checked)
                             {
@@ -559,9 +557,8 @@ namespace OLMConverterWizard
                             strNSFFileToExport = selectPathTextBox.Text +
                                 StringTable.GetString(3015) + strFileName +
                                                  StringTable.GetString(19859);
-                            strNSFFileToImport = selectPathTextBox.Text +
-                                                 StringTable.GetString(3015) +
-                                                 strFileName + StringTable.GetString(12200);
+                            strNSFFileToImport = Path.Combine(selectPathTextBox.Text,
+                                                 strFileName + StringTable.GetString(12200));
                             strLink = StringTable.GetString(19880) + clsName +
                                       StringTable.GetString(19889);
                             noteDataBaseNeedToModify =

@@ -367,7 +367,7 @@ namespace OLMConverterWizard
 			try
 			{
 				// InvokeRequired
-				var r = !convertTimeLabel.InvokeRequired;
+				var r = convertTimeLabel.InvokeRequired;
 				if (r)
 				{
 					// Invoke
