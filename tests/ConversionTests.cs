@@ -12,7 +12,7 @@ using Xunit;
 namespace OLMConverterWizard.Tests
 {
     // Converts a small .olm through the program's own workers, as the wizard starts them, and reads the output back.
-    public class ConversionTests
+    public partial class ConversionTests
     {
         const string Inbox = "Local/com.microsoft.__Messages/Inbox";
         const string Report = "Hello Bob,\nthe report is attached.";

@@ -29,9 +29,9 @@ namespace OLMConverterWizard
         //  4 MBOX                     ExportMboxFoldersWithPath         4   <folder>.mbox, one mailbox file per folder
         // 11 vCard, 12 ICS, 13 CSV    ExportMboxFoldersWithPath         4   <folder>.csv instead, messages as BuildCsvRow rows
         //  5 HTML, 9 TXT              ExportMboxFoldersSilent           5   <folder>/<name>.html (.txt for TXT), attachments in <name>_files
-        //  6 PDF                      ExportMboxFoldersRetry            6   issue 7
-        //  7 DOC                      ExportMboxFoldersViaWord          7   issue 7 (Word)
-        //  8 RTF                      ExportMboxFoldersViaWordQuiet     8   issue 7 (Word)
+        //  6 PDF                      ExportMboxFoldersViaWordQuiet     8   <folder>/<name>.pdf per message, through Word (UseOffice)
+        //  7 DOC                      ExportMboxFoldersViaWord          7   <folder>/<name>.doc per message, through Word (UseOffice)
+        //  8 RTF                      ExportMboxFoldersRetry            6   <folder>/<name>.rtf per message, without Word
         // 14 MHT                      ExportMboxFoldersWithResult      14   <folder>/<name>.mht per message
         // 15 Lotus Notes              ExportToNsf                      10   a memo per message in the Notes database, put in the Notes folder <folder>
         // 16 Zimbra                   ExportToTarGz                     9   <folder>/<name>.eml per message, staged for the tar.gz
@@ -273,9 +273,12 @@ namespace OLMConverterWizard
                     OlmPstFolder(run).AddMessage(MapiMessage.FromMailMessage(message));
                     break;
                 case 6:
+                    WriteOlmRtf(run, message);
+                    break;
                 case 7:
                 case 8:
-                    throw new NotImplementedException("issue 7: write the message as a document (PDF, DOC, RTF)");
+                    WriteOlmWordDocument(run, message, run.Mode == 8);
+                    break;
                 case 10:
                     AddNotesDocument(run, message);
                     break;
