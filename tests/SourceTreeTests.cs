@@ -18,7 +18,7 @@ namespace OLMConverterWizard.Tests
             { "Local/com.microsoft.__Attachments/a.txt", "a" },
         };
 
-        static string NewSource(string name)
+        internal static string NewSource(string name)
         {
             var dir = Path.Combine(Path.GetTempPath(), "olmwizard-tree", name);
             if (Directory.Exists(dir))
@@ -27,7 +27,7 @@ namespace OLMConverterWizard.Tests
         }
 
         // Chooses a source folder as the folder button does, and goes on to step 3, where the tree loads.
-        static MainWindow OpenTree(string source, List<string> shown)
+        internal static MainWindow OpenTree(string source, List<string> shown)
         {
             var window = new MainWindow();
             window.Show();
@@ -44,7 +44,7 @@ namespace OLMConverterWizard.Tests
             return window;
         }
 
-        static TreeNode Find(TreeNodeCollection nodes, params string[] path)
+        internal static TreeNode Find(TreeNodeCollection nodes, params string[] path)
         {
             TreeNode node = null;
             foreach (var name in path)
@@ -86,7 +86,7 @@ namespace OLMConverterWizard.Tests
                 next.PerformClick();
                 Assert.Equal(4, UI.Get<int>(window, "currentStep"));
                 Assert.Equal(new[] { olm }, UI.Get<ArrayList>(window, "srcMboxFiles").Cast<string>());
-                Assert.Equal(new[] { "mailbox.olm" }, UI.Get<List<string>>(window, "listOfFolderIdNames"));
+                Assert.Equal(new[] { "mailbox.olm" }, UI.Get<List<string>>(window, "mailFileNames"));
                 Assert.Equal(new[] { inbox.FullPath, inbox.FullPath + Path.DirectorySeparatorChar + "Projects" }, UI.Get<List<string>>(window, "ListSelectedPath"));
                 Assert.Equal(olm + Path.DirectorySeparatorChar + "Local/com.microsoft.__Messages/Inbox".Replace('/', Path.DirectorySeparatorChar), inbox.FullPath);
                 window.Dispose();

@@ -61,12 +61,21 @@ namespace OLMConverterWizard.Tests
         // Calls the action; each message box it shows is answered with the given result. Returns their texts.
         public static List<string> Answer(DialogResult answer, Action action)
         {
+            return Answer(answer, texts => action());
+        }
+
+        // The same, passing the action the texts answered so far (to wait for one).
+        public static List<string> Answer(DialogResult answer, Action<List<string>> action)
+        {
             var texts = new List<string>();
             var answered = new HashSet<Form>();
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += delegate
             {
-                foreach (Form f in new List<Form>(EnumerateForms()))
+                List<Form> forms;
+                try { forms = new List<Form>(EnumerateForms()); }
+                catch (InvalidOperationException) { return; } // a worker thread opened or closed a form meanwhile
+                foreach (Form f in forms)
                 {
                     if (f is MainWindow || !f.Modal || !answered.Add(f))
                         continue;
@@ -85,7 +94,7 @@ namespace OLMConverterWizard.Tests
                 }
             };
             timer.Start();
-            try { action(); }
+            try { action(texts); }
             finally { timer.Stop(); timer.Dispose(); }
             return texts;
         }

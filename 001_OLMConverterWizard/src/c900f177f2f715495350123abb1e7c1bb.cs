@@ -57,7 +57,7 @@ namespace OLMConverterWizard
                 if (this.srcMboxFiles.Count == 1)
                 {
                     string sourceName = string.Empty;
-                    int index = this.srcMboxFiles[0].ToString().LastIndexOf('\\');
+                    int index = this.srcMboxFiles[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                     if (index != -1)
                     {
                         sourceName = this.srcMboxFiles[0].ToString().Substring(index + 1);
@@ -67,21 +67,21 @@ namespace OLMConverterWizard
                         }
                         string fileName = timestamp + StringTable.GetString(0x2c66) + sourceName;
                         this.saveFileDialog1.FileName = fileName;
-                        this.selectPathTextBox.Text = this.selectPathTextBox.Text + StringTable.GetString(0xbc7) + fileName + StringTable.GetString(0x2c69);
+                        this.selectPathTextBox.Text = this.selectPathTextBox.Text + Path.DirectorySeparatorChar + fileName + StringTable.GetString(0x2c69);
                     }
                 }
                 else if (!this.extractedCheckBox.Checked)
                 {
                     string fileName = StringTable.GetString(0x2c72) + timestamp;
                     this.saveFileDialog1.FileName = fileName;
-                    this.selectPathTextBox.Text = this.saveFileDialog1.InitialDirectory + StringTable.GetString(0xbc7) + fileName + StringTable.GetString(0x2c69);
+                    this.selectPathTextBox.Text = this.saveFileDialog1.InitialDirectory + Path.DirectorySeparatorChar + fileName + StringTable.GetString(0x2c69);
                 }
                 else
                 {
                     string[] nameParts = new string[] { timestamp };
                     string fileName = string.Concat(nameParts);
                     this.saveFileDialog1.FileName = fileName;
-                    this.selectPathTextBox.Text = this.saveFileDialog1.InitialDirectory + StringTable.GetString(0xbc7) + fileName + StringTable.GetString(0x2c69);
+                    this.selectPathTextBox.Text = this.saveFileDialog1.InitialDirectory + Path.DirectorySeparatorChar + fileName + StringTable.GetString(0x2c69);
                 }
                 this.extractedCheckBox.Visible = true;
             }
@@ -276,7 +276,7 @@ namespace OLMConverterWizard
                         string fileName = StringTable.GetString(0x2c72) + timestamp;
                         this.saveFileDialog1.FileName = fileName;
                         this.saveFileDialog1.Filter = StringTable.GetString(0x2f89);
-                        this.selectPathTextBox.Text = this.selectPathTextBox.Text + StringTable.GetString(0xbc7) + fileName + StringTable.GetString(0x2fa8);
+                        this.selectPathTextBox.Text = this.selectPathTextBox.Text + Path.DirectorySeparatorChar + fileName + StringTable.GetString(0x2fa8);
                     }
                     else
                     {
@@ -302,7 +302,7 @@ namespace OLMConverterWizard
                             this.selectedMailboxComboBox.Visible = false;
                             this.selectMailboxLabel.Visible = false;
                             string profileRoot = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-                            profileRoot = profileRoot + StringTable.GetString(0x2fb1);
+                            profileRoot = profileRoot + StringTable.GetString(0x2fb1).Replace('\\', Path.DirectorySeparatorChar);
                             if (!System.IO.Directory.Exists(profileRoot))
                             {
                                 string message = StringTable.GetString(0xbe2);
@@ -324,7 +324,7 @@ namespace OLMConverterWizard
                             if (destFilename.Length > 0)
                             {
                                 this.profileFound = true;
-                                destFilename = destFilename + StringTable.GetString(0x2fed);
+                                destFilename = destFilename + StringTable.GetString(0x2fed).Replace('\\', Path.DirectorySeparatorChar);
                                 this.profilePath = destFilename;
                                 this.selectPathTextBox.Text = this.profilePath;
                             }
@@ -355,7 +355,7 @@ namespace OLMConverterWizard
                             }
                             if (this.convertMailboxToPstCheckBox.Checked)
                             {
-                                int separatorIndex = this.strSourceDirectory.ToString().LastIndexOf('\\');
+                                int separatorIndex = this.strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                                 if (separatorIndex != -1)
                                 {
                                     this.selectPathTextBox.Text = this.strSourceDirectory.Substring(0, separatorIndex);
@@ -370,7 +370,7 @@ namespace OLMConverterWizard
                             else
                             {
                                 string timestamp = DateTime.Now.ToString(StringTable.GetString(0xb77));
-                                object[] pathParts = new object[] { Environment.GetFolderPath(Environment.SpecialFolder.Desktop), StringTable.GetString(0x30bc), timestamp };
+                                object[] pathParts = new object[] { Environment.GetFolderPath(Environment.SpecialFolder.Desktop), Path.DirectorySeparatorChar + StringTable.GetString(11378), timestamp };
                                 this.selectPathTextBox.Text = string.Concat(pathParts);
                                 this.destinationType = StringTable.GetString(0xba1);
                             }

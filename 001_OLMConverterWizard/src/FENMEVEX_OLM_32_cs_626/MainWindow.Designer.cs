@@ -29,10 +29,10 @@ namespace OLMConverterWizard
         private System.Windows.Forms.Panel bottomPanel;
         private System.Windows.Forms.Label subTitleLabel;
         private System.Windows.Forms.Button btnSelectFormat;
-        private System.Windows.Forms.Button button1;
         private System.Windows.Forms.Button button10;
         private System.Windows.Forms.Button mrgnxt;
         private System.Windows.Forms.Button mrgprev;
+        private System.Windows.Forms.Button prevbutton;
         private System.Windows.Forms.CheckBox c26d541bae125605586ffe4de2a954b62;
         private System.Windows.Forms.CheckBox cbEmlFormat;
         private System.Windows.Forms.CheckBox cbFolders;

@@ -123,10 +123,10 @@ namespace OLMConverterWizard
             actionColumn = new System.Windows.Forms.DataGridViewButtonColumn();
             contextMenuStrip2 = new System.Windows.Forms.ContextMenuStrip(components);
             btnSelectFormat = new System.Windows.Forms.Button();
-            button1 = new System.Windows.Forms.Button();
             button10 = new System.Windows.Forms.Button();
             mrgnxt = new System.Windows.Forms.Button();
             mrgprev = new System.Windows.Forms.Button();
+            prevbutton = new System.Windows.Forms.Button();
             c26d541bae125605586ffe4de2a954b62 = new System.Windows.Forms.CheckBox();
             cbEmlFormat = new System.Windows.Forms.CheckBox();
             cbFolders = new System.Windows.Forms.CheckBox();
@@ -1825,11 +1825,6 @@ namespace OLMConverterWizard
             btnSelectFormat.Name = "btnSelectFormat";
             btnSelectFormat.Visible = false;
             // 
-            // button1
-            // 
-            button1.Name = "button1";
-            button1.Visible = false;
-            // 
             // button10
             // 
             button10.Name = "button10";
@@ -1844,6 +1839,11 @@ namespace OLMConverterWizard
             // 
             mrgprev.Name = "mrgprev";
             mrgprev.Visible = false;
+            // 
+            // prevbutton
+            // 
+            prevbutton.Name = "prevbutton";
+            prevbutton.Visible = false;
             // 
             // c26d541bae125605586ffe4de2a954b62
             // 
@@ -2093,6 +2093,7 @@ namespace OLMConverterWizard
             // rdbTargetFolder
             // 
             rdbTargetFolder.Name = "rdbTargetFolder";
+            rdbTargetFolder.Checked = true;
             rdbTargetFolder.Visible = false;
             // 
             // dodDominoVersion

@@ -32,7 +32,7 @@ namespace OLMConverterWizard
 							return;
 						}
 						srcMboxFiles.Clear();
-                                        listOfFolderIdNames.Clear();
+                                        mailFileNames.Clear();
 						this.strSourceDirectory = this.notesIdPathTextBox.Text;
 						this.ListSelectedPath = BoxList;
 						if (!ManuallySelectFilesChecked)
@@ -84,11 +84,11 @@ namespace OLMConverterWizard
 										{
 											folderId = SelectedPath.Substring(lastIndex + 1);
 											bool match = false;
-											for (int cnt = 0; cnt < listOfFolderIdNames.Count; cnt++)
+											for (int cnt = 0; cnt < mailFileNames.Count; cnt++)
 											{
 												try
 												{
-													if (folderId.IndexOf((string)listOfFolderIdNames[cnt], 0, folderId.Length, StringComparison.OrdinalIgnoreCase) == 0)
+													if (folderId.IndexOf((string)mailFileNames[cnt], 0, folderId.Length, StringComparison.OrdinalIgnoreCase) == 0)
 													{
 														match = true;
 														break;
@@ -97,7 +97,7 @@ namespace OLMConverterWizard
 												catch { }
 											}
 											if (match == false)
-												listOfFolderIdNames.Add(folderId);
+												mailFileNames.Add(folderId);
 										}
 									}
 									catch { }
@@ -120,7 +120,7 @@ namespace OLMConverterWizard
 								if (lastIndex != -1)
 								{
 									folderId = folderId.Remove(0, lastIndex + 1);
-									listOfFolderIdNames.Add(folderId);
+									mailFileNames.Add(folderId);
 								}
 							}
 							catch { }
@@ -137,9 +137,9 @@ namespace OLMConverterWizard
                                                 MessageBoxButtons buttons = MessageBoxButtons.YesNo;
                                                 DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Question);
 								if (result == System.Windows.Forms.DialogResult.Yes)
-									g_RadioButnVal = true;
+									isStopRequested = true;
 								else
-									g_RadioButnVal = false;
+									isStopRequested = false;
 								if (gThread != null) gThread.Resume();
 							}
 							else
@@ -156,20 +156,20 @@ namespace OLMConverterWizard
 							}
 							else
 							{
-								if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2NSF_WITHOUT_EXTN ||
-								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_UXMSG2NSF_WITHOUT_EXTN ||
-								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2PST ||
-								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2PST_WITHOUT_EXTN ||
-								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MSG2NSF_WITHOUT_TYPE ||
-								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MSG2ODB_WITHOUT_TYPE ||
-								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MSG2PST_WITHOUT_TYPE ||
-								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_UXMSG2ODB_WITHOUT_EXTN ||
-								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_UXMSG2PST_WITHOUT_EXTN ||
-								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2ODB ||
-								g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2ODB_WITHOUT_EXTN)
+								if (selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2NSF_WITHOUT_EXTN ||
+								selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_UXMSG2NSF_WITHOUT_EXTN ||
+								selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2PST ||
+								selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2PST_WITHOUT_EXTN ||
+								selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_MSG2NSF_WITHOUT_TYPE ||
+								selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_MSG2ODB_WITHOUT_TYPE ||
+								selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_MSG2PST_WITHOUT_TYPE ||
+								selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_UXMSG2ODB_WITHOUT_EXTN ||
+								selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_UXMSG2PST_WITHOUT_EXTN ||
+								selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2ODB ||
+								selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2ODB_WITHOUT_EXTN)
 								{
 									string convDate = string.Empty;
-									if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2PST_WITHOUT_EXTN)
+									if (selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2PST_WITHOUT_EXTN)
 									{
 										convDate = System.DateTime.Now.ToString(StringTable.GetString(2924));
 									}
@@ -205,7 +205,7 @@ namespace OLMConverterWizard
 									{
 										if (rdbTargetFolder.Checked || rdbTargetFile.Checked)
 										{
-											if (!Directory.Exists(selectPathTextBox.Text))
+											if (destinationType != StringTable.GetString(3291) && !Directory.Exists(selectPathTextBox.Text))
 												Directory.CreateDirectory(selectPathTextBox.Text);
 											gThread = new System.Threading.Thread(new
 											System.Threading.ThreadStart(ConvertFiles));
@@ -213,7 +213,7 @@ namespace OLMConverterWizard
 											{
 												backToSettingButton.Text = StringTable.GetString(2815);
 												startConversionButton.Text = StringTable.GetString(2968);
-												startConversionButton.Enabled = false;
+												prevbutton.Enabled = false;
 												showPasswordButton.Enabled = false;
 												rdbTargetFolder.Enabled = false;
 												rdbTargetFile.Enabled = false;
@@ -226,62 +226,62 @@ namespace OLMConverterWizard
 										{
 											if (destinationType == StringTable.GetString(2977))
 											{
-												if (!Directory.Exists(selectPathTextBox.Text) && g_Conversion_Type != (int)CONTENTS_INFO.CONTENTS_CONVERT_CUBEXLOGS)
+												if (!Directory.Exists(selectPathTextBox.Text) && selectedFormatIndex != (int)CONTENTS_INFO.CONTENTS_CONVERT_CUBEXLOGS)
 													Directory.CreateDirectory(selectPathTextBox.Text);
 
-												if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2NSF ||
-													g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_UXMSG2NSF)
+												if (selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2NSF ||
+													selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_UXMSG2NSF)
 												{
 													gThread = new System.Threading.Thread(new
 											System.Threading.ThreadStart(ConvertFiles));
 												}
-												else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2UXMSG)
+												else if (selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2UXMSG)
 												{
 													gThread = new System.Threading.Thread(new
 											System.Threading.ThreadStart(MboxConversion));
 												}
-												else if(g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2EML)
+												else if(selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2EML)
 												{
 													gThread = new System.Threading.Thread(new
 											System.Threading.ThreadStart(MBOX2EML));
 												}
-												else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2HTML ||
-													g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_UXMSG2HTML)
+												else if (selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX2HTML ||
+													selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_UXMSG2HTML)
 												{
 													gThread = new System.Threading.Thread(new
 											System.Threading.ThreadStart(MBOX2HTML));
 												}
 
-												else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_METAOUTLOOKMAILBOX2NSF)
+												else if (selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_METAOUTLOOKMAILBOX2NSF)
 												{
 													gThread = new System.Threading.Thread(new
 											System.Threading.ThreadStart(MboxWithoutExtnConversion));
 												}
-												else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_NSF2MBOX)
+												else if (selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_NSF2MBOX)
 												{
 													gThread = new System.Threading.Thread(new
 											System.Threading.ThreadStart(ConvertNSF2MBOX));
 												}
-												else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_NSF2NSF)
+												else if (selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_NSF2NSF)
 												{
 													gThread = new System.Threading.Thread(new
 											System.Threading.ThreadStart(ConvertNSF2NSF));
 												}
 
-												if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_HTML2NSF)
+												if (selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_HTML2NSF)
 												{
 													gThread = new System.Threading.Thread(new
 											System.Threading.ThreadStart(ConvertFiles));
 												}
-                                                                else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_NSF2ODB)
+                                                                else if (selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_NSF2ODB)
                                                                 {
                                                                     gThread = new System.Threading.Thread(new System.Threading.ThreadStart(ConvertNSF2ODB));
                                                                 }
-                                                                else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_NSF2PST)
+                                                                else if (selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_NSF2PST)
                                                                 {
                                                                     gThread = new System.Threading.Thread(new System.Threading.ThreadStart(ConvertNSF2PST));
                                                                 }
-                                                                else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_BACKUP)
+                                                                else if (selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_BACKUP)
                                                                 {
                                                                     string strDate = System.DateTime.Now.ToString(StringTable.GetString(2994));
                                                                     strBackupReportPath = selectPathTextBox.Text;
@@ -290,7 +290,7 @@ namespace OLMConverterWizard
                                                                     Directory.CreateDirectory(selectPathTextBox.Text);
                                                                     gThread = new System.Threading.Thread(new System.Threading.ThreadStart(BackupFunctionality));
                                                                 }
-												else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_CUBEXLOGS)
+												else if (selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_CUBEXLOGS)
 												{
 													mrgnxt.Visible = false;
 													mrgLabel.Visible = false;
@@ -316,7 +316,7 @@ namespace OLMConverterWizard
 												{
 													backToSettingButton.Text = StringTable.GetString(2815);
 													startConversionButton.Text = StringTable.GetString(2968);
-													startConversionButton.Enabled = false;
+													prevbutton.Enabled = false;
 													mrgnxt.Enabled = false;
 													mrgprev.Enabled = false;
 												}
@@ -325,11 +325,11 @@ namespace OLMConverterWizard
 											else if (destinationType == StringTable.GetString(3291))
 											{
 
-												if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX)
+												if (selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_MBOX)
 													gThread = new
 											System.Threading.Thread(new
 											System.Threading.ThreadStart(ClientBackUpLogic));
-												else if (g_Conversion_Type == (int)CONTENTS_INFO.CONTENTS_CONVERT_DOMINO)
+												else if (selectedFormatIndex == (int)CONTENTS_INFO.CONTENTS_CONVERT_DOMINO)
 													gThread = new
 											System.Threading.Thread(new System.Threading.ThreadStart(DominoBakupLogic));
 
@@ -439,7 +439,7 @@ namespace OLMConverterWizard
 								archiveRootNode.Nodes.Clear();
 							if (mailCursorTreeView != null)
 								mailCursorTreeView.Nodes.Clear();
-							listOfFolderIdNames.Clear();
+							mailFileNames.Clear();
 							initConfigGroupBox.Visible = true;
 							line.Visible = true;
 							mainWorker.RunWorkerAsync();

@@ -12,7 +12,6 @@ namespace OLMConverterWizard
         int stepIndex;
         int iFileNamingOption;
         int currentStep = 1;
-        int g_Conversion_Type;
         int ExportFormat;
         int nodeNumber;
         int iTrackFileMove;
@@ -28,7 +27,6 @@ namespace OLMConverterWizard
         bool mTelvarenExtraction;
         bool profileFound;
         bool g_backup;
-        bool g_RadioButnVal;
         bool bIsOutPutLocSame;
         bool mIsError;
         bool bRestoreFromArchive;
@@ -95,6 +93,29 @@ namespace OLMConverterWizard
             mailLocationComboBox.SelectedIndex = index;
         }
 
+        // The run of the chosen output format, on gThread: the worker each format index starts (see the map at the
+        // top of MainWindow.ReadFolderStructure.cs).
+        private void ConvertFiles()
+        {
+            switch (selectedFormatIndex)
+            {
+                case 0: ImportToPST(); return;
+                case 3: convert_emails(); return;
+                case 15: ExportToNsf(); return;
+                case 16: ExportToTarGz(); return;
+                case 1: ExportMboxFoldersNamed(); break;
+                case 2: case 10: ExportMboxFoldersOpenOnly(); break;
+                case 4: case 11: case 12: case 13: case 17: ExportMboxFoldersWithPath(); break;
+                case 5: case 9: ExportMboxFoldersSilent(); break;
+                case 6: ExportMboxFoldersViaWordQuiet(); break;
+                case 7: ExportMboxFoldersViaWord(); break;
+                case 8: ExportMboxFoldersRetry(); break;
+                case 14: ExportMboxFoldersWithResult(); break;
+            }
+            // The workers above that return bring the controls back themselves; the ExportMboxFolders ones leave it to their caller.
+            EnableAzureOption();
+        }
+
         // Brings the controls back after a run, a stop or a failed login.
         private void EnableAzureOption()
         {
@@ -104,12 +125,13 @@ namespace OLMConverterWizard
                 return;
             }
             backToSettingButton.Text = StringTable.GetString(2555);
-            startConversionButton.Text = StringTable.GetString(2511);
+            startConversionButton.Text = StringTable.GetString(4367);
             backToSettingButton.Enabled = true;
             startConversionButton.Enabled = true;
             showPasswordButton.Enabled = true;
             mailCursorUserNameTextBox.Enabled = true;
             notesPathTextBox.Enabled = true;
+            isStopRequested = false;
             gThread = null;
         }
 
@@ -192,24 +214,44 @@ namespace OLMConverterWizard
         private void MainWindow_SizeChanged(object sender, EventArgs e) { }
 
         // Owned by later issues.
+        // The IMAP target folder was made under another name ("INBOX." + the name): the upload goes there and the final
+        // message names it.
         private void SetTransferFolderName(string folderName)
         {
-            throw new NotImplementedException("issue 9: SetTransferFolderName");
+            if (InvokeRequired)
+            {
+                Invoke(new Action<string>(SetTransferFolderName), folderName);
+                return;
+            }
+            selectPathTextBox.Text = folderName;
         }
 
+        // Called with -1 before a log-in to a mail account: shows the progress bar and its label, as
+        // UpdateMailboxesFetching does before the admin log-in.
         private void UpdateDebuggerState(int state)
         {
-            throw new NotImplementedException("issue 9: UpdateDebuggerState");
+            if (!IsHandleCreated)
+                return;
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<int>(UpdateDebuggerState), state);
+                return;
+            }
+            convertProgressBar.Visible = true;
+            convertTimeLabel.Visible = true;
         }
 
+        // The mapping is checked: import each OLM into its mailbox (Office 365, then Exchange).
         private void notesTree()
         {
-            throw new NotImplementedException("issue 10: notesTree");
+            mainTabControl.SelectedTab = settingPage;
+            AzureImportOptions();
         }
 
         private void lotusTree()
         {
-            throw new NotImplementedException("issue 10: lotusTree");
+            mainTabControl.SelectedTab = settingPage;
+            ExchangeImportOptions();
         }
 
         private bool IgnoreMyDocs()
@@ -222,7 +264,6 @@ namespace OLMConverterWizard
             throw new NotImplementedException("issue 11: PrepareConversion");
         }
 
-        private void ConvertFiles() { throw new NotImplementedException("issue 12: ConvertFiles"); }
         private void MboxConversion() { throw new NotImplementedException("issue 12: MboxConversion"); }
         private void MBOX2EML() { throw new NotImplementedException("issue 12: MBOX2EML"); }
         private void MBOX2HTML() { throw new NotImplementedException("issue 12: MBOX2HTML"); }
@@ -261,11 +302,11 @@ namespace OLMConverterWizard
         }
     }
 
+    // The conversion types btnNext_Click dispatches on, as output format indexes: the eleven it hands to the
+    // server worker are the server formats 18 to 28; the others belong to other products and match no format.
     enum CONTENTS_INFO
     {
-        CONTENTS_CONVERT_MBOX2NSF = 1,
-        CONTENTS_CONVERT_MBOX2NSF_WITHOUT_EXTN,
-        CONTENTS_CONVERT_UXMSG2NSF,
+        CONTENTS_CONVERT_MBOX2NSF_WITHOUT_EXTN = 18,
         CONTENTS_CONVERT_UXMSG2NSF_WITHOUT_EXTN,
         CONTENTS_CONVERT_MBOX2PST,
         CONTENTS_CONVERT_MBOX2PST_WITHOUT_EXTN,
@@ -276,6 +317,8 @@ namespace OLMConverterWizard
         CONTENTS_CONVERT_UXMSG2PST_WITHOUT_EXTN,
         CONTENTS_CONVERT_MBOX2ODB,
         CONTENTS_CONVERT_MBOX2ODB_WITHOUT_EXTN,
+        CONTENTS_CONVERT_MBOX2NSF = 100,
+        CONTENTS_CONVERT_UXMSG2NSF,
         CONTENTS_CONVERT_MBOX2UXMSG,
         CONTENTS_CONVERT_MBOX2EML,
         CONTENTS_CONVERT_MBOX2HTML,

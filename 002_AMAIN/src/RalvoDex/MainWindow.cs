@@ -480,7 +480,7 @@ namespace OLMConverterWizard
 
             strDate = localDate.ToString(StringTable.GetString(2935));
             strOutputDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
-            strOutputDirectory = strOutputDirectory + StringTable.GetString(12476) + strDate;
+            strOutputDirectory = strOutputDirectory + Path.DirectorySeparatorChar + StringTable.GetString(11378) + strDate;
             this.selectPathTextBox.Text = strOutputDirectory;
             this.destinationType = StringTable.GetString(2977);
 
@@ -528,7 +528,7 @@ namespace OLMConverterWizard
 
             strDate = localDate.ToString(StringTable.GetString(2935));
             strOutputDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Desktop);
-            strOutputDirectory = strOutputDirectory + StringTable.GetString(12476) + strDate;
+            strOutputDirectory = strOutputDirectory + Path.DirectorySeparatorChar + StringTable.GetString(11378) + strDate;
             this.selectPathTextBox.Text = strOutputDirectory;
             this.destinationType = StringTable.GetString(2977);
         }

@@ -46,7 +46,7 @@ namespace OLMConverterWizard
                 if (!chkExportType3Checked)
                 {
                     string strFileName = String.Empty;
-                    int iFindBackSlash = srcMboxFiles[0].ToString().LastIndexOf('\\');
+                    int iFindBackSlash = srcMboxFiles[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                     chkExportType3Checked = iFindBackSlash == -1;
                     if (!chkExportType3Checked)
                     {
@@ -55,7 +55,7 @@ namespace OLMConverterWizard
                             strDate + StringTable.GetString(11366) + strFileName;
                         saveFileDialog1.FileName = suggestedFileName;
                         selectPathTextBox.Text = selectPathTextBox.Text +
-                                                  StringTable.GetString(3015) + suggestedFileName +
+                                                  Path.DirectorySeparatorChar + suggestedFileName +
                                                   StringTable.GetString(11369);
                     }
                 }
@@ -64,7 +64,7 @@ namespace OLMConverterWizard
                     string suggestedFileName = strDate;
                     saveFileDialog1.FileName = suggestedFileName;
                     selectPathTextBox.Text = selectPathTextBox.Text +
-                                              StringTable.GetString(3015) + suggestedFileName +
+                                              Path.DirectorySeparatorChar + suggestedFileName +
                                               StringTable.GetString(11369);
                 }
                 chkExportType3Checked = !blExtraFormats || blAllFormats;

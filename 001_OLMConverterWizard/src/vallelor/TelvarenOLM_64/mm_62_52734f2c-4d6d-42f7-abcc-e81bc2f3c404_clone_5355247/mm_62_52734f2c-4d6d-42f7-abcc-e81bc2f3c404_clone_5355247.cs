@@ -373,7 +373,7 @@ namespace OLMConverterWizard
 				{
 					stamp = DateTime.Now.ToString(StringTable.GetString(2935));
 					path = this.folderBrowserDialog.SelectedPath;
-					path += string.Concat(StringTable.GetString(12476), stamp);
+					path += Path.DirectorySeparatorChar + StringTable.GetString(11378) + stamp;
 					Directory.CreateDirectory(path);
 					this.selectPathTextBox.Text = path;
 					this.destinationType = StringTable.GetString(2977);
@@ -385,7 +385,7 @@ namespace OLMConverterWizard
 				{
 					stamp = DateTime.Now.ToString(StringTable.GetString(2935));
 					path = this.folderBrowserDialog.SelectedPath;
-					path += string.Concat(StringTable.GetString(12476), stamp);
+					path += Path.DirectorySeparatorChar + StringTable.GetString(11378) + stamp;
 					Directory.CreateDirectory(path);
 					this.selectPathTextBox.Text = path;
 					this.destinationType = StringTable.GetString(2977);
@@ -399,7 +399,7 @@ namespace OLMConverterWizard
 				if (this.srcMboxFiles.Count == 1)
 				{
 					baseName = string.Empty;
-					slashIndex = this.srcMboxFiles[0].ToString().LastIndexOf('\\');
+					slashIndex = this.srcMboxFiles[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
 
 					if (slashIndex != -1)
 					{
@@ -429,7 +429,7 @@ namespace OLMConverterWizard
 
 				if (this.saveFileDialog1.ShowDialog() == DialogResult.OK)
 				{
-					slashIndex = this.saveFileDialog1.FileName.LastIndexOf('\\');
+					slashIndex = this.saveFileDialog1.FileName.LastIndexOf(Path.DirectorySeparatorChar);
 
 					if (slashIndex != -1)
 					{
