@@ -109,7 +109,7 @@ namespace OLMConverterWizard
 							convertTimeLabel.Text =
 								StringTable.GetString(12499);
 							// Enabled
-							button1.Enabled = false;
+							updateVersionButton.Enabled = false;
 							// Rows
 							detailGridView.Rows.Clear();
 							// Clear
@@ -224,7 +224,7 @@ namespace OLMConverterWizard
 								// SelectedIndex
 								mainTabControl.SelectedIndex = 1;
 								// Enabled
-								button1.Enabled = true;
+								updateVersionButton.Enabled = true;
 
 								for (var i = 0; i < mailFileNames.Count; i++)
 								{
