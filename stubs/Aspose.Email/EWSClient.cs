@@ -1,7 +1,8 @@
 // Stand-in for Aspose.Email's Exchange web service client (paid library, and no Exchange or Office 365 server is
 // here): the "server" is a local folder, OLMWIZARD_EWS_ROOT, else "OLMWizardEWS" in the temp dir. Each sub-folder is a
 // mailbox named by its address and holds a file ".password" with the mailbox's password; the mailbox's folders are
-// directories inside it, and folder URIs are file URIs of those directories. Wrong credentials throw.
+// directories inside it, and folder URIs are file URIs of those directories. Wrong credentials throw. An appended
+// message is written as a real .msg file (through MailMessage.Save) in its folder's directory.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,7 +28,7 @@ namespace Aspose.Email.Clients.Exchange
             Uri = uri;
         }
 
-        internal string Uri { get; }
+        public string Uri { get; }
     }
 }
 
@@ -51,6 +52,7 @@ namespace Aspose.Email.Clients.Exchange.WebService
         ExchangeFolderInfo GetFolderInfo(string folderUri);
         ExchangeFolderInfo CreateFolder(string parentFolderUri, string folderName);
         bool FolderExists(string parentFolderUri, string folderName, out ExchangeFolderInfo folderInfo);
+        string AppendMessage(string folderUri, MailMessage message);
     }
 
     public static class EWSClient
@@ -161,6 +163,19 @@ namespace Aspose.Email.Clients.Exchange.WebService
             string folder = ChildFolder(parentFolderUri, folderName);
             folderInfo = Directory.Exists(folder) ? new ExchangeFolderInfo(new Uri(folder).AbsoluteUri) : null;
             return folderInfo != null;
+        }
+
+        // Stores the message in the folder as <n>.msg, n one past the messages it holds.
+        public string AppendMessage(string folderUri, MailMessage message)
+        {
+            string folder = LocalFolder(folderUri);
+            if (!Directory.Exists(folder))
+            {
+                throw new DirectoryNotFoundException("Folder not found: " + folderUri);
+            }
+            string file = Path.Combine(folder, (Directory.GetFiles(folder, "*.msg").Length + 1) + ".msg");
+            message.Save(file, new MsgSaveOptions(MailMessageSaveType.OutlookMessageFormatUnicode) { PreserveOriginalDates = true });
+            return new Uri(file).AbsoluteUri;
         }
 
         public void Dispose()

@@ -29,7 +29,7 @@ namespace OLMConverterWizard
                         int indexNo;
                         if (useSourceDirectory)
                         {
-                            indexNo = strSourceDirectory.ToString().LastIndexOf('\\');
+                            indexNo = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (indexNo != -1)
                             {
                                 mailboxName = strSourceDirectory.ToString().Substring(indexNo + 1);
@@ -37,7 +37,7 @@ namespace OLMConverterWizard
                         }
                         else
                         {
-                            indexNo = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            indexNo = srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (indexNo != -1)
                             {
                                 mailboxName = srcMboxFiles[i].ToString().Substring(indexNo + 1);
@@ -70,7 +70,7 @@ namespace OLMConverterWizard
                                 else
                                 {
                                     outFileName = outFileName.Substring(strSourceDirectory.Length + 1);
-                                    int index = outFileName.IndexOf('\\');
+                                    int index = outFileName.IndexOf(Path.DirectorySeparatorChar);
                                     if (index != -1)
                                     {
                                         outFileName = outFileName.Substring(0, index);
@@ -186,7 +186,7 @@ namespace OLMConverterWizard
                         int indexNo;
                         if (useSourceDirectory)
                         {
-                            indexNo = strSourceDirectory.ToString().LastIndexOf('\\');
+                            indexNo = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (indexNo != -1)
                             {
                                 mailboxName = strSourceDirectory.ToString().Substring(indexNo + 1);
@@ -194,7 +194,7 @@ namespace OLMConverterWizard
                         }
                         else
                         {
-                            indexNo = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            indexNo = srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (indexNo != -1)
                             {
                                 mailboxName = srcMboxFiles[i].ToString().Substring(indexNo + 1);
@@ -227,7 +227,7 @@ namespace OLMConverterWizard
                                 else
                                 {
                                     outFileName = outFileName.Substring(strSourceDirectory.Length + 1);
-                                    int index = outFileName.IndexOf('\\');
+                                    int index = outFileName.IndexOf(Path.DirectorySeparatorChar);
                                     if (index != -1)
                                     {
                                         outFileName = outFileName.Substring(0, index);

@@ -59,7 +59,6 @@ namespace OLMConverterWizard
         Thread gThread;
         TreeNode root_node;
         List<TreeNode> newNodes = new List<TreeNode>();
-        List<string> listOfFolderIdNames = new List<string>();
         List<string> lstAllFolders = new List<string>();
         List<string> mailFileNames = new List<string>();
         List<string> c6c62ef533bbb182695d0d34d7191ae52 = new List<string>();

@@ -37,8 +37,8 @@ namespace OLMConverterWizard
         // 16 Zimbra                   ExportToTarGz                     9   <folder>/<name>.eml per message, staged for the tar.gz
         // 17 Thunderbird              none in the code
         // 18, 20, 21, 25-28 IMAP      ImportToIMAPMailbox              13   the IMAP folder (issue 9)
-        // 19, 22 Office 365           ImportToExchange                 11   the Exchange folder (issue 10)
-        // 23, 24 Exchange             ImportToExchangeProfile          24   the Exchange folder (issue 10)
+        // 19, 22 Office 365           ImportToExchange                 11   each message appended to the Exchange folder <folder>, made
+        // 23, 24 Exchange             ImportToExchangeProfile          24   under the import folder (targetFolderInfo) of the mailbox
         // In the file modes, contacts and calendar events go to <folder>.csv as exportVContact / exportVCalenderRec rows.
 
         const string ContactCsvHeader = "\"Title\",\"First Name\",\"Middle Name\",\"Last Name\",\"Suffix\",\"Company\",\"Department\",\"Job Title\",\"Business Street\",\"Business Street 2\",\"Business Street 3\",\"Business City\",\"Business State\",\"Business Postal Code\",\"Business Country/Region\",\"Home Street\",\"Home Street 2\",\"Home Street 3\",\"Home City\",\"Home State\",\"Home Postal Code\",\"Home Country/Region\",\"Other Street\",\"Other Street 2\",\"Other Street 3\",\"Other City\",\"Other State\",\"Other Postal Code\",\"Other Country/Region\",\"Assistant's Phone\",\"Business Fax\",\"Business Phone\",\"Business Phone 2\",\"Callback\",\"Car Phone\",\"Company Main Phone\",\"Home Fax\",\"Home Phone\",\"Home Phone 2\",\"ISDN\",\"Mobile Phone\",\"Other Fax\",\"Other Phone\",\"Pager\",\"Primary Phone\",\"Radio Phone\",\"TTY/TDD Phone\",\"Telex\",\"Account\",\"Anniversary\",\"Assistant's Name\",\"Billing Information\",\"Birthday\",\"Business Address PO Box\",\"Categories\",\"Children\",\"Directory Server\",\"E-mail Address\",\"E-mail Type\",\"E-mail Display Name\",\"E-mail 2 Address\",\"E-mail 2 Type\",\"E-mail 2 Display Name\",\"E-mail 3 Address\",\"E-mail 3 Type\",\"E-mail 3 Display Name\",\"Gender\",\"Government ID Number\",\"Hobby\",\"Home Address PO Box\",\"Initials\",\"Internet Free Busy\",\"Keywords\",\"Language\",\"Location\",\"Manager's Name\",\"Mileage\",\"Notes\",";
@@ -284,7 +284,11 @@ namespace OLMConverterWizard
                     break;
                 case 11:
                 case 24:
-                    throw new NotImplementedException("issue 10: add the message to the Exchange folder");
+                    Aspose.Email.Clients.Exchange.ExchangeFolderInfo exchangeFolder;
+                    if (!Client.FolderExists(targetFolderInfo.Uri, run.Folder, out exchangeFolder))
+                        exchangeFolder = Client.CreateFolder(targetFolderInfo.Uri, run.Folder);
+                    Client.AppendMessage(exchangeFolder.Uri, message);
+                    break;
                 case 13:
                     throw new NotImplementedException("issue 9: append the message to the IMAP folder");
             }
