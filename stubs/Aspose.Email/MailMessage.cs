@@ -143,6 +143,14 @@ namespace Aspose.Email
             Content = File.ReadAllBytes(fileName);
         }
 
+        public Attachment(Stream contentStream, string name)
+        {
+            Name = name;
+            var content = new MemoryStream();
+            contentStream.CopyTo(content);
+            Content = content.ToArray();
+        }
+
         public string Name { get; }
         internal byte[] Content { get; }
     }

@@ -2,8 +2,10 @@
 // Notes counts as installed when OLMWIZARD_NOTES_DATA names an existing folder, its data folder (where relative
 // database paths are taken); else Initialize fails, as it does with no Notes. A database is a file at its path of
 // XML elements appended as they are given: <database>, then <acl>, saved <document>s (<item>s, <richtext> with its
-// <text> and base64 <attachment>s, the note id) and <folderentry>s (folder name, note id).
+// <text> and base64 <attachment>s, the note id) and <folderentry>s (folder name, note id). Read back by folder:
+// Views holds one folder view per folder name, its documents in the order they were put in it (each at its last save).
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -103,6 +105,17 @@ namespace Domino
             return new NotesDocument(this);
         }
 
+        public object Views
+        {
+            get
+            {
+                XElement file = XElement.Parse("<nsf>" + File.ReadAllText(FilePath) + "</nsf>");
+                var documents = file.Elements("document").GroupBy(d => (string)d.Attribute("noteid")).ToDictionary(g => g.Key, g => g.Last());
+                return file.Elements("folderentry").GroupBy(e => (string)e.Attribute("folder"))
+                    .Select(g => (object)new NotesView(this, g.Key, g.Select(e => documents[(string)e.Attribute("noteid")]).ToList())).ToArray();
+            }
+        }
+
         internal void Save()
         {
             Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(FilePath)));
@@ -115,8 +128,11 @@ namespace Domino
             File.AppendAllText(FilePath, element + Environment.NewLine);
         }
 
+        // Numbered on from the documents the file holds (saved by an earlier opening).
         internal int NewNoteId()
         {
+            if (notes == 0)
+                notes = File.ReadLines(FilePath).Count(line => line.StartsWith("<document", StringComparison.Ordinal));
             return ++notes;
         }
 
@@ -131,6 +147,29 @@ namespace Domino
         EMBED_ATTACHMENT = 1454
     }
 
+    public class NotesView
+    {
+        private readonly NotesDatabase database;
+        private readonly List<XElement> documents;
+
+        internal NotesView(NotesDatabase database, string name, List<XElement> documents)
+        {
+            this.database = database;
+            Name = name;
+            this.documents = documents;
+        }
+
+        public string Name { get; }
+        public bool IsFolder => true;
+
+        public NotesDocument GetFirstDocument() => Document(0);
+
+        // null after the last.
+        public NotesDocument GetNextDocument(NotesDocument document) => Document(documents.IndexOf(document.Element) + 1);
+
+        private NotesDocument Document(int index) => index < documents.Count ? new NotesDocument(database, documents[index]) : null;
+    }
+
     public class NotesDocument
     {
         private readonly NotesDatabase database;
@@ -140,6 +179,28 @@ namespace Domino
         internal NotesDocument(NotesDatabase database)
         {
             this.database = database;
+        }
+
+        internal NotesDocument(NotesDatabase database, XElement element)
+        {
+            this.database = database;
+            this.element = element;
+            noteId = (int)element.Attribute("noteid");
+        }
+
+        internal XElement Element => element;
+
+        // The item's values (one here), as an array.
+        public object GetItemValue(string name)
+        {
+            return element.Elements("item").Where(item => (string)item.Attribute("name") == name).Select(item => (object)item.Value).ToArray();
+        }
+
+        // A rich text item, or null.
+        public object GetFirstItem(string name)
+        {
+            XElement item = element.Elements("richtext").FirstOrDefault(i => (string)i.Attribute("name") == name);
+            return item == null ? null : new NotesRichTextItem(item);
         }
 
         public void ReplaceItemValue(string name, object value)
@@ -186,10 +247,37 @@ namespace Domino
             element.Add(new XElement("text", text));
         }
 
+        public string GetUnformattedText()
+        {
+            return string.Join(Environment.NewLine, element.Elements("text").Select(text => text.Value));
+        }
+
+        public object EmbeddedObjects
+        {
+            get { return element.Elements("attachment").Select(attachment => (object)new NotesEmbeddedObject(attachment)).ToArray(); }
+        }
+
         // An attachment takes the source file's name, as in Notes.
         public void EmbedObject(EMBED_TYPE type, string className, string source, string name)
         {
             element.Add(new XElement("attachment", new XAttribute("name", Path.GetFileName(source)), Convert.ToBase64String(File.ReadAllBytes(source))));
+        }
+    }
+
+    public class NotesEmbeddedObject
+    {
+        private readonly XElement element;
+
+        internal NotesEmbeddedObject(XElement element)
+        {
+            this.element = element;
+        }
+
+        public string Name => (string)element.Attribute("name");
+
+        public void ExtractFile(string path)
+        {
+            File.WriteAllBytes(path, Convert.FromBase64String(element.Value));
         }
     }
 }

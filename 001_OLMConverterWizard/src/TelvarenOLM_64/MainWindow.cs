@@ -285,8 +285,8 @@ namespace OLMConverterWizard
                                                                 {
                                                                     string strDate = System.DateTime.Now.ToString(StringTable.GetString(2994));
                                                                     strBackupReportPath = selectPathTextBox.Text;
-                                                                    strBackupReportPath = strBackupReportPath + StringTable.GetString(3015) + strDate + StringTable.GetString(3018);
-                                                                    selectPathTextBox.Text = selectPathTextBox.Text + StringTable.GetString(3027);
+                                                                    strBackupReportPath = strBackupReportPath + Path.DirectorySeparatorChar + strDate + StringTable.GetString(3018);
+                                                                    selectPathTextBox.Text = Path.Combine(selectPathTextBox.Text, StringTable.GetString(3027));
                                                                     Directory.CreateDirectory(selectPathTextBox.Text);
                                                                     gThread = new System.Threading.Thread(new System.Threading.ThreadStart(BackupFunctionality));
                                                                 }
@@ -302,9 +302,9 @@ namespace OLMConverterWizard
 														return;
 													}
 													string strDate = System.DateTime.Now.ToString(StringTable.GetString(3230));
-													strTempWorkingFolder = strTelvarenLogFolder + StringTable.GetString(3015) + StringTable.GetString(3263) + strDate;
+													strTempWorkingFolder = strTelvarenLogFolder + Path.DirectorySeparatorChar + StringTable.GetString(3263) + strDate;
 													FileStream f = File.Create(strTempWorkingFolder);
-													string[] strArr = { strTelvarenLogFolder, StringTable.GetString(3015), StringTable.GetString(3263), strDate, StringTable.GetString(3282) };
+													string[] strArr = { strTelvarenLogFolder, Path.DirectorySeparatorChar.ToString(), StringTable.GetString(3263), strDate, StringTable.GetString(3282) };
 													strTempWorkingFolder = string.Concat(strArr);
 													DirectoryInfo diTmpWorkFolder = Directory.CreateDirectory(strTempWorkingFolder);
 													selectPathTextBox.Text = strTempWorkingFolder;

@@ -263,19 +263,6 @@ namespace OLMConverterWizard
             throw new NotImplementedException("issue 11: PrepareConversion");
         }
 
-        private void MboxConversion() { throw new NotImplementedException("issue 12: MboxConversion"); }
-        private void MBOX2EML() { throw new NotImplementedException("issue 12: MBOX2EML"); }
-        private void MBOX2HTML() { throw new NotImplementedException("issue 12: MBOX2HTML"); }
-        private void MboxWithoutExtnConversion() { throw new NotImplementedException("issue 12: MboxWithoutExtnConversion"); }
-        private void ConvertNSF2MBOX() { throw new NotImplementedException("issue 12: ConvertNSF2MBOX"); }
-        private void ConvertNSF2NSF() { throw new NotImplementedException("issue 12: ConvertNSF2NSF"); }
-        private void ConvertNSF2ODB() { throw new NotImplementedException("issue 12: ConvertNSF2ODB"); }
-        private void ConvertNSF2PST() { throw new NotImplementedException("issue 12: ConvertNSF2PST"); }
-        private void BackupFunctionality() { throw new NotImplementedException("issue 12: BackupFunctionality"); }
-        private void ConvertTelvarenLogs() { throw new NotImplementedException("issue 12: ConvertTelvarenLogs"); }
-        private void ClientBackUpLogic() { throw new NotImplementedException("issue 12: ClientBackUpLogic"); }
-        private void DominoBakupLogic() { throw new NotImplementedException("issue 12: DominoBakupLogic"); }
-
         // The wizard's steps, as UpdateWizardStep switches on them.
         enum cf3228c0524309f37c005546d5a3edb01
         {
