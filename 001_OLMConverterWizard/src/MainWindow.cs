@@ -253,7 +253,7 @@ namespace OLMConverterWizard
                 {
                     try
                     {
-                        objValue = regKey.GetValue("[base path value]");
+                        objValue = regKey.GetValue("BasePath");
                         if ((objValue != null) && (objValue.ToString() != ""))
                         {
                             baseDir = objValue.ToString();
@@ -263,7 +263,7 @@ namespace OLMConverterWizard
 
                     try
                     {
-                        objValue = regKey.GetValue("[output path value]");
+                        objValue = regKey.GetValue("OutputPath");
                         if ((objValue != null) && (objValue.ToString() != ""))
                         {
                             outputDir = objValue.ToString();
@@ -356,6 +356,19 @@ namespace OLMConverterWizard
             catch { }
 
             return true;
+        }
+
+        // Keeps the paths getSettings reads back at the next start (never a licence value).
+        void saveSettings(string basePath, string outputPath)
+        {
+            try
+            {
+                RegistryKey regKey = Registry.CurrentUser.CreateSubKey(strRegistryKey);
+                regKey.SetValue("BasePath", basePath);
+                regKey.SetValue("OutputPath", outputPath);
+                regKey.Close();
+            }
+            catch { }
         }
         #endregion
 

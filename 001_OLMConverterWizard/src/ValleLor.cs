@@ -223,7 +223,11 @@ namespace OLMConverterWizard
 
         private void webSiteLink_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(new ProcessStartInfo("http://www.support.example/SupportCenter.aspx"));
+            try
+            {
+                System.Diagnostics.Process.Start(new ProcessStartInfo("http://www.support.example/SupportCenter.aspx"));
+            }
+            catch { } // no browser to open it: the window stays up
         }
         public void Add1(System.Windows.Forms.TreeNode treeNodes, string strSource, int iImage, int yImage)
         {

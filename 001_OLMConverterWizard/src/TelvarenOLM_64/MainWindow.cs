@@ -485,7 +485,11 @@ namespace OLMConverterWizard
 
         private void lnkWebsite_Click(object sender, EventArgs e)
 	{
-			Process process = Process.Start(new ProcessStartInfo(StringTable.GetString(4125)));
+			try
+			{
+				Process process = Process.Start(new ProcessStartInfo(StringTable.GetString(4125)));
+			}
+			catch { } // no browser to open it: the window stays up
 	}
 
         private void InitTvOntargetPanel()

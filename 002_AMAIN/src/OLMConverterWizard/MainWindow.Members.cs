@@ -78,6 +78,8 @@ namespace OLMConverterWizard
         private void MainWindow_Load(object sender, EventArgs e)
         {
             UpdateWizardStep(currentStep);
+            // The extract-first option's Save to folder, as getSettings read it back.
+            mailCursorPathTextBox.Text = outputDir;
             // Mono stacks the buttons that overlap the bottom strip under it until their visibility changes.
             foreach (Control button in new Control[] { backToSettingButton, selectFileFolderButton })
             {
@@ -253,14 +255,17 @@ namespace OLMConverterWizard
             ExchangeImportOptions();
         }
 
+        // My Documents is left out where the host has none.
         private bool IgnoreMyDocs()
         {
-            throw new NotImplementedException("issue 11: IgnoreMyDocs");
+            return !System.IO.Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments));
         }
 
+        // Readies an import: no stop asked and no error left from a run before.
         private void PrepareConversion()
         {
-            throw new NotImplementedException("issue 11: PrepareConversion");
+            isStopRequested = false;
+            mIsError = false;
         }
 
         // The wizard's steps, as UpdateWizardStep switches on them.

@@ -47,6 +47,7 @@ namespace OLMConverterWizard
         const string MessagesRoot = "emails";
 
         static readonly object logLock = new object();
+        static readonly string LogFolder = Path.Combine(Path.GetTempPath(), "OLM2MBoxLogs");
         readonly HashSet<string> runFolderFiles = new HashSet<string>();
 
         // One OLM folder being converted.
@@ -704,7 +705,7 @@ namespace OLMConverterWizard
             {
                 lock (logLock)
                 {
-                    string logFolder = Path.Combine(Path.GetTempPath(), "OLM2MBoxLogs");
+                    string logFolder = LogFolder;
                     Directory.CreateDirectory(logFolder);
                     string line = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + " " + text + Environment.NewLine;
                     File.AppendAllText(Path.Combine(logFolder, "OLM2MBoxLog_" + DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + ".txt"), line);

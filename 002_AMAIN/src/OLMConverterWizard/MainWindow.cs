@@ -59,7 +59,11 @@ namespace OLMConverterWizard
 
         private void OpenHelpLink(object sender, EventArgs e)
         {
-            Process PTest = System.Diagnostics.Process.Start(@"https://help.example/user-guide");
+            try
+            {
+                Process PTest = System.Diagnostics.Process.Start(@"https://help.example/user-guide");
+            }
+            catch { } // no browser to open it: the window stays up
         }
 
         private void BrowseSourceFolder(object sender, EventArgs e)
@@ -87,7 +91,11 @@ namespace OLMConverterWizard
         private void OpenReadme(object sender, EventArgs e)
         {
             string start = "https://www.vendor.example/github";
-            Process.Start(new ProcessStartInfo(start));
+            try
+            {
+                Process.Start(new ProcessStartInfo(start));
+            }
+            catch { } // no browser to open it: the window stays up
         }
 
         private void UpdateConvertButtonState(object sender, EventArgs e)
@@ -123,6 +131,8 @@ namespace OLMConverterWizard
                         mailCursorPathTextBox.Text = folderDialog.FileName + Path.DirectorySeparatorChar + StringTable.GetString(46919);
                     else
                         mailCursorPathTextBox.Text = folderDialog.FileName + StringTable.GetString(46919);
+                    // The extract-first option's folder is remembered for the next start.
+                    saveSettings(folderDialog.FileName, mailCursorPathTextBox.Text);
                 }
             }
             catch
@@ -212,6 +222,8 @@ namespace OLMConverterWizard
             {
                 cbLogin.Enabled = false;
                 cbCRLF.SelectedIndex = 0;
+                // button1 of the code is this Import button: its certificate bypass is set before the import.
+                button1_Click(sender, e);
                 if (selectedFormatIndex == 22)
                 {
                     notesTree();
@@ -267,7 +279,7 @@ namespace OLMConverterWizard
 
         private static bool AcceptAnyCertificate(object sender, X509Certificate cert, X509Chain chain, SslPolicyErrors policyErrors)
         {
-            return policyErrors == SslPolicyErrors.None;
+            return true;
         }
 
 

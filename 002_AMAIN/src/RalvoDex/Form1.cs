@@ -66,7 +66,7 @@ namespace OLMConverterWizard
                 DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
-                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under C:\\OLM2MBoxLogs\\ for more info";
+                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under " + LogFolder + " for more info";
                     dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
                 if (Directory.Exists(destDir))
@@ -137,7 +137,7 @@ namespace OLMConverterWizard
                 DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
-                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under C:\\OLM2MBoxLogs\\ for more info";
+                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under " + LogFolder + " for more info";
                     TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
                 if (Directory.Exists(destDir))
@@ -209,7 +209,7 @@ namespace OLMConverterWizard
                 DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
-                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under C:\\OLM2MBoxLogs\\ for more info";
+                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under " + LogFolder + " for more info";
                     dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
                 if (Directory.Exists(destDir))
@@ -279,7 +279,7 @@ namespace OLMConverterWizard
                 TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
-                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under C:\\OLM2MBoxLogs\\ for more info";
+                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under " + LogFolder + " for more info";
                     TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
                 if (Directory.Exists(destDir))
@@ -350,7 +350,7 @@ namespace OLMConverterWizard
                 DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
-                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under C:\\OLM2MBoxLogs\\ for more info";
+                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under " + LogFolder + " for more info";
                     dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
                 if (Directory.Exists(destDir))
@@ -450,7 +450,7 @@ namespace OLMConverterWizard
                 DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
-                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under C:\\OLM2MBoxLogs\\ for more info";
+                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under " + LogFolder + " for more info";
                     dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
                 if (Directory.Exists(destDir))
@@ -552,7 +552,7 @@ namespace OLMConverterWizard
                 DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
-                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under C:\\OLM2MBoxLogs\\ for more info";
+                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under " + LogFolder + " for more info";
                     dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
                 if (Directory.Exists(destDir))
@@ -624,7 +624,7 @@ namespace OLMConverterWizard
                 DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
-                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under C:\\OLM2MBoxLogs\\ for more info";
+                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under " + LogFolder + " for more info";
                     dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
                 if (Directory.Exists(destDir))
@@ -694,7 +694,7 @@ namespace OLMConverterWizard
                 DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
-                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under C:\\OLM2MBoxLogs\\ for more info";
+                    strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under " + LogFolder + " for more info";
                     TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
                 if (Directory.Exists(destDir))
