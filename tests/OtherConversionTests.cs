@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -168,11 +169,15 @@ namespace OLMConverterWizard.Tests
             string client = Path.Combine(root, "client.tgz");
             Assert.Contains(Next(114, client, sources, UI.Text(3291)), t => t.Contains(UI.Text(19304)));
             Assert.Equal(new[] { "client/", "client/Inbox.mbox", "client/mail.nsf" }, TarNames(client));
-            // The logs into the working folder Next makes beside them; none found: Next says so.
-            string logs = Path.GetDirectoryName(Write(root, "logs/OLM2MBoxLog_2024-03-05.txt", "converted"));
-            Assert.Contains(Next(113, output, sources, null, w => { UI.Set(w, "strTelvarenLogFolder", logs); UI.Set(w, "bLogsFound", true); }), t => t.Contains(UI.Text(19304)));
-            Assert.Equal(new[] { "OLM2MBoxLog_2024-03-05.txt" }, Names(Directory.GetDirectories(logs).Single()));
-            Assert.Contains(Next(113, output, sources), t => t.Contains(UI.Text(3042)));
+            // WriteLog's files into the working folder Next makes beside them.
+            string logs = (string)typeof(MainWindow).GetField("LogFolder", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            string log = Write(logs, "OLM2MBoxLog_other-conversions.txt", "converted");
+            Done(113, output, sources);
+            string collected = Directory.GetDirectories(logs, UI.Text(3263) + "*").OrderBy(Directory.GetCreationTime).Last();
+            Assert.Contains(Path.GetFileName(log), Names(collected));
+            Directory.Delete(collected, true);
+            File.Delete(collected.Substring(0, collected.Length - UI.Text(3282).Length));
+            File.Delete(log);
         }
     }
 }

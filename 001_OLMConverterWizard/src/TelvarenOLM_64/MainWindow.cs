@@ -302,9 +302,9 @@ namespace OLMConverterWizard
 														return;
 													}
 													string strDate = System.DateTime.Now.ToString(StringTable.GetString(3230));
-													strTempWorkingFolder = strTelvarenLogFolder + Path.DirectorySeparatorChar + StringTable.GetString(3263) + strDate;
+													strTempWorkingFolder = LogFolder + Path.DirectorySeparatorChar + StringTable.GetString(3263) + strDate;
 													FileStream f = File.Create(strTempWorkingFolder);
-													string[] strArr = { strTelvarenLogFolder, Path.DirectorySeparatorChar.ToString(), StringTable.GetString(3263), strDate, StringTable.GetString(3282) };
+													string[] strArr = { LogFolder, Path.DirectorySeparatorChar.ToString(), StringTable.GetString(3263), strDate, StringTable.GetString(3282) };
 													strTempWorkingFolder = string.Concat(strArr);
 													DirectoryInfo diTmpWorkFolder = Directory.CreateDirectory(strTempWorkingFolder);
 													selectPathTextBox.Text = strTempWorkingFolder;

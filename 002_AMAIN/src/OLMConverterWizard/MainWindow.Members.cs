@@ -30,7 +30,6 @@ namespace OLMConverterWizard
         bool bIsOutPutLocSame;
         bool mIsError;
         bool bRestoreFromArchive;
-        bool bLogsFound;
         bool bFetchingMailboxes;
         bool bExportRunning;
         bool cd9610eb514415470077139863e9728fb;
@@ -43,7 +42,6 @@ namespace OLMConverterWizard
         string strTempWorkingFolder = String.Empty;
         string strBackupReportPath = String.Empty;
         string strfiletype = ".olm";
-        string strTelvarenLogFolder = String.Empty;
         string strMBoxURLFilename = String.Empty;
         string strCurrentMailbox = String.Empty;
         string strNSFFileToExport = String.Empty;
@@ -68,6 +66,9 @@ namespace OLMConverterWizard
 
         // Folders are taken as they are, not walked up to their OLM file, when the OLM was extracted first.
         bool ManuallySelectFilesChecked { get { return rememberSettingCheckBox.Checked; } }
+
+        // There are logs to collect once WriteLog has made its folder.
+        bool bLogsFound { get { return System.IO.Directory.Exists(LogFolder); } }
 
         // The edition limits, as getSettings() sets them.
         bool isLicensed { get { return !isTrial; } }

@@ -46,10 +46,10 @@ namespace OLMConverterWizard
             ClientBackUpLogic();
         }
 
-        // The log files of the log folder, gathered in the working folder btnNext_Click made beside them.
+        // WriteLog's files, gathered in the working folder btnNext_Click made beside them.
         private void ConvertTelvarenLogs()
         {
-            CopyAndPack(Directory.GetFiles(strTelvarenLogFolder).Where(file => !Path.GetFileName(file).StartsWith(StringTable.GetString(3263), StringComparison.Ordinal)), selectPathTextBox.Text, null);
+            CopyAndPack(Directory.GetFiles(LogFolder).Where(file => !Path.GetFileName(file).StartsWith(StringTable.GetString(3263), StringComparison.Ordinal)), selectPathTextBox.Text, null);
         }
 
         private void ConvertMessageFiles(int mode, bool fromNotes)
