@@ -36,6 +36,8 @@ namespace OLMConverterWizard.Tests
 
         static UI()
         {
+            // As Program.Main does: no X input method, whose contexts made for message boxes on worker threads crash Mono.
+            Environment.SetEnvironmentVariable("MONO_WINFORMS_XIM_STYLE", "disabled");
             var thread = new Thread(() => { foreach (var body in bodies.GetConsumingEnumerable()) body(); });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;

@@ -40,6 +40,12 @@ namespace Aspose.Email.Clients.Imap
             ImapSupport.CreateFolder(Client(), folderName);
         }
 
+        // Aspose takes its MailMessage; the program hands the message over as MIME bytes.
+        public void AppendMessage(string folderName, byte[] message)
+        {
+            ImapSupport.Append(Client(), folderName, message);
+        }
+
         public void Dispose()
         {
             if (client != null)

@@ -1,5 +1,6 @@
 // Stand-in for MailBee.NET's Imap and FolderCollection (paid library, not served): real IMAP through MailKit
-// (StandIns.ImapSupport). Login, SelectFolder and CreateFolder return false when the server refuses; network errors throw.
+// (StandIns.ImapSupport). Login, SelectFolder, CreateFolder and UploadMessage return false when the server refuses;
+// network errors throw.
 using System.Collections.Generic;
 using MailKit;
 using MailKit.Security;
@@ -61,6 +62,21 @@ namespace MailBee.ImapMail
                 return false;
             }
             catch (System.InvalidOperationException)
+            {
+                return false;
+            }
+        }
+
+        // MailBee takes its MailBee.Mime.MailMessage, not declared here (its name would clash with Aspose's in files
+        // that import both); the program hands the message over as MIME bytes.
+        public bool UploadMessage(byte[] message, string folderName)
+        {
+            try
+            {
+                ImapSupport.Append(client, folderName, message);
+                return true;
+            }
+            catch (MailKit.Net.Imap.ImapCommandException)
             {
                 return false;
             }

@@ -79,6 +79,13 @@ namespace StandIns
             return parent;
         }
 
+        // Appends a message (its MIME bytes) to the folder, with the message's date as its arrival date.
+        public static void Append(ImapClient client, string folderName, byte[] message)
+        {
+            MimeKit.MimeMessage mime = MimeKit.MimeMessage.Load(new System.IO.MemoryStream(message));
+            client.GetFolder(folderName).Append(new AppendRequest(mime, MessageFlags.None, mime.Date));
+        }
+
         // Folder names matching an IMAP LIST mask ('*' matches anything, '%' anything but the separator).
         public static List<string> ListFolders(ImapClient client, bool subscribedOnly, string parentName, string mask)
         {

@@ -420,7 +420,7 @@ namespace OLMConverterWizard
                                 {
                                     isError = true;
                                 }
-                                if (!isError)
+                                if (isError)
                                 {
                                     transferFolderName = "INBOX." + transferFolderName;
                                     if (imap.CreateFolder(transferFolderName))
@@ -489,7 +489,7 @@ namespace OLMConverterWizard
                                     {
                                         isError = true;
                                     }
-                                    if (!isError)
+                                    if (isError)
                                     {
                                         transferFolderName = "INBOX." + transferFolderName;
                                         if (imap.CreateFolder(transferFolderName))
@@ -550,7 +550,7 @@ namespace OLMConverterWizard
                                 {
                                     isError = true;
                                 }
-                                if (!isError)
+                                if (isError)
                                 {
                                     transferFolderName = "INBOX." + transferFolderName;
                                     if (imap.CreateFolder(transferFolderName))

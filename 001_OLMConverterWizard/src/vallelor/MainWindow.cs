@@ -382,7 +382,7 @@ namespace OLMConverterWizard
                         int indexNo;
                         if (useSourceDirectory)
                         {
-                            indexNo = strSourceDirectory.ToString().LastIndexOf('\\');
+                            indexNo = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (indexNo != -1)
                             {
                                 mailboxName = strSourceDirectory.ToString().Substring(indexNo + 1);
@@ -390,7 +390,7 @@ namespace OLMConverterWizard
                         }
                         else
                         {
-                            indexNo = srcMboxFiles[i].ToString().LastIndexOf('\\');
+                            indexNo = srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                             if (indexNo != -1)
                             {
                                 mailboxName = srcMboxFiles[i].ToString().Substring(indexNo + 1);
@@ -401,7 +401,7 @@ namespace OLMConverterWizard
 
                         try
                         {
-                            outPstFileName = outPstFileName + "\\" + mailboxName;
+                            outPstFileName = Path.Combine(outPstFileName, mailboxName);
 
                             if (selectedFormatIndex == 21)
                                 outPstFileName = selectPathTextBox.Text.ToString();

@@ -36,7 +36,7 @@ namespace OLMConverterWizard
         // 15 Lotus Notes              ExportToNsf                      10   a memo per message in the Notes database, put in the Notes folder <folder>
         // 16 Zimbra                   ExportToTarGz                     9   <folder>/<name>.eml per message, staged for the tar.gz
         // 17 Thunderbird              none in the code
-        // 18, 20, 21, 25-28 IMAP      ImportToIMAPMailbox              13   the IMAP folder (issue 9)
+        // 18, 20, 21, 25-28 IMAP      ImportToIMAPMailbox              13   each message appended to the IMAP folder <folder> (AppendImapMessage)
         // 19, 22 Office 365           ImportToExchange                 11   each message appended to the Exchange folder <folder>, made
         // 23, 24 Exchange             ImportToExchangeProfile          24   under the import folder (targetFolderInfo) of the mailbox
         // In the file modes, contacts and calendar events go to <folder>.csv as exportVContact / exportVCalenderRec rows.
@@ -291,7 +291,8 @@ namespace OLMConverterWizard
                     Client.AppendMessage(exchangeFolder.Uri, message);
                     break;
                 case 13:
-                    throw new NotImplementedException("issue 9: append the message to the IMAP folder");
+                    AppendImapMessage(run, MimeBytes(ToMimeMessage(message)));
+                    break;
             }
         }
 

@@ -946,6 +946,9 @@ namespace OLMConverterWizard
         [STAThread]
         static void Main()
         {
+            // Mono's X input method contexts, made for the message boxes the workers show on their own threads, crash
+            // the UI thread's event loop: Windows Forms goes without them.
+            Environment.SetEnvironmentVariable("MONO_WINFORMS_XIM_STYLE", "disabled");
             Application.Run(new MainWindow());
         }
     }
