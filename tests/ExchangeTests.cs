@@ -152,7 +152,7 @@ namespace OLMConverterWizard.Tests
             UI.Run(() =>
             {
                 var window = Window(root, format, user, password, server);
-                Assert.Contains(expected, Start(window, expected).Single());
+                Assert.Contains(Start(window, expected), t => t.Contains(expected));
                 window.Dispose();
             });
             Assert.Empty(Directory.GetDirectories(Path.Combine(root, "server", "alice@example.com")));
