@@ -97,10 +97,6 @@ namespace OLMConverterWizard
                             string xmlFile = mTelvarenExtraction ? Path.Combine(olmFile, item) : ExtractOlmEntry(zip, item, Path.Combine(workFolder, "item.xml"));
                             ConvertOlmItem(run, zip, xmlFile, workFolder);
                         }
-                        catch (NotImplementedException)
-                        {
-                            throw;
-                        }
                         catch (Exception ex)
                         {
                             WriteLog("Could not convert " + item + ": " + ex.Message);
