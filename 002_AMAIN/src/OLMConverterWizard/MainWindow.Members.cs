@@ -132,7 +132,9 @@ namespace OLMConverterWizard
             startConversionButton.Enabled = true;
             showPasswordButton.Enabled = true;
             mailCursorUserNameTextBox.Enabled = true;
+            mailCursorPasswordTextBox.Enabled = true;
             notesPathTextBox.Enabled = true;
+            notesPasswordFileTextBox.Enabled = true;
             isStopRequested = false;
             gThread = null;
         }
