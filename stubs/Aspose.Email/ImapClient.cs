@@ -50,18 +50,8 @@ namespace Aspose.Email.Clients.Imap
         {
             if (client != null)
             {
-                try
-                {
-                    if (client.IsConnected)
-                    {
-                        client.Disconnect(true);
-                    }
-                }
-                finally
-                {
-                    client.Dispose();
-                    client = null;
-                }
+                ImapSupport.Close(client);
+                client = null;
             }
         }
 

@@ -88,18 +88,8 @@ namespace MailBee.ImapMail
             {
                 return false;
             }
-            try
-            {
-                if (client.IsConnected)
-                {
-                    client.Disconnect(true);
-                }
-            }
-            finally
-            {
-                client.Dispose();
-                client = null;
-            }
+            ImapSupport.Close(client);
+            client = null;
             return true;
         }
     }

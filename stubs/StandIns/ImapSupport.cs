@@ -33,6 +33,22 @@ namespace StandIns
             }
         }
 
+        // Logs out and frees the connection.
+        public static void Close(ImapClient client)
+        {
+            try
+            {
+                if (client.IsConnected)
+                {
+                    client.Disconnect(true);
+                }
+            }
+            finally
+            {
+                client.Dispose();
+            }
+        }
+
         private static bool ValidateCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors errors)
         {
             if (errors == SslPolicyErrors.None)
