@@ -205,8 +205,8 @@ namespace OLMConverterWizard
 									{
 										if (rdbTargetFolder.Checked || rdbTargetFile.Checked)
 										{
-											if (destinationType != StringTable.GetString(3291) && !Directory.Exists(selectPathTextBox.Text))
-												Directory.CreateDirectory(selectPathTextBox.Text);
+											if (!Directory.Exists(selectPathTextBox.Text))
+												Directory.CreateDirectory(destinationType == StringTable.GetString(3291) ? Path.GetDirectoryName(selectPathTextBox.Text) : selectPathTextBox.Text);
 											gThread = new System.Threading.Thread(new
 											System.Threading.ThreadStart(ConvertFiles));
 											if (gThread != null)

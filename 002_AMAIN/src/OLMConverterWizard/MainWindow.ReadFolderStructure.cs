@@ -27,7 +27,10 @@ namespace OLMConverterWizard
         //  3 EMLX                     convert_emails                   12   <folder>/<name>.emlx per message (its message names EMLX)
         //    (3 by the index)         ExportMboxFoldersFinal            3   the same as mode 12
         //  4 MBOX                     ExportMboxFoldersWithPath         4   <folder>.mbox, one mailbox file per folder
-        // 11 vCard, 12 ICS, 13 CSV    ExportMboxFoldersWithPath         4   <folder>.csv instead, messages as BuildCsvRow rows
+        // 11 vCard, 12 ICS            ExportMboxFoldersWithPath         4   <folder>/<name>.vcf per contact, <folder>/<summary>.ics per event; no messages
+        // 13 CSV                      ExportMboxFoldersWithPath         4   <folder>.csv instead, messages as BuildCsvRow rows
+        // 17 Thunderbird              ExportMboxFoldersWithPath         4   <olm name>.sbd/<folder, each part but the last a .sbd>: an mbox file with no
+        //                                                                   extension per folder (empty for a folder above), under Local Folders; mail only
         //  5 HTML, 9 TXT              ExportMboxFoldersSilent           5   <folder>/<name>.html (.txt for TXT), attachments in <name>_files
         //  6 PDF                      ExportMboxFoldersViaWordQuiet     8   <folder>/<name>.pdf per message, through Word (UseOffice)
         //  7 DOC                      ExportMboxFoldersViaWord          7   <folder>/<name>.doc per message, through Word (UseOffice)
@@ -35,11 +38,10 @@ namespace OLMConverterWizard
         // 14 MHT                      ExportMboxFoldersWithResult      14   <folder>/<name>.mht per message
         // 15 Lotus Notes              ExportToNsf                      10   a memo per message in the Notes database, put in the Notes folder <folder>
         // 16 Zimbra                   ExportToTarGz                     9   <folder>/<name>.eml per message, staged for the tar.gz
-        // 17 Thunderbird              none in the code
         // 18, 20, 21, 25-28 IMAP      ImportToIMAPMailbox              13   each message appended to the IMAP folder <folder> (AppendImapMessage)
         // 19, 22 Office 365           ImportToExchange                 11   each message appended to the Exchange folder <folder>, made
         // 23, 24 Exchange             ImportToExchangeProfile          24   under the import folder (targetFolderInfo) of the mailbox
-        // In the file modes, contacts and calendar events go to <folder>.csv as exportVContact / exportVCalenderRec rows.
+        // In the other file modes, contacts and calendar events go to <folder>.csv as exportVContact / exportVCalenderRec rows.
 
         const string ContactCsvHeader = "\"Title\",\"First Name\",\"Middle Name\",\"Last Name\",\"Suffix\",\"Company\",\"Department\",\"Job Title\",\"Business Street\",\"Business Street 2\",\"Business Street 3\",\"Business City\",\"Business State\",\"Business Postal Code\",\"Business Country/Region\",\"Home Street\",\"Home Street 2\",\"Home Street 3\",\"Home City\",\"Home State\",\"Home Postal Code\",\"Home Country/Region\",\"Other Street\",\"Other Street 2\",\"Other Street 3\",\"Other City\",\"Other State\",\"Other Postal Code\",\"Other Country/Region\",\"Assistant's Phone\",\"Business Fax\",\"Business Phone\",\"Business Phone 2\",\"Callback\",\"Car Phone\",\"Company Main Phone\",\"Home Fax\",\"Home Phone\",\"Home Phone 2\",\"ISDN\",\"Mobile Phone\",\"Other Fax\",\"Other Phone\",\"Pager\",\"Primary Phone\",\"Radio Phone\",\"TTY/TDD Phone\",\"Telex\",\"Account\",\"Anniversary\",\"Assistant's Name\",\"Billing Information\",\"Birthday\",\"Business Address PO Box\",\"Categories\",\"Children\",\"Directory Server\",\"E-mail Address\",\"E-mail Type\",\"E-mail Display Name\",\"E-mail 2 Address\",\"E-mail 2 Type\",\"E-mail 2 Display Name\",\"E-mail 3 Address\",\"E-mail 3 Type\",\"E-mail 3 Display Name\",\"Gender\",\"Government ID Number\",\"Hobby\",\"Home Address PO Box\",\"Initials\",\"Internet Free Busy\",\"Keywords\",\"Language\",\"Location\",\"Manager's Name\",\"Mileage\",\"Notes\",";
         const string CalendarCsvHeader = "\"Subject\",\"Start\",\"End\",\"All day event\",\"Reminder on/off\",\"Reminder Sound File\",\"Meeting Organizer\",\"Required Attendees\",\"Billing Information\",\"Categories\",\"Location\",\"Mileage\",";
@@ -68,14 +70,22 @@ namespace OLMConverterWizard
             Directory.CreateDirectory(workFolder);
             mTelvarenExtraction = Directory.Exists(olmFile);
             ZipFile zip = mTelvarenExtraction ? null : new ZipFile(olmFile);
+            // A checked folder of the OLM extracted first (each checked folder is a source of its own): only that
+            // folder's items, under its path inside the OLM.
+            string olmRoot = olmFile, onlyFolder = null, extracted = (strSourceDirectory ?? string.Empty).TrimEnd(Path.DirectorySeparatorChar);
+            if (mTelvarenExtraction && extracted.Length > 0 && (olmFile.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar).StartsWith(extracted + Path.DirectorySeparatorChar, StringComparison.Ordinal))
+            {
+                olmRoot = extracted;
+                onlyFolder = olmFile.TrimEnd(Path.DirectorySeparatorChar).Substring(extracted.Length).TrimStart(Path.DirectorySeparatorChar).Replace(Path.DirectorySeparatorChar, '/');
+            }
             try
             {
-                HashSet<string> checkedFolders = GetCheckedOlmFolders(olmFile);
-                foreach (KeyValuePair<string, List<string>> folder in ListOlmItems(olmFile, zip))
+                HashSet<string> checkedFolders = GetCheckedOlmFolders(olmRoot);
+                foreach (KeyValuePair<string, List<string>> folder in ListOlmItems(olmRoot, zip))
                 {
                     if (isStopRequested)
                         break;
-                    if ((checkedFolders != null && !checkedFolders.Contains(folder.Key)) || !folder.Key.StartsWith(folderPath, StringComparison.Ordinal))
+                    if ((checkedFolders != null && onlyFolder == null && !checkedFolders.Contains(folder.Key)) || (onlyFolder != null && folder.Key != onlyFolder) || !folder.Key.StartsWith(folderPath, StringComparison.Ordinal))
                         continue;
                     OlmFolderRun run = new OlmFolderRun();
                     run.Mode = mode;
@@ -84,6 +94,8 @@ namespace OLMConverterWizard
                     run.MailBeeImap = mailBeeImap;
                     run.Folder = folder.Key;
                     run.OutputFolder = Path.Combine(destination, SafeFolderPath(folder.Key));
+                    if (mode == 4 && selectedFormatIndex == 17)
+                        run.OutputFolder = Path.Combine(Path.GetDirectoryName(destination.TrimEnd(Path.DirectorySeparatorChar)), SafeFolderPath(Path.GetFileNameWithoutExtension(destination.TrimEnd(Path.DirectorySeparatorChar)) + "/" + folder.Key).Replace(Path.DirectorySeparatorChar.ToString(), ".sbd" + Path.DirectorySeparatorChar));
                     strCurrentMailbox = folder.Key;
                     WriteLog("Converting folder " + folder.Key + " of " + olmFile + " (mode " + mode + ")");
                     foreach (string item in folder.Value)
@@ -94,7 +106,7 @@ namespace OLMConverterWizard
                         ShowConversionProgress(folder.Key, run.Number);
                         try
                         {
-                            string xmlFile = mTelvarenExtraction ? Path.Combine(olmFile, item) : ExtractOlmEntry(zip, item, Path.Combine(workFolder, "item.xml"));
+                            string xmlFile = mTelvarenExtraction ? Path.Combine(olmRoot, item) : ExtractOlmEntry(zip, item, Path.Combine(workFolder, "item.xml"));
                             ConvertOlmItem(run, zip, xmlFile, workFolder);
                         }
                         catch (Exception ex)
@@ -186,23 +198,35 @@ namespace OLMConverterWizard
                 reader.MoveToContent();
                 root = reader.LocalName;
             }
-            if (root == StringTable.GetString(22382) || root == StringTable.GetString(22902))
+            bool contacts = root == StringTable.GetString(22382);
+            bool vCard = run.Mode == 4 && selectedFormatIndex == 11, iCalendar = run.Mode == 4 && selectedFormatIndex == 12;
+            if (contacts || root == StringTable.GetString(22902))
             {
-                if (run.Mode == 0 || run.Mode == 10 || run.Mode == 11 || run.Mode == 13 || run.Mode == 24)
+                if (run.Mode == 0 || run.Mode == 10 || run.Mode == 11 || run.Mode == 13 || run.Mode == 24 || (run.Mode == 4 && selectedFormatIndex == 17) || (vCard && !contacts) || (iCalendar && contacts))
                 {
-                    WriteLog("Contacts and calendar events are written in the file formats only: " + xmlFile);
+                    WriteLog("Skipped " + root + " item, not written in this format: " + xmlFile);
                     return;
                 }
                 foreach (XElement element in XDocument.Load(xmlFile).Root.Elements())
                 {
-                    if (root == StringTable.GetString(22382))
-                        WriteOlmCsvRow(run, ContactCsvHeader, exportVContact(ReadOlmContact(element)));
+                    if (vCard)
+                    {
+                        MapiContact contact = ReadOlmContact(element, false);
+                        File.WriteAllText(OlmOutputFile(run, OlmContactName(contact), ".vcf"), OlmVCard(contact), new UTF8Encoding(false));
+                    }
+                    else if (iCalendar)
+                    {
+                        MapiCalendar calendar = ReadOlmCalendarEvent(element, false);
+                        File.WriteAllText(OlmOutputFile(run, calendar.Subject, ".ics"), OlmICalendar(calendar), new UTF8Encoding(false));
+                    }
+                    else if (contacts)
+                        WriteOlmCsvRow(run, ContactCsvHeader, exportVContact(ReadOlmContact(element, true)));
                     else
-                        WriteOlmCsvRow(run, CalendarCsvHeader, exportVCalenderRec(ReadOlmCalendarEvent(element)));
+                        WriteOlmCsvRow(run, CalendarCsvHeader, exportVCalenderRec(ReadOlmCalendarEvent(element, true)));
                 }
                 return;
             }
-            if (root != MessagesRoot)
+            if (root != MessagesRoot || vCard || iCalendar)
             {
                 WriteLog("Skipped " + root + " item " + xmlFile);
                 return;
@@ -255,8 +279,19 @@ namespace OLMConverterWizard
                     WriteEmlx(ToMimeMessage(message), OlmOutputFile(run, message, ".emlx"));
                     break;
                 case 4:
-                    if (selectedFormatIndex == 11 || selectedFormatIndex == 12 || selectedFormatIndex == 13)
+                    if (selectedFormatIndex == 13)
                         WriteOlmCsvRow(run, MessageCsvHeader, BuildCsvRow(ToMapiMessage(message, true)));
+                    else if (selectedFormatIndex == 17)
+                    {
+                        // Thunderbird shows a <folder>.sbd directory only beside a <folder> mailbox: the folders above get empty ones.
+                        string mailbox = OlmFolderFile(run, string.Empty);
+                        for (string above = Path.GetDirectoryName(mailbox); above.EndsWith(".sbd", StringComparison.Ordinal); above = Path.GetDirectoryName(above))
+                        {
+                            if (!File.Exists(above.Substring(0, above.Length - 4)))
+                                File.WriteAllText(above.Substring(0, above.Length - 4), string.Empty);
+                        }
+                        AppendMbox(ToMimeMessage(message), mailbox);
+                    }
                     else
                         AppendMbox(ToMimeMessage(message), OlmFolderFile(run, ".mbox"));
                     break;
@@ -295,8 +330,13 @@ namespace OLMConverterWizard
         // <output folder>/<name from the naming option, safe for the file system, not taken yet><extension>
         private string OlmOutputFile(OlmFolderRun run, Aspose.Email.MailMessage message, string extension)
         {
+            return OlmOutputFile(run, GetFileNameByNamingOption(ToMapiMessage(message, false), message, run.Number), extension);
+        }
+
+        private static string OlmOutputFile(OlmFolderRun run, string name, string extension)
+        {
             Directory.CreateDirectory(run.OutputFolder);
-            string name = SafeFileName(GetFileNameByNamingOption(ToMapiMessage(message, false), message, run.Number));
+            name = SafeFileName(name ?? string.Empty);
             if (name.Length == 0)
                 name = run.Number.ToString();
             string file = Path.Combine(run.OutputFolder, name + extension);
@@ -521,18 +561,18 @@ namespace OLMConverterWizard
             mime.WriteTo(OlmOutputFile(run, message, ".mht"));
         }
 
-        // A MapiContact from an OLM <contact> element (values quoted for exportVContact's CSV row).
-        private static MapiContact ReadOlmContact(XElement element)
+        // A MapiContact from an OLM <contact> element (values quoted for exportVContact's CSV row where csvCells is set).
+        private static MapiContact ReadOlmContact(XElement element, bool csvCells)
         {
             MapiContact contact = new MapiContact();
             foreach (XElement field in element.Descendants())
             {
                 XAttribute address = field.Attribute(StringTable.GetString(23009));
                 if (address != null && contact.ElectronicAddresses.Email1.EmailAddress.Length == 0)
-                    contact.ElectronicAddresses.Email1.EmailAddress = CsvCell(address.Value, true);
+                    contact.ElectronicAddresses.Email1.EmailAddress = CsvCell(address.Value, csvCells);
                 if (field.HasElements)
                     continue;
-                string value = CsvCell(field.Value, true);
+                string value = CsvCell(field.Value, csvCells);
                 switch (field.Name.LocalName)
                 {
                     case "OPFContactCopyNamePrefix":
@@ -618,15 +658,15 @@ namespace OLMConverterWizard
             return contact;
         }
 
-        // A MapiCalendar from an OLM <appointment> element (text quoted for exportVCalenderRec's CSV row).
-        private static MapiCalendar ReadOlmCalendarEvent(XElement element)
+        // A MapiCalendar from an OLM <appointment> element (text quoted for exportVCalenderRec's CSV row where csvCells is set).
+        private static MapiCalendar ReadOlmCalendarEvent(XElement element, bool csvCells)
         {
             MapiCalendar calendar = new MapiCalendar();
             foreach (XElement field in element.Descendants())
             {
                 if (field.HasElements)
                     continue;
-                string value = CsvCell(field.Value, true);
+                string value = CsvCell(field.Value, csvCells);
                 switch (field.Name.LocalName)
                 {
                     case "OPFCalendarEventCopySummary":
@@ -650,6 +690,71 @@ namespace OLMConverterWizard
                 }
             }
             return calendar;
+        }
+
+        private static string OlmContactName(MapiContact contact)
+        {
+            string name = Regex.Replace(contact.NameInfo.GivenName + " " + contact.NameInfo.MiddleName + " " + contact.NameInfo.Surname, " +", " ").Trim();
+            return name.Length > 0 ? name : contact.ProfessionalInfo.CompanyName.Length > 0 ? contact.ProfessionalInfo.CompanyName : contact.ElectronicAddresses.Email1.EmailAddress;
+        }
+
+        // A vCard 3.0 of the contact: its name, company, title, e-mail address, phones, addresses, birthday and notes.
+        private static string OlmVCard(MapiContact contact)
+        {
+            StringBuilder card = new StringBuilder("BEGIN:VCARD\r\nVERSION:3.0\r\n");
+            MapiContactNamePropertySet name = contact.NameInfo;
+            AppendCardLine(card, "N", name.Surname, name.GivenName, name.MiddleName, name.DisplayNamePrefix, name.Generation);
+            AppendCardLine(card, "FN", OlmContactName(contact));
+            AppendCardLine(card, "ORG", contact.ProfessionalInfo.CompanyName, contact.ProfessionalInfo.DepartmentName);
+            AppendCardLine(card, "TITLE", contact.ProfessionalInfo.Title);
+            AppendCardLine(card, "EMAIL;TYPE=INTERNET", contact.ElectronicAddresses.Email1.EmailAddress);
+            AppendCardLine(card, "TEL;TYPE=WORK,VOICE", contact.Telephones.BusinessTelephoneNumber);
+            AppendCardLine(card, "TEL;TYPE=HOME,VOICE", contact.Telephones.HomeTelephoneNumber);
+            AppendCardLine(card, "TEL;TYPE=CELL", contact.Telephones.MobileTelephoneNumber);
+            AppendCardLine(card, "TEL;TYPE=VOICE", contact.Telephones.OtherTelephoneNumber);
+            AppendCardLine(card, "TEL;TYPE=WORK,FAX", contact.ElectronicAddresses.BusinessFax.FaxNumber);
+            foreach (KeyValuePair<string, MapiContactPhysicalAddress> address in new Dictionary<string, MapiContactPhysicalAddress> { { "WORK", contact.PhysicalAddresses.WorkAddress }, { "HOME", contact.PhysicalAddresses.HomeAddress } })
+                AppendCardLine(card, "ADR;TYPE=" + address.Key, string.Empty, string.Empty, address.Value.Street, address.Value.City, address.Value.StateOrProvince, address.Value.PostalCode, address.Value.Country);
+            if (contact.Events.Birthday != DateTime.MinValue)
+                AppendCardLine(card, "BDAY", contact.Events.Birthday.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
+            AppendCardLine(card, "NOTE", contact.PersonalInfo.Notes);
+            return card.Append("END:VCARD\r\n").ToString();
+        }
+
+        // An iCalendar file of the event: its summary, start and end (dates only for an all-day event) and location.
+        private static string OlmICalendar(MapiCalendar calendar)
+        {
+            StringBuilder ics = new StringBuilder("BEGIN:VCALENDAR\r\nVERSION:2.0\r\nPRODID:-//OLM Converter Wizard//EN\r\nBEGIN:VEVENT\r\n");
+            AppendCardLine(ics, "UID", Guid.NewGuid().ToString());
+            AppendCardLine(ics, "DTSTAMP", DateTime.UtcNow.ToString("yyyyMMdd'T'HHmmss'Z'", CultureInfo.InvariantCulture));
+            AppendCardLine(ics, "SUMMARY", calendar.Subject);
+            AppendCardLine(ics, calendar.IsAllDay ? "DTSTART;VALUE=DATE" : "DTSTART", IcsDate(calendar.StartDate, calendar.IsAllDay));
+            AppendCardLine(ics, calendar.IsAllDay ? "DTEND;VALUE=DATE" : "DTEND", IcsDate(calendar.EndDate, calendar.IsAllDay));
+            AppendCardLine(ics, "LOCATION", calendar.Location);
+            return ics.Append("END:VEVENT\r\nEND:VCALENDAR\r\n").ToString();
+        }
+
+        // A date as iCalendar writes it: UTC when the OLM gave a zone, the floating local time when it did not.
+        private static string IcsDate(DateTime date, bool allDay)
+        {
+            if (date == DateTime.MinValue)
+                return string.Empty;
+            if (allDay)
+                return date.ToString("yyyyMMdd", CultureInfo.InvariantCulture);
+            return date.Kind == DateTimeKind.Unspecified ? date.ToString("yyyyMMdd'T'HHmmss", CultureInfo.InvariantCulture) : date.ToUniversalTime().ToString("yyyyMMdd'T'HHmmss'Z'", CultureInfo.InvariantCulture);
+        }
+
+        // NAME:value;value..., each value escaped as vCard and iCalendar text; no line when every value is empty.
+        private static void AppendCardLine(StringBuilder card, string name, params string[] values)
+        {
+            bool any = false;
+            for (int i = 0; i < values.Length; i++)
+            {
+                any |= !string.IsNullOrEmpty(values[i]);
+                values[i] = Regex.Replace(values[i] ?? string.Empty, "[\\\\;,]", "\\$0").Replace("\r\n", "\\n").Replace("\n", "\\n");
+            }
+            if (any)
+                card.Append(name).Append(':').Append(string.Join(";", values)).Append("\r\n");
         }
 
         private static DateTime ParseOlmDate(string value)
