@@ -133,21 +133,15 @@ namespace OLMConverterWizard.Tests
             var olm = Olm.Create(Path.Combine(source, "mail.olm"), items);
             UI.Run(() =>
             {
-                var window = new MainWindow();
-                window.Show();
-                var next = UI.Get<Button>(window, "backToSettingButton");
-                next.PerformClick();
-                UI.Get<CheckBox>(window, "rememberSettingCheckBox").Checked = true;
-                UI.Get<OpenFileDialog>(window, "openFileDialog2").FileName = olm;
-                UI.Set(window, "bExtractAttachMessage", true);
-                UI.Get<TextBox>(window, "notesIdPathTextBox").Text = source;
-                UI.Get<TextBox>(window, "mailCursorPathTextBox").Text = Path.Combine(source, "extracted");
-                UI.Answer(DialogResult.OK, () =>
+                // "Extract the OLM file first" checked, the file chosen with "Select File (OLM)", a "Save to" folder.
+                var window = SourceTreeTests.OpenTree(source, new List<string>(), w =>
                 {
-                    next.PerformClick();
-                    UI.Wait(() => !UI.Get<System.ComponentModel.BackgroundWorker>(window, "mainWorker").IsBusy);
-                    Application.DoEvents();
+                    UI.Get<CheckBox>(w, "rememberSettingCheckBox").Checked = true;
+                    UI.Get<OpenFileDialog>(w, "openFileDialog2").FileName = olm;
+                    UI.Set(w, "bExtractAttachMessage", true);
+                    UI.Get<TextBox>(w, "mailCursorPathTextBox").Text = Path.Combine(source, "extracted");
                 });
+                var next = UI.Get<Button>(window, "backToSettingButton");
                 // "Local" checks every folder below it, each of which becomes a source of its own.
                 var extracted = Path.Combine(source, "extracted", "mail.olm");
                 SourceTreeTests.Find(UI.Get<TreeView>(window, "mailCursorTreeView").Nodes, extracted, "Local").Checked = true;

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
@@ -26,8 +27,9 @@ namespace OLMConverterWizard.Tests
             return Directory.CreateDirectory(dir).FullName;
         }
 
-        // Chooses a source folder as the folder button does, and goes on to step 3, where the tree loads.
-        internal static MainWindow OpenTree(string source, List<string> shown)
+        // Chooses a source folder as the folder button does (and what choose sets on step 2), and goes on to step 3,
+        // where the tree loads.
+        internal static MainWindow OpenTree(string source, List<string> shown, Action<MainWindow> choose = null)
         {
             var window = new MainWindow();
             window.Show();
@@ -35,6 +37,7 @@ namespace OLMConverterWizard.Tests
             next.PerformClick();
             UI.Get<TextBox>(window, "notesIdPathTextBox").Text = source;
             UI.Set(window, "strSourceDirectory", source);
+            choose?.Invoke(window);
             shown.AddRange(UI.Answer(DialogResult.OK, () =>
             {
                 next.PerformClick();
@@ -117,17 +120,11 @@ namespace OLMConverterWizard.Tests
             File.WriteAllBytes(damaged, bytes.Take(second + 4).Concat(Enumerable.Repeat((byte)1, 40)).ToArray());
             UI.Run(() =>
             {
-                var window = new MainWindow();
-                window.Show();
-                var next = UI.Get<Button>(window, "backToSettingButton");
-                next.PerformClick();
-                UI.Get<OpenFileDialog>(window, "openFileDialog2").FileName = damaged;
-                UI.Set(window, "bExtractAttachMessage", true);
-                UI.Get<TextBox>(window, "notesIdPathTextBox").Text = broken;
-                var shown = UI.Answer(DialogResult.OK, () =>
+                var shown = new List<string>();
+                var window = OpenTree(broken, shown, w =>
                 {
-                    next.PerformClick();
-                    UI.Wait(() => !UI.Get<System.ComponentModel.BackgroundWorker>(window, "mainWorker").IsBusy);
+                    UI.Get<OpenFileDialog>(w, "openFileDialog2").FileName = damaged;
+                    UI.Set(w, "bExtractAttachMessage", true);
                 });
                 var node = Find(UI.Get<TreeView>(window, "mailCursorTreeView").Nodes, broken, "bad.olm");
                 Assert.Equal(Color.Red, node.ForeColor);
