@@ -139,6 +139,8 @@ namespace OLMConverterWizard.Tests
             Assert.Equal(new[] { "Report of archive1|Hello from archive1" }, Messages(root, "bob@example.com", folder + "/archive1/" + Inbox).Select(Subject));
             Assert.Equal(new[] { "Report of archive2|Hello from archive2" }, Messages(root, "alice@example.com", folder + "/archive2/" + Inbox).Select(Subject));
             Assert.Empty(Directory.GetDirectories(Path.Combine(root, "server", "admin")));
+            // The handler the import sets up still refuses a certificate that does not validate.
+            Assert.False(System.Net.ServicePointManager.ServerCertificateValidationCallback(null, null, null, System.Net.Security.SslPolicyErrors.RemoteCertificateChainErrors));
         }
 
         [Theory]

@@ -69,6 +69,20 @@ namespace OLMConverterWizard.Tests
                 Assert.Equal(UI.Text(4367), back.Text);
                 window.Dispose();
             });
+
+            // A file that can no longer be read: its error shows.
+            UI.Run(() =>
+            {
+                var window = AtStepFour("run-damaged", 1, 2);
+                File.WriteAllText((string)UI.Get<System.Collections.ArrayList>(window, "srcMboxFiles")[0], "damaged");
+                var shown = UI.Answer(DialogResult.OK, () =>
+                {
+                    UI.Get<Button>(window, "backToSettingButton").PerformClick();
+                    WaitForRun(window);
+                });
+                Assert.Contains(shown, t => t.Contains("central directory"));
+                window.Dispose();
+            });
         }
 
         [Fact]
@@ -139,8 +153,10 @@ namespace OLMConverterWizard.Tests
                     UI.Get<CheckBox>(w, "rememberSettingCheckBox").Checked = true;
                     UI.Get<OpenFileDialog>(w, "openFileDialog2").FileName = olm;
                     UI.Set(w, "bExtractAttachMessage", true);
-                    UI.Get<TextBox>(w, "mailCursorPathTextBox").Text = Path.Combine(source, "extracted");
+                    UI.Get<TextBox>(w, "mailCursorPathTextBox").Text = Directory.CreateDirectory(Path.Combine(source, "extracted")).FullName;
+                    File.WriteAllText(Path.Combine(source, "extracted", "notes.txt"), "kept");
                 });
+                Assert.Equal("kept", File.ReadAllText(Path.Combine(source, "extracted", "notes.txt")));
                 var next = UI.Get<Button>(window, "backToSettingButton");
                 // "Local" checks every folder below it, each of which becomes a source of its own.
                 var extracted = Path.Combine(source, "extracted", "mail.olm");

@@ -217,7 +217,7 @@ namespace OLMConverterWizard
                     {
                         string file = Path.Combine(workFolder, SafeFileName(attachment.Name));
                         attachment.ExtractFile(file);
-                        message.Attachments.Add(new Aspose.Email.Attachment(file));
+                        message.Attachments.Add(new Aspose.Email.Attachment(new MemoryStream(File.ReadAllBytes(file)), Path.GetFileName(file)));
                         File.Delete(file);
                     }
                     yield return new KeyValuePair<string, Aspose.Email.MailMessage>(Path.GetFileNameWithoutExtension(nsfFile) + "/" + view.Name.Replace('\\', '/'), message);

@@ -279,7 +279,7 @@ namespace OLMConverterWizard
 
         private static bool AcceptAnyCertificate(object sender, X509Certificate cert, X509Chain chain, SslPolicyErrors policyErrors)
         {
-            return true;
+            return policyErrors == SslPolicyErrors.None;
         }
 
 

@@ -49,8 +49,9 @@ namespace OLMConverterWizard
                         }
                         ReadFolderStructure(14, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
                 string strMessage;
@@ -120,8 +121,9 @@ namespace OLMConverterWizard
                         }
                         ReadFolderStructure(2, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
                 string strMessage;
@@ -192,8 +194,9 @@ namespace OLMConverterWizard
                         }
                         ReadFolderStructure(1, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
                 string strMessage;
@@ -262,8 +265,9 @@ namespace OLMConverterWizard
                         }
                         ReadFolderStructure(5, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
                 string strMessage;
@@ -333,8 +337,9 @@ namespace OLMConverterWizard
                         }
                         ReadFolderStructure(6, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
                 string strMessage;
@@ -426,8 +431,9 @@ namespace OLMConverterWizard
                         }
                         ReadFolderStructure(7, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
                 try
@@ -528,8 +534,9 @@ namespace OLMConverterWizard
                         }
                         ReadFolderStructure(8, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
                 try
@@ -607,8 +614,9 @@ namespace OLMConverterWizard
                         string strDestinationFilePath = Path.Combine(strDestinationDirectory, strRelDirInput + ".Emlx");
                         ReadFolderStructure(4, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
                 string strMessage;
@@ -677,8 +685,9 @@ namespace OLMConverterWizard
                         }
                         ReadFolderStructure(3, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(ex.Message);
                     }
                 }
                 string strMessage;

@@ -112,8 +112,8 @@ namespace OLMConverterWizard
                                     TreeNode mailboxNode = root_node;
 
 
-                                    System.IO.Stream fileStreamIn = System.IO.File.OpenRead(dbname);
-                                    ZipInputStream zipInStream = new ZipInputStream(fileStreamIn);
+                                    using System.IO.Stream fileStreamIn = System.IO.File.OpenRead(dbname);
+                                    using ZipInputStream zipInStream = new ZipInputStream(fileStreamIn);
                                     ZipEntry entry = zipInStream.GetNextEntry();
 
                                     while (entry != null)
@@ -168,8 +168,10 @@ namespace OLMConverterWizard
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception myError)
             {
+                System.Windows.Forms.MessageBox.Show(myError.Message, dialogCaption);
+                RefreshTreeView();
             }
         }
         private void RefreshTreeView()
@@ -284,7 +286,7 @@ namespace OLMConverterWizard
                                     }
                                     else
                                     {
-                                        System.IO.Directory.Delete(templine, true);
+                                        System.IO.Directory.Delete(templine + Path.DirectorySeparatorChar + mailbox, true);
                                         System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(templine);
                                     }
                                 }
@@ -347,12 +349,18 @@ namespace OLMConverterWizard
 
                         }
                     }
-                    catch { }
+                    catch (Exception myError)
+                    {
+                        System.Windows.Forms.MessageBox.Show(myError.Message, dialogCaption);
+                    }
 
 
                 }
             }
-            catch { }
+            catch (Exception myError)
+            {
+                System.Windows.Forms.MessageBox.Show(myError.Message, dialogCaption);
+            }
         }
 
         private void OnBrowseClicked(object sender, EventArgs e)

@@ -121,7 +121,7 @@ namespace OLMConverterWizard
                         text = text.Replace(StringTable.GetString(11366), StringTable.GetString(17316));
                     }
                 }
-                else if (text.IndexOf(StringTable.GetString(26141), 0) > 0)
+                else if (text.IndexOf(StringTable.GetString(26141), 0) >= 0)
                 {
                     text = text.Replace(StringTable.GetString(26144), StringTable.GetString(26138));
                     text = text.Replace(StringTable.GetString(26155), StringTable.GetString(25383));
