@@ -35,12 +35,14 @@ namespace OLMConverterWizard.Tests
 
         // Runs the worker on a fresh window with format and naming chosen, the Inbox, Address Book and Calendar
         // checked in the tree; returns the output folder of the .olm and the message boxes shown.
-        static string Convert(string worker, int format, int naming = 0, bool stop = false, List<string> shown = null)
+        static string Convert(string worker, int format, int naming = 0, bool stop = false, List<string> shown = null, bool damaged = false)
         {
             string root = Path.Combine(Path.GetTempPath(), "olmwizard-conversion", worker + format + "-" + naming);
             if (Directory.Exists(root))
                 Directory.Delete(root, true);
             string olm = Olm.Create(Path.Combine(root, "source", "mail.olm"), Sample);
+            if (damaged)
+                File.WriteAllText(olm, "no archive");
             string output = Directory.CreateDirectory(Path.Combine(root, "out")).FullName;
             UI.Run(() =>
             {
@@ -56,7 +58,7 @@ namespace OLMConverterWizard.Tests
                 UI.Set(window, "isStopRequested", stop);
                 var texts = UI.Answer(DialogResult.OK, () => typeof(MainWindow).GetMethod(worker, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, null));
                 shown?.AddRange(texts);
-                if (!stop)
+                if (!stop && !damaged)
                     Assert.Contains("Inbox", UI.Get<Label>(window, "convertTimeLabel").Text);
                 window.Dispose();
             });
@@ -133,6 +135,11 @@ namespace OLMConverterWizard.Tests
             int length = int.Parse(Encoding.ASCII.GetString(emlx, 0, newline));
             AssertReport(MimeMessage.Load(new MemoryStream(emlx, newline + 1, length)));
             Assert.Contains("<plist version=\"1.0\">", Encoding.UTF8.GetString(emlx, newline + 1 + length, emlx.Length - newline - 1 - length));
+            // A file that is no archive: its error shows instead of the completion.
+            var shown = new List<string>();
+            Convert("convert_emails", 3, 9, shown: shown, damaged: true);
+            Assert.NotEmpty(shown);
+            Assert.DoesNotContain(shown, t => t.Contains("Migration Completed"));
         }
 
         [Fact]

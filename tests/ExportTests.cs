@@ -47,6 +47,11 @@ namespace OLMConverterWizard.Tests
         // message boxes shown.
         static List<string> Run(string worker, int format, string output, bool onePstPerOlm, params string[] olms)
         {
+            return Run(worker, format, output, onePstPerOlm, null, olms);
+        }
+
+        static List<string> Run(string worker, int format, string output, bool onePstPerOlm, Action<MainWindow> setup, params string[] olms)
+        {
             var shown = new List<string>();
             UI.Run(() =>
             {
@@ -58,6 +63,7 @@ namespace OLMConverterWizard.Tests
                 UI.Get<TextBox>(window, "selectPathTextBox").Text = output;
                 UI.Get<ArrayList>(window, "srcMboxFiles").AddRange(olms);
                 UI.Set(window, "ListSelectedPath", olms.Select(o => o + Path.DirectorySeparatorChar + Inbox.Replace('/', Path.DirectorySeparatorChar)).ToList());
+                setup?.Invoke(window);
                 shown.AddRange(UI.Answer(DialogResult.OK, () => typeof(MainWindow).GetMethod(worker, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, null)));
                 window.Dispose();
             });
@@ -131,6 +137,13 @@ namespace OLMConverterWizard.Tests
             Assert.Equal("Quarterly report", eml.Subject);
             Assert.Equal("alice@example.com", eml.From.Mailboxes.Single().Address);
             Assert.Equal("report.txt", eml.Attachments.Single().ContentDisposition.FileName);
+            // A source folder whose path ends with a separator (as a drive root's does) is archived under its own name;
+            // the export folder and what it held stay.
+            string folder = Path.GetDirectoryName(olm) + Path.DirectorySeparatorChar;
+            Run("ExportToTarGz", 16, Out(olm), false, w => { UI.Set(w, "useSourceDirectory", true); UI.Set(w, "strSourceDirectory", folder); }, olm);
+            Assert.True(File.Exists(Out(olm, "mail.tgz")));
+            Assert.True(File.Exists(Out(olm, "source.tgz")));
+            Assert.False(Directory.Exists(Out(olm, "source")));
         }
 
         [Fact]
@@ -156,6 +169,17 @@ namespace OLMConverterWizard.Tests
             Assert.Equal("Hello Bob", body.Element("text").Value.TrimEnd());
             Assert.Equal("report.txt", (string)body.Element("attachment").Attribute("name"));
             Assert.Equal("Revenue: 42", Encoding.UTF8.GetString(Convert.FromBase64String(body.Element("attachment").Value)));
+            // An archive without the .olm extension and with a short name keeps its whole name.
+            string shortName = Path.Combine(Path.GetDirectoryName(olm), "ab");
+            File.Copy(olm, shortName);
+            Notes(notesData, () => Run("ExportToNsf", 15, Out(olm), false, shortName));
+            Assert.True(File.Exists(Out(olm, "ab.nsf")));
+            // A damaged archive: the error shows, not the completion.
+            string damaged = Path.Combine(Path.GetDirectoryName(olm), "damaged.olm");
+            File.WriteAllText(damaged, "no archive");
+            var failed = Notes(notesData, () => Run("ExportToNsf", 15, Out(olm), false, damaged));
+            Assert.Contains(failed, t => t.Contains(UI.Text(19913)));
+            Assert.DoesNotContain(failed, t => t.Contains("Conversion completed"));
         }
 
         [Fact]

@@ -36,6 +36,13 @@ namespace OLMConverterWizard.Tests
                 // With a source, Next loads the folder tree on step 3; Back asks first, then returns to step 2.
                 var source = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "olmwizard-walk")).FullName;
                 UI.Get<TextBox>(window, "notesIdPathTextBox").Text = source;
+                // Restoring an archive with no folder to restore into warns and stays on step 2.
+                UI.Get<CheckBox>(window, "checkbox1").Checked = true;
+                UI.Set(window, "bRestoreFromArchive", true);
+                shown = UI.Answer(DialogResult.OK, () => next.PerformClick());
+                Assert.Contains(shown, t => t.Contains(UI.Text(3357)));
+                Assert.Equal(2, UI.Get<int>(window, "currentStep"));
+                UI.Get<CheckBox>(window, "checkbox1").Checked = false;
                 next.PerformClick();
                 Assert.Equal(3, UI.Get<int>(window, "currentStep"));
                 Assert.Equal(UI.Text(2482), tabs.TabPages[0].Text);

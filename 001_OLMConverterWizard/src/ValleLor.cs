@@ -4,6 +4,7 @@ using System.IO;
 using System.Diagnostics;
 using System.Drawing;
 using System.Collections.Generic;
+using Resources;
 namespace OLMConverterWizard
 {
     public partial class MainWindow : System.Windows.Forms.Form
@@ -38,6 +39,7 @@ namespace OLMConverterWizard
                                         DirectoryInfo dir = System.IO.Directory.CreateDirectory(strDirectoryName);
                                         c103ff4bf2433c8759c654f9e96f33ed7 = Path.Combine(this.selectPathTextBox.Text, Directory_name);
                                         FileStream fs = File.Create(c103ff4bf2433c8759c654f9e96f33ed7);
+                                        fs.Close();
                                     }
                                 }
                             }
@@ -53,15 +55,16 @@ namespace OLMConverterWizard
                                         DirectoryInfo dir = System.IO.Directory.CreateDirectory(strDirectoryName);
                                         c103ff4bf2433c8759c654f9e96f33ed7 = Path.Combine(this.selectPathTextBox.Text, Directory_name);
                                         FileStream fs = File.Create(c103ff4bf2433c8759c654f9e96f33ed7);
+                                        fs.Close();
                                     }
                                 }
                             }
                             ReadFolderStructure(12, null, strDirectoryName, srcMboxFiles[i].ToString(), "", null, null);
                         }
-                        catch { }
+                        catch { throw; }
                         #endregion 2017 New Modifications
                     }
-                    catch { }
+                    catch { throw; }
                 }
                 string Message = string.Empty;
                 if (isStopRequested == false)
@@ -98,6 +101,7 @@ namespace OLMConverterWizard
             catch (Exception exp)
             {
                 DialogResult result = System.Windows.Forms.MessageBox.Show(exp.Message);
+                EnableAzureOption();
             }
         }
 
@@ -327,7 +331,8 @@ namespace OLMConverterWizard
                             mailCursorTreeView.Invoke(new Add(this.Add1), new object[] { tnNode_parent, strFolderName, 19, 20 });
                             System.Windows.Forms.TreeNode tnFileNode = root_node;
 
-                            System.IO.Stream myStrm = System.IO.File.OpenRead(strSubSource);
+                            using (System.IO.Stream myStrm = System.IO.File.OpenRead(strSubSource))
+                            {
                             ICSharpCode.SharpZipLib.Zip.ZipInputStream s = new ICSharpCode.SharpZipLib.Zip.ZipInputStream(myStrm);
                             ICSharpCode.SharpZipLib.Zip.ZipEntry theEntry = s.GetNextEntry();
                             while (theEntry != null)
@@ -351,16 +356,20 @@ namespace OLMConverterWizard
                                     }
                                     catch
                                     {
+                                        mailCursorTreeView.Invoke(new MethodInvoker(delegate
+                                        {
                                         this.root_node.ForeColor = Color.Red;
                                         tnFileNode.ForeColor = Color.Red;
                                         Font redFont = new Font(this.mailCursorTreeView.Font, FontStyle.Bold);
                                         tnFileNode.NodeFont = redFont;
                                         this.root_node.NodeFont = redFont;
+                                        }));
                                         break;
                                     }
                                 }
                             }
                             myStrm.Close();
+                            }
                         }
                     }
                     string strSrouceOutlookDataDirectory = string.Empty;
@@ -402,6 +411,7 @@ namespace OLMConverterWizard
             }
             catch
             {
+                TopMostMessageBox.Show(strSource + StringTable.GetString(46003), dialogCaption);
             }
             #endregion converting olk folders
         }

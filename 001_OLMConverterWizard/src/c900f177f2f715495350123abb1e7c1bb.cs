@@ -63,7 +63,7 @@ namespace OLMConverterWizard
                         sourceName = this.srcMboxFiles[0].ToString().Substring(index + 1);
                         if (!useSourceDirectory)
                         {
-                            sourceName = sourceName.Substring(0, sourceName.Length - 4);
+                            sourceName = Path.GetFileNameWithoutExtension(sourceName);
                         }
                         string fileName = timestamp + StringTable.GetString(0x2c66) + sourceName;
                         this.saveFileDialog1.FileName = fileName;

@@ -88,7 +88,7 @@ namespace OLMConverterWizard
 											{
 												try
 												{
-													if (folderId.IndexOf((string)mailFileNames[cnt], 0, folderId.Length, StringComparison.OrdinalIgnoreCase) == 0)
+													if (string.Equals(folderId, (string)mailFileNames[cnt], StringComparison.OrdinalIgnoreCase))
 													{
 														match = true;
 														break;
@@ -304,6 +304,7 @@ namespace OLMConverterWizard
 													string strDate = System.DateTime.Now.ToString(StringTable.GetString(3230));
 													strTempWorkingFolder = LogFolder + Path.DirectorySeparatorChar + StringTable.GetString(3263) + strDate;
 													FileStream f = File.Create(strTempWorkingFolder);
+													f.Close();
 													string[] strArr = { LogFolder, Path.DirectorySeparatorChar.ToString(), StringTable.GetString(3263), strDate, StringTable.GetString(3282) };
 													strTempWorkingFolder = string.Concat(strArr);
 													DirectoryInfo diTmpWorkFolder = Directory.CreateDirectory(strTempWorkingFolder);
@@ -376,6 +377,7 @@ namespace OLMConverterWizard
 							string[] strArr = { StringTable.GetString(3357) };
 							string strTmp = string.Concat(strArr);
 							System.Windows.Forms.MessageBox.Show(strTmp, this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							currentStep--;
 						}
 						else
 						{
@@ -408,6 +410,7 @@ namespace OLMConverterWizard
 										string strTxt = string.Concat(strArr);
 										System.Windows.Forms.MessageBox.Show(strTxt, this.dialogCaption,
 											MessageBoxButtons.OK, MessageBoxIcon.Error);
+										currentStep--;
 										return;
 									}
 								}

@@ -336,11 +336,11 @@ namespace OLMConverterWizard
                     chkExportType3Checked = !useSourceDirectory;
                     if (!chkExportType3Checked)
                     {
-                        int iFindBackSlash = (strSourceDirectory).ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int iFindBackSlash = (strSourceDirectory).ToString().TrimEnd(Path.DirectorySeparatorChar).LastIndexOf(Path.DirectorySeparatorChar);
                         chkExportType3Checked = iFindBackSlash == -1;
                         if (!chkExportType3Checked)
                         {
-                            strFileName = (strSourceDirectory).ToString().Substring(iFindBackSlash + 1);
+                            strFileName = (strSourceDirectory).ToString().TrimEnd(Path.DirectorySeparatorChar).Substring(iFindBackSlash + 1);
                             strMBoxURLFilename = strFileName;
                         }
                     }
@@ -354,6 +354,8 @@ namespace OLMConverterWizard
                             strMBoxURLFilename = strFileName;
                         }
                     }
+                    if (strFileName.Length == 0)
+                        strFileName = StringTable.GetString(7069);
                     string strDestinationDir = Path.Combine(selectPathTextBox.Text,
                                                strFileName);
                     chkExportType3Checked = Directory.Exists(strDestinationDir);
@@ -405,6 +407,7 @@ namespace OLMConverterWizard
                         }
                         catch
                         {
+                            throw;
                         }
                     }
                     else
@@ -445,6 +448,7 @@ namespace OLMConverterWizard
                             }
                             catch
                             {
+                                throw;
                             }
                         }
                     }
@@ -474,6 +478,7 @@ namespace OLMConverterWizard
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                EnableAzureOption();
             }
         }
         private void ExportToNsf()
@@ -547,7 +552,7 @@ namespace OLMConverterWizard
                             if (!chkExportType3Checked)
                             {
                                 strFileName = srcMboxFiles[iReadInformation].ToString().Substring(iFindSlashName + 1);
-                                strFileName = strFileName.Substring(0, strFileName.Length - 4);
+                                strFileName = Path.GetFileNameWithoutExtension(strFileName);
                             }
                         }
                         try
@@ -581,11 +586,13 @@ namespace OLMConverterWizard
                             s155[0] = StringTable.GetString(19913);
                             strLine31 = string.Concat(s155);
                             TopMostMessageBox.Show(strLine31, dialogCaption, MessageBoxButtons.OK);
-                            break;
+                            EnableAzureOption();
+                            return;
                         }
                     }
                     catch
                     {
+                        throw;
                     }
                     iReadInformation++;
                 }
