@@ -105,6 +105,20 @@ namespace OLMConverterWizard.Tests
         }
 
         [Fact]
+        public void PstDamagedSource()
+        {
+            string[] olms = Olms("pst-damaged", "mail", "bad");
+            File.WriteAllText(olms[1], "not a zip");
+            string store = Out(olms[0], "2024.pst");
+            var shown = Run("ImportToPST", 0, store, false, olms);
+            Assert.DoesNotContain(shown, t => t.Contains("Conversion completed"));
+            Assert.NotEmpty(shown);
+            // The good source is still converted.
+            using (var pst = new ZipFile(store))
+                AssertPstMessage(pst, "mail/" + Inbox + "/1.msg");
+        }
+
+        [Fact]
         public void OnePstPerOlm()
         {
             string[] olms = Olms("pst-each", "first", "second");

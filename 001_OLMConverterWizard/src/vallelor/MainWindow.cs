@@ -9,6 +9,7 @@ using Aspose.Email.Clients.Imap;
 using Aspose.Email.Storage.Pst;
 using MailBeeImap = MailBee.ImapMail;
 using System.Diagnostics;
+using Resources;
 
 namespace OLMConverterWizard
 {
@@ -332,10 +333,10 @@ namespace OLMConverterWizard
             {
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
+                    ImapClient clienttt = null;
+                    MailBeeImap.Imap clientMailbee = new MailBeeImap.Imap();
                     try
                     {
-                        ImapClient clienttt = null;
-                        MailBeeImap.Imap clientMailbee = new MailBeeImap.Imap();
                         if (c880ba12f3a4e614aa6a414b89fb349b6 == 0)
                         {
                             clienttt = new ImapClient(AdminCredentialServer, AdminCredentialPort, l_strAdminCredentialEmail, ce398a8305da404d358de8a663e110d1d);
@@ -344,6 +345,7 @@ namespace OLMConverterWizard
 
                         else
                         {
+                            bool loggedIn = false;
                             try
                             {
                                 clientMailbee = new MailBeeImap.Imap();
@@ -351,6 +353,7 @@ namespace OLMConverterWizard
                                 {
                                     if (clientMailbee.Login(l_strAdminCredentialEmail, ce398a8305da404d358de8a663e110d1d))
                                     {
+                                        loggedIn = true;
                                         try
                                         {
                                             if (ce827c92050f06ba56d0849b709c0b706 == true)
@@ -371,6 +374,8 @@ namespace OLMConverterWizard
                             catch
                             {
                             }
+                            if (!loggedIn)
+                                throw new Exception(StringTable.GetString(16221));
                         }
 
                         string outPstFileName = selectPathTextBox.Text.ToString();
@@ -448,6 +453,14 @@ namespace OLMConverterWizard
                     }
                     catch (Exception ex1)
                     {
+                        try
+                        {
+                            if (clienttt != null) clienttt.Dispose();
+                            clientMailbee.Disconnect();
+                        }
+                        catch
+                        {
+                        }
                         DialogResult result = MessageBox.Show(ex1.Message);
                         EnableAzureOption();
                         return;
@@ -510,6 +523,7 @@ namespace OLMConverterWizard
                     cb99f986266a8d8701915083b89eeabd9.Store.ChangeDisplayName(saveFileDialog1.FileName);
                 }
 
+                Exception failure = null;
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
                     try
@@ -536,13 +550,14 @@ namespace OLMConverterWizard
                             destinationStoreFileName = destinationStoreFileName + " - " + pstMailFolder + ".pst";
                             if (File.Exists(destinationStoreFileName))
                             {
+                                string baseMailFolder = pstMailFolder;
                                 for (int j = 0; j < 100; j++)
                                 {
                                     destinationStoreFileName = selectPathTextBox.Text.Substring(0,
                                                                                                    selectPathTextBox.
                                                                                                        Text.Length - 4);
 
-                                    pstMailFolder = pstMailFolder + " - " + j.ToString();
+                                    pstMailFolder = baseMailFolder + " - " + j.ToString();
                                     destinationStoreFileName = destinationStoreFileName + " - " + pstMailFolder +
                                                                ".pst";
                                     if (File.Exists(destinationStoreFileName) == false)
@@ -583,12 +598,15 @@ namespace OLMConverterWizard
 
                         ReadFolderStructure(0, folderInf, "", srcMboxFiles[i].ToString(), "", null, null);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        failure = ex;
                     }
                 }
                 if (cb99f986266a8d8701915083b89eeabd9 != null)
                     cb99f986266a8d8701915083b89eeabd9.Dispose();
+                if (failure != null)
+                    throw failure;
 
                 string strMessage;
                 if (isStopRequested)
@@ -617,9 +635,9 @@ namespace OLMConverterWizard
                 if (showWarning)
                 {
                     strMessage = "Do you want to open the converted file(s) folder?";
-                    DialogResult ttSSS = TopMostMessageBox.Show(strMessage, dialogCaption);
+                    tt = TopMostMessageBox.Show(strMessage, dialogCaption, MessageBoxButtons.YesNo);
                 }
-                if (Directory.Exists(outFilePath))
+                if (tt != DialogResult.No && Directory.Exists(outFilePath))
                 {
                     Process.Start("explorer.exe", outFilePath);
                 }

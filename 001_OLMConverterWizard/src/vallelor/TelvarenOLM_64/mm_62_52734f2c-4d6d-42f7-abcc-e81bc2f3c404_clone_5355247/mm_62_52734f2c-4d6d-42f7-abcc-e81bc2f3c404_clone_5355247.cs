@@ -117,7 +117,7 @@ namespace OLMConverterWizard
 					}
 					else if (this.selectedFormatIndex == 28)
 					{
-						if (this.notesPathTextBox.Text.Trim() == string.Empty || this.notesPasswordFileTextBox.Text.Trim() == string.Empty)
+						if (this.notesPathTextBox.Text.Trim() == string.Empty || !int.TryParse(this.notesPasswordFileTextBox.Text, out this.AdminCredentialPort))
 						{
 							message = string.Empty;
 
@@ -195,7 +195,7 @@ namespace OLMConverterWizard
 					try
 					{
 						targetFolder = this.selectPathTextBox.Text;
-						client.Dispose();
+						client?.Dispose();
 						client = new ImapClient(this.AdminCredentialServer, this.AdminCredentialPort, this.l_strAdminCredentialEmail, this.ce398a8305da404d358de8a663e110d1d);
 						client.Timeout = 15000;
 						client.ConnectionTimeout = 15000;
@@ -223,6 +223,7 @@ namespace OLMConverterWizard
 					}
 					catch
 					{
+						client?.Dispose();
 						if (this.selectedFormatIndex != 27)
 						{
 							if (this.selectedFormatIndex == 18 || this.selectedFormatIndex == 25)
@@ -248,7 +249,7 @@ namespace OLMConverterWizard
 						try
 						{
 							targetFolder = this.selectPathTextBox.Text;
-							client.Dispose();
+							client?.Dispose();
 							client = new ImapClient(this.AdminCredentialServer, this.AdminCredentialPort, this.l_strAdminCredentialEmail, this.ce398a8305da404d358de8a663e110d1d);
 							client.Timeout = 15000;
 							client.ConnectionTimeout = 15000;
@@ -273,6 +274,7 @@ namespace OLMConverterWizard
 						}
 						catch
 						{
+							client?.Dispose();
 							if (this.selectedFormatIndex == 18 || this.selectedFormatIndex == 25)
 							{
 								MessageBox.Show(StringTable.GetString(17971), this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
