@@ -70,7 +70,7 @@ namespace OLMConverterWizard.Tests
                 window.Dispose();
             });
 
-            // A file that can no longer be read: its error shows.
+            // A file that can no longer be read: its error shows instead of the completion.
             UI.Run(() =>
             {
                 var window = AtStepFour("run-damaged", 1, 2);
@@ -81,6 +81,7 @@ namespace OLMConverterWizard.Tests
                     WaitForRun(window);
                 });
                 Assert.Contains(shown, t => t.Contains("central directory"));
+                Assert.DoesNotContain(shown, t => t.Contains("Completed Successfully"));
                 window.Dispose();
             });
         }

@@ -15,6 +15,7 @@ namespace OLMConverterWizard
             {
                 int index = strSourceDirectory.Length;
                 int i = 0;
+                Exception failure = null;
                 for (i = 0; i < srcMboxFiles.Count; i++)
                 {
                     try
@@ -61,11 +62,13 @@ namespace OLMConverterWizard
                             }
                             ReadFolderStructure(12, null, strDirectoryName, srcMboxFiles[i].ToString(), "", null, null);
                         }
-                        catch { throw; }
+                        catch (Exception ex) { failure = ex; }
                         #endregion 2017 New Modifications
                     }
-                    catch { throw; }
+                    catch { }
                 }
+                if (failure != null)
+                    throw failure;
                 string Message = string.Empty;
                 if (isStopRequested == false)
                 {

@@ -13,6 +13,7 @@ namespace OLMConverterWizard
         {
             try
             {
+                Exception failure = null;
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
                     try
@@ -51,9 +52,11 @@ namespace OLMConverterWizard
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(ex.Message);
+                        failure = ex;
                     }
                 }
+                if (failure != null)
+                    throw failure;
                 string strMessage;
                 if (isStopRequested)
                     strMessage = "There are No OLM files to convert in the Selected Folder";
@@ -85,6 +88,7 @@ namespace OLMConverterWizard
         {
             try
             {
+                Exception failure = null;
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
                     try
@@ -123,9 +127,11 @@ namespace OLMConverterWizard
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(ex.Message);
+                        failure = ex;
                     }
                 }
+                if (failure != null)
+                    throw failure;
                 string strMessage;
                 if (isStopRequested)
                     strMessage = "There are No OLM files to convert in the Selected Folder";
@@ -158,6 +164,7 @@ namespace OLMConverterWizard
         {
             try
             {
+                Exception failure = null;
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
                     try
@@ -196,9 +203,11 @@ namespace OLMConverterWizard
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(ex.Message);
+                        failure = ex;
                     }
                 }
+                if (failure != null)
+                    throw failure;
                 string strMessage;
                 if (isStopRequested)
                     strMessage = "There are No OLM files to convert in the Selected Folder";
@@ -229,6 +238,7 @@ namespace OLMConverterWizard
         {
             try
             {
+                Exception failure = null;
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
                     try
@@ -267,9 +277,11 @@ namespace OLMConverterWizard
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(ex.Message);
+                        failure = ex;
                     }
                 }
+                if (failure != null)
+                    throw failure;
                 string strMessage;
                 if (isStopRequested)
                     strMessage = "There are No OLM files to convert in the Selected Folder";
@@ -301,6 +313,7 @@ namespace OLMConverterWizard
         {
             try
             {
+                Exception failure = null;
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
                     try
@@ -339,9 +352,11 @@ namespace OLMConverterWizard
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(ex.Message);
+                        failure = ex;
                     }
                 }
+                if (failure != null)
+                    throw failure;
                 string strMessage;
                 if (isStopRequested)
                     strMessage = "There are No OLM files to convert in the Selected Folder";
@@ -395,6 +410,7 @@ namespace OLMConverterWizard
                 catch
                 {
                 }
+                Exception failure = null;
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
                     try
@@ -433,7 +449,7 @@ namespace OLMConverterWizard
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(ex.Message);
+                        failure = ex;
                     }
                 }
                 try
@@ -443,6 +459,8 @@ namespace OLMConverterWizard
                 catch
                 {
                 }
+                if (failure != null)
+                    throw failure;
                 string strMessage;
                 if (isStopRequested)
                     strMessage = "There are No OLM files to convert in the Selected Folder";
@@ -498,6 +516,7 @@ namespace OLMConverterWizard
                 catch
                 {
                 }
+                Exception failure = null;
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
                     try
@@ -536,7 +555,7 @@ namespace OLMConverterWizard
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(ex.Message);
+                        failure = ex;
                     }
                 }
                 try
@@ -546,6 +565,8 @@ namespace OLMConverterWizard
                 catch
                 {
                 }
+                if (failure != null)
+                    throw failure;
                 string strMessage;
                 if (isStopRequested)
                     strMessage = "There are No OLM files to convert in the Selected Folder";
@@ -577,6 +598,7 @@ namespace OLMConverterWizard
         {
             try
             {
+                Exception failure = null;
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
                     try
@@ -616,9 +638,11 @@ namespace OLMConverterWizard
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(ex.Message);
+                        failure = ex;
                     }
                 }
+                if (failure != null)
+                    throw failure;
                 string strMessage;
                 if (isStopRequested)
                     strMessage = "There are No OLM files to convert in the Selected Folder";
@@ -649,6 +673,7 @@ namespace OLMConverterWizard
         {
             try
             {
+                Exception failure = null;
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
                     try
@@ -687,9 +712,11 @@ namespace OLMConverterWizard
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(ex.Message);
+                        failure = ex;
                     }
                 }
+                if (failure != null)
+                    throw failure;
                 string strMessage;
                 if (isStopRequested)
                     strMessage = "There are No OLM files to convert in the Selected Folder";

@@ -325,6 +325,7 @@ namespace OLMConverterWizard
             {
                 bool chkExportType3Checked;
                 int i = 0;
+                Exception failure = null;
                 while (i < srcMboxFiles.Count)
                 {
                     chkExportType3Checked = !isStopRequested;
@@ -405,9 +406,9 @@ namespace OLMConverterWizard
                                 }
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
-                            throw;
+                            failure = ex;
                         }
                     }
                     else
@@ -446,14 +447,16 @@ namespace OLMConverterWizard
                                     }
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
-                                throw;
+                                failure = ex;
                             }
                         }
                     }
                     i++;
                 }
+                if (failure != null)
+                    throw failure;
                 chkExportType3Checked = !isStopRequested;
                 string strLine3;
                 if (!chkExportType3Checked)
