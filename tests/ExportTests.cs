@@ -158,6 +158,9 @@ namespace OLMConverterWizard.Tests
             Assert.True(File.Exists(Out(olm, "mail.tgz")));
             Assert.True(File.Exists(Out(olm, "source.tgz")));
             Assert.False(Directory.Exists(Out(olm, "source")));
+            // Exported beside the source folder, whose name the staging folder takes: the source folder stays.
+            Run("ExportToTarGz", 16, Path.GetDirectoryName(folder.TrimEnd(Path.DirectorySeparatorChar)), false, w => { UI.Set(w, "useSourceDirectory", true); UI.Set(w, "strSourceDirectory", folder); }, olm);
+            Assert.True(File.Exists(olm));
         }
 
         [Fact]

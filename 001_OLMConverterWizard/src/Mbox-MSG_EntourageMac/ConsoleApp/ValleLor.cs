@@ -326,6 +326,7 @@ namespace OLMConverterWizard
                 bool chkExportType3Checked;
                 int i = 0;
                 Exception failure = null;
+                bool bStagingExisted = false;
                 while (i < srcMboxFiles.Count)
                 {
                     chkExportType3Checked = !isStopRequested;
@@ -360,6 +361,8 @@ namespace OLMConverterWizard
                     string strDestinationDir = Path.Combine(selectPathTextBox.Text,
                                                strFileName);
                     chkExportType3Checked = Directory.Exists(strDestinationDir);
+                    if (i == 0 || !useSourceDirectory)
+                        bStagingExisted = chkExportType3Checked;
                     if (!chkExportType3Checked)
                     {
                         try
@@ -401,7 +404,8 @@ namespace OLMConverterWizard
                                     if (!chkExportType3Checked)
                                     {
                                         UpdateGenericProgress(-2);
-                                        Directory.Delete(strDestinationDir, true);
+                                        if (!bStagingExisted)
+                                            Directory.Delete(strDestinationDir, true);
                                     }
                                 }
                             }
@@ -442,7 +446,8 @@ namespace OLMConverterWizard
                                         if (!chkExportType3Checked)
                                         {
                                             UpdateGenericProgress(-2);
-                                            Directory.Delete(strDestinationDir, true);
+                                            if (!bStagingExisted)
+                                                Directory.Delete(strDestinationDir, true);
                                         }
                                     }
                                 }
