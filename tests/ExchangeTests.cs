@@ -143,6 +143,58 @@ namespace OLMConverterWizard.Tests
             Assert.False(System.Net.ServicePointManager.ServerCertificateValidationCallback(null, null, null, System.Net.Security.SslPolicyErrors.RemoteCertificateChainErrors));
         }
 
+        // Mailboxes whose names hold each other's shortened names: whichever order the server lists them in, each row
+        // keeps the mailbox its name names, from OLM file names with the address or names without ".olm" (as a source
+        // folder gives them).
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ExchangeAdminMapsEachOlmToTheMailboxItsNameNames(bool withoutExtension)
+        {
+            string[] mailboxes = { "ann.kim@example.com", "ann.lee@example.com", "lee.ann@example.com" };
+            string[] olms = mailboxes.Select(m => withoutExtension ? m.Split('@')[0] : m).ToArray();
+            string root = Setup("names" + withoutExtension, mailboxes, olms);
+            string folder = null;
+            object[] mapped = null;
+            UI.Run(() =>
+            {
+                var window = Window(root, 24, "CORP\\ann.kim@example.com", "secret", "exchange.example", true);
+                var names = UI.Get<List<string>>(window, "mailFileNames");
+                for (int i = 0; withoutExtension && i < names.Count; i++)
+                    names[i] = Path.GetFileNameWithoutExtension(names[i]);
+                var shown = Start(window, Done, () =>
+                {
+                    mapped = UI.Get<DataGridView>(window, "detailGridView").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value).ToArray();
+                    UI.Get<Button>(window, "updateVersionButton").PerformClick();
+                });
+                folder = Folder(window);
+                Assert.Contains(shown, t => t.Contains(Done + folder));
+                window.Dispose();
+            });
+            Assert.Equal(mailboxes.Select(m => m + " [" + m + "]"), mapped);
+            for (int i = 0; i < olms.Length; i++)
+                Assert.Equal(new[] { "Report of " + olms[i] + "|Hello from " + olms[i] }, Messages(root, mailboxes[i], folder + "/" + olms[i] + "/" + Inbox).Select(Subject));
+        }
+
+        // The account picker that a long address book opens lists a contact without an address, and OK leaves it out.
+        [Fact]
+        public void TheAccountPickerTakesAContactWithoutAnAddress()
+        {
+            UI.Run(() =>
+            {
+                var alice = new Aspose.Email.PersonalInfo.Contact { DisplayName = "Alice" };
+                alice.EmailAddresses.Add(new Aspose.Email.MailAddress("alice@example.com"));
+                var picker = new SearchMails(new[] { new Aspose.Email.PersonalInfo.Contact { DisplayName = "Room 1" }, alice }, 24);
+                picker.Show();
+                foreach (ListViewItem item in UI.Get<ListView>(picker, "listView").Items)
+                    item.Checked = true;
+                UI.Get<Button>(picker, "okButton").PerformClick();
+                Assert.Equal(new[] { "Alice" }, picker.strUserName);
+                Assert.Equal(new[] { "alice@example.com" }, picker.strAccountsSelected);
+                picker.Dispose();
+            });
+        }
+
         [Theory]
         [InlineData(19, "alice@example.com", "", "", "Please enter the valid EmailAddress and Password for Azure Active Directory")]
         [InlineData(19, "alice@example.com", "wrong", "", "Invalid EmailAddress and Password for Azure Active Directory")]

@@ -89,6 +89,7 @@ namespace OLMConverterWizard
                 }
                 catch
                 {
+                    Client = null;
                     if (Client == null)
                     {
                         string message = "Invalid EmailAddress and Password for Azure Active Directory"; ;
@@ -237,6 +238,7 @@ namespace OLMConverterWizard
                     }
                     catch
                     {
+                        Client = null;
                         if (Client == null)
                         {
                             string message = "Invalid EmailAddress , Password or User address for Exchange 2007/2010"; ;
@@ -450,6 +452,7 @@ namespace OLMConverterWizard
             }
             catch (Exception imapexception)
             {
+                try { imap.Disconnect(); } catch { }
                 isError = true;
             }
 
@@ -518,6 +521,7 @@ namespace OLMConverterWizard
                 }
                 catch (Exception imapexception)
                 {
+                    try { imap.Disconnect(); } catch { }
                     isError = true;
                 }
             }
@@ -578,6 +582,7 @@ namespace OLMConverterWizard
                 }
                 catch (Exception imapexception)
                 {
+                    try { imap.Disconnect(); } catch { }
                     isError = true;
                 }
             }

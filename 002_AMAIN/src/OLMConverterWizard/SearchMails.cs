@@ -25,7 +25,7 @@ namespace OLMConverterWizard
             listView.CheckBoxes = true;
             listView.Dock = DockStyle.Fill;
             foreach (Aspose.Email.PersonalInfo.Contact entry in entries)
-                listView.Items.Add(entry.DisplayName + " <" + ((Aspose.Email.MailAddress)entry.EmailAddresses[0]).Address + ">");
+                listView.Items.Add(entry.DisplayName + (entry.EmailAddresses.Count == 0 ? "" : " <" + ((Aspose.Email.MailAddress)entry.EmailAddresses[0]).Address + ">"));
             okButton.Text = "OK";
             okButton.Dock = DockStyle.Bottom;
             okButton.Click += new EventHandler(OkButton_Click);
@@ -38,6 +38,8 @@ namespace OLMConverterWizard
         {
             foreach (ListViewItem item in listView.CheckedItems)
             {
+                if (entries[item.Index].EmailAddresses.Count == 0)
+                    continue;
                 strUserName.Add(entries[item.Index].DisplayName);
                 strAccountsSelected.Add(((Aspose.Email.MailAddress)entries[item.Index].EmailAddresses[0]).Address);
             }

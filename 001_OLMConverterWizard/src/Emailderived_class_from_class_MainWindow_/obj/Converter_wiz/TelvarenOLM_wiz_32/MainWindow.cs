@@ -189,6 +189,7 @@ namespace OLMConverterWizard
 											}
 										}
 									}
+									searchWindow.Dispose();
 								}
 
 								// Count
@@ -264,13 +265,16 @@ namespace OLMConverterWizard
 											try
 											{
 												var entry = arayaccnamesforIBMnotes4564[entryIndex];
+												mailFile = mailFileNames[rowIndex];
 												if (entry.Contains(mailFile))
 												{
 													detailGridView.Rows[rowIndex].Cells[1].Value = entry;
+													break;
 												}
 												else if (entry.IndexOf(mailFile, 0, StringComparison.OrdinalIgnoreCase) != -1)
 												{
 													detailGridView.Rows[rowIndex].Cells[1].Value = entry;
+													break;
 												}
 												else
 												{
