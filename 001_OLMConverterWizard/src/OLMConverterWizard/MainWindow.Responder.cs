@@ -374,7 +374,7 @@ namespace OLMConverterWizard
                 }
                 else if (selectedFormatIndex == 28)
                 {
-                    if (notesPathTextBox.Text.Trim() == string.Empty || notesPasswordFileTextBox.Text.Trim() == string.Empty)
+                    if (notesPathTextBox.Text.Trim() == string.Empty || !int.TryParse(notesPasswordFileTextBox.Text, out AdminCredentialPort))
                     {
                         string message = string.Empty;
                         if (notesPathTextBox.Text.Trim() == string.Empty)
