@@ -33,14 +33,24 @@ namespace OLMConverterWizard.Tests
                 "OPFCalendarEventCopyStartTime", "2024-03-07T09:00:00", "OPFCalendarEventCopyEndTime", "2024-03-07T10:00:00", "OPFCalendarEventCopyLocation", "Room 1" }),
         };
 
+        // Messages that leave out the HTML flag or every time, and one received at another time than it was changed.
+        static readonly Dictionary<string, string> Sparse = new Dictionary<string, string>
+        {
+            [Inbox + "/message_00000.xml"] = Olm.Message("No flag", "a@example.com", "b@example.com", null, null, Report, false, "2024-03-05T12:00:00")
+                .Replace("<OPFMessageGetHasHTML>0</OPFMessageGetHasHTML>", ""),
+            [Inbox + "/message_00001.xml"] = Olm.Message("No times", "a@example.com", "b@example.com", null, null, "-", false, null),
+            [Inbox + "/message_00002.xml"] = Olm.Message("Received", "a@example.com", "b@example.com", null, null, "-", false, "2024-03-05T12:00:00")
+                .Replace("<OPFMessageCopyReceivedTime>2024-03-05T12:00:00", "<OPFMessageCopyReceivedTime>2024-03-06T08:30:00"),
+        };
+
         // Runs the worker on a fresh window with format and naming chosen, the Inbox, Address Book and Calendar
         // checked in the tree; returns the output folder of the .olm and the message boxes shown.
-        static string Convert(string worker, int format, int naming = 0, bool stop = false, List<string> shown = null, bool damaged = false)
+        static string Convert(string worker, int format, int naming = 0, bool stop = false, List<string> shown = null, bool damaged = false, Dictionary<string, string> files = null)
         {
             string root = Path.Combine(Path.GetTempPath(), "olmwizard-conversion", worker + format + "-" + naming);
             if (Directory.Exists(root))
                 Directory.Delete(root, true);
-            string olm = Olm.Create(Path.Combine(root, "source", "mail.olm"), Sample);
+            string olm = Olm.Create(Path.Combine(root, "source", "mail.olm"), files ?? Sample);
             if (damaged)
                 File.WriteAllText(olm, "no archive");
             string output = Directory.CreateDirectory(Path.Combine(root, "out")).FullName;
@@ -110,6 +120,18 @@ namespace OLMConverterWizard.Tests
             // The subject went through the decoding table.
             using (var msg = new MsgReader.Outlook.Storage.Message(Path.Combine(inbox, "3.msg")))
                 Assert.Equal("=?utf-8?Q?Caf\u00e9?=", msg.Subject);
+
+            // A save that fails (its work file a device that takes no .msg) writes no .msg.
+            string item = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "OLMConvertTemp")).FullName, "item.msg");
+            System.Diagnostics.Process.Start("ln", "-s /dev/full \"" + item + "\"").WaitForExit();
+            try
+            {
+                Assert.False(File.Exists(Path.Combine(Folder(Convert("ExportMboxFoldersNamed", 1, 9), Inbox), "1.msg")));
+            }
+            finally
+            {
+                File.Delete(item);
+            }
         }
 
         [Fact]
@@ -124,6 +146,34 @@ namespace OLMConverterWizard.Tests
             Assert.Contains("Schöne <b>Grüße</b>", html.HtmlBody);
             // Contacts and calendar events go to their folder's CSV.
             Assert.Contains("carol@example.com", File.ReadAllText(Folder(output, "Local/Address Book") + ".csv"));
+
+            // No HTML flag: a plain body; no times: converted all the same; where the zone's name is no zone id: the
+            // received time, read as UTC.
+            var sparse = InZone("America/Los_Angeles", () => Directory.GetFiles(Folder(Convert("ExportMboxFoldersOpenOnly", 2, 9, files: Sparse), Inbox))
+                .Select(f => MimeMessage.Load(f)).ToDictionary(m => m.Subject));
+            Assert.Equal(Report, sparse["No flag"].TextBody.Replace("\r\n", "\n").TrimEnd());
+            Assert.Equal("-", sparse["No times"].TextBody.TrimEnd());
+            Assert.Equal(new DateTime(2024, 3, 6, 8, 30, 0), sparse["Received"].Date.UtcDateTime);
+        }
+
+        // Runs the action with the process in the given time zone.
+        static T InZone<T>(string zone, Func<T> action)
+        {
+            FieldInfo current = typeof(TimeZone).GetField("currentTimeZone", BindingFlags.Static | BindingFlags.NonPublic);
+            string saved = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", zone);
+            TimeZoneInfo.ClearCachedData();
+            current.SetValue(null, null);
+            try
+            {
+                return action();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", saved);
+                TimeZoneInfo.ClearCachedData();
+                current.SetValue(null, null);
+            }
         }
 
         [Fact]

@@ -38,6 +38,7 @@ namespace OLMConverterWizard
                 string logoutput = StringTable.GetString(22855);
                 WriteLog(logoutput);
 
+                using (reader)
                 while (reader.Read())
                 {
                     try
@@ -767,7 +768,7 @@ namespace OLMConverterWizard
                 }
                 try
                 {
-                    if (mHTMLBody.Substring(0, 1) == StringTable.GetString(24417)) message.HtmlBody = mBody;
+                    if (mHTMLBody.StartsWith(StringTable.GetString(24417), StringComparison.Ordinal)) message.HtmlBody = mBody;
                     else message.Body = mBody;
                 }
                 catch
@@ -779,35 +780,35 @@ namespace OLMConverterWizard
                     if (ProcessTime && mDelivery_Time.Length > 0)
                     {
                         TimeZone localTimes = TimeZone.CurrentTimeZone;
-                        TimeZoneInfo time = TimeZoneInfo.FindSystemTimeZoneById(localTimes.StandardName);
+                        TimeZoneInfo time = TimeZoneInfo.Local;
                         DateTime uTime = TimeZoneInfo.ConvertTimeFromUtc(Convert.ToDateTime(mDelivery_Time), time);
                         message.Date = uTime;
                     }
                     else if (mDate.Length > 0)
                     {
                         TimeZone localTimes = TimeZone.CurrentTimeZone;
-                        TimeZoneInfo time = TimeZoneInfo.FindSystemTimeZoneById(localTimes.StandardName);
+                        TimeZoneInfo time = TimeZoneInfo.Local;
                         DateTime uTime = TimeZoneInfo.ConvertTimeFromUtc(Convert.ToDateTime(mDate), time);
                         message.Date = uTime;
                     }
                     else if (mDate.Length == 0 && mDelivery_Time.Length > 0)
                     {
                         TimeZone localTimes = TimeZone.CurrentTimeZone;
-                        TimeZoneInfo time = TimeZoneInfo.FindSystemTimeZoneById(localTimes.StandardName);
+                        TimeZoneInfo time = TimeZoneInfo.Local;
                         DateTime uTime = TimeZoneInfo.ConvertTimeFromUtc(Convert.ToDateTime(mDelivery_Time), time);
                         message.Date = uTime;
                     }
                     else
                     {
                         TimeZone localTimes = TimeZone.CurrentTimeZone;
-                        TimeZoneInfo time = TimeZoneInfo.FindSystemTimeZoneById(localTimes.StandardName);
+                        TimeZoneInfo time = TimeZoneInfo.Local;
                         DateTime uTime = TimeZoneInfo.ConvertTimeFromUtc(Convert.ToDateTime(mSending_Time), time);
                         message.Date = uTime;
                     }
                 }
                 catch
                 {
-                    message.Date = Convert.ToDateTime(mSending_Time);
+                    if (mSending_Time.Length > 0) message.Date = Convert.ToDateTime(mSending_Time);
                 }
 
                 // Add Attachments
@@ -936,6 +937,7 @@ namespace OLMConverterWizard
                 }
                 catch
                 {
+                    throw;
                 }
                 return message;
             }
