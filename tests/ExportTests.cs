@@ -102,18 +102,13 @@ namespace OLMConverterWizard.Tests
                     pst.Cast<ZipEntry>().Select(e => e.Name));
                 AssertPstMessage(pst, "mail/" + Inbox + "/1.msg");
             }
-        }
-
-        [Fact]
-        public void PstDamagedSource()
-        {
+            // A damaged source beside a good one: the good one is converted, the error shows instead of the completion.
             string[] olms = Olms("pst-damaged", "mail", "bad");
             File.WriteAllText(olms[1], "not a zip");
-            string store = Out(olms[0], "2024.pst");
-            var shown = Run("ImportToPST", 0, store, false, olms);
+            store = Out(olms[0], "2024.pst");
+            shown = Run("ImportToPST", 0, store, false, olms);
             Assert.DoesNotContain(shown, t => t.Contains("Conversion completed"));
             Assert.NotEmpty(shown);
-            // The good source is still converted.
             using (var pst = new ZipFile(store))
                 AssertPstMessage(pst, "mail/" + Inbox + "/1.msg");
         }

@@ -113,9 +113,9 @@ namespace OLMConverterWizard
                             notesIdPathTextBox.Visible = false;
                             selectIdFilePathLabel.Visible = false;
                             rememberSettingCheckBox.Visible = false;
-                            mailCursorMandatoryLabel.Visible = boolFileSelected;
-                            mailCursorPathTextBox.Visible = boolFileSelected;
-                            finishButton.Visible = boolFileSelected;
+                            mailCursorMandatoryLabel.Visible = false;
+                            mailCursorPathTextBox.Visible = false;
+                            finishButton.Visible = false;
                             authenticateNotesEnvButton.Visible = false;
                             accessNotesEnvLabel.Visible = false;
                             selectIdFileButton.Visible = false;
