@@ -100,7 +100,7 @@ namespace OLMConverterWizard.Tests
         [Fact]
         public void Msg()
         {
-            string inbox = Folder(Convert("ExportMboxFoldersNamed", 1, 9), Inbox);
+            string inbox = Folder(Convert("ExportFoldersToMsg", 1, 9), Inbox);
             Assert.Equal(new[] { "1.msg", "2.msg", "3.msg" }, Directory.GetFiles(inbox).Select(Path.GetFileName).OrderBy(n => n));
             using (var msg = new MsgReader.Outlook.Storage.Message(Path.Combine(inbox, "1.msg")))
             {
@@ -126,7 +126,7 @@ namespace OLMConverterWizard.Tests
             System.Diagnostics.Process.Start("ln", "-s /dev/full \"" + item + "\"").WaitForExit();
             try
             {
-                Assert.False(File.Exists(Path.Combine(Folder(Convert("ExportMboxFoldersNamed", 1, 9), Inbox), "1.msg")));
+                Assert.False(File.Exists(Path.Combine(Folder(Convert("ExportFoldersToMsg", 1, 9), Inbox), "1.msg")));
             }
             finally
             {
@@ -137,7 +137,7 @@ namespace OLMConverterWizard.Tests
         [Fact]
         public void EmlOfTheCheckedFoldersOnly()
         {
-            string output = Convert("ExportMboxFoldersOpenOnly", 2, 9);
+            string output = Convert("ExportFoldersToEml", 2, 9);
             Assert.False(Directory.Exists(Folder(output, "Local/com.microsoft.__Messages/Sent Items")));
             AssertReport(MimeMessage.Load(Path.Combine(Folder(output, Inbox), "1.eml")));
             var html = MimeMessage.Load(Path.Combine(Folder(output, Inbox), "2.eml"));
@@ -149,7 +149,7 @@ namespace OLMConverterWizard.Tests
 
             // No HTML flag: a plain body; no times: converted all the same; where the zone's name is no zone id: the
             // received time, read as UTC.
-            var sparse = InZone("America/Los_Angeles", () => Directory.GetFiles(Folder(Convert("ExportMboxFoldersOpenOnly", 2, 9, files: Sparse), Inbox))
+            var sparse = InZone("America/Los_Angeles", () => Directory.GetFiles(Folder(Convert("ExportFoldersToEml", 2, 9, files: Sparse), Inbox))
                 .Select(f => MimeMessage.Load(f)).ToDictionary(m => m.Subject));
             Assert.Equal(Report, sparse["No flag"].TextBody.Replace("\r\n", "\n").TrimEnd());
             Assert.Equal("-", sparse["No times"].TextBody.TrimEnd());
@@ -195,7 +195,7 @@ namespace OLMConverterWizard.Tests
         [Fact]
         public void MboxOneFilePerFolder()
         {
-            string mbox = Folder(Convert("ExportMboxFoldersWithPath", 4), Inbox) + ".mbox";
+            string mbox = Folder(Convert("ExportFoldersToFolderFiles", 4), Inbox) + ".mbox";
             var messages = new List<MimeMessage>();
             using (var stream = File.OpenRead(mbox))
             {
@@ -211,7 +211,7 @@ namespace OLMConverterWizard.Tests
         [Fact]
         public void HtmlAndText()
         {
-            string inbox = Folder(Convert("ExportMboxFoldersSilent", 5, 9), Inbox);
+            string inbox = Folder(Convert("ExportFoldersToHtml", 5, 9), Inbox);
             string page = File.ReadAllText(Path.Combine(inbox, "1.html"));
             Assert.Contains("Quarterly report", page);
             Assert.Contains("Bob Builder", page);
@@ -220,7 +220,7 @@ namespace OLMConverterWizard.Tests
             Assert.Equal("Revenue: 42", File.ReadAllText(Path.Combine(inbox, "1_files", "report.txt")));
             Assert.Contains("Schöne <b>Grüße</b>", File.ReadAllText(Path.Combine(inbox, "2.html")));
 
-            inbox = Folder(Convert("ExportMboxFoldersSilent", 9, 9), Inbox);
+            inbox = Folder(Convert("ExportFoldersToHtml", 9, 9), Inbox);
             string text = File.ReadAllText(Path.Combine(inbox, "2.txt"));
             Assert.Contains("Subject: " + Greeting, text);
             Assert.Contains("Schöne Grüße", text);
@@ -230,7 +230,7 @@ namespace OLMConverterWizard.Tests
         [Fact]
         public void Mht()
         {
-            var mht = MimeMessage.Load(Path.Combine(Folder(Convert("ExportMboxFoldersWithResult", 14, 9), Inbox), "1.mht"));
+            var mht = MimeMessage.Load(Path.Combine(Folder(Convert("ExportFoldersToMht", 14, 9), Inbox), "1.mht"));
             Assert.Equal("Quarterly report", mht.Subject);
             Assert.Equal("bob@example.com", mht.To.Mailboxes.First().Address);
             Assert.Contains("Hello Bob,", mht.HtmlBody);
@@ -241,7 +241,7 @@ namespace OLMConverterWizard.Tests
         [Fact]
         public void CsvOfMessagesContactsAndEvents()
         {
-            string output = Convert("ExportMboxFoldersWithPath", 13);
+            string output = Convert("ExportFoldersToFolderFiles", 13);
             var inbox = ReadCsv(Folder(output, Inbox) + ".csv");
             Assert.Equal(new[] { "Date", "Subject", "Body", "From", "To", "CC", "" }, inbox[0]);
             Assert.Equal("Quarterly report", inbox[1][1]);
@@ -267,15 +267,15 @@ namespace OLMConverterWizard.Tests
         [Fact]
         public void NamingOptionsAndStop()
         {
-            string inbox = Folder(Convert("ExportMboxFoldersOpenOnly", 2, 0), Inbox);
+            string inbox = Folder(Convert("ExportFoldersToEml", 2, 0), Inbox);
             Assert.True(File.Exists(Path.Combine(inbox, "Quarterly report_5-3-2024.eml")));
             Assert.True(File.Exists(Path.Combine(inbox, Greeting + "_6-3-2024.eml")));
             // From + Subject + Date: the address's quotes and angle brackets made safe for the file system.
-            inbox = Folder(Convert("ExportMboxFoldersOpenOnly", 2, 1), Inbox);
+            inbox = Folder(Convert("ExportFoldersToEml", 2, 1), Inbox);
             Assert.True(File.Exists(Path.Combine(inbox, "_Alice Example_ _alice@example.com__Quarterly report_2024-3-5.eml")));
 
             var shown = new List<string>();
-            string output = Convert("ExportMboxFoldersOpenOnly", 2, 9, true, shown);
+            string output = Convert("ExportFoldersToEml", 2, 9, true, shown);
             Assert.False(Directory.Exists(Folder(output, Inbox)));
             Assert.Contains(shown, t => t.Contains("There are No OLM files to convert"));
         }

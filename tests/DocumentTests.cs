@@ -19,7 +19,7 @@ namespace OLMConverterWizard.Tests
         public void DocThroughWord()
         {
             var shown = new List<string>();
-            string inbox = Folder(Convert("ExportMboxFoldersViaWord", 7, 9, false, shown), Inbox);
+            string inbox = Folder(Convert("ExportFoldersToDoc", 7, 9, false, shown), Inbox);
             Assert.Contains(shown, t => t.Contains("Conversion Completed Successfully"));
             Assert.Equal(new[] { "1.doc", "2.doc", "3.doc" }, Directory.GetFiles(inbox).Select(Path.GetFileName).OrderBy(n => n));
             foreach (var (file, lines) in new[] { ("1.doc", ReportLines), ("2.doc", new[] { "Subject: " + Greeting, "Schöne Grüße" }) })
@@ -30,7 +30,7 @@ namespace OLMConverterWizard.Tests
         [Fact]
         public void PdfThroughWord()
         {
-            string inbox = Folder(Convert("ExportMboxFoldersViaWordQuiet", 6, 9), Inbox);
+            string inbox = Folder(Convert("ExportFoldersToPdf", 6, 9), Inbox);
             Assert.Equal(new[] { "1.pdf", "2.pdf", "3.pdf" }, Directory.GetFiles(inbox).Select(Path.GetFileName).OrderBy(n => n));
             // The text shown with Tj, in the PDF's WinAnsi encoding (the lines that hold none but Latin-1 characters).
             using (var pdf = PdfReader.Open(Path.Combine(inbox, "1.pdf"), PdfDocumentOpenMode.Import))
@@ -43,7 +43,7 @@ namespace OLMConverterWizard.Tests
         [Fact]
         public void RtfWithoutWord()
         {
-            string inbox = Folder(Convert("ExportMboxFoldersRetry", 8, 9), Inbox);
+            string inbox = Folder(Convert("ExportFoldersToRtf", 8, 9), Inbox);
             Assert.Equal(new[] { "1.rtf", "2.rtf", "3.rtf" }, Directory.GetFiles(inbox).Select(Path.GetFileName).OrderBy(n => n));
             string html = RtfPipe.Rtf.ToHtml(File.ReadAllText(Path.Combine(inbox, "2.rtf")));
             Assert.Contains("Subject:</strong> " + Greeting, html);

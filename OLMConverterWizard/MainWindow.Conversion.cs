@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Resources;
 using MessageBox = System.Windows.Forms.MessageBox;
-using DString = System.String;
 
 namespace OLMConverterWizard
 {
@@ -16,20 +15,20 @@ namespace OLMConverterWizard
 		public void GmailOption()
 		{
 			ImapClient client;
-			DString message;
-			DString targetFolder;
-			DString domain;
-			DString userName;
+			string message;
+			string targetFolder;
+			string domain;
+			string userName;
 
 			if (ImapOption())
 			{
-				this.c880ba12f3a4e614aa6a414b89fb349b6 = 1;
+				this.imapClientType = 1;
 				this.StartConversion();
 				return;
 			}
 
 			client = null;
-			this.c880ba12f3a4e614aa6a414b89fb349b6 = 0;
+			this.imapClientType = 0;
 
 			try
 			{
@@ -141,16 +140,16 @@ namespace OLMConverterWizard
 					}
 
 					this.l_strAdminCredentialEmail = this.mailCursorUserNameTextBox.Text;
-					this.ce398a8305da404d358de8a663e110d1d = this.mailCursorPasswordTextBox.Text;
+					this.loginPassword = this.mailCursorPasswordTextBox.Text;
 					userName = this.l_strAdminCredentialEmail;
 
 					if (this.l_strAdminCredentialEmail.ToLower().Trim().Contains(domain))
 					{
-						client = new ImapClient(this.AdminCredentialServer, this.AdminCredentialPort, userName, this.ce398a8305da404d358de8a663e110d1d);
+						client = new ImapClient(this.AdminCredentialServer, this.AdminCredentialPort, userName, this.loginPassword);
 					}
 					else
 					{
-						client = new ImapClient(this.AdminCredentialServer, this.AdminCredentialPort, userName + domain, this.ce398a8305da404d358de8a663e110d1d);
+						client = new ImapClient(this.AdminCredentialServer, this.AdminCredentialPort, userName + domain, this.loginPassword);
 						userName += domain;
 					}
 
@@ -171,7 +170,7 @@ namespace OLMConverterWizard
 								targetFolder = StringTable.GetString(17764) + targetFolder;
 								client.CreateFolder(targetFolder);
 								SetTransferFolderName(targetFolder);
-								this.cd9610eb514415470077139863e9728fb = true;
+								this.isTransferFolderInInbox = true;
 							}
 						}
 					}
@@ -196,7 +195,7 @@ namespace OLMConverterWizard
 					{
 						targetFolder = this.selectPathTextBox.Text;
 						client?.Dispose();
-						client = new ImapClient(this.AdminCredentialServer, this.AdminCredentialPort, this.l_strAdminCredentialEmail, this.ce398a8305da404d358de8a663e110d1d);
+						client = new ImapClient(this.AdminCredentialServer, this.AdminCredentialPort, this.l_strAdminCredentialEmail, this.loginPassword);
 						client.Timeout = 15000;
 						client.ConnectionTimeout = 15000;
 						client.GetFolderInfo(StringTable.GetString(17960));
@@ -214,7 +213,7 @@ namespace OLMConverterWizard
 									targetFolder = StringTable.GetString(17764) + targetFolder;
 									client.CreateFolder(targetFolder);
 									SetTransferFolderName(targetFolder);
-									this.cd9610eb514415470077139863e9728fb = true;
+									this.isTransferFolderInInbox = true;
 								}
 							}
 						}
@@ -250,7 +249,7 @@ namespace OLMConverterWizard
 						{
 							targetFolder = this.selectPathTextBox.Text;
 							client?.Dispose();
-							client = new ImapClient(this.AdminCredentialServer, this.AdminCredentialPort, this.l_strAdminCredentialEmail, this.ce398a8305da404d358de8a663e110d1d);
+							client = new ImapClient(this.AdminCredentialServer, this.AdminCredentialPort, this.l_strAdminCredentialEmail, this.loginPassword);
 							client.Timeout = 15000;
 							client.ConnectionTimeout = 15000;
 							client.GetFolderInfo(StringTable.GetString(17960));
@@ -266,7 +265,7 @@ namespace OLMConverterWizard
 									targetFolder = StringTable.GetString(17764) + targetFolder;
 									client.CreateFolder(targetFolder);
 									SetTransferFolderName(targetFolder);
-									this.cd9610eb514415470077139863e9728fb = true;
+									this.isTransferFolderInInbox = true;
 								}
 							}
 
@@ -360,10 +359,10 @@ namespace OLMConverterWizard
 
 		private void btnBrowse_Click(object sender, EventArgs e)
 		{
-			DString stamp;
-			DString path;
-			DString fileName;
-			DString baseName;
+			string stamp;
+			string path;
+			string fileName;
+			string baseName;
 			int slashIndex;
 
 			if (this.manualRadioButton.Checked || this.selectMonthRadioButton.Checked)

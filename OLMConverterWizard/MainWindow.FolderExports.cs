@@ -9,7 +9,7 @@ namespace OLMConverterWizard
 {
     public partial class MainWindow : Form
     {
-        private void ExportMboxFoldersWithResult()
+        private void ExportFoldersToMht()
         {
             try
             {
@@ -84,7 +84,7 @@ namespace OLMConverterWizard
             }
 
         }
-        private void ExportMboxFoldersOpenOnly()
+        private void ExportFoldersToEml()
         {
             try
             {
@@ -160,7 +160,7 @@ namespace OLMConverterWizard
 
         }
 
-        private void ExportMboxFoldersNamed()
+        private void ExportFoldersToMsg()
         {
             try
             {
@@ -234,7 +234,7 @@ namespace OLMConverterWizard
                 DialogResult dialogResult = MessageBox.Show(ex.Message);
             }
         }
-        private void ExportMboxFoldersSilent()
+        private void ExportFoldersToHtml()
         {
             try
             {
@@ -309,7 +309,7 @@ namespace OLMConverterWizard
             }
         }
 
-        private void ExportMboxFoldersRetry()
+        private void ExportFoldersToRtf()
         {
             try
             {
@@ -383,7 +383,7 @@ namespace OLMConverterWizard
                 DialogResult dialogResult = MessageBox.Show(ex.Message);
             }
         }
-        private void ExportMboxFoldersViaWord()
+        private void ExportFoldersToDoc()
         {
             try
             {
@@ -488,7 +488,7 @@ namespace OLMConverterWizard
             }
 
         }
-        private void ExportMboxFoldersViaWordQuiet()
+        private void ExportFoldersToPdf()
         {
             try
             {
@@ -594,7 +594,7 @@ namespace OLMConverterWizard
             }
 
         }
-        private void ExportMboxFoldersWithPath()
+        private void ExportFoldersToFolderFiles()
         {
             try
             {
@@ -669,7 +669,7 @@ namespace OLMConverterWizard
                 DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
-        private void ExportMboxFoldersFinal()
+        private void ExportFoldersToEmlx()
         {
             try
             {

@@ -15,7 +15,7 @@ namespace OLMConverterWizard
         int ExportFormat;
         int nodeNumber;
         int iTrackFileMove;
-        int c880ba12f3a4e614aa6a414b89fb349b6;
+        int imapClientType;
         bool isStopRequested;
         bool useSourceDirectory;
         bool showWarning;
@@ -32,9 +32,9 @@ namespace OLMConverterWizard
         bool bRestoreFromArchive;
         bool bFetchingMailboxes;
         bool bExportRunning;
-        bool cd9610eb514415470077139863e9728fb;
-        bool cdc71694d7f6c6104e0c96b3d3081530f;
-        bool ce827c92050f06ba56d0849b709c0b706;
+        bool isTransferFolderInInbox;
+        bool isMailboxListFetched;
+        bool isImapLogEnabled;
         string destinationType = String.Empty;
         string sourcePath = String.Empty;
         string OLMFilePath = String.Empty;
@@ -47,21 +47,21 @@ namespace OLMConverterWizard
         string strNSFFileToExport = String.Empty;
         string profilePath = String.Empty;
         string folderInfoPath = String.Empty;
-        string c103ff4bf2433c8759c654f9e96f33ed7 = String.Empty;
-        string c64efcc36291c077df072e7ddd6044468 = String.Empty;
-        string c70a40b2f6f33920cfce94cb442ea6980 = String.Empty;
-        string cc3e17ec36087c57adcebac5ca47d2e36 = String.Empty;
-        string ccabb0d3bdfd775dbdea50f8752871b28 = String.Empty;
-        string ce398a8305da404d358de8a663e110d1d = String.Empty;
-        string cedcd36b082f8f4e55c0dd8eb563a2521 = String.Empty;
+        string outputFilePath = String.Empty;
+        string imapLogFileName = String.Empty;
+        string currentSourceFile = String.Empty;
+        string logsMigrationArguments = String.Empty;
+        string currentOutputFolder = String.Empty;
+        string loginPassword = String.Empty;
+        string currentMailboxFileName = String.Empty;
         Thread gThread;
         TreeNode root_node;
         List<TreeNode> newNodes = new List<TreeNode>();
         List<string> lstAllFolders = new List<string>();
         List<string> mailFileNames = new List<string>();
-        List<string> c6c62ef533bbb182695d0d34d7191ae52 = new List<string>();
+        List<string> mappedMailboxes = new List<string>();
         List<string> arayaccnamesforIBMnotes4564 = new List<string>();
-        Aspose.Email.Storage.Pst.PersonalStorage cb99f986266a8d8701915083b89eeabd9;
+        Aspose.Email.Storage.Pst.PersonalStorage outputPst;
         Domino.NotesDatabase noteDatabase2, noteDataBaseNewtd2;
 
         // Folders are taken as they are, not walked up to their OLM file, when the OLM was extracted first.
@@ -105,16 +105,16 @@ namespace OLMConverterWizard
                 case 3: convert_emails(); return;
                 case 15: ExportToNsf(); return;
                 case 16: ExportToTarGz(); return;
-                case 1: ExportMboxFoldersNamed(); break;
-                case 2: case 10: ExportMboxFoldersOpenOnly(); break;
-                case 4: case 11: case 12: case 13: case 17: ExportMboxFoldersWithPath(); break;
-                case 5: case 9: ExportMboxFoldersSilent(); break;
-                case 6: ExportMboxFoldersViaWordQuiet(); break;
-                case 7: ExportMboxFoldersViaWord(); break;
-                case 8: ExportMboxFoldersRetry(); break;
-                case 14: ExportMboxFoldersWithResult(); break;
+                case 1: ExportFoldersToMsg(); break;
+                case 2: case 10: ExportFoldersToEml(); break;
+                case 4: case 11: case 12: case 13: case 17: ExportFoldersToFolderFiles(); break;
+                case 5: case 9: ExportFoldersToHtml(); break;
+                case 6: ExportFoldersToPdf(); break;
+                case 7: ExportFoldersToDoc(); break;
+                case 8: ExportFoldersToRtf(); break;
+                case 14: ExportFoldersToMht(); break;
             }
-            // The workers above that return bring the controls back themselves; the ExportMboxFolders ones leave it to their caller.
+            // The workers above that return bring the controls back themselves; the ExportFoldersTo ones leave it to their caller.
             EnableAzureOption();
         }
 
@@ -272,15 +272,15 @@ namespace OLMConverterWizard
         }
 
         // The wizard's steps, as UpdateWizardStep switches on them.
-        enum cf3228c0524309f37c005546d5a3edb01
+        enum WizardStep
         {
-            cf364cc18ba4b2406f3f05c3bb731e8b1 = 1,
-            cf216d82e7b882f9a74261a4fe32b680c = 2,
-            c755857c5ec444a1bb8817a09081d3241 = 3,
-            cf36239e3a004059e48cbf2b3f174a84e = 4
+            Intro = 1,
+            Source = 2,
+            Folders = 3,
+            Output = 4
         }
 
-        delegate void c99d09814c4422533fd345b85d5b8a257(int step);
+        delegate void UpdateWizardStepCallback(int step);
 
         // The form's resources: the text shown on the first step of the wizard.
         static class Resources

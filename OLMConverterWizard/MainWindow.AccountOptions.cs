@@ -75,7 +75,7 @@ namespace OLMConverterWizard
                         try
                         {
                             addressBookEntries = Client.GetMailboxes();
-                            cdc71694d7f6c6104e0c96b3d3081530f = true;
+                            isMailboxListFetched = true;
                             UpdateMailboxesFetching(1);
                             return;
                         }
@@ -84,7 +84,7 @@ namespace OLMConverterWizard
                         }
                     }
                     else
-                        cdc71694d7f6c6104e0c96b3d3081530f = false;
+                        isMailboxListFetched = false;
 
                 }
                 catch
@@ -224,7 +224,7 @@ namespace OLMConverterWizard
                             try
                             {
                                 addressBookEntries = Client.GetMailboxes();
-                                cdc71694d7f6c6104e0c96b3d3081530f = true;
+                                isMailboxListFetched = true;
                                 UpdateMailboxesFetching(1);
                                 return;
                             }
@@ -233,7 +233,7 @@ namespace OLMConverterWizard
                             }
                         }
                         else
-                            cdc71694d7f6c6104e0c96b3d3081530f = false;
+                            isMailboxListFetched = false;
 
                     }
                     catch
@@ -394,7 +394,7 @@ namespace OLMConverterWizard
                 }
 
                 l_strAdminCredentialEmail = mailCursorUserNameTextBox.Text;
-                ce398a8305da404d358de8a663e110d1d = mailCursorPasswordTextBox.Text;
+                loginPassword = mailCursorPasswordTextBox.Text;
 
                 string tempMail = l_strAdminCredentialEmail;
 
@@ -403,10 +403,10 @@ namespace OLMConverterWizard
                 {
                     bool isLogin = false;
                     if (l_strAdminCredentialEmail.ToLower().Trim().Contains(loginSuffix))
-                        isLogin = imap.Login(tempMail, ce398a8305da404d358de8a663e110d1d);
+                        isLogin = imap.Login(tempMail, loginPassword);
                     else
                     {
-                        isLogin = imap.Login(tempMail + loginSuffix, ce398a8305da404d358de8a663e110d1d);
+                        isLogin = imap.Login(tempMail + loginSuffix, loginPassword);
                         tempMail += loginSuffix;
                     }
 
@@ -429,7 +429,7 @@ namespace OLMConverterWizard
                                     {
                                         isError = false;
                                         SetTransferFolderName(transferFolderName);
-                                        cd9610eb514415470077139863e9728fb = true;
+                                        isTransferFolderInInbox = true;
                                     }
 
                                 }
@@ -478,7 +478,7 @@ namespace OLMConverterWizard
                     if (imap.Connect(AdminCredentialServer, AdminCredentialPort))
                     {
                         bool isLogin = false;
-                        isLogin = imap.Login(l_strAdminCredentialEmail, ce398a8305da404d358de8a663e110d1d);
+                        isLogin = imap.Login(l_strAdminCredentialEmail, loginPassword);
                         if (isLogin)
                         {
                             bool selected = imap.SelectFolder("INBOX");
@@ -499,7 +499,7 @@ namespace OLMConverterWizard
                                         {
                                             isError = false;
                                             SetTransferFolderName(transferFolderName);
-                                            cd9610eb514415470077139863e9728fb = true;
+                                            isTransferFolderInInbox = true;
                                         }
 
                                     }
@@ -542,7 +542,7 @@ namespace OLMConverterWizard
                     if (imap.Connect(AdminCredentialServer, AdminCredentialPort))
                     {
                         bool isLogin = false;
-                        isLogin = imap.Login(l_strAdminCredentialEmail, ce398a8305da404d358de8a663e110d1d);
+                        isLogin = imap.Login(l_strAdminCredentialEmail, loginPassword);
                         if (isLogin)
                         {
                             bool selected = imap.SelectFolder("INBOX");
@@ -561,7 +561,7 @@ namespace OLMConverterWizard
                                     {
                                         isError = false;
                                         SetTransferFolderName(transferFolderName);
-                                        cd9610eb514415470077139863e9728fb = true;
+                                        isTransferFolderInInbox = true;
                                     }
 
                                 }

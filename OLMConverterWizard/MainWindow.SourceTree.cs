@@ -38,9 +38,9 @@ namespace OLMConverterWizard
                 {
                     nodeNumber = 0;
                     this.mailCursorTreeView.Invoke(
-                        new Add(Add1), null, strSourceDirectory, 0, 0);
+                        new Add(AddTreeNode), null, strSourceDirectory, 0, 0);
                     root = root_node;
-                    outlook_to_sym(this.notesIdPathTextBox.Text, root);
+                    AddSourceFolderNodes(this.notesIdPathTextBox.Text, root);
                     RefreshTreeView();
                 }
                 else
@@ -49,9 +49,9 @@ namespace OLMConverterWizard
                     {
                         nodeNumber = 0;
                         this.mailCursorTreeView.Invoke(
-                        new Add(Add1), null, strSourceDirectory, 0, 0);
+                        new Add(AddTreeNode), null, strSourceDirectory, 0, 0);
                         root = root_node;
-                        outlook_to_sym(this.notesIdPathTextBox.Text, root);
+                        AddSourceFolderNodes(this.notesIdPathTextBox.Text, root);
                         RefreshTreeView();
                     }
                     else
@@ -87,7 +87,7 @@ namespace OLMConverterWizard
                             {
                                 strSourceDirectory = files[0].ToString().Substring(0, k0);
                                 this.mailCursorTreeView.Invoke(
-                                new Add(Add1), null, strSourceDirectory, 0, 0);
+                                new Add(AddTreeNode), null, strSourceDirectory, 0, 0);
                                 root = root_node;
 
                                 for (int i = 0; i < count1; i++)
@@ -108,7 +108,7 @@ namespace OLMConverterWizard
                                     }
 
                                     this.mailCursorTreeView.Invoke(
-                                    new Add(Add1), root, mailbox, 19, 20);
+                                    new Add(AddTreeNode), root, mailbox, 19, 20);
                                     TreeNode mailboxNode = root_node;
 
 

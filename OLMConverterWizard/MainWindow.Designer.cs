@@ -127,7 +127,7 @@ namespace OLMConverterWizard
             mrgnxt = new System.Windows.Forms.Button();
             mrgprev = new System.Windows.Forms.Button();
             prevbutton = new System.Windows.Forms.Button();
-            c26d541bae125605586ffe4de2a954b62 = new System.Windows.Forms.CheckBox();
+            importToRootFolderCheckBox = new System.Windows.Forms.CheckBox();
             cbEmlFormat = new System.Windows.Forms.CheckBox();
             cbFolders = new System.Windows.Forms.CheckBox();
             cbIncludeSpecialChar = new System.Windows.Forms.CheckBox();
@@ -1845,10 +1845,10 @@ namespace OLMConverterWizard
             prevbutton.Name = "prevbutton";
             prevbutton.Visible = false;
             // 
-            // c26d541bae125605586ffe4de2a954b62
+            // importToRootFolderCheckBox
             // 
-            c26d541bae125605586ffe4de2a954b62.Name = "c26d541bae125605586ffe4de2a954b62";
-            c26d541bae125605586ffe4de2a954b62.Visible = false;
+            importToRootFolderCheckBox.Name = "importToRootFolderCheckBox";
+            importToRootFolderCheckBox.Visible = false;
             // 
             // cbEmlFormat
             // 
@@ -2137,7 +2137,7 @@ namespace OLMConverterWizard
             this.Text = StringTable.GetString(9839);
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Activated += new System.EventHandler(this.MainWindow_Activated);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.new_MainWindow_Closing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainWindow_FormClosing);
             this.Load += new System.EventHandler(this.MainWindow_Load);
             this.ResizeBegin += new System.EventHandler(this.MainWindow_ResizeBegin);
             this.ResizeEnd += new System.EventHandler(this.MainWindow_ResizeEnd);
@@ -2166,5 +2166,92 @@ namespace OLMConverterWizard
             this.ResumeLayout(false);
             this.PerformLayout();
         }
+
+        private System.Windows.Forms.CheckBox extractedCheckBox;
+        private System.Windows.Forms.Label selectPathLabel;
+        private System.Windows.Forms.CheckBox sourceNsfExtractedCheckBox;
+        private System.Windows.Forms.CheckBox doubleEscapeCheckBox;
+        private System.Windows.Forms.TextBox notesPasswordFileTextBox;
+        private System.Windows.Forms.Label selectPathTextLabel;
+        private System.Windows.Forms.TextBox notesPathTextBox;
+        private System.Windows.Forms.Label passwordLabel;
+        private System.Windows.Forms.Label fileNameQualifyLabel;
+        private System.Windows.Forms.CheckBox fileNameCheckBox;
+        private System.Windows.Forms.ComboBox monthAsPathComboBox;
+        private System.Windows.Forms.ComboBox typeOfPathComboBox;
+        private System.Windows.Forms.CheckBox indexPathCheckBox;
+        private System.Windows.Forms.CheckBox mailPathCheckBox;
+        private System.Windows.Forms.CheckBox convertMailboxToPstCheckBox;
+        private System.Windows.Forms.GroupBox initConfigGroupBox;
+        private System.Windows.Forms.Button finishButton;
+        private System.Windows.Forms.Label mailCursorMandatoryLabel;
+        private System.Windows.Forms.TextBox mailCursorPathTextBox;
+        private System.Windows.Forms.Label moreInfoLabel;
+        private System.Windows.Forms.CheckBox rememberSettingCheckBox;
+        private System.Windows.Forms.Label accessNotesEnvLabel;
+        private System.Windows.Forms.Button authenticateNotesEnvButton;
+        private System.Windows.Forms.Label sideLabel;
+        private System.Windows.Forms.Panel bottomPanel;
+        private System.Windows.Forms.Label subTitleLabel;
+        private System.Windows.Forms.Button btnSelectFormat;
+        private System.Windows.Forms.Button button10;
+        private System.Windows.Forms.Button mrgnxt;
+        private System.Windows.Forms.Button mrgprev;
+        private System.Windows.Forms.Button prevbutton;
+        private System.Windows.Forms.CheckBox importToRootFolderCheckBox;
+        private System.Windows.Forms.CheckBox cbEmlFormat;
+        private System.Windows.Forms.CheckBox cbFolders;
+        private System.Windows.Forms.CheckBox cbIncludeSpecialChar;
+        private System.Windows.Forms.CheckBox cbLogin;
+        private System.Windows.Forms.CheckBox cbNSF;
+        private System.Windows.Forms.CheckBox cbNSFName;
+        private System.Windows.Forms.CheckBox cbPST;
+        private System.Windows.Forms.CheckBox cbRemoveDuplicateMails;
+        private System.Windows.Forms.CheckBox checkBoxAdvancedOptions;
+        private System.Windows.Forms.CheckBox checkBoxExportToExchange;
+        private System.Windows.Forms.CheckBox checkbox1;
+        private System.Windows.Forms.CheckBox chkExportType1;
+        private System.Windows.Forms.ComboBox cmbSaveOption;
+        private System.Windows.Forms.ComboBox dodDominoFormat;
+        private System.Windows.Forms.TabControl cbCRLF;
+        private System.Windows.Forms.Panel cbCRLFS;
+        private System.Windows.Forms.Panel panelExportToExchange;
+        private System.Windows.Forms.Panel panelSelectFormat;
+        private System.Windows.Forms.GroupBox groupBox3;
+        private System.Windows.Forms.GroupBox grpAdvancedOptions;
+        private System.Windows.Forms.Label labCopyingFolder;
+        private System.Windows.Forms.Label label8;
+        private System.Windows.Forms.Label label11;
+        private System.Windows.Forms.Label label13;
+        private System.Windows.Forms.Label label14;
+        private System.Windows.Forms.Label label15;
+        private System.Windows.Forms.Label label16;
+        private System.Windows.Forms.Label labelDirAttach;
+        private System.Windows.Forms.Label labelExportMailFolders;
+        private System.Windows.Forms.Label labelExportType;
+        private System.Windows.Forms.Label labelOptions;
+        private System.Windows.Forms.Label labelOutMailDirectory;
+        private System.Windows.Forms.Label lblAdvancedSettings;
+        private System.Windows.Forms.Label lblAdvancedTitle;
+        private System.Windows.Forms.Label lblApp;
+        private System.Windows.Forms.Label lblBrowseError;
+        private System.Windows.Forms.Label lblDominoVersion;
+        private System.Windows.Forms.Label lblSaveOption;
+        private System.Windows.Forms.Label line;
+        private System.Windows.Forms.Label mrgLabel;
+        private System.Windows.Forms.PictureBox pictureBox2;
+        private System.Windows.Forms.PictureBox pictureBox4;
+        private System.Windows.Forms.PictureBox pictureBox6;
+        private System.Windows.Forms.PictureBox pictureBox13;
+        private System.Windows.Forms.PictureBox pictureBox18;
+        private System.Windows.Forms.PictureBox pictureBox22;
+        private System.Windows.Forms.RadioButton rbPST;
+        private System.Windows.Forms.RadioButton rdbTargetFile;
+        private System.Windows.Forms.RadioButton rdbTargetFolder;
+        private System.Windows.Forms.TextBox dodDominoVersion;
+        private System.Windows.Forms.TextBox textBox1;
+        private System.Windows.Forms.TextBox textbox1;
+        private System.Windows.Forms.TextBox txtAttachmentsFolder;
+        private System.Windows.Forms.TextBox txtMailOutputFolder;
     }
 }

@@ -24,7 +24,7 @@ namespace OLMConverterWizard
                         { break; }
                         #region 2017 New Modifications
                         string strDirectoryName = string.Empty;
-                        string Directory_name = string.Empty;
+                        string directoryName = string.Empty;
                         //Code to Store the Directory path in output folder
                         try
                         {
@@ -33,13 +33,13 @@ namespace OLMConverterWizard
                                 int lastIndex = srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                                 if (lastIndex != -1)
                                 {
-                                    Directory_name = srcMboxFiles[i].ToString().Substring(lastIndex + 1 );
-                                    strDirectoryName = Path.Combine(this.selectPathTextBox.Text, Directory_name + ".pst");
+                                    directoryName = srcMboxFiles[i].ToString().Substring(lastIndex + 1 );
+                                    strDirectoryName = Path.Combine(this.selectPathTextBox.Text, directoryName + ".pst");
                                     if (!(System.IO.Directory.Exists(strDirectoryName)))
                                     {
                                         DirectoryInfo dir = System.IO.Directory.CreateDirectory(strDirectoryName);
-                                        c103ff4bf2433c8759c654f9e96f33ed7 = Path.Combine(this.selectPathTextBox.Text, Directory_name);
-                                        FileStream fs = File.Create(c103ff4bf2433c8759c654f9e96f33ed7);
+                                        outputFilePath = Path.Combine(this.selectPathTextBox.Text, directoryName);
+                                        FileStream fs = File.Create(outputFilePath);
                                         fs.Close();
                                     }
                                 }
@@ -49,13 +49,13 @@ namespace OLMConverterWizard
                                 int lastIndex = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
                                 if (lastIndex != -1)
                                 {
-                                    Directory_name = strSourceDirectory.ToString().Substring(lastIndex + 1 );
-                                    strDirectoryName = Path.Combine(this.selectPathTextBox.Text, Directory_name + ".pst");
+                                    directoryName = strSourceDirectory.ToString().Substring(lastIndex + 1 );
+                                    strDirectoryName = Path.Combine(this.selectPathTextBox.Text, directoryName + ".pst");
                                     if (!(System.IO.Directory.Exists(strDirectoryName)))
                                     {
                                         DirectoryInfo dir = System.IO.Directory.CreateDirectory(strDirectoryName);
-                                        c103ff4bf2433c8759c654f9e96f33ed7 = Path.Combine(this.selectPathTextBox.Text, Directory_name);
-                                        FileStream fs = File.Create(c103ff4bf2433c8759c654f9e96f33ed7);
+                                        outputFilePath = Path.Combine(this.selectPathTextBox.Text, directoryName);
+                                        FileStream fs = File.Create(outputFilePath);
                                         fs.Close();
                                     }
                                 }
@@ -108,7 +108,7 @@ namespace OLMConverterWizard
             }
         }
 
-        private string Parypath(string oldpath)
+        private string GetParentPath(string oldpath)
         {
             string newpath;
             int lastindex = oldpath.LastIndexOf("\\");
@@ -121,7 +121,7 @@ namespace OLMConverterWizard
             return newpath;
         }
 
-        private void new_MainWindow_Closing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+        private void MainWindow_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             try
             {
@@ -218,7 +218,7 @@ namespace OLMConverterWizard
                 if (File.Exists("LogsMigrationStats.exe") == true)
                 {
 
-                    System.Diagnostics.Process process = System.Diagnostics.Process.Start("LogsMigrationStats.exe", cc3e17ec36087c57adcebac5ca47d2e36);
+                    System.Diagnostics.Process process = System.Diagnostics.Process.Start("LogsMigrationStats.exe", logsMigrationArguments);
                     process.WaitForExit();
 
                     bool b = getSettings();
@@ -236,7 +236,7 @@ namespace OLMConverterWizard
             }
             catch { } // no browser to open it: the window stays up
         }
-        public void Add1(System.Windows.Forms.TreeNode treeNodes, string strSource, int iImage, int yImage)
+        public void AddTreeNode(System.Windows.Forms.TreeNode treeNodes, string strSource, int iImage, int yImage)
         {
             progressMessageLabel.Text = strSource + " for migration...";
             if (mailCursorTreeView.Nodes.Count == 0)
@@ -252,7 +252,7 @@ namespace OLMConverterWizard
             mailCursorTreeView.ExpandAll();
         }
 
-        private void outlook_to_sym(string strSource, System.Windows.Forms.TreeNode tnNode_parent)
+        private void AddSourceFolderNodes(string strSource, System.Windows.Forms.TreeNode tnNode_parent)
         {
             #region converting olk folders
             try
@@ -284,7 +284,7 @@ namespace OLMConverterWizard
                                 AddFolderNodes(strFolderName, tnNode_parent);
                             }
                             System.Windows.Forms.TreeNode tnChildNode = root_node;
-                            outlook_to_sym(strSubSource, tnChildNode);
+                            AddSourceFolderNodes(strSubSource, tnChildNode);
                         }
                         else
                         {
@@ -331,7 +331,7 @@ namespace OLMConverterWizard
                             {
                                 strFolderName = strSubSource.ToString().Substring(lastIndex + 1);
                             }
-                            mailCursorTreeView.Invoke(new Add(this.Add1), new object[] { tnNode_parent, strFolderName, 19, 20 });
+                            mailCursorTreeView.Invoke(new Add(this.AddTreeNode), new object[] { tnNode_parent, strFolderName, 19, 20 });
                             System.Windows.Forms.TreeNode tnFileNode = root_node;
 
                             using (System.IO.Stream myStrm = System.IO.File.OpenRead(strSubSource))
@@ -403,10 +403,10 @@ namespace OLMConverterWizard
                             }
                             if (flgFound == true)
                             {
-                                mailCursorTreeView.Invoke(new Add(this.Add1), new object[] { tnNode_parent, strOutlookFolderName, 6, 6 });
+                                mailCursorTreeView.Invoke(new Add(this.AddTreeNode), new object[] { tnNode_parent, strOutlookFolderName, 6, 6 });
                                 System.Windows.Forms.TreeNode tnChildNode = root_node;
 
-                                outlook_to_sym(strSrouceOutlookDataDirectory, tnChildNode);
+                                AddSourceFolderNodes(strSrouceOutlookDataDirectory, tnChildNode);
                             }
                         }
                     }
@@ -481,7 +481,7 @@ namespace OLMConverterWizard
                     System.Windows.Forms.TreeNode childNode = null;
                     if (!parentNode.Nodes.ContainsKey(strDisplayDirName))
                     {
-                        mailCursorTreeView.Invoke(new Add(this.Add1), new object[] { parentNode, strDisplayDirName, iImage, iImage });
+                        mailCursorTreeView.Invoke(new Add(this.AddTreeNode), new object[] { parentNode, strDisplayDirName, iImage, iImage });
                         childNode = root_node;
                     }
                     else

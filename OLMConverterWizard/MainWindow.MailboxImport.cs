@@ -42,18 +42,18 @@ namespace OLMConverterWizard
                             if (indexNo != -1)
                             {
                                 mailboxName = srcMboxFiles[i].ToString().Substring(indexNo + 1);
-                                cedcd36b082f8f4e55c0dd8eb563a2521 = mailboxName;
+                                currentMailboxFileName = mailboxName;
                                 mailboxName = mailboxName.Substring(0, mailboxName.Length - 4);
                             }
                         }
 
                         string folderName = selectPathTextBox.Text.ToString() + "\\" + mailboxName;
-                        ccabb0d3bdfd775dbdea50f8752871b28 = folderName;
+                        currentOutputFolder = folderName;
 
                         if (!sourceNsfExtractedCheckBox.Checked)
                         {
                             string rootUri = mailboxInfo.RootUri;
-                            if (c26d541bae125605586ffe4de2a954b62.Checked)
+                            if (importToRootFolderCheckBox.Checked)
                                 targetFolderInfo = Client.GetFolderInfo(rootUri);
                             else
                                 targetFolderInfo = Client.CreateFolder(rootUri, folderName);
@@ -85,7 +85,7 @@ namespace OLMConverterWizard
                                         if (outFileName.IndexOf(mailFileNames[j], 0, outFileName.Length, StringComparison.OrdinalIgnoreCase) == 0
                                             || mailFileNames[j].IndexOf(outFileName, 0, outFileName.Length, StringComparison.OrdinalIgnoreCase) == 0)
                                         {
-                                            userAddress = c6c62ef533bbb182695d0d34d7191ae52[j];
+                                            userAddress = mappedMailboxes[j];
                                             break;
                                         }
                                     }
@@ -114,7 +114,7 @@ namespace OLMConverterWizard
                                 }
 
                                 string rootUri = mailboxInfo.RootUri;
-                                if (c26d541bae125605586ffe4de2a954b62.Checked)
+                                if (importToRootFolderCheckBox.Checked)
                                 {
                                     targetFolderInfo = Client.GetFolderInfo(rootUri);
                                 }
@@ -131,7 +131,7 @@ namespace OLMConverterWizard
                             }
                         }
 
-                        c70a40b2f6f33920cfce94cb442ea6980 = srcMboxFiles[i].ToString();
+                        currentSourceFile = srcMboxFiles[i].ToString();
                         ReadFolderStructure(11, null, "", srcMboxFiles[i].ToString(), "", null, null);
                     }
                     catch (Exception ex)
@@ -152,7 +152,7 @@ namespace OLMConverterWizard
 
                 singleOrMulti = selectPathTextBox.Text.Trim();
 
-                if (c26d541bae125605586ffe4de2a954b62.Checked)
+                if (importToRootFolderCheckBox.Checked)
                     singleOrMulti = string.Empty;
 
                 strMessage += "\n\nOutPut Exchange Mailbox:\n" + singleOrMulti;
@@ -199,18 +199,18 @@ namespace OLMConverterWizard
                             if (indexNo != -1)
                             {
                                 mailboxName = srcMboxFiles[i].ToString().Substring(indexNo + 1);
-                                cedcd36b082f8f4e55c0dd8eb563a2521 = mailboxName;
+                                currentMailboxFileName = mailboxName;
                                 mailboxName = mailboxName.Substring(0, mailboxName.Length - 4);
                             }
                         }
 
                         string folderName = selectPathTextBox.Text.ToString() + "\\" + mailboxName;
-                        ccabb0d3bdfd775dbdea50f8752871b28 = folderName;
+                        currentOutputFolder = folderName;
 
                         if (!sourceNsfExtractedCheckBox.Checked)
                         {
                             string rootUri = mailboxInfo.RootUri;
-                            if (c26d541bae125605586ffe4de2a954b62.Checked)
+                            if (importToRootFolderCheckBox.Checked)
                                 targetFolderInfo = Client.GetFolderInfo(rootUri);
                             else
                                 targetFolderInfo = Client.CreateFolder(rootUri, folderName);
@@ -242,7 +242,7 @@ namespace OLMConverterWizard
                                         if (outFileName.IndexOf(mailFileNames[j], 0, outFileName.Length, StringComparison.OrdinalIgnoreCase) == 0
                                             || mailFileNames[j].IndexOf(outFileName, 0, outFileName.Length, StringComparison.OrdinalIgnoreCase) == 0)
                                         {
-                                            userAddress = c6c62ef533bbb182695d0d34d7191ae52[j];
+                                            userAddress = mappedMailboxes[j];
                                             break;
                                         }
                                     }
@@ -271,7 +271,7 @@ namespace OLMConverterWizard
                                 }
 
                                 string rootUri = mailboxInfo.RootUri;
-                                if (c26d541bae125605586ffe4de2a954b62.Checked)
+                                if (importToRootFolderCheckBox.Checked)
                                 {
                                     targetFolderInfo = Client.GetFolderInfo(rootUri);
                                 }
@@ -288,7 +288,7 @@ namespace OLMConverterWizard
                             }
                         }
 
-                        c70a40b2f6f33920cfce94cb442ea6980 = srcMboxFiles[i].ToString();
+                        currentSourceFile = srcMboxFiles[i].ToString();
                         ReadFolderStructure(24, null, "", srcMboxFiles[i].ToString(), "", null, null);
                     }
                     catch (Exception exx)
@@ -307,7 +307,7 @@ namespace OLMConverterWizard
                 string singleOrMulti = "";
                 singleOrMulti = selectPathTextBox.Text.Trim();
 
-                if (c26d541bae125605586ffe4de2a954b62.Checked)
+                if (importToRootFolderCheckBox.Checked)
                     singleOrMulti = string.Empty;
 
                 strMessage += "\n\nOutPut Exchange Mailbox:\n" + singleOrMulti;
@@ -333,14 +333,14 @@ namespace OLMConverterWizard
             {
                 for (int i = 0; i < srcMboxFiles.Count; i++)
                 {
-                    ImapClient clienttt = null;
+                    ImapClient imapClient = null;
                     MailBeeImap.Imap clientMailbee = new MailBeeImap.Imap();
                     try
                     {
-                        if (c880ba12f3a4e614aa6a414b89fb349b6 == 0)
+                        if (imapClientType == 0)
                         {
-                            clienttt = new ImapClient(AdminCredentialServer, AdminCredentialPort, l_strAdminCredentialEmail, ce398a8305da404d358de8a663e110d1d);
-                            clienttt.Timeout = 400000;
+                            imapClient = new ImapClient(AdminCredentialServer, AdminCredentialPort, l_strAdminCredentialEmail, loginPassword);
+                            imapClient.Timeout = 400000;
                         }
 
                         else
@@ -351,15 +351,15 @@ namespace OLMConverterWizard
                                 clientMailbee = new MailBeeImap.Imap();
                                 if (clientMailbee.Connect(AdminCredentialServer, AdminCredentialPort))
                                 {
-                                    if (clientMailbee.Login(l_strAdminCredentialEmail, ce398a8305da404d358de8a663e110d1d))
+                                    if (clientMailbee.Login(l_strAdminCredentialEmail, loginPassword))
                                     {
                                         loggedIn = true;
                                         try
                                         {
-                                            if (ce827c92050f06ba56d0849b709c0b706 == true)
+                                            if (isImapLogEnabled == true)
                                             {
                                                 clientMailbee.Log.Enabled = true;
-                                                clientMailbee.Log.Filename = c64efcc36291c077df072e7ddd6044468 + ".txt";
+                                                clientMailbee.Log.Filename = imapLogFileName + ".txt";
                                                 clientMailbee.Log.MaxSize = (1024 * 1024) * 5; // 5 MB
                                             }
 
@@ -399,7 +399,7 @@ namespace OLMConverterWizard
                             if (indexNo != -1)
                             {
                                 mailboxName = srcMboxFiles[i].ToString().Substring(indexNo + 1);
-                                cedcd36b082f8f4e55c0dd8eb563a2521 = mailboxName;
+                                currentMailboxFileName = mailboxName;
                                 mailboxName = mailboxName.Substring(0, mailboxName.Length - 4);
                             }
                         }
@@ -412,11 +412,11 @@ namespace OLMConverterWizard
                                 outPstFileName = selectPathTextBox.Text.ToString();
                             else
                             {
-                                if (c880ba12f3a4e614aa6a414b89fb349b6 == 0)
+                                if (imapClientType == 0)
                                 {
-                                    if (!clienttt.ExistFolder(outPstFileName))
+                                    if (!imapClient.ExistFolder(outPstFileName))
                                     {
-                                        clienttt.CreateFolder(outPstFileName);
+                                        imapClient.CreateFolder(outPstFileName);
                                     }
                                 }
                                 else
@@ -434,13 +434,13 @@ namespace OLMConverterWizard
                         {
                         }
 
-                        ReadFolderStructure(13, null, outPstFileName, srcMboxFiles[i].ToString(), "", clienttt, clientMailbee);
+                        ReadFolderStructure(13, null, outPstFileName, srcMboxFiles[i].ToString(), "", imapClient, clientMailbee);
 
                         try
                         {
-                            if (c880ba12f3a4e614aa6a414b89fb349b6 == 0)
+                            if (imapClientType == 0)
                             {
-                                clienttt.Dispose();
+                                imapClient.Dispose();
                             }
                             else
                             {
@@ -455,7 +455,7 @@ namespace OLMConverterWizard
                     {
                         try
                         {
-                            if (clienttt != null) clienttt.Dispose();
+                            if (imapClient != null) imapClient.Dispose();
                             clientMailbee.Disconnect();
                         }
                         catch
@@ -467,8 +467,8 @@ namespace OLMConverterWizard
                     }
                 }
 
-                if (cb99f986266a8d8701915083b89eeabd9 != null)
-                    cb99f986266a8d8701915083b89eeabd9.Dispose();
+                if (outputPst != null)
+                    outputPst.Dispose();
 
                 string strMessage;
 
@@ -514,13 +514,13 @@ namespace OLMConverterWizard
         {
             try
             {
-                cb99f986266a8d8701915083b89eeabd9 = null;
+                outputPst = null;
                 if (!extractedCheckBox.Checked)
                 {
-                    cb99f986266a8d8701915083b89eeabd9 = Aspose.Email.Storage.Pst.PersonalStorage.Create(selectPathTextBox.Text.Trim(),
+                    outputPst = Aspose.Email.Storage.Pst.PersonalStorage.Create(selectPathTextBox.Text.Trim(),
                                                                                   Aspose.Email.Storage.Pst.
                                                                                       FileFormatVersion.Unicode);
-                    cb99f986266a8d8701915083b89eeabd9.Store.ChangeDisplayName(saveFileDialog1.FileName);
+                    outputPst.Store.ChangeDisplayName(saveFileDialog1.FileName);
                 }
 
                 Exception failure = null;
@@ -543,7 +543,7 @@ namespace OLMConverterWizard
                         Aspose.Email.Storage.Pst.FolderInfo folderInf = null;
                         if (extractedCheckBox.Checked)
                         {
-                            if (cb99f986266a8d8701915083b89eeabd9 != null) cb99f986266a8d8701915083b89eeabd9.Dispose();
+                            if (outputPst != null) outputPst.Dispose();
 
                             string destinationStoreFileName = selectPathTextBox.Text.Substring(0, selectPathTextBox.Text.Length - 4);
 
@@ -566,11 +566,11 @@ namespace OLMConverterWizard
                             }
                             string newStoreFileDisplayName = saveFileDialog1.FileName + " - " + pstMailFolder;
 
-                            cb99f986266a8d8701915083b89eeabd9 = Aspose.Email.Storage.Pst.PersonalStorage.Create(destinationStoreFileName.Trim(),
+                            outputPst = Aspose.Email.Storage.Pst.PersonalStorage.Create(destinationStoreFileName.Trim(),
                                                                                           Aspose.Email.Storage.Pst.
                                                                                               FileFormatVersion.Unicode);
-                            cb99f986266a8d8701915083b89eeabd9.Store.ChangeDisplayName(newStoreFileDisplayName);
-                            folderInf = cb99f986266a8d8701915083b89eeabd9.RootFolder;
+                            outputPst.Store.ChangeDisplayName(newStoreFileDisplayName);
+                            folderInf = outputPst.RootFolder;
                         }
                         else
                         {
@@ -578,7 +578,7 @@ namespace OLMConverterWizard
                             {
                                 try
                                 {
-                                    folderInf = cb99f986266a8d8701915083b89eeabd9.RootFolder;
+                                    folderInf = outputPst.RootFolder;
                                 }
                                 catch { }
                             }
@@ -586,12 +586,12 @@ namespace OLMConverterWizard
                             {
                                 try
                                 {
-                                    folderInf = cb99f986266a8d8701915083b89eeabd9.RootFolder.AddSubFolder(pstMailFolder);
+                                    folderInf = outputPst.RootFolder.AddSubFolder(pstMailFolder);
                                 }
                                 catch
                                 {
                                     pstMailFolder = pstMailFolder + " - " + i.ToString();
-                                    folderInf = cb99f986266a8d8701915083b89eeabd9.RootFolder.AddSubFolder(pstMailFolder);
+                                    folderInf = outputPst.RootFolder.AddSubFolder(pstMailFolder);
                                 }
                             }
                         }
@@ -603,8 +603,8 @@ namespace OLMConverterWizard
                         failure = ex;
                     }
                 }
-                if (cb99f986266a8d8701915083b89eeabd9 != null)
-                    cb99f986266a8d8701915083b89eeabd9.Dispose();
+                if (outputPst != null)
+                    outputPst.Dispose();
                 if (failure != null)
                     throw failure;
 

@@ -22,20 +22,20 @@ namespace OLMConverterWizard
         //
         // format index                worker                          mode  output
         //  0 PST                      ImportToPST                       0   <folder> as sub-folders of the worker's PST folder, the messages in them
-        //  1 MSG                      ExportMboxFoldersNamed            1   <folder>/<name>.msg per message (ConvertXmlToMsg)
-        //  2 EML, 10 Windows Live Mail ExportMboxFoldersOpenOnly        2   <folder>/<name>.eml per message
+        //  1 MSG                      ExportFoldersToMsg                1   <folder>/<name>.msg per message (ConvertXmlToMsg)
+        //  2 EML, 10 Windows Live Mail ExportFoldersToEml                2   <folder>/<name>.eml per message
         //  3 EMLX                     convert_emails                   12   <folder>/<name>.emlx per message (its message names EMLX)
-        //    (3 by the index)         ExportMboxFoldersFinal            3   the same as mode 12
-        //  4 MBOX                     ExportMboxFoldersWithPath         4   <folder>.mbox, one mailbox file per folder
-        // 11 vCard, 12 ICS            ExportMboxFoldersWithPath         4   <folder>/<name>.vcf per contact, <folder>/<summary>.ics per event; no messages
-        // 13 CSV                      ExportMboxFoldersWithPath         4   <folder>.csv instead, messages as BuildCsvRow rows
-        // 17 Thunderbird              ExportMboxFoldersWithPath         4   <olm name>.sbd/<folder, each part but the last a .sbd>: an mbox file with no
+        //    (3 by the index)         ExportFoldersToEmlx               3   the same as mode 12
+        //  4 MBOX                     ExportFoldersToFolderFiles        4   <folder>.mbox, one mailbox file per folder
+        // 11 vCard, 12 ICS            ExportFoldersToFolderFiles        4   <folder>/<name>.vcf per contact, <folder>/<summary>.ics per event; no messages
+        // 13 CSV                      ExportFoldersToFolderFiles        4   <folder>.csv instead, messages as BuildCsvRow rows
+        // 17 Thunderbird              ExportFoldersToFolderFiles        4   <olm name>.sbd/<folder, each part but the last a .sbd>: an mbox file with no
         //                                                                   extension per folder (empty for a folder above), under Local Folders; mail only
-        //  5 HTML, 9 TXT              ExportMboxFoldersSilent           5   <folder>/<name>.html (.txt for TXT), attachments in <name>_files
-        //  6 PDF                      ExportMboxFoldersViaWordQuiet     8   <folder>/<name>.pdf per message, through Word (UseOffice)
-        //  7 DOC                      ExportMboxFoldersViaWord          7   <folder>/<name>.doc per message, through Word (UseOffice)
-        //  8 RTF                      ExportMboxFoldersRetry            6   <folder>/<name>.rtf per message, without Word
-        // 14 MHT                      ExportMboxFoldersWithResult      14   <folder>/<name>.mht per message
+        //  5 HTML, 9 TXT              ExportFoldersToHtml               5   <folder>/<name>.html (.txt for TXT), attachments in <name>_files
+        //  6 PDF                      ExportFoldersToPdf                8   <folder>/<name>.pdf per message, through Word (UseOffice)
+        //  7 DOC                      ExportFoldersToDoc                7   <folder>/<name>.doc per message, through Word (UseOffice)
+        //  8 RTF                      ExportFoldersToRtf                6   <folder>/<name>.rtf per message, without Word
+        // 14 MHT                      ExportFoldersToMht               14   <folder>/<name>.mht per message
         // 15 Lotus Notes              ExportToNsf                      10   a memo per message in the Notes database, put in the Notes folder <folder>
         // 16 Zimbra                   ExportToTarGz                     9   <folder>/<name>.eml per message, staged for the tar.gz
         // 18, 20, 21, 25-28 IMAP      ImportToIMAPMailbox              13   each message appended to the IMAP folder <folder> (AppendImapMessage)

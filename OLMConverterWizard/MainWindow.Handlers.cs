@@ -169,7 +169,7 @@ namespace OLMConverterWizard
             bool onlyAllPimObjects;
 
             onlyAllPimObjects = true;
-            c6c62ef533bbb182695d0d34d7191ae52.Clear();
+            mappedMailboxes.Clear();
 
 
 
@@ -194,7 +194,7 @@ namespace OLMConverterWizard
                     }
 
 
-                    c6c62ef533bbb182695d0d34d7191ae52.Add(folderName);
+                    mappedMailboxes.Add(folderName);
                     if (folderName != "&All Pim Objects")
                     {
                         onlyAllPimObjects = false;

@@ -27,7 +27,7 @@ namespace OLMConverterWizard
                 {
                     switch (step)
                     {
-                        case (int)cf3228c0524309f37c005546d5a3edb01.cf364cc18ba4b2406f3f05c3bb731e8b1:
+                        case (int)WizardStep.Intro:
 
                             mainTabControl.TabPages[0].Text = StringTable.GetString(2438);
                             mainTabControl.TabPages.Remove(aboutTabPage);
@@ -49,7 +49,7 @@ namespace OLMConverterWizard
                             initConfigGroupBox.Visible = false;
                             shortcutPanel.Visible = false;
                             break;
-                        case (int)cf3228c0524309f37c005546d5a3edb01.cf216d82e7b882f9a74261a4fe32b680c:
+                        case (int)WizardStep.Source:
                             mainTabControl.TabPages[0].Text = StringTable.GetString(2453);
                             mainTabControl.TabPages.Remove(aboutTabPage);
                             convertMailboxPanel.Visible = true;
@@ -98,7 +98,7 @@ namespace OLMConverterWizard
                             initConfigGroupBox.Visible = false;
                             shortcutPanel.Visible = false;
                             break;
-                        case (int)cf3228c0524309f37c005546d5a3edb01.c755857c5ec444a1bb8817a09081d3241:
+                        case (int)WizardStep.Folders:
                             if (boolFileSelected == true)
                             {
                                 mailCursorMandatoryLabel.Visible = true;
@@ -124,7 +124,7 @@ namespace OLMConverterWizard
                             convertSourceOptionPanel.Visible = false;
                             backToSettingButton.Text = StringTable.GetString(2511);
                             break;
-                        case (int)cf3228c0524309f37c005546d5a3edb01.cf36239e3a004059e48cbf2b3f174a84e:
+                        case (int)WizardStep.Output:
                             mainTabControl.TabPages[0].Text = StringTable.GetString(2526);
                             convertSourceOptionPanel.Visible = true;
                             mailCursorTreeView.Visible = false;
