@@ -29,7 +29,7 @@ namespace OLMConverterWizard
                 {
                     string message = "Please enter the valid EmailAddress and Password for Azure Active Directory"; ;
                     MessageBoxButtons buttons = MessageBoxButtons.OK;
-                    DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
+                    MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                     EnableAzureOption();
                     return;
                 }
@@ -61,7 +61,7 @@ namespace OLMConverterWizard
                     {
                         string message = "Invalid EmailAddress and Password for Azure Active Directory"; ;
                         MessageBoxButtons buttons = MessageBoxButtons.OK;
-                        DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
+                        MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                         EnableAzureOption();
                         return;
                     }
@@ -94,7 +94,7 @@ namespace OLMConverterWizard
                     {
                         string message = "Invalid EmailAddress and Password for Azure Active Directory"; ;
                         MessageBoxButtons buttons = MessageBoxButtons.OK;
-                        DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
+                        MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                         EnableAzureOption();
                         return;
                     }
@@ -103,11 +103,11 @@ namespace OLMConverterWizard
 
                 AzureImportOptions();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 string message = "Unable to login with Mailbox ID and Password.";
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
-                DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
+                MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                 EnableAzureOption();
             }
 
@@ -138,8 +138,8 @@ namespace OLMConverterWizard
                 }
                 else
                 {
-                                        MethodInvoker moveProgressBarDelegate = new MethodInvoker(AzureImportOptions);
-                                        this.Invoke(moveProgressBarDelegate);
+                                        MethodInvoker importOptionsDelegate = new MethodInvoker(AzureImportOptions);
+                                        this.Invoke(importOptionsDelegate);
                 }
             }
             catch
@@ -157,14 +157,12 @@ namespace OLMConverterWizard
                 {
                     string message = "Invalid EmailAddress , Password or User address for Exchange 2007/2010"; ;
                     MessageBoxButtons buttons = MessageBoxButtons.OK;
-                    DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
+                    MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                     EnableAzureOption();
                     return;
                 }
                 else
                 {
-                    NetworkCredential nc;
-
                     try
                     {
 
@@ -173,20 +171,20 @@ namespace OLMConverterWizard
                         else
                             UpdateDebuggerState(-1);
 
-                        String servurl = "https://" + notesPathTextBox.Text + "/Ews/exchange.asmx";
-                        int val = mailCursorUserNameTextBox.Text.IndexOf(@"\");
+                        String serviceUrl = "https://" + notesPathTextBox.Text + "/Ews/exchange.asmx";
+                        int separatorIndex = mailCursorUserNameTextBox.Text.IndexOf(@"\");
 
-                        if (val == -1)
+                        if (separatorIndex == -1)
                         {
-                            val = mailCursorUserNameTextBox.Text.IndexOf(@"/");
+                            separatorIndex = mailCursorUserNameTextBox.Text.IndexOf(@"/");
                         }
 
                         string username = string.Empty;
                         string domain = string.Empty;
-                        if (val != -1)
+                        if (separatorIndex != -1)
                         {
-                            domain = mailCursorUserNameTextBox.Text.Substring(0, val);
-                            username = mailCursorUserNameTextBox.Text.Substring(val + 1);
+                            domain = mailCursorUserNameTextBox.Text.Substring(0, separatorIndex);
+                            username = mailCursorUserNameTextBox.Text.Substring(separatorIndex + 1);
                         }
                         else
                         {
@@ -200,7 +198,7 @@ namespace OLMConverterWizard
                         }
                         catch { }
 
-                        Client = Aspose.Email.Clients.Exchange.WebService.EWSClient.GetEWSClient(servurl, username, mailCursorPasswordTextBox.Text, domain);
+                        Client = Aspose.Email.Clients.Exchange.WebService.EWSClient.GetEWSClient(serviceUrl, username, mailCursorPasswordTextBox.Text, domain);
 
                         Client.UseSlashAsFolderSeparator = true;
 
@@ -210,7 +208,7 @@ namespace OLMConverterWizard
                         {
                             string message = "Invalid EmailAddress , Password or User address for Exchange 2007/2010"; ;
                             MessageBoxButtons buttons = MessageBoxButtons.OK;
-                            DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
+                            MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                             EnableAzureOption();
                             return;
                         }
@@ -243,7 +241,7 @@ namespace OLMConverterWizard
                         {
                             string message = "Invalid EmailAddress , Password or User address for Exchange 2007/2010"; ;
                             MessageBoxButtons buttons = MessageBoxButtons.OK;
-                            DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
+                            MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                             EnableAzureOption();
                             return;
                         }
@@ -253,11 +251,11 @@ namespace OLMConverterWizard
                     ExchangeImportOptions();
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 string message = "Unable to login with Mailbox ID and Password."; ;
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
-                DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
+                MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                 EnableAzureOption();
             }
         }
@@ -286,9 +284,9 @@ namespace OLMConverterWizard
                 }
                 else
                 {
-                                        MethodInvoker moveProgressBarDelegate = new MethodInvoker(ExchangeImportOptions);
+                                        MethodInvoker importOptionsDelegate = new MethodInvoker(ExchangeImportOptions);
 
-                                        this.Invoke(moveProgressBarDelegate);
+                                        this.Invoke(importOptionsDelegate);
                 }
             }
             catch
@@ -321,7 +319,7 @@ namespace OLMConverterWizard
                     message = "Please enter the valid email account and password for Zoho Mail"; ;
 
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
-                DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
+                MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                 EnableAzureOption();
                 return false;
             }
@@ -383,7 +381,7 @@ namespace OLMConverterWizard
                             message = "Incorrect IMAP port details entered.";
 
                         MessageBoxButtons buttons = MessageBoxButtons.OK;
-                        DialogResult dr = MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
+                        MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
                         EnableAzureOption();
                         return false;
                     }
@@ -396,23 +394,23 @@ namespace OLMConverterWizard
                 l_strAdminCredentialEmail = mailCursorUserNameTextBox.Text;
                 loginPassword = mailCursorPasswordTextBox.Text;
 
-                string tempMail = l_strAdminCredentialEmail;
+                string loginAddress = l_strAdminCredentialEmail;
 
                 imap = new Imap();
                 if (imap.Connect(AdminCredentialServer, AdminCredentialPort))
                 {
                     bool isLogin = false;
                     if (l_strAdminCredentialEmail.ToLower().Trim().Contains(loginSuffix))
-                        isLogin = imap.Login(tempMail, loginPassword);
+                        isLogin = imap.Login(loginAddress, loginPassword);
                     else
                     {
-                        isLogin = imap.Login(tempMail + loginSuffix, loginPassword);
-                        tempMail += loginSuffix;
+                        isLogin = imap.Login(loginAddress + loginSuffix, loginPassword);
+                        loginAddress += loginSuffix;
                     }
 
                     if (isLogin)
                     {
-                        bool selected = imap.SelectFolder("INBOX");
+                        imap.SelectFolder("INBOX");
                         if (selectedFormatIndex != 21)
                         {
                             var folders = imap.DownloadFolders(false, null, transferFolderName);
@@ -436,7 +434,7 @@ namespace OLMConverterWizard
                             }
                         }
                         if (!isError)
-                            l_strAdminCredentialEmail = tempMail;
+                            l_strAdminCredentialEmail = loginAddress;
 
                     }
                     else
@@ -450,7 +448,7 @@ namespace OLMConverterWizard
 
 
             }
-            catch (Exception imapexception)
+            catch (Exception)
             {
                 try { imap.Disconnect(); } catch { }
                 isError = true;
@@ -481,7 +479,7 @@ namespace OLMConverterWizard
                         isLogin = imap.Login(l_strAdminCredentialEmail, loginPassword);
                         if (isLogin)
                         {
-                            bool selected = imap.SelectFolder("INBOX");
+                            imap.SelectFolder("INBOX");
                             if (selectedFormatIndex != 21)
                             {
 
@@ -519,7 +517,7 @@ namespace OLMConverterWizard
 
 
                 }
-                catch (Exception imapexception)
+                catch (Exception)
                 {
                     try { imap.Disconnect(); } catch { }
                     isError = true;
@@ -545,7 +543,7 @@ namespace OLMConverterWizard
                         isLogin = imap.Login(l_strAdminCredentialEmail, loginPassword);
                         if (isLogin)
                         {
-                            bool selected = imap.SelectFolder("INBOX");
+                            imap.SelectFolder("INBOX");
 
                             var folders = imap.DownloadFolders(false, null, transferFolderName);
                             if (folders.Count == 0)
@@ -580,7 +578,7 @@ namespace OLMConverterWizard
 
 
                 }
-                catch (Exception imapexception)
+                catch (Exception)
                 {
                     try { imap.Disconnect(); } catch { }
                     isError = true;
