@@ -30,10 +30,10 @@ namespace OLMConverterWizard
                         int indexNo;
                         if (useSourceDirectory)
                         {
-                            indexNo = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                            indexNo = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                             if (indexNo != -1)
                             {
-                                mailboxName = strSourceDirectory.ToString().Substring(indexNo + 1);
+                                mailboxName = strSourceDirectory.Substring(indexNo + 1);
                             }
                         }
                         else
@@ -47,7 +47,7 @@ namespace OLMConverterWizard
                             }
                         }
 
-                        string folderName = selectPathTextBox.Text.ToString() + "\\" + mailboxName;
+                        string folderName = selectPathTextBox.Text + "\\" + mailboxName;
                         currentOutputFolder = folderName;
 
                         if (!sourceNsfExtractedCheckBox.Checked)
@@ -136,7 +136,7 @@ namespace OLMConverterWizard
                     }
                     catch (Exception ex)
                     {
-                        DialogResult result = MessageBox.Show(ex.Message);
+                        MessageBox.Show(ex.Message);
                         EnableAzureOption();
                         return;
                     }
@@ -148,25 +148,25 @@ namespace OLMConverterWizard
                     strMessage = "Conversion completed successfully.";
                 else
                     strMessage = "Conversion completed successfully.";
-                string singleOrMulti = "";
+                string outputMailbox = "";
 
-                singleOrMulti = selectPathTextBox.Text.Trim();
+                outputMailbox = selectPathTextBox.Text.Trim();
 
                 if (importToRootFolderCheckBox.Checked)
-                    singleOrMulti = string.Empty;
+                    outputMailbox = string.Empty;
 
-                strMessage += "\n\nOutPut Exchange Mailbox:\n" + singleOrMulti;
+                strMessage += "\n\nOutPut Exchange Mailbox:\n" + outputMailbox;
                 EnableAzureOption();
-                DialogResult tt = TopMostMessageBox.Show(strMessage, dialogCaption);
+                TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
                     strMessage = "Do you want to open the converted file(s) folder?";
-                    DialogResult ttSSS = TopMostMessageBox.Show(strMessage, dialogCaption);
+                    TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
             }
             catch (Exception ex)
             {
-                DialogResult result = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
                 EnableAzureOption();
             }
         }
@@ -187,10 +187,10 @@ namespace OLMConverterWizard
                         int indexNo;
                         if (useSourceDirectory)
                         {
-                            indexNo = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                            indexNo = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                             if (indexNo != -1)
                             {
-                                mailboxName = strSourceDirectory.ToString().Substring(indexNo + 1);
+                                mailboxName = strSourceDirectory.Substring(indexNo + 1);
                             }
                         }
                         else
@@ -204,7 +204,7 @@ namespace OLMConverterWizard
                             }
                         }
 
-                        string folderName = selectPathTextBox.Text.ToString() + "\\" + mailboxName;
+                        string folderName = selectPathTextBox.Text + "\\" + mailboxName;
                         currentOutputFolder = folderName;
 
                         if (!sourceNsfExtractedCheckBox.Checked)
@@ -293,7 +293,7 @@ namespace OLMConverterWizard
                     }
                     catch (Exception exx)
                     {
-                        DialogResult result = MessageBox.Show(exx.Message);
+                        MessageBox.Show(exx.Message);
                         EnableAzureOption();
                         return;
                     }
@@ -304,15 +304,15 @@ namespace OLMConverterWizard
                     strMessage = "Conversion completed successfully.";
                 else
                     strMessage = "Conversion completed successfully.";
-                string singleOrMulti = "";
-                singleOrMulti = selectPathTextBox.Text.Trim();
+                string outputMailbox = "";
+                outputMailbox = selectPathTextBox.Text.Trim();
 
                 if (importToRootFolderCheckBox.Checked)
-                    singleOrMulti = string.Empty;
+                    outputMailbox = string.Empty;
 
-                strMessage += "\n\nOutPut Exchange Mailbox:\n" + singleOrMulti;
+                strMessage += "\n\nOutPut Exchange Mailbox:\n" + outputMailbox;
                 EnableAzureOption();
-                DialogResult tt = TopMostMessageBox.Show(strMessage, dialogCaption);
+                TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
                     strMessage = "Do you want to open the converted file(s) folder?";
@@ -378,7 +378,7 @@ namespace OLMConverterWizard
                                 throw new Exception(StringTable.GetString(16221));
                         }
 
-                        string outPstFileName = selectPathTextBox.Text.ToString();
+                        string outPstFileName = selectPathTextBox.Text;
 
                         if (isStopRequested)
                             break;
@@ -387,10 +387,10 @@ namespace OLMConverterWizard
                         int indexNo;
                         if (useSourceDirectory)
                         {
-                            indexNo = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                            indexNo = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                             if (indexNo != -1)
                             {
-                                mailboxName = strSourceDirectory.ToString().Substring(indexNo + 1);
+                                mailboxName = strSourceDirectory.Substring(indexNo + 1);
                             }
                         }
                         else
@@ -409,7 +409,7 @@ namespace OLMConverterWizard
                             outPstFileName = Path.Combine(outPstFileName, mailboxName);
 
                             if (selectedFormatIndex == 21)
-                                outPstFileName = selectPathTextBox.Text.ToString();
+                                outPstFileName = selectPathTextBox.Text;
                             else
                             {
                                 if (imapClientType == 0)
@@ -425,7 +425,7 @@ namespace OLMConverterWizard
 
                                     if (folders.Count == 0)
                                     {
-                                        var tw = clientMailbee.CreateFolder(outPstFileName);
+                                        clientMailbee.CreateFolder(outPstFileName);
                                     }
                                 }
                             }
@@ -461,7 +461,7 @@ namespace OLMConverterWizard
                         catch
                         {
                         }
-                        DialogResult result = MessageBox.Show(ex1.Message);
+                        MessageBox.Show(ex1.Message);
                         EnableAzureOption();
                         return;
                     }
@@ -500,12 +500,12 @@ namespace OLMConverterWizard
                 if (showWarning)
                 {
                     strMessage = "Do you want to open the converted file(s) folder?";
-                    DialogResult ttSSS = TopMostMessageBox.Show(strMessage, dialogCaption);
+                    TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
             }
             catch (Exception ex)
             {
-                DialogResult result = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
                 EnableAzureOption();
             }
         }
@@ -631,13 +631,13 @@ namespace OLMConverterWizard
                     outFilePath = outFilePath.Remove(lastIndx + 1);
                 }
                 EnableAzureOption();
-                DialogResult tt = TopMostMessageBox.Show(strMessage, dialogCaption);
+                DialogResult answer = TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
                     strMessage = "Do you want to open the converted file(s) folder?";
-                    tt = TopMostMessageBox.Show(strMessage, dialogCaption, MessageBoxButtons.YesNo);
+                    answer = TopMostMessageBox.Show(strMessage, dialogCaption, MessageBoxButtons.YesNo);
                 }
-                if (tt != DialogResult.No && Directory.Exists(outFilePath))
+                if (answer != DialogResult.No && Directory.Exists(outFilePath))
                 {
                     Process.Start("explorer.exe", outFilePath);
                 }
