@@ -10,9 +10,9 @@ namespace OLMConverterWizard
     {
         private Aspose.Email.MailMessage ConvertXmlToMsg(string xmlFilePath, string msgFilePath, string folderPath)
             {
-                bool ProcessTime = false;
+                bool preferDeliveryTime = false;
                 if (folderPath.IndexOf(StringTable.GetString(22823), 0, StringComparison.CurrentCultureIgnoreCase) != -1 || folderPath.IndexOf(StringTable.GetString(22834), 0, StringComparison.CurrentCultureIgnoreCase) != -1)
-                    ProcessTime = true;
+                    preferDeliveryTime = true;
 
                 string mSubject = string.Empty;
                 string mTo = string.Empty;
@@ -53,7 +53,7 @@ namespace OLMConverterWizard
                         }
                         switch (reader.NodeType)
                         {
-                            case System.Xml.XmlNodeType.Element: // The node is an element.
+                            case System.Xml.XmlNodeType.Element:
                                 if (SearchTag == StringTable.GetString(22927))
                                 {
                                     SearchTag = string.Empty;
@@ -573,7 +573,7 @@ namespace OLMConverterWizard
                                 }
 
                                 break;
-                            case System.Xml.XmlNodeType.Text: //Display the text in each element.
+                            case System.Xml.XmlNodeType.Text:
                                 xmloutput += reader.Value;
                                 if (SearchTag == StringTable.GetString(23959))
                                 {
@@ -658,13 +658,13 @@ namespace OLMConverterWizard
                                     }
                                 }
                                 break;
-                            case System.Xml.XmlNodeType.EndElement: //Display the end of the element.
+                            case System.Xml.XmlNodeType.EndElement:
                                 SearchTag = StringTable.GetString(23954) + reader.Name + StringTable.GetString(23298);
 
                                 xmloutput += StringTable.GetString(23954) + reader.Name + StringTable.GetString(23298);
 
                                 break;
-                            case System.Xml.XmlNodeType.Attribute: // Display the attribut .
+                            case System.Xml.XmlNodeType.Attribute:
                                 break;
                         };
                     }
@@ -721,17 +721,17 @@ namespace OLMConverterWizard
                 {
                     try
                     {
-                        string ContentType = string.Empty;
+                        string attName = string.Empty;
                         try
                         {
                             if (mAttNames[i].LastIndexOf('.') != -1)
                             {
-                                ContentType = mAttNames[i].ToString();
+                                attName = mAttNames[i];
                             }
                         }
                         catch
                         {
-                            ContentType = string.Empty;
+                            attName = string.Empty;
                         }
                         string CID = string.Empty;
                         try
@@ -742,9 +742,9 @@ namespace OLMConverterWizard
                         {
                         }
 
-                        if (CID.Length > 0 && ContentType.Length > 0)
+                        if (CID.Length > 0 && attName.Length > 0)
                         {
-                            mBody = mBody.Replace(CID, ContentType);
+                            mBody = mBody.Replace(CID, attName);
                         }
                     }
                     catch
@@ -777,30 +777,26 @@ namespace OLMConverterWizard
 
                 try
                 {
-                    if (ProcessTime && mDelivery_Time.Length > 0)
+                    if (preferDeliveryTime && mDelivery_Time.Length > 0)
                     {
-                        TimeZone localTimes = TimeZone.CurrentTimeZone;
                         TimeZoneInfo time = TimeZoneInfo.Local;
                         DateTime uTime = TimeZoneInfo.ConvertTimeFromUtc(Convert.ToDateTime(mDelivery_Time), time);
                         message.Date = uTime;
                     }
                     else if (mDate.Length > 0)
                     {
-                        TimeZone localTimes = TimeZone.CurrentTimeZone;
                         TimeZoneInfo time = TimeZoneInfo.Local;
                         DateTime uTime = TimeZoneInfo.ConvertTimeFromUtc(Convert.ToDateTime(mDate), time);
                         message.Date = uTime;
                     }
                     else if (mDate.Length == 0 && mDelivery_Time.Length > 0)
                     {
-                        TimeZone localTimes = TimeZone.CurrentTimeZone;
                         TimeZoneInfo time = TimeZoneInfo.Local;
                         DateTime uTime = TimeZoneInfo.ConvertTimeFromUtc(Convert.ToDateTime(mDelivery_Time), time);
                         message.Date = uTime;
                     }
                     else
                     {
-                        TimeZone localTimes = TimeZone.CurrentTimeZone;
                         TimeZoneInfo time = TimeZoneInfo.Local;
                         DateTime uTime = TimeZoneInfo.ConvertTimeFromUtc(Convert.ToDateTime(mSending_Time), time);
                         message.Date = uTime;
@@ -843,7 +839,7 @@ namespace OLMConverterWizard
                                 {
                                     if (mAttNames[i].LastIndexOf('.') != -1)
                                     {
-                                        AttFilename = mAttNames[i].ToString();
+                                        AttFilename = mAttNames[i];
                                     }
                                 }
                                 catch
@@ -856,17 +852,17 @@ namespace OLMConverterWizard
                                     int attIndex = AttFilename.LastIndexOf('.');
                                     if (attIndex == -1)
                                     {
-                                        attIndex = mAttNames[i].ToString().LastIndexOf('.');
+                                        attIndex = mAttNames[i].LastIndexOf('.');
                                         if (attIndex != -1)
                                         {
-                                            AttFilename = mAttNames[i].ToString();
+                                            AttFilename = mAttNames[i];
                                         }
                                     }
                                 }
                             }
                             catch
                             {
-                                AttFilename = mAttNames[i].ToString();
+                                AttFilename = mAttNames[i];
                             }
 
                             try
@@ -931,9 +927,8 @@ namespace OLMConverterWizard
                     message.IsDraft = false;
                     Aspose.Email.MsgSaveOptions opt = new Aspose.Email.MsgSaveOptions(Aspose.Email.MailMessageSaveType.OutlookMessageFormatUnicode);
                     opt.PreserveOriginalDates = true;
-                    Aspose.Email.MsgSaveOptions opts = opt;
                     if (msgFilePath.Length > 0)
-                        message.Save(msgFilePath, opts);
+                        message.Save(msgFilePath, opt);
                 }
                 catch
                 {
