@@ -141,10 +141,10 @@ namespace OLMConverterWizard
             bool chkExportType3Checked;
             try
             {
-                chkExportType3Checked = mailMessage.Subject.ToString().Length <= 0;
+                chkExportType3Checked = mailMessage.Subject.Length <= 0;
                 if (!chkExportType3Checked)
                 {
-                    strClassName = mailMessage.Subject.ToString();
+                    strClassName = mailMessage.Subject;
                     strClassName = strClassName.Trim();
                     strClassName = strClassName.Replace(':', '_');
                     strClassName = strClassName.Replace('*', '_');
@@ -338,11 +338,11 @@ namespace OLMConverterWizard
                     chkExportType3Checked = !useSourceDirectory;
                     if (!chkExportType3Checked)
                     {
-                        int iFindBackSlash = (strSourceDirectory).ToString().TrimEnd(Path.DirectorySeparatorChar).LastIndexOf(Path.DirectorySeparatorChar);
+                        int iFindBackSlash = strSourceDirectory.TrimEnd(Path.DirectorySeparatorChar).LastIndexOf(Path.DirectorySeparatorChar);
                         chkExportType3Checked = iFindBackSlash == -1;
                         if (!chkExportType3Checked)
                         {
-                            strFileName = (strSourceDirectory).ToString().TrimEnd(Path.DirectorySeparatorChar).Substring(iFindBackSlash + 1);
+                            strFileName = strSourceDirectory.TrimEnd(Path.DirectorySeparatorChar).Substring(iFindBackSlash + 1);
                             strMBoxURLFilename = strFileName;
                         }
                     }
@@ -367,7 +367,7 @@ namespace OLMConverterWizard
                     {
                         try
                         {
-                            DirectoryInfo di = Directory.CreateDirectory(strDestinationDir);
+                            Directory.CreateDirectory(strDestinationDir);
                         }
                         catch
                         {
@@ -471,12 +471,12 @@ namespace OLMConverterWizard
                 strLine3 += String.Concat(StringTable.GetString(19373), selectPathTextBox.Text.Trim());
                 string strExportLocation = selectPathTextBox.Text;
                 EnableAzureOption();
-                DialogResult result = TopMostMessageBox.Show(strLine3, dialogCaption);
+                TopMostMessageBox.Show(strLine3, dialogCaption);
                 chkExportType3Checked = !showWarning;
                 if (!chkExportType3Checked)
                 {
                     strLine3 = StringTable.GetString(19440);
-                    DialogResult result1 = TopMostMessageBox.Show(strLine3, dialogCaption);
+                    TopMostMessageBox.Show(strLine3, dialogCaption);
                 }
                 chkExportType3Checked = !Directory.Exists(strExportLocation);
                 if (!chkExportType3Checked)
@@ -493,7 +493,6 @@ namespace OLMConverterWizard
         {
             try
             {
-                string strTarGZ2 = string.Empty;
                 string clsName = string.Empty;
                 string strNotesExe = string.Empty;
                 string strLine3;
@@ -526,7 +525,7 @@ namespace OLMConverterWizard
                     s155 = new string[1];
                     s155[0] = StringTable.GetString(19711);
                     strLine31 = string.Concat(s155);
-                    DialogResult result1 = TopMostMessageBox.Show(strLine31, dialogCaption,
+                    TopMostMessageBox.Show(strLine31, dialogCaption,
                         MessageBoxButtons.OK);
                     EnableAzureOption();
                     return;
@@ -546,11 +545,11 @@ namespace OLMConverterWizard
                         chkExportType3Checked = !useSourceDirectory;
                         if (!chkExportType3Checked)
                         {
-                            iFindSlashName = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                            iFindSlashName = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                             chkExportType3Checked = iFindSlashName == -1;
                             if (!chkExportType3Checked)
                             {
-                                strFileName = strSourceDirectory.ToString().Substring(iFindSlashName + 1);
+                                strFileName = strSourceDirectory.Substring(iFindSlashName + 1);
                             }
                         }
                         else
@@ -620,23 +619,22 @@ namespace OLMConverterWizard
                 strLine3 += String.Concat(StringTable.GetString(19373), strLine32);
                 strExportLocation = selectPathTextBox.Text;
                 EnableAzureOption();
-                DialogResult result2 = TopMostMessageBox.Show(strLine3, dialogCaption);
+                TopMostMessageBox.Show(strLine3, dialogCaption);
                 chkExportType3Checked = !showWarning;
                 if (!chkExportType3Checked)
                 {
                     strLine3 = StringTable.GetString(19440);
-                    DialogResult result1 = TopMostMessageBox.Show(strLine3, dialogCaption);
+                    TopMostMessageBox.Show(strLine3, dialogCaption);
                 }
                 chkExportType3Checked = !Directory.Exists(strExportLocation);
                 if (!chkExportType3Checked)
                 {
-                    Process process =
-                        Process.Start(StringTable.GetString(19666), strExportLocation);
+                    Process.Start(StringTable.GetString(19666), strExportLocation);
                 }
             }
             catch (Exception ex)
             {
-                DialogResult result = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
                 EnableAzureOption();
             }
         }
