@@ -37,7 +37,7 @@ namespace OLMConverterWizard
                                     strDirectoryName = Path.Combine(this.selectPathTextBox.Text, directoryName + ".pst");
                                     if (!(System.IO.Directory.Exists(strDirectoryName)))
                                     {
-                                        DirectoryInfo dir = System.IO.Directory.CreateDirectory(strDirectoryName);
+                                        System.IO.Directory.CreateDirectory(strDirectoryName);
                                         outputFilePath = Path.Combine(this.selectPathTextBox.Text, directoryName);
                                         FileStream fs = File.Create(outputFilePath);
                                         fs.Close();
@@ -46,14 +46,14 @@ namespace OLMConverterWizard
                             }
                             else
                             {
-                                int lastIndex = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                                int lastIndex = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                                 if (lastIndex != -1)
                                 {
-                                    directoryName = strSourceDirectory.ToString().Substring(lastIndex + 1 );
+                                    directoryName = strSourceDirectory.Substring(lastIndex + 1 );
                                     strDirectoryName = Path.Combine(this.selectPathTextBox.Text, directoryName + ".pst");
                                     if (!(System.IO.Directory.Exists(strDirectoryName)))
                                     {
-                                        DirectoryInfo dir = System.IO.Directory.CreateDirectory(strDirectoryName);
+                                        System.IO.Directory.CreateDirectory(strDirectoryName);
                                         outputFilePath = Path.Combine(this.selectPathTextBox.Text, directoryName);
                                         FileStream fs = File.Create(outputFilePath);
                                         fs.Close();
@@ -85,7 +85,7 @@ namespace OLMConverterWizard
                     string Destination_Folder = selectPathTextBox.Text;
                     EnableAzureOption();
 
-                    DialogResult DLRslt = TopMostMessageBox.Show(Message, dialogCaption);
+                    TopMostMessageBox.Show(Message, dialogCaption);
                     if (showWarning == true)
                     {
                         Message = "Migration completed.";
@@ -98,12 +98,12 @@ namespace OLMConverterWizard
                 }
                 catch (Exception exp)
                 {
-                    DialogResult result = System.Windows.Forms.MessageBox.Show(exp.Message);
+                    System.Windows.Forms.MessageBox.Show(exp.Message);
                 }
             }
             catch (Exception exp)
             {
-                DialogResult result = System.Windows.Forms.MessageBox.Show(exp.Message);
+                System.Windows.Forms.MessageBox.Show(exp.Message);
                 EnableAzureOption();
             }
         }
@@ -187,7 +187,7 @@ namespace OLMConverterWizard
             {
                 if (convertMailboxToPstCheckBox.Checked == true)
                 {
-                    lastIndex = strSourceDirectory.ToString().LastIndexOf('\\');
+                    lastIndex = strSourceDirectory.LastIndexOf('\\');
                     if (lastIndex != -1)
                     {
                         selectPathTextBox.Text = strSourceDirectory.Substring(0 , lastIndex);
@@ -221,8 +221,8 @@ namespace OLMConverterWizard
                     System.Diagnostics.Process process = System.Diagnostics.Process.Start("LogsMigrationStats.exe", logsMigrationArguments);
                     process.WaitForExit();
 
-                    bool b = getSettings();
-                    bool a = SetDefaultExportSettings();
+                    getSettings();
+                    SetDefaultExportSettings();
                 }
             }
             catch { }
@@ -243,7 +243,7 @@ namespace OLMConverterWizard
             {
                 root_node = mailCursorTreeView.Nodes.Add(strSource, strSource, iImage, yImage);
                 mailCursorTreeView.SelectedNode = mailCursorTreeView.Nodes[0];
-                bool isFocus = mailCursorTreeView.Focus();
+                mailCursorTreeView.Focus();
             }
             else
             {
@@ -269,12 +269,11 @@ namespace OLMConverterWizard
                         }
                         string strSubSource = arrDirs[iCount];
                         string strFolderName = string.Empty;
-                        int lastIndex = strSubSource.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int lastIndex = strSubSource.LastIndexOf(Path.DirectorySeparatorChar);
                         if (lastIndex != -1)
                         {
-                            strFolderName = strSubSource.ToString().Substring(lastIndex + 1);
+                            strFolderName = strSubSource.Substring(lastIndex + 1);
                         }
-                        //Directory
                         string[] subdirectory = Directory.GetFiles(strSubSource, "*.*",
                                                                    SearchOption.AllDirectories);
                         if (subdirectory.Length > 0)
@@ -326,10 +325,10 @@ namespace OLMConverterWizard
                                 }
                             }
                             string strFolderName = string.Empty;
-                            int lastIndex = strSubSource.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                            int lastIndex = strSubSource.LastIndexOf(Path.DirectorySeparatorChar);
                             if (lastIndex != -1)
                             {
-                                strFolderName = strSubSource.ToString().Substring(lastIndex + 1);
+                                strFolderName = strSubSource.Substring(lastIndex + 1);
                             }
                             mailCursorTreeView.Invoke(new Add(this.AddTreeNode), new object[] { tnNode_parent, strFolderName, 19, 20 });
                             System.Windows.Forms.TreeNode tnFileNode = root_node;
@@ -375,18 +374,18 @@ namespace OLMConverterWizard
                             }
                         }
                     }
-                    string strSrouceOutlookDataDirectory = string.Empty;
+                    string strSourceOutlookDataDirectory = string.Empty;
                     arrDirs = Directory.GetDirectories(strSource, "*.*", SearchOption.TopDirectoryOnly);
                     for (int iCount = 0; iCount < arrDirs.Length; iCount++)
                     {
-                        strSrouceOutlookDataDirectory = arrDirs[iCount];
+                        strSourceOutlookDataDirectory = arrDirs[iCount];
                         string strOutlookFolderName = string.Empty;
-                        int lastIndex = strSrouceOutlookDataDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int lastIndex = strSourceOutlookDataDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                         if (lastIndex != -1)
                         {
-                            strOutlookFolderName = strSrouceOutlookDataDirectory.ToString().Substring(lastIndex + 1);
+                            strOutlookFolderName = strSourceOutlookDataDirectory.Substring(lastIndex + 1);
                         }
-                        string[] subdirectory = Directory.GetFiles(strSrouceOutlookDataDirectory, "*.*",
+                        string[] subdirectory = Directory.GetFiles(strSourceOutlookDataDirectory, "*.*",
                                                                    SearchOption.AllDirectories);
                         if (subdirectory.Length > 0)
                         {
@@ -406,7 +405,7 @@ namespace OLMConverterWizard
                                 mailCursorTreeView.Invoke(new Add(this.AddTreeNode), new object[] { tnNode_parent, strOutlookFolderName, 6, 6 });
                                 System.Windows.Forms.TreeNode tnChildNode = root_node;
 
-                                AddSourceFolderNodes(strSrouceOutlookDataDirectory, tnChildNode);
+                                AddSourceFolderNodes(strSourceOutlookDataDirectory, tnChildNode);
                             }
                         }
                     }
