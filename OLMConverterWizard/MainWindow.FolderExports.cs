@@ -23,10 +23,10 @@ namespace OLMConverterWizard
                         string strRelDirInput = string.Empty;
                         if (useSourceDirectory)
                         {
-                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                            int iIndexOfLastBackSlash = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
-                                strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
+                                strRelDirInput = strSourceDirectory.Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
                         else
@@ -42,7 +42,7 @@ namespace OLMConverterWizard
                         {
                             try
                             {
-                                DirectoryInfo directoryInfo = Directory.CreateDirectory(strDestinationDirectory);
+                                Directory.CreateDirectory(strDestinationDirectory);
                             }
                             catch
                             {
@@ -67,11 +67,11 @@ namespace OLMConverterWizard
                 strMessage += selectPathTextBox.Text.Trim();
                 string destDir = selectPathTextBox.Text;
                 cleanupFilesFolterst();
-                DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
                     strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under " + LogFolder + " for more info";
-                    dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                    TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
                 if (Directory.Exists(destDir))
                 {
@@ -80,7 +80,7 @@ namespace OLMConverterWizard
             }
             catch (Exception ex)
             {
-                DialogResult dialogResult = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
 
         }
@@ -98,10 +98,10 @@ namespace OLMConverterWizard
                         string strRelDirInput = string.Empty;
                         if (useSourceDirectory)
                         {
-                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                            int iIndexOfLastBackSlash = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
-                                strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
+                                strRelDirInput = strSourceDirectory.Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
                         else
@@ -117,7 +117,7 @@ namespace OLMConverterWizard
                         {
                             try
                             {
-                                DirectoryInfo directoryInfo = Directory.CreateDirectory(strDestinationDirectory);
+                                Directory.CreateDirectory(strDestinationDirectory);
                             }
                             catch
                             {
@@ -142,7 +142,7 @@ namespace OLMConverterWizard
                 strMessage += selectPathTextBox.Text.Trim();
                 string destDir = selectPathTextBox.Text;
                 cleanupFilesFolterst();
-                DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
                     strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under " + LogFolder + " for more info";
@@ -174,10 +174,10 @@ namespace OLMConverterWizard
                         string strRelDirInput = string.Empty;
                         if (useSourceDirectory)
                         {
-                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                            int iIndexOfLastBackSlash = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
-                                strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
+                                strRelDirInput = strSourceDirectory.Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
                         else
@@ -193,7 +193,7 @@ namespace OLMConverterWizard
                         {
                             try
                             {
-                                DirectoryInfo directoryInfo = Directory.CreateDirectory(strDestinationDirectory);
+                                Directory.CreateDirectory(strDestinationDirectory);
                             }
                             catch
                             {
@@ -218,11 +218,11 @@ namespace OLMConverterWizard
                 strMessage += selectPathTextBox.Text.Trim();
                 string destDir = selectPathTextBox.Text;
                 cleanupFilesFolterst();
-                DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
                     strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under " + LogFolder + " for more info";
-                    dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                    TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
                 if (Directory.Exists(destDir))
                 {
@@ -231,7 +231,7 @@ namespace OLMConverterWizard
             }
             catch (Exception ex)
             {
-                DialogResult dialogResult = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
         private void ExportFoldersToHtml()
@@ -248,10 +248,10 @@ namespace OLMConverterWizard
                         string strRelDirInput = string.Empty;
                         if (useSourceDirectory)
                         {
-                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                            int iIndexOfLastBackSlash = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
-                                strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
+                                strRelDirInput = strSourceDirectory.Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
                         else
@@ -267,7 +267,7 @@ namespace OLMConverterWizard
                         {
                             try
                             {
-                                DirectoryInfo directoryInfo = Directory.CreateDirectory(strDestinationDirectory);
+                                Directory.CreateDirectory(strDestinationDirectory);
                             }
                             catch
                             {
@@ -323,10 +323,10 @@ namespace OLMConverterWizard
                         string strRelDirInput = string.Empty;
                         if (useSourceDirectory)
                         {
-                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                            int iIndexOfLastBackSlash = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
-                                strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
+                                strRelDirInput = strSourceDirectory.Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
                         else
@@ -342,7 +342,7 @@ namespace OLMConverterWizard
                         {
                             try
                             {
-                                DirectoryInfo directoryInfo = Directory.CreateDirectory(strDestinationDirectory);
+                                Directory.CreateDirectory(strDestinationDirectory);
                             }
                             catch
                             {
@@ -367,11 +367,11 @@ namespace OLMConverterWizard
                 strMessage += selectPathTextBox.Text.Trim();
                 string destDir = selectPathTextBox.Text;
                 cleanupFilesFolterst();
-                DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
                     strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under " + LogFolder + " for more info";
-                    dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                    TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
                 if (Directory.Exists(destDir))
                 {
@@ -380,7 +380,7 @@ namespace OLMConverterWizard
             }
             catch (Exception ex)
             {
-                DialogResult dialogResult = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
         private void ExportFoldersToDoc()
@@ -403,7 +403,7 @@ namespace OLMConverterWizard
                     if (anwser == 4)
                     {
                         string strMsg = "MSWord is not installed";
-                        DialogResult ret = TopMostMessageBox.Show(strMsg, dialogCaption);
+                        TopMostMessageBox.Show(strMsg, dialogCaption);
                         return;
                     }
                 }
@@ -420,10 +420,10 @@ namespace OLMConverterWizard
                         string strRelDirInput = string.Empty;
                         if (useSourceDirectory)
                         {
-                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                            int iIndexOfLastBackSlash = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
-                                strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
+                                strRelDirInput = strSourceDirectory.Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
                         else
@@ -439,7 +439,7 @@ namespace OLMConverterWizard
                         {
                             try
                             {
-                                DirectoryInfo directoryInfo = Directory.CreateDirectory(strDestinationDirectory);
+                                Directory.CreateDirectory(strDestinationDirectory);
                             }
                             catch
                             {
@@ -471,11 +471,11 @@ namespace OLMConverterWizard
                 strMessage += selectPathTextBox.Text.Trim();
                 string destDir = selectPathTextBox.Text;
                 cleanupFilesFolterst();
-                DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
                     strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under " + LogFolder + " for more info";
-                    dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                    TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
                 if (Directory.Exists(destDir))
                 {
@@ -484,7 +484,7 @@ namespace OLMConverterWizard
             }
             catch (Exception ex)
             {
-                DialogResult dialogResult = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
 
         }
@@ -526,10 +526,10 @@ namespace OLMConverterWizard
                         string strRelDirInput = string.Empty;
                         if (useSourceDirectory)
                         {
-                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                            int iIndexOfLastBackSlash = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
-                                strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
+                                strRelDirInput = strSourceDirectory.Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
                         else
@@ -545,7 +545,7 @@ namespace OLMConverterWizard
                         {
                             try
                             {
-                                DirectoryInfo directoryInfo = Directory.CreateDirectory(strDestinationDirectory);
+                                Directory.CreateDirectory(strDestinationDirectory);
                             }
                             catch
                             {
@@ -577,11 +577,11 @@ namespace OLMConverterWizard
                 strMessage += selectPathTextBox.Text.Trim();
                 string destDir = selectPathTextBox.Text;
                 cleanupFilesFolterst();
-                DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
                     strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under " + LogFolder + " for more info";
-                    dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                    TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
                 if (Directory.Exists(destDir))
                 {
@@ -608,10 +608,10 @@ namespace OLMConverterWizard
                         string strRelDirInput = string.Empty;
                         if (useSourceDirectory)
                         {
-                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                            int iIndexOfLastBackSlash = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
-                                strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
+                                strRelDirInput = strSourceDirectory.Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
                         else
@@ -627,13 +627,12 @@ namespace OLMConverterWizard
                         {
                             try
                             {
-                                DirectoryInfo directoryInfo = Directory.CreateDirectory(strDestinationDirectory);
+                                Directory.CreateDirectory(strDestinationDirectory);
                             }
                             catch
                             {
                             }
                         }
-                        string strDestinationFilePath = Path.Combine(strDestinationDirectory, strRelDirInput + ".Emlx");
                         ReadFolderStructure(4, null, strDestinationDirectory, srcMboxFiles[i].ToString(), "", null, null);
                     }
                     catch (Exception ex)
@@ -653,11 +652,11 @@ namespace OLMConverterWizard
                 strMessage += selectPathTextBox.Text.Trim();
                 string destDir = selectPathTextBox.Text;
                 cleanupFilesFolterst();
-                DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
                     strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under " + LogFolder + " for more info";
-                    dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                    TopMostMessageBox.Show(strMessage, dialogCaption);
                 }
                 if (Directory.Exists(destDir))
                 {
@@ -666,7 +665,7 @@ namespace OLMConverterWizard
             }
             catch (Exception ex)
             {
-                DialogResult dialogResult = System.Windows.Forms.MessageBox.Show(ex.Message);
+                System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }
         private void ExportFoldersToEmlx()
@@ -683,10 +682,10 @@ namespace OLMConverterWizard
                         string strRelDirInput = string.Empty;
                         if (useSourceDirectory)
                         {
-                            int iIndexOfLastBackSlash = strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                            int iIndexOfLastBackSlash = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                             if (-1 != iIndexOfLastBackSlash)
                             {
-                                strRelDirInput = strSourceDirectory.ToString().Substring(iIndexOfLastBackSlash + 1);
+                                strRelDirInput = strSourceDirectory.Substring(iIndexOfLastBackSlash + 1);
                             }
                         }
                         else
@@ -702,7 +701,7 @@ namespace OLMConverterWizard
                         {
                             try
                             {
-                                DirectoryInfo directoryInfo = Directory.CreateDirectory(strDestinationDirectory);
+                                Directory.CreateDirectory(strDestinationDirectory);
                             }
                             catch
                             {
@@ -727,7 +726,7 @@ namespace OLMConverterWizard
                 strMessage += selectPathTextBox.Text.Trim();
                 string destDir = selectPathTextBox.Text;
                 cleanupFilesFolterst();
-                DialogResult dialogResult = TopMostMessageBox.Show(strMessage, dialogCaption);
+                TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
                     strMessage = "Some Attachments are Too Long to be Exrtracted from OLM,It could be due to non-Unicode characters in file name.Please check logs under " + LogFolder + " for more info";
