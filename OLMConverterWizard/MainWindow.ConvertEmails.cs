@@ -221,7 +221,7 @@ namespace OLMConverterWizard
                     System.Diagnostics.Process process = System.Diagnostics.Process.Start("LogsMigrationStats.exe", logsMigrationArguments);
                     process.WaitForExit();
 
-                    getSettings();
+                    bool b = getSettings();
                     SetDefaultExportSettings();
                 }
             }
