@@ -41,7 +41,7 @@ namespace OLMConverterWizard
             tvi.Mask = TVIF_STATE;
             tvi.StateMask = TVIS_STATEIMAGEMASK;
             tvi.State = 0;
-            IntPtr res = SendMessage(node.TreeView.Handle, TVM_SETITEM, IntPtr.Zero, ref tvi);
+            SendMessage(node.TreeView.Handle, TVM_SETITEM, IntPtr.Zero, ref tvi);
         }
     }
 }
