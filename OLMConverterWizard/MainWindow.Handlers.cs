@@ -39,18 +39,18 @@ namespace OLMConverterWizard
                 selectPathTextBox.Text = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
                 saveFileDialog1.InitialDirectory = selectPathTextBox.Text;
                 destinationType = StringTable.GetString(3291);
-                string CAlias = DateTime.Now.ToString("dd_MMM_yyyy_hhmm_ss");
+                string timeStamp = DateTime.Now.ToString("dd_MMM_yyyy_hhmm_ss");
                 if (!cbEmlFormat.Checked)
                 {
-                    string CBOX = "TelvarenOLM_" + CAlias;
-                    saveFileDialog1.FileName = CBOX;
-                    selectPathTextBox.Text = saveFileDialog1.InitialDirectory + @"\" + CBOX + ".mbox";
+                    string fileName = "TelvarenOLM_" + timeStamp;
+                    saveFileDialog1.FileName = fileName;
+                    selectPathTextBox.Text = saveFileDialog1.InitialDirectory + @"\" + fileName + ".mbox";
                 }
                 else
                 {
-                    string CBOX = CAlias;
-                    saveFileDialog1.FileName = CBOX;
-                    selectPathTextBox.Text = saveFileDialog1.InitialDirectory + @"\" + CBOX + ".mbox";
+                    string fileName = timeStamp;
+                    saveFileDialog1.FileName = fileName;
+                    selectPathTextBox.Text = saveFileDialog1.InitialDirectory + @"\" + fileName + ".mbox";
                 }
 
                 cbEmlFormat.Visible = true;
@@ -61,7 +61,7 @@ namespace OLMConverterWizard
         {
             try
             {
-                Process PTest = System.Diagnostics.Process.Start(@"https://help.example/user-guide");
+                Process.Start(@"https://help.example/user-guide");
             }
             catch { } // no browser to open it: the window stays up
         }
@@ -208,10 +208,9 @@ namespace OLMConverterWizard
             {
                 string message = "Sorry You Can Not Export All PIM Folders, Please Export Individual Folders";
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
-                DialogResult result;
 
 
-                result = MessageBox.Show(
+                MessageBox.Show(
                        message,
                        dialogCaption,
                        buttons,
@@ -226,11 +225,11 @@ namespace OLMConverterWizard
                 button1_Click(sender, e);
                 if (selectedFormatIndex == 22)
                 {
-                    notesTree();
+                    StartOffice365Import();
                 }
                 else if (selectedFormatIndex == 23 || selectedFormatIndex == 24)
                 {
-                    lotusTree();
+                    StartExchangeImport();
                 }
 
             }

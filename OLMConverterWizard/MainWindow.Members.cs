@@ -217,7 +217,6 @@ namespace OLMConverterWizard
         private void MainWindow_ResizeEnd(object sender, EventArgs e) { }
         private void MainWindow_SizeChanged(object sender, EventArgs e) { }
 
-        // Owned by later issues.
         // The IMAP target folder was made under another name ("INBOX." + the name): the upload goes there and the final
         // message names it.
         private void SetTransferFolderName(string folderName)
@@ -246,13 +245,13 @@ namespace OLMConverterWizard
         }
 
         // The mapping is checked: import each OLM into its mailbox (Office 365, then Exchange).
-        private void notesTree()
+        private void StartOffice365Import()
         {
             mainTabControl.SelectedTab = settingPage;
             AzureImportOptions();
         }
 
-        private void lotusTree()
+        private void StartExchangeImport()
         {
             mainTabControl.SelectedTab = settingPage;
             ExchangeImportOptions();
