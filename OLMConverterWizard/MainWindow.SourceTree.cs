@@ -14,21 +14,21 @@ namespace OLMConverterWizard
     {
         public void FillTree()
         {
-            string templine = System.IO.Path.GetTempPath() + StringTable.GetString(24477);
+            string workFolder = System.IO.Path.GetTempPath() + StringTable.GetString(24477);
             TreeNode root;
-            string dbname;
+            string olmFile;
             try
             {
-                bool exists = System.IO.Directory.Exists(templine);
+                bool exists = System.IO.Directory.Exists(workFolder);
 
                 if (!exists)
                 {
-                    System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(templine);
+                    System.IO.Directory.CreateDirectory(workFolder);
                 }
                 else
                 {
-                    System.IO.Directory.Delete(templine, true);
-                    System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(templine);
+                    System.IO.Directory.Delete(workFolder, true);
+                    System.IO.Directory.CreateDirectory(workFolder);
                 }
             }
             catch { }
@@ -56,7 +56,7 @@ namespace OLMConverterWizard
                     }
                     else
                     {
-                        dbname = string.Empty;
+                        olmFile = string.Empty;
                         string[] files = this.openFileDialog2.FileNames;
                         int count1 = files.Length;
                         if (!showWarning)
@@ -82,23 +82,23 @@ namespace OLMConverterWizard
                         }
                         if (files.Length > 0)
                         {
-                            var k0 = files[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
-                            if (k0 != -1)
+                            var folderEnd = files[0].LastIndexOf(Path.DirectorySeparatorChar);
+                            if (folderEnd != -1)
                             {
-                                strSourceDirectory = files[0].ToString().Substring(0, k0);
+                                strSourceDirectory = files[0].Substring(0, folderEnd);
                                 this.mailCursorTreeView.Invoke(
                                 new Add(AddTreeNode), null, strSourceDirectory, 0, 0);
                                 root = root_node;
 
                                 for (int i = 0; i < count1; i++)
                                 {
-                                    dbname = files[i];
+                                    olmFile = files[i];
                                     string mailbox = string.Empty;
 
-                                    var k = dbname.ToString().LastIndexOf(Path.DirectorySeparatorChar);
-                                    if (k != -1)
+                                    var lastSeparator = olmFile.LastIndexOf(Path.DirectorySeparatorChar);
+                                    if (lastSeparator != -1)
                                     {
-                                        mailbox = dbname.ToString().Substring(k + 1);
+                                        mailbox = olmFile.Substring(lastSeparator + 1);
                                     }
 
                                     if (mailbox.Length > 5)
@@ -112,7 +112,7 @@ namespace OLMConverterWizard
                                     TreeNode mailboxNode = root_node;
 
 
-                                    using System.IO.Stream fileStreamIn = System.IO.File.OpenRead(dbname);
+                                    using System.IO.Stream fileStreamIn = System.IO.File.OpenRead(olmFile);
                                     using ZipInputStream zipInStream = new ZipInputStream(fileStreamIn);
                                     ZipEntry entry = zipInStream.GetNextEntry();
 
@@ -141,15 +141,15 @@ namespace OLMConverterWizard
                                                 root_node.ForeColor = Color.Red;
                                                 mailboxNode.ForeColor = Color.Red;
 
-                                                Font f = new System.Drawing.Font(
+                                                Font boldFont = new System.Drawing.Font(
                                                     mailCursorTreeView.Font, FontStyle.Bold);
-                                                mailboxNode.NodeFont = f;
+                                                mailboxNode.NodeFont = boldFont;
 
-                                                root_node.NodeFont = f;
+                                                root_node.NodeFont = boldFont;
 
-                                                string s = mailbox + StringTable.GetString(46003);
-                                                System.Windows.Forms.DialogResult result2 = System.Windows.Forms.MessageBox.Show(
-                                                    s,
+                                                string message = mailbox + StringTable.GetString(46003);
+                                                System.Windows.Forms.MessageBox.Show(
+                                                    message,
                                                     dialogCaption, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                                                 break;
                                             }
@@ -255,19 +255,19 @@ namespace OLMConverterWizard
                 else
                 {
                     string[] files = this.openFileDialog2.FileNames;
-                    string dbname = files[0];
-                    OLMFilePath = dbname;
+                    string olmFile = files[0];
+                    OLMFilePath = olmFile;
                     string mailbox = string.Empty;
-                    var k = dbname.ToString().LastIndexOf(Path.DirectorySeparatorChar);
-                    if (k != -1)
+                    var lastSeparator = olmFile.LastIndexOf(Path.DirectorySeparatorChar);
+                    if (lastSeparator != -1)
                     {
-                        mailbox = dbname.ToString().Substring(k + 1);
+                        mailbox = olmFile.Substring(lastSeparator + 1);
 
                     }
 
                     try
                     {
-                        string templine = mailCursorPathTextBox.Text;
+                        string extractFolder = mailCursorPathTextBox.Text;
                         try
                         {
                             if (!bAttachArchiveIsExtracted)
@@ -277,74 +277,74 @@ namespace OLMConverterWizard
                                 try
                                 {
 
-                                    bool exists = System.IO.Directory.Exists(templine);
+                                    bool exists = System.IO.Directory.Exists(extractFolder);
 
                                     if (!exists)
                                     {
-                                        System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(templine);
+                                        System.IO.Directory.CreateDirectory(extractFolder);
 
                                     }
                                     else
                                     {
-                                        System.IO.Directory.Delete(templine + Path.DirectorySeparatorChar + mailbox, true);
-                                        System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(templine);
+                                        System.IO.Directory.Delete(extractFolder + Path.DirectorySeparatorChar + mailbox, true);
+                                        System.IO.Directory.CreateDirectory(extractFolder);
                                     }
                                 }
                                 catch { }
 
                             }
-                            templine = templine + Path.DirectorySeparatorChar + mailbox;
-                            if ((!System.IO.Directory.Exists(templine)) || (!bAttachArchiveIsExtracted))
+                            extractFolder = extractFolder + Path.DirectorySeparatorChar + mailbox;
+                            if ((!System.IO.Directory.Exists(extractFolder)) || (!bAttachArchiveIsExtracted))
                             {
                                 try
                                 {
-                                    bool exists = System.IO.Directory.Exists(templine);
+                                    bool exists = System.IO.Directory.Exists(extractFolder);
 
 
                                     if (!exists)
                                     {
-                                        System.IO.DirectoryInfo di = System.IO.Directory.CreateDirectory(templine);
+                                        System.IO.Directory.CreateDirectory(extractFolder);
                                     }
                                 }
                                 catch { }
 
-                                if (System.IO.Directory.Exists(templine))
+                                if (System.IO.Directory.Exists(extractFolder))
                                 {
                                     SetStatusText(StringTable.GetString(46480) + mailbox + StringTable.GetString(46503));
 
-                                    using (var archiveFile = new ArchiveFile(dbname, null))
+                                    using (var archiveFile = new ArchiveFile(olmFile, null))
                                     {
                                         data_extractor = archiveFile;
-                                        data_extractor.Extract(templine, false);
+                                        data_extractor.Extract(extractFolder, false);
                                     }
 
                                 }
                             }
-                            if (System.IO.Directory.Exists(templine))
+                            if (System.IO.Directory.Exists(extractFolder))
                             {
 
                                 bAttachArchiveIsExtracted = true;
                                 UpdateFolderLabel(folderInfoPath);
                                 newNodes.Clear();
                                 useSourceDirectory = true;
-                                SetSourcePathText(templine);
+                                SetSourcePathText(extractFolder);
                                 bExtractAttachMessage = false;
-                                strSourceDirectory = templine;
+                                strSourceDirectory = extractFolder;
                                 FillTree();
                             }
 
                         }
                         catch (Exception myError)
                         {
-                            System.Windows.Forms.DialogResult result2 = System.Windows.Forms.MessageBox.Show(this,
+                            System.Windows.Forms.MessageBox.Show(this,
                                 myError.Message,
                                 dialogCaption);
                             UpdateFolderLabel(folderInfoPath);
                             newNodes.Clear();
                             useSourceDirectory = true;
-                            SetSourcePathText(templine);
+                            SetSourcePathText(extractFolder);
                             bExtractAttachMessage = false;
-                            strSourceDirectory = templine;
+                            strSourceDirectory = extractFolder;
                             FillTree();
 
                         }
@@ -382,13 +382,13 @@ namespace OLMConverterWizard
                     }
 
                     string[] files = this.openFileDialog2.FileNames;
-                    int count1 = files.Length;
-                    if (count1 > 0)
+                    int fileCount = files.Length;
+                    if (fileCount > 0)
                     {
-                        var k = files[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
-                        if (k != -1)
+                        var lastSeparator = files[0].LastIndexOf(Path.DirectorySeparatorChar);
+                        if (lastSeparator != -1)
                         {
-                            string strPath = files[0].Substring(0, k);
+                            string strPath = files[0].Substring(0, lastSeparator);
                             this.notesIdPathTextBox.Text = strPath;
 
                         }
@@ -471,15 +471,15 @@ namespace OLMConverterWizard
             this.typeOfPathComboBox.Items.Clear();
             this.typeOfPathComboBox.Items.Add(StringTable.GetString(46536));
 
-            int intMessagesMSG = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46561));
+            this.typeOfPathComboBox.Items.Add(StringTable.GetString(46561));
 
-            int intMessagesEmlx = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46594));
+            this.typeOfPathComboBox.Items.Add(StringTable.GetString(46594));
 
-            int intPst = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46635));
+            this.typeOfPathComboBox.Items.Add(StringTable.GetString(46635));
 
-            int intMbox = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46678));
+            this.typeOfPathComboBox.Items.Add(StringTable.GetString(46678));
 
-            int intExchange = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46709));
+            this.typeOfPathComboBox.Items.Add(StringTable.GetString(46709));
 
             this.typeOfPathComboBox.SelectedIndex = 0;
             //set directory to export
@@ -496,12 +496,12 @@ namespace OLMConverterWizard
             this.btnSelectFormat.Visible = false;
             this.typeOfPathComboBox.Visible = true;
             this.typeOfPathComboBox.Items.Clear();
-            int intMessages2 = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46536));
-            int intMessagesMSG2 = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46561));
-            int intMessagesEmlx2 = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46594));
-            int intPst2 = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46635));
-            int intMbox2 = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46678));
-            int intExchange2 = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46709));
+            this.typeOfPathComboBox.Items.Add(StringTable.GetString(46536));
+            this.typeOfPathComboBox.Items.Add(StringTable.GetString(46561));
+            this.typeOfPathComboBox.Items.Add(StringTable.GetString(46594));
+            this.typeOfPathComboBox.Items.Add(StringTable.GetString(46635));
+            this.typeOfPathComboBox.Items.Add(StringTable.GetString(46678));
+            this.typeOfPathComboBox.Items.Add(StringTable.GetString(46709));
             this.typeOfPathComboBox.SelectedIndex = 0;
             this.panelExportToExchange.Visible = true;
         }
@@ -527,7 +527,7 @@ namespace OLMConverterWizard
             this.btnSelectFormat.Visible = false;
             this.mailLocationLabel.Visible = false;
             this.typeOfPathComboBox.Items.Clear();
-            int intSingle = this.typeOfPathComboBox.Items.Add(StringTable.GetString(46738));
+            this.typeOfPathComboBox.Items.Add(StringTable.GetString(46738));
             this.typeOfPathComboBox.SelectedIndex = 0;
             this.typeOfPathComboBox.Visible = true;
 
