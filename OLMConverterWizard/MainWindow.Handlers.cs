@@ -90,10 +90,10 @@ namespace OLMConverterWizard
         
         private void OpenReadme(object sender, EventArgs e)
         {
-            string start = "https://www.vendor.example/github";
+            string url = "https://www.vendor.example/github";
             try
             {
-                Process.Start(new ProcessStartInfo(start));
+                Process.Start(new ProcessStartInfo(url));
             }
             catch { } // no browser to open it: the window stays up
         }
@@ -312,7 +312,7 @@ namespace OLMConverterWizard
         }
 
         
-        public delegate void Add(TreeNode treeNodes, string strSource, int iImage, int yImage);
+        public delegate void Add(TreeNode parentNode, string text, int imageIndex, int selectedImageIndex);
 
         public delegate void _FillTree();
 
