@@ -16,7 +16,7 @@ namespace OLMConverterWizard
 						this.mainTabControl.SelectedTab.Text = StringTable.GetString(2453);
 						string message = StringTable.GetString(2572);
                                             MessageBoxButtons buttons = MessageBoxButtons.OK;
-                                            DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
+                                            MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
 					}
 					else
 					{
@@ -27,7 +27,7 @@ namespace OLMConverterWizard
 						{
 						string message = StringTable.GetString(2647);
                                                 MessageBoxButtons buttons = MessageBoxButtons.OK;
-                                                DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
+                                                MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
 
 							return;
 						}
@@ -73,7 +73,7 @@ namespace OLMConverterWizard
 									}
 									if (pathAlreadyExists == false)
 									{
-										int newid = srcMboxFiles.Add(SelectedPath);
+										srcMboxFiles.Add(SelectedPath);
 									}
 
 									try
@@ -88,7 +88,7 @@ namespace OLMConverterWizard
 											{
 												try
 												{
-													if (string.Equals(folderId, (string)mailFileNames[cnt], StringComparison.OrdinalIgnoreCase))
+													if (string.Equals(folderId, mailFileNames[cnt], StringComparison.OrdinalIgnoreCase))
 													{
 														match = true;
 														break;
@@ -151,7 +151,7 @@ namespace OLMConverterWizard
 
 								string message = StringTable.GetString(2887);
                                                     MessageBoxButtons buttons = MessageBoxButtons.OK;
-                                                    DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
+                                                    MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
 								return;
 							}
 							else
@@ -298,7 +298,7 @@ namespace OLMConverterWizard
 													{
 														string message = StringTable.GetString(3042);
 														MessageBoxButtons buttons = MessageBoxButtons.OK;
-														DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
+														MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
 														return;
 													}
 													string strDate = System.DateTime.Now.ToString(StringTable.GetString(3230));
@@ -307,7 +307,7 @@ namespace OLMConverterWizard
 													f.Close();
 													string[] strArr = { LogFolder, Path.DirectorySeparatorChar.ToString(), StringTable.GetString(3263), strDate, StringTable.GetString(3282) };
 													strTempWorkingFolder = string.Concat(strArr);
-													DirectoryInfo diTmpWorkFolder = Directory.CreateDirectory(strTempWorkingFolder);
+													Directory.CreateDirectory(strTempWorkingFolder);
 													selectPathTextBox.Text = strTempWorkingFolder;
 													gThread = new System.Threading.Thread(new
 											System.Threading.ThreadStart(ConvertTelvarenLogs));
@@ -352,7 +352,7 @@ namespace OLMConverterWizard
 									{
 										string message = StringTable.GetString(3304);
 										MessageBoxButtons buttons = MessageBoxButtons.OK;
-										DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
+										MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
 										return;
 									}
 								}
@@ -385,10 +385,10 @@ namespace OLMConverterWizard
 							String[] files = openFileDialog1.FileNames;
 							string fileInZipName = files[0];
 							string strArchiveFileName = string.Empty;
-							int lastindex = fileInZipName.ToString().LastIndexOf('\\');
+							int lastindex = fileInZipName.LastIndexOf('\\');
 							if (lastindex != -1)
 							{
-								strArchiveFileName = fileInZipName.ToString().Substring(lastindex + 1);
+								strArchiveFileName = fileInZipName.Substring(lastindex + 1);
 							}
 
 
@@ -470,7 +470,7 @@ namespace OLMConverterWizard
 						if (gThread.IsAlive) gThread.Suspend();
 						string message = StringTable.GetString(3848);
 						MessageBoxButtons buttons = MessageBoxButtons.OK;
-						DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
+						MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
 						if (gThread.IsAlive) gThread.Resume();
 					}
 					else
@@ -490,7 +490,7 @@ namespace OLMConverterWizard
 	{
 			try
 			{
-				Process process = Process.Start(new ProcessStartInfo(StringTable.GetString(4125)));
+				Process.Start(new ProcessStartInfo(StringTable.GetString(4125)));
 			}
 			catch { } // no browser to open it: the window stays up
 	}
@@ -507,7 +507,7 @@ namespace OLMConverterWizard
 			onlineRootTn = tempTn.Nodes.Add(StringTable.GetString(4184));
 			archiveRootNode.Nodes.Add(tempTn);
 
-			object o = Invoke(new System.Windows.Forms.MethodInvoker(AddPreviewTreeNode));
+			Invoke(new System.Windows.Forms.MethodInvoker(AddPreviewTreeNode));
 	}
 	
 }
