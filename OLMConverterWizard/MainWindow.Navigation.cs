@@ -11,7 +11,7 @@ namespace OLMConverterWizard
     {
 	private void btnNext_Click(object sender, EventArgs e)
 	{
-					if (currentStep == 2 && this.notesIdPathTextBox.Text.Length == 0)
+					if (currentStep == (int)WizardStep.Source && this.notesIdPathTextBox.Text.Length == 0)
 					{
 						this.mainTabControl.SelectedTab.Text = StringTable.GetString(2453);
 						string message = StringTable.GetString(2572);
@@ -20,7 +20,7 @@ namespace OLMConverterWizard
 					}
 					else
 					{
-					if (currentStep == 3)
+					if (currentStep == (int)WizardStep.Folders)
 					{
 						List<string> BoxList = getCheckedFolders(this.mailCursorTreeView.Nodes);
 						if (BoxList.Count == 0)
@@ -126,7 +126,7 @@ namespace OLMConverterWizard
 							catch { }
 						}
 					}
-					else if (currentStep >= 4)
+					else if (currentStep >= (int)WizardStep.Output)
 					{
 						try
 						{
@@ -367,7 +367,7 @@ namespace OLMConverterWizard
 					}
 
 					currentStep++;
-					if (checkbox1.Checked && bRestoreFromArchive && currentStep == 3)
+					if (checkbox1.Checked && bRestoreFromArchive && currentStep == (int)WizardStep.Folders)
 					{
 
 						string strFolderToRestore = textbox1.Text;
@@ -435,7 +435,7 @@ namespace OLMConverterWizard
 					else
 					{
 						UpdateWizardStep(currentStep);
-						if (currentStep == 3)
+						if (currentStep == (int)WizardStep.Folders)
 						{
 							g_backup = false;
 							if (archiveRootNode != null)
