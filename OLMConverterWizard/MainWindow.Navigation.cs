@@ -22,8 +22,8 @@ namespace OLMConverterWizard
 					{
 					if (currentStep == (int)WizardStep.Folders)
 					{
-						List<string> BoxList = getCheckedFolders(this.mailCursorTreeView.Nodes);
-						if (BoxList.Count == 0)
+						List<string> checkedFolders = getCheckedFolders(this.mailCursorTreeView.Nodes);
+						if (checkedFolders.Count == 0)
 						{
 						string message = StringTable.GetString(2647);
                                                 MessageBoxButtons buttons = MessageBoxButtons.OK;
@@ -34,12 +34,12 @@ namespace OLMConverterWizard
 						srcMboxFiles.Clear();
                                         mailFileNames.Clear();
 						this.strSourceDirectory = this.notesIdPathTextBox.Text;
-						this.ListSelectedPath = BoxList;
+						this.ListSelectedPath = checkedFolders;
 						if (!ManuallySelectFilesChecked)
 						{
-							for (int setdownload = 0; setdownload < ListSelectedPath.Count; setdownload++)
+							for (int pathIndex = 0; pathIndex < ListSelectedPath.Count; pathIndex++)
 							{
-								string SelectedPath = ListSelectedPath[setdownload];
+								string SelectedPath = ListSelectedPath[pathIndex];
 								bool pathExist = true, pathExistsAsFile = false;
 								while (pathExist)
 								{
@@ -78,17 +78,17 @@ namespace OLMConverterWizard
 
 									try
 									{
-										string folderId = string.Empty;
+										string mailFileName = string.Empty;
 										int lastIndex = SelectedPath.LastIndexOf(Path.DirectorySeparatorChar);
 										if (lastIndex != -1)
 										{
-											folderId = SelectedPath.Substring(lastIndex + 1);
+											mailFileName = SelectedPath.Substring(lastIndex + 1);
 											bool match = false;
 											for (int cnt = 0; cnt < mailFileNames.Count; cnt++)
 											{
 												try
 												{
-													if (string.Equals(folderId, mailFileNames[cnt], StringComparison.OrdinalIgnoreCase))
+													if (string.Equals(mailFileName, mailFileNames[cnt], StringComparison.OrdinalIgnoreCase))
 													{
 														match = true;
 														break;
@@ -97,7 +97,7 @@ namespace OLMConverterWizard
 												catch { }
 											}
 											if (match == false)
-												mailFileNames.Add(folderId);
+												mailFileNames.Add(mailFileName);
 										}
 									}
 									catch { }
@@ -106,21 +106,21 @@ namespace OLMConverterWizard
 						}
 						else
 						{
-							for (int setdownload = 0; setdownload < ListSelectedPath.Count; setdownload++)
+							for (int pathIndex = 0; pathIndex < ListSelectedPath.Count; pathIndex++)
 							{
-								string SelectedPath = ListSelectedPath[setdownload];
+								string SelectedPath = ListSelectedPath[pathIndex];
 								srcMboxFiles.Add(SelectedPath);
 							}
 
 
 							try
 							{
-								string folderId = strSourceDirectory;
-								int lastIndex = folderId.LastIndexOf(Path.DirectorySeparatorChar);
+								string mailFileName = strSourceDirectory;
+								int lastIndex = mailFileName.LastIndexOf(Path.DirectorySeparatorChar);
 								if (lastIndex != -1)
 								{
-									folderId = folderId.Remove(0, lastIndex + 1);
-									mailFileNames.Add(folderId);
+									mailFileName = mailFileName.Remove(0, lastIndex + 1);
+									mailFileNames.Add(mailFileName);
 								}
 							}
 							catch { }
@@ -498,14 +498,14 @@ namespace OLMConverterWizard
         private void InitTvOntargetPanel()
 	{
 			archiveRootNode = new TreeNode(System.Environment.MachineName, 0, 0);
-			TreeNode tempTn = null, onlineRootTn = null;
+			TreeNode sourceNode = null;
 
-			tempTn = new System.Windows.Forms.TreeNode(notesIdPathTextBox.Text, 2, 2);
+			sourceNode = new System.Windows.Forms.TreeNode(notesIdPathTextBox.Text, 2, 2);
 
-			tempTn.Tag = notesIdPathTextBox.Text;
-			tempTn.Text = notesIdPathTextBox.Text;
-			onlineRootTn = tempTn.Nodes.Add(StringTable.GetString(4184));
-			archiveRootNode.Nodes.Add(tempTn);
+			sourceNode.Tag = notesIdPathTextBox.Text;
+			sourceNode.Text = notesIdPathTextBox.Text;
+			sourceNode.Nodes.Add(StringTable.GetString(4184));
+			archiveRootNode.Nodes.Add(sourceNode);
 
 			Invoke(new System.Windows.Forms.MethodInvoker(AddPreviewTreeNode));
 	}
