@@ -71,7 +71,7 @@ namespace OLMConverterWizard
                                     int fileCount = selectedFiles.Length;
                                     if (fileCount > 0)
                                     {
-                                        int lastSlashIndex = selectedFiles[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                                        int lastSlashIndex = selectedFiles[0].LastIndexOf(Path.DirectorySeparatorChar);
                                         if (lastSlashIndex != -1)
                                         {
                                             string folderPath = selectedFiles[0].Substring(0, lastSlashIndex);
@@ -129,21 +129,20 @@ namespace OLMConverterWizard
                             convertSourceOptionPanel.Visible = true;
                             mailCursorTreeView.Visible = false;
                             backToSettingButton.Text = StringTable.GetString(2555);
-                            bool af = SetDefaultExportSettings();
+                            SetDefaultExportSettings();
                             break;
                     }
                 }
                 else
                 {
-                    MainWindow.ScreenChangedHandler d = new MainWindow.ScreenChangedHandler(this.UpdateWizardStep);
-                    object[] o = { step };
-                    object result = this.Invoke(d, o);
+                    MainWindow.ScreenChangedHandler handler = new MainWindow.ScreenChangedHandler(this.UpdateWizardStep);
+                    object[] args = { step };
+                    this.Invoke(handler, args);
                 }
             }
             catch { }
         }
 
-        //Function to check the drive freespace
         private long GetDriveFreeSpace(string driveName)
         {
             foreach (DriveInfo drive in DriveInfo.GetDrives())
