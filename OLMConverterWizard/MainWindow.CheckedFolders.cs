@@ -61,7 +61,7 @@ namespace OLMConverterWizard
         
         private void button1_Click(object sender, EventArgs e)
         {
-            bool ignoreMyDocs = IgnoreMyDocs();
+            IgnoreMyDocs();
 
             PrepareConversion();
 

@@ -7,7 +7,6 @@ namespace OLMConverterWizard
 
     public partial class MainWindow : Form
     {
-        // Methods
         private void cmbOutputFormat_SelectedIndexChanged(object sender, EventArgs e)
         {
             this.backToSettingButton.Text = StringTable.GetString(0x9cf);
@@ -78,8 +77,7 @@ namespace OLMConverterWizard
                 }
                 else
                 {
-                    string[] nameParts = new string[] { timestamp };
-                    string fileName = string.Concat(nameParts);
+                    string fileName = timestamp;
                     this.saveFileDialog1.FileName = fileName;
                     this.selectPathTextBox.Text = this.saveFileDialog1.InitialDirectory + Path.DirectorySeparatorChar + fileName + StringTable.GetString(0x2c69);
                 }
@@ -355,7 +353,7 @@ namespace OLMConverterWizard
                             }
                             if (this.convertMailboxToPstCheckBox.Checked)
                             {
-                                int separatorIndex = this.strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                                int separatorIndex = this.strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                                 if (separatorIndex != -1)
                                 {
                                     this.selectPathTextBox.Text = this.strSourceDirectory.Substring(0, separatorIndex);

@@ -21,7 +21,7 @@ namespace OLMConverterWizard
 
             logTextBox.Rtf = Resources.LicenseText;
 
-            bool ret = getSettings();
+            getSettings();
 
             SetOption(optionIndex);
 
