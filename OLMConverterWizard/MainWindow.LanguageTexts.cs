@@ -7,8 +7,7 @@ namespace OLMConverterWizard
     {
         private void GetLanguageTexts(ref string text1, ref string text2, ref string text3, ref string text4, ref string text5, ref string text6, ref string text7)
         {
-            bool flag = this.stepIndex == 0;
-            if (flag)
+            if (this.stepIndex == 0)
             {
                 text1 = StringTable.GetString(21533);
                 text2 = StringTable.GetString(21568);
@@ -20,8 +19,7 @@ namespace OLMConverterWizard
             }
             else
             {
-                bool flag2 = this.stepIndex == 1;
-                if (flag2)
+                if (this.stepIndex == 1)
                 {
                     text1 = StringTable.GetString(21706);
                     text2 = StringTable.GetString(21743);
@@ -32,8 +30,7 @@ namespace OLMConverterWizard
                 }
                 else
                 {
-                    bool flag3 = this.stepIndex == 2;
-                    if (flag3)
+                    if (this.stepIndex == 2)
                     {
                         text1 = StringTable.GetString(21849);
                         text2 = StringTable.GetString(21884);
@@ -44,8 +41,7 @@ namespace OLMConverterWizard
                     }
                     else
                     {
-                        bool flag4 = this.stepIndex == 3;
-                        if (flag4)
+                        if (this.stepIndex == 3)
                         {
                             text1 = StringTable.GetString(21981);
                             text2 = StringTable.GetString(22022);
@@ -56,8 +52,7 @@ namespace OLMConverterWizard
                         }
                         else
                         {
-                            bool flag5 = this.stepIndex == 4;
-                            if (flag5)
+                            if (this.stepIndex == 4)
                             {
                                 text1 = StringTable.GetString(22151);
                                 text2 = StringTable.GetString(22174);
@@ -68,8 +63,7 @@ namespace OLMConverterWizard
                             }
                             else
                             {
-                                bool flag6 = this.stepIndex == 5;
-                                if (flag6)
+                                if (this.stepIndex == 5)
                                 {
                                     text1 = StringTable.GetString(22232);
                                     text2 = StringTable.GetString(22269);
