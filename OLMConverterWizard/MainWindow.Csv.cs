@@ -219,13 +219,13 @@ namespace OLMConverterWizard {
                 }
                 try
                 {
-                    string text2 = message.Body;
-                    text2 = text2.Replace(StringTable.GetString(26997), StringTable.GetString(44288));
+                    string body = message.Body;
+                    body = body.Replace(StringTable.GetString(26997), StringTable.GetString(44288));
                     text = string.Concat(new string[]
                     {
                         text,
                         c.ToString(),
-                        text2,
+                        body,
                         c.ToString(),
                         c2.ToString()
                     });

@@ -25,8 +25,8 @@ namespace OLMConverterWizard
             try
             {
                 lstAllFolders.Clear();
-                OLMConverterWizard.FolderSelect.FolderSelectDialog folderSelectDialog1 = new OLMConverterWizard.FolderSelect.FolderSelectDialog();
-                if (folderSelectDialog1.ShowDialog())
+                OLMConverterWizard.FolderSelect.FolderSelectDialog folderDialog = new OLMConverterWizard.FolderSelect.FolderSelectDialog();
+                if (folderDialog.ShowDialog())
                 {
                     if (convertMailboxToPstCheckBox.Checked == true)
                     {
@@ -38,9 +38,9 @@ namespace OLMConverterWizard
                     }
                     else
                         bIsOutPutLocSame = false;
-                    notesIdPathTextBox.Text = folderSelectDialog1.FileName;
+                    notesIdPathTextBox.Text = folderDialog.FileName;
                     bIsOutputAfterFeature = false;
-                    strSourceDirectory = folderSelectDialog1.FileName;
+                    strSourceDirectory = folderDialog.FileName;
                 }
             }
             catch

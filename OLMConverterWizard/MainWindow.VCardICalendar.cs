@@ -244,8 +244,8 @@ namespace OLMConverterWizard
 
                 try
                 {
-                    System.DateTime convert = System.Convert.ToDateTime(aspObj.StartDate);
-                    vCalRecord = vCalRecord + ch + convert + ch + ch1;
+                    System.DateTime startDate = System.Convert.ToDateTime(aspObj.StartDate);
+                    vCalRecord = vCalRecord + ch + startDate + ch + ch1;
                 }
                 catch
                 {
@@ -254,8 +254,8 @@ namespace OLMConverterWizard
 
                 try
                 {
-                    System.DateTime convert = System.Convert.ToDateTime(aspObj.EndDate);
-                    vCalRecord = vCalRecord + ch + convert + ch + ch1;
+                    System.DateTime endDate = System.Convert.ToDateTime(aspObj.EndDate);
+                    vCalRecord = vCalRecord + ch + endDate + ch + ch1;
                 }
                 catch
                 {
@@ -264,8 +264,8 @@ namespace OLMConverterWizard
 
                 try
                 {
-                    bool convert = aspObj.IsAllDay;
-                    vCalRecord = vCalRecord + ch + convert + ch + ch1;
+                    bool allDay = aspObj.IsAllDay;
+                    vCalRecord = vCalRecord + ch + allDay + ch + ch1;
                 }
                 catch
                 {
@@ -302,8 +302,8 @@ namespace OLMConverterWizard
                 vCalRecord += ch1;
                 try
                 {
-                    string bilingInfo = aspObj.Billing;
-                    vCalRecord = vCalRecord + ch + bilingInfo + ch + ch1;
+                    string billingInfo = aspObj.Billing;
+                    vCalRecord = vCalRecord + ch + billingInfo + ch + ch1;
                 }
                 catch
                 {
