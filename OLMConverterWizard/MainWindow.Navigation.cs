@@ -374,9 +374,8 @@ namespace OLMConverterWizard
 						if (strFolderToRestore.Length == 0)
 						{
 
-							string[] strArr = { StringTable.GetString(3357) };
-							string strTmp = string.Concat(strArr);
-							System.Windows.Forms.MessageBox.Show(strTmp, this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							string message = StringTable.GetString(3357);
+							System.Windows.Forms.MessageBox.Show(message, this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 							currentStep--;
 						}
 						else
@@ -406,9 +405,8 @@ namespace OLMConverterWizard
 
 									if (freediskspace < filesize)
 									{
-										string[] strArr = { StringTable.GetString(3495) };
-										string strTxt = string.Concat(strArr);
-										System.Windows.Forms.MessageBox.Show(strTxt, this.dialogCaption,
+										string message = StringTable.GetString(3495);
+										System.Windows.Forms.MessageBox.Show(message, this.dialogCaption,
 											MessageBoxButtons.OK, MessageBoxIcon.Error);
 										currentStep--;
 										return;
