@@ -11,24 +11,24 @@ namespace OLMConverterWizard
 	/// </summary>
 	public partial class MainWindow : System.Windows.Forms.Form
 	{
-        private List<string> getCheckedFolders(TreeNodeCollection tnc)
+        private List<string> getCheckedFolders(TreeNodeCollection nodes)
         {
-            var res = new List<string>();
+            var checkedPaths = new List<string>();
 
-            if (tnc != null)
+            if (nodes != null)
             {
-                foreach (TreeNode tn in tnc)
+                foreach (TreeNode node in nodes)
                 {
-                    if (tn.Checked)
+                    if (node.Checked)
                     {
-                        res.Add(tn.FullPath);
+                        checkedPaths.Add(node.FullPath);
                     }
-                    res.AddRange(getCheckedFolders(tn.Nodes));
+                    checkedPaths.AddRange(getCheckedFolders(node.Nodes));
                 }
 
             }
 
-            return res;
+            return checkedPaths;
         }
 
 
