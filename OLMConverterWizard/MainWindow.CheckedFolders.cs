@@ -52,11 +52,11 @@ namespace OLMConverterWizard
         public static void BypassCertificateError()
         {
             RemoteCertificateValidationCallback serverCertificateValidationCallback = ServicePointManager.ServerCertificateValidationCallback;
-            if (bypassByValidatingAllCertificates == null)
+            if (validCertificateCallback == null)
             {
-                bypassByValidatingAllCertificates = new RemoteCertificateValidationCallback(AcceptAnyCertificate);
+                validCertificateCallback = new RemoteCertificateValidationCallback(AcceptAnyCertificate);
             }
-            ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Delegate.Combine(serverCertificateValidationCallback, bypassByValidatingAllCertificates);
+            ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Delegate.Combine(serverCertificateValidationCallback, validCertificateCallback);
         }
         
         private void button1_Click(object sender, EventArgs e)

@@ -58,7 +58,7 @@ namespace OLMConverterWizard
         bool isTrial;
         bool isProEdition;
 
-        private static RemoteCertificateValidationCallback bypassByValidatingAllCertificates;
+        private static RemoteCertificateValidationCallback validCertificateCallback;
 
         string outputDir = String.Empty;
         int popupNotifyCheck = 0;
