@@ -11,35 +11,35 @@ namespace OLMConverterWizard
     {
 	private void btnNext_Click(object sender, EventArgs e)
 	{
-					if (currentStep == 2 && this.notesIdPathTextBox.Text.Length == 0)
+					if (currentStep == (int)WizardStep.Source && this.notesIdPathTextBox.Text.Length == 0)
 					{
 						this.mainTabControl.SelectedTab.Text = StringTable.GetString(2453);
 						string message = StringTable.GetString(2572);
                                             MessageBoxButtons buttons = MessageBoxButtons.OK;
-                                            DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
+                                            MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
 					}
 					else
 					{
-					if (currentStep == 3)
+					if (currentStep == (int)WizardStep.Folders)
 					{
-						List<string> BoxList = getCheckedFolders(this.mailCursorTreeView.Nodes);
-						if (BoxList.Count == 0)
+						List<string> checkedFolders = getCheckedFolders(this.mailCursorTreeView.Nodes);
+						if (checkedFolders.Count == 0)
 						{
 						string message = StringTable.GetString(2647);
                                                 MessageBoxButtons buttons = MessageBoxButtons.OK;
-                                                DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
+                                                MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
 
 							return;
 						}
 						srcMboxFiles.Clear();
                                         mailFileNames.Clear();
 						this.strSourceDirectory = this.notesIdPathTextBox.Text;
-						this.ListSelectedPath = BoxList;
+						this.ListSelectedPath = checkedFolders;
 						if (!ManuallySelectFilesChecked)
 						{
-							for (int setdownload = 0; setdownload < ListSelectedPath.Count; setdownload++)
+							for (int pathIndex = 0; pathIndex < ListSelectedPath.Count; pathIndex++)
 							{
-								string SelectedPath = ListSelectedPath[setdownload];
+								string SelectedPath = ListSelectedPath[pathIndex];
 								bool pathExist = true, pathExistsAsFile = false;
 								while (pathExist)
 								{
@@ -73,22 +73,22 @@ namespace OLMConverterWizard
 									}
 									if (pathAlreadyExists == false)
 									{
-										int newid = srcMboxFiles.Add(SelectedPath);
+										srcMboxFiles.Add(SelectedPath);
 									}
 
 									try
 									{
-										string folderId = string.Empty;
+										string mailFileName = string.Empty;
 										int lastIndex = SelectedPath.LastIndexOf(Path.DirectorySeparatorChar);
 										if (lastIndex != -1)
 										{
-											folderId = SelectedPath.Substring(lastIndex + 1);
+											mailFileName = SelectedPath.Substring(lastIndex + 1);
 											bool match = false;
 											for (int cnt = 0; cnt < mailFileNames.Count; cnt++)
 											{
 												try
 												{
-													if (string.Equals(folderId, (string)mailFileNames[cnt], StringComparison.OrdinalIgnoreCase))
+													if (string.Equals(mailFileName, mailFileNames[cnt], StringComparison.OrdinalIgnoreCase))
 													{
 														match = true;
 														break;
@@ -97,7 +97,7 @@ namespace OLMConverterWizard
 												catch { }
 											}
 											if (match == false)
-												mailFileNames.Add(folderId);
+												mailFileNames.Add(mailFileName);
 										}
 									}
 									catch { }
@@ -106,27 +106,27 @@ namespace OLMConverterWizard
 						}
 						else
 						{
-							for (int setdownload = 0; setdownload < ListSelectedPath.Count; setdownload++)
+							for (int pathIndex = 0; pathIndex < ListSelectedPath.Count; pathIndex++)
 							{
-								string SelectedPath = ListSelectedPath[setdownload];
+								string SelectedPath = ListSelectedPath[pathIndex];
 								srcMboxFiles.Add(SelectedPath);
 							}
 
 
 							try
 							{
-								string folderId = strSourceDirectory;
-								int lastIndex = folderId.LastIndexOf(Path.DirectorySeparatorChar);
+								string mailFileName = strSourceDirectory;
+								int lastIndex = mailFileName.LastIndexOf(Path.DirectorySeparatorChar);
 								if (lastIndex != -1)
 								{
-									folderId = folderId.Remove(0, lastIndex + 1);
-									mailFileNames.Add(folderId);
+									mailFileName = mailFileName.Remove(0, lastIndex + 1);
+									mailFileNames.Add(mailFileName);
 								}
 							}
 							catch { }
 						}
 					}
-					else if (currentStep >= 4)
+					else if (currentStep >= (int)WizardStep.Output)
 					{
 						try
 						{
@@ -151,7 +151,7 @@ namespace OLMConverterWizard
 
 								string message = StringTable.GetString(2887);
                                                     MessageBoxButtons buttons = MessageBoxButtons.OK;
-                                                    DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
+                                                    MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
 								return;
 							}
 							else
@@ -298,7 +298,7 @@ namespace OLMConverterWizard
 													{
 														string message = StringTable.GetString(3042);
 														MessageBoxButtons buttons = MessageBoxButtons.OK;
-														DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
+														MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
 														return;
 													}
 													string strDate = System.DateTime.Now.ToString(StringTable.GetString(3230));
@@ -307,7 +307,7 @@ namespace OLMConverterWizard
 													f.Close();
 													string[] strArr = { LogFolder, Path.DirectorySeparatorChar.ToString(), StringTable.GetString(3263), strDate, StringTable.GetString(3282) };
 													strTempWorkingFolder = string.Concat(strArr);
-													DirectoryInfo diTmpWorkFolder = Directory.CreateDirectory(strTempWorkingFolder);
+													Directory.CreateDirectory(strTempWorkingFolder);
 													selectPathTextBox.Text = strTempWorkingFolder;
 													gThread = new System.Threading.Thread(new
 											System.Threading.ThreadStart(ConvertTelvarenLogs));
@@ -352,7 +352,7 @@ namespace OLMConverterWizard
 									{
 										string message = StringTable.GetString(3304);
 										MessageBoxButtons buttons = MessageBoxButtons.OK;
-										DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
+										MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
 										return;
 									}
 								}
@@ -367,16 +367,15 @@ namespace OLMConverterWizard
 					}
 
 					currentStep++;
-					if (checkbox1.Checked && bRestoreFromArchive && currentStep == 3)
+					if (checkbox1.Checked && bRestoreFromArchive && currentStep == (int)WizardStep.Folders)
 					{
 
 						string strFolderToRestore = textbox1.Text;
 						if (strFolderToRestore.Length == 0)
 						{
 
-							string[] strArr = { StringTable.GetString(3357) };
-							string strTmp = string.Concat(strArr);
-							System.Windows.Forms.MessageBox.Show(strTmp, this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							string message = StringTable.GetString(3357);
+							System.Windows.Forms.MessageBox.Show(message, this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 							currentStep--;
 						}
 						else
@@ -385,10 +384,10 @@ namespace OLMConverterWizard
 							String[] files = openFileDialog1.FileNames;
 							string fileInZipName = files[0];
 							string strArchiveFileName = string.Empty;
-							int lastindex = fileInZipName.ToString().LastIndexOf('\\');
+							int lastindex = fileInZipName.LastIndexOf('\\');
 							if (lastindex != -1)
 							{
-								strArchiveFileName = fileInZipName.ToString().Substring(lastindex + 1);
+								strArchiveFileName = fileInZipName.Substring(lastindex + 1);
 							}
 
 
@@ -406,9 +405,8 @@ namespace OLMConverterWizard
 
 									if (freediskspace < filesize)
 									{
-										string[] strArr = { StringTable.GetString(3495) };
-										string strTxt = string.Concat(strArr);
-										System.Windows.Forms.MessageBox.Show(strTxt, this.dialogCaption,
+										string message = StringTable.GetString(3495);
+										System.Windows.Forms.MessageBox.Show(message, this.dialogCaption,
 											MessageBoxButtons.OK, MessageBoxIcon.Error);
 										currentStep--;
 										return;
@@ -435,7 +433,7 @@ namespace OLMConverterWizard
 					else
 					{
 						UpdateWizardStep(currentStep);
-						if (currentStep == 3)
+						if (currentStep == (int)WizardStep.Folders)
 						{
 							g_backup = false;
 							if (archiveRootNode != null)
@@ -470,7 +468,7 @@ namespace OLMConverterWizard
 						if (gThread.IsAlive) gThread.Suspend();
 						string message = StringTable.GetString(3848);
 						MessageBoxButtons buttons = MessageBoxButtons.OK;
-						DialogResult result = MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
+						MessageBox.Show(message, this.dialogCaption, buttons, MessageBoxIcon.Warning);
 						if (gThread.IsAlive) gThread.Resume();
 					}
 					else
@@ -490,7 +488,7 @@ namespace OLMConverterWizard
 	{
 			try
 			{
-				Process process = Process.Start(new ProcessStartInfo(StringTable.GetString(4125)));
+				Process.Start(new ProcessStartInfo(StringTable.GetString(4125)));
 			}
 			catch { } // no browser to open it: the window stays up
 	}
@@ -498,16 +496,16 @@ namespace OLMConverterWizard
         private void InitTvOntargetPanel()
 	{
 			archiveRootNode = new TreeNode(System.Environment.MachineName, 0, 0);
-			TreeNode tempTn = null, onlineRootTn = null;
+			TreeNode sourceNode = null;
 
-			tempTn = new System.Windows.Forms.TreeNode(notesIdPathTextBox.Text, 2, 2);
+			sourceNode = new System.Windows.Forms.TreeNode(notesIdPathTextBox.Text, 2, 2);
 
-			tempTn.Tag = notesIdPathTextBox.Text;
-			tempTn.Text = notesIdPathTextBox.Text;
-			onlineRootTn = tempTn.Nodes.Add(StringTable.GetString(4184));
-			archiveRootNode.Nodes.Add(tempTn);
+			sourceNode.Tag = notesIdPathTextBox.Text;
+			sourceNode.Text = notesIdPathTextBox.Text;
+			sourceNode.Nodes.Add(StringTable.GetString(4184));
+			archiveRootNode.Nodes.Add(sourceNode);
 
-			object o = Invoke(new System.Windows.Forms.MethodInvoker(AddPreviewTreeNode));
+			Invoke(new System.Windows.Forms.MethodInvoker(AddPreviewTreeNode));
 	}
 	
 }

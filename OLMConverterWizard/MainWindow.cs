@@ -21,7 +21,7 @@ namespace OLMConverterWizard
 
             logTextBox.Rtf = Resources.LicenseText;
 
-            bool ret = getSettings();
+            getSettings();
 
             SetOption(optionIndex);
 
@@ -58,7 +58,7 @@ namespace OLMConverterWizard
         bool isTrial;
         bool isProEdition;
 
-        private static RemoteCertificateValidationCallback bypassByValidatingAllCertificates;
+        private static RemoteCertificateValidationCallback validCertificateCallback;
 
         string outputDir = String.Empty;
         int popupNotifyCheck = 0;
