@@ -30,7 +30,7 @@ namespace OLMConverterWizard
                     string message = "Please enter the valid EmailAddress and Password for Azure Active Directory"; ;
                     MessageBoxButtons buttons = MessageBoxButtons.OK;
                     MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
-                    EnableAzureOption();
+                    EnableControlsAfterRun();
                     return;
                 }
                 NetworkCredential nc;
@@ -40,7 +40,7 @@ namespace OLMConverterWizard
                     if (sourceNsfExtractedCheckBox.Checked)
                         UpdateMailboxesFetching(0);
                     else
-                        UpdateDebuggerState(-1);
+                        ShowProgressBar(-1);
 
                     nc = new NetworkCredential(mailCursorUserNameTextBox.Text, mailCursorPasswordTextBox.Text, "");
 
@@ -62,7 +62,7 @@ namespace OLMConverterWizard
                         string message = "Invalid EmailAddress and Password for Azure Active Directory"; ;
                         MessageBoxButtons buttons = MessageBoxButtons.OK;
                         MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
-                        EnableAzureOption();
+                        EnableControlsAfterRun();
                         return;
                     }
 
@@ -95,7 +95,7 @@ namespace OLMConverterWizard
                         string message = "Invalid EmailAddress and Password for Azure Active Directory"; ;
                         MessageBoxButtons buttons = MessageBoxButtons.OK;
                         MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
-                        EnableAzureOption();
+                        EnableControlsAfterRun();
                         return;
                     }
 
@@ -108,7 +108,7 @@ namespace OLMConverterWizard
                 string message = "Unable to login with Mailbox ID and Password.";
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
                 MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
-                EnableAzureOption();
+                EnableControlsAfterRun();
             }
 
         }
@@ -144,7 +144,7 @@ namespace OLMConverterWizard
             }
             catch
             {
-                EnableAzureOption();
+                EnableControlsAfterRun();
 
             }
         }
@@ -158,7 +158,7 @@ namespace OLMConverterWizard
                     string message = "Invalid EmailAddress , Password or User address for Exchange 2007/2010"; ;
                     MessageBoxButtons buttons = MessageBoxButtons.OK;
                     MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
-                    EnableAzureOption();
+                    EnableControlsAfterRun();
                     return;
                 }
                 else
@@ -169,7 +169,7 @@ namespace OLMConverterWizard
                         if (sourceNsfExtractedCheckBox.Checked)
                             UpdateMailboxesFetching(0);
                         else
-                            UpdateDebuggerState(-1);
+                            ShowProgressBar(-1);
 
                         String serviceUrl = "https://" + notesPathTextBox.Text + "/Ews/exchange.asmx";
                         int separatorIndex = mailCursorUserNameTextBox.Text.IndexOf(@"\");
@@ -209,7 +209,7 @@ namespace OLMConverterWizard
                             string message = "Invalid EmailAddress , Password or User address for Exchange 2007/2010"; ;
                             MessageBoxButtons buttons = MessageBoxButtons.OK;
                             MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
-                            EnableAzureOption();
+                            EnableControlsAfterRun();
                             return;
                         }
 
@@ -242,7 +242,7 @@ namespace OLMConverterWizard
                             string message = "Invalid EmailAddress , Password or User address for Exchange 2007/2010"; ;
                             MessageBoxButtons buttons = MessageBoxButtons.OK;
                             MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
-                            EnableAzureOption();
+                            EnableControlsAfterRun();
                             return;
                         }
 
@@ -256,7 +256,7 @@ namespace OLMConverterWizard
                 string message = "Unable to login with Mailbox ID and Password."; ;
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
                 MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
-                EnableAzureOption();
+                EnableControlsAfterRun();
             }
         }
 
@@ -291,7 +291,7 @@ namespace OLMConverterWizard
             }
             catch
             {
-                EnableAzureOption();
+                EnableControlsAfterRun();
 
             }
         }
@@ -320,7 +320,7 @@ namespace OLMConverterWizard
 
                 MessageBoxButtons buttons = MessageBoxButtons.OK;
                 MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
-                EnableAzureOption();
+                EnableControlsAfterRun();
                 return false;
             }
 
@@ -337,7 +337,7 @@ namespace OLMConverterWizard
 
             try
             {
-                UpdateDebuggerState(-1);
+                ShowProgressBar(-1);
                 string loginSuffix = string.Empty;
 
                 if ((selectedFormatIndex == 18) || (selectedFormatIndex == 25))
@@ -382,7 +382,7 @@ namespace OLMConverterWizard
 
                         MessageBoxButtons buttons = MessageBoxButtons.OK;
                         MessageBox.Show(message, dialogCaption, buttons, MessageBoxIcon.Warning);
-                        EnableAzureOption();
+                        EnableControlsAfterRun();
                         return false;
                     }
                     loginSuffix = "";

@@ -49,12 +49,12 @@ namespace OLMConverterWizard
         {
         }
 
-        public static void BypassCertificateError()
+        public static void AddCertificateValidation()
         {
             RemoteCertificateValidationCallback serverCertificateValidationCallback = ServicePointManager.ServerCertificateValidationCallback;
             if (validCertificateCallback == null)
             {
-                validCertificateCallback = new RemoteCertificateValidationCallback(AcceptAnyCertificate);
+                validCertificateCallback = new RemoteCertificateValidationCallback(AcceptValidCertificate);
             }
             ServicePointManager.ServerCertificateValidationCallback = (RemoteCertificateValidationCallback)Delegate.Combine(serverCertificateValidationCallback, validCertificateCallback);
         }
@@ -65,7 +65,7 @@ namespace OLMConverterWizard
 
             PrepareConversion();
 
-            BypassCertificateError();
+            AddCertificateValidation();
         }
 	}
 }

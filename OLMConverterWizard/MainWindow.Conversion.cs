@@ -66,7 +66,7 @@ namespace OLMConverterWizard
 					}
 
 					MessageBox.Show(message, this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					EnableAzureOption();
+					EnableControlsAfterRun();
 					return;
 				}
 
@@ -81,7 +81,7 @@ namespace OLMConverterWizard
 
 				try
 				{
-					UpdateDebuggerState(-1);
+					ShowProgressBar(-1);
 					domain = string.Empty;
 
 					if (this.selectedFormatIndex == 18 || this.selectedFormatIndex == 25)
@@ -130,7 +130,7 @@ namespace OLMConverterWizard
 							}
 
 							MessageBox.Show(message, this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-							EnableAzureOption();
+							EnableControlsAfterRun();
 							return;
 						}
 
@@ -238,7 +238,7 @@ namespace OLMConverterWizard
 								MessageBox.Show(StringTable.GetString(18917), this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
 
-							EnableAzureOption();
+							EnableControlsAfterRun();
 							return;
 						}
 
@@ -287,7 +287,7 @@ namespace OLMConverterWizard
 								MessageBox.Show(StringTable.GetString(18917), this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
 
-							EnableAzureOption();
+							EnableControlsAfterRun();
 							return;
 						}
 					}
@@ -299,7 +299,7 @@ namespace OLMConverterWizard
 			{
 				message = StringTable.GetString(16221);
 				MessageBox.Show(message, this.dialogCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				EnableAzureOption();
+				EnableControlsAfterRun();
 			}
 		}
 
@@ -331,7 +331,7 @@ namespace OLMConverterWizard
 			}
 			catch
 			{
-				EnableAzureOption();
+				EnableControlsAfterRun();
 			}
 		}
 

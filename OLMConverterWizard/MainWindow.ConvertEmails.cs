@@ -83,7 +83,7 @@ namespace OLMConverterWizard
                 try
                 {
                     string Destination_Folder = selectPathTextBox.Text;
-                    EnableAzureOption();
+                    EnableControlsAfterRun();
 
                     TopMostMessageBox.Show(Message, dialogCaption);
                     if (showWarning == true)
@@ -104,7 +104,7 @@ namespace OLMConverterWizard
             catch (Exception exp)
             {
                 System.Windows.Forms.MessageBox.Show(exp.Message);
-                EnableAzureOption();
+                EnableControlsAfterRun();
             }
         }
 

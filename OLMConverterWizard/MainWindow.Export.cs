@@ -470,7 +470,7 @@ namespace OLMConverterWizard
                     strLine3 = StringTable.GetString(19304);
                 strLine3 += String.Concat(StringTable.GetString(19373), selectPathTextBox.Text.Trim());
                 string strExportLocation = selectPathTextBox.Text;
-                EnableAzureOption();
+                EnableControlsAfterRun();
                 TopMostMessageBox.Show(strLine3, dialogCaption);
                 chkExportType3Checked = !showWarning;
                 if (!chkExportType3Checked)
@@ -486,7 +486,7 @@ namespace OLMConverterWizard
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                EnableAzureOption();
+                EnableControlsAfterRun();
             }
         }
         private void ExportToNsf()
@@ -527,7 +527,7 @@ namespace OLMConverterWizard
                     strLine31 = string.Concat(s155);
                     TopMostMessageBox.Show(strLine31, dialogCaption,
                         MessageBoxButtons.OK);
-                    EnableAzureOption();
+                    EnableControlsAfterRun();
                     return;
                 }
                 blNsfURL = true;
@@ -564,8 +564,8 @@ namespace OLMConverterWizard
                         }
                         try
                         {
-                            noteDataBaseNewtd2 = null;
-                            noteDatabase2 = null;
+                            newNotesDatabase = null;
+                            notesDatabase = null;
                             strNSFFileToExport = selectPathTextBox.Text +
                                 StringTable.GetString(3015) + strFileName +
                                                  StringTable.GetString(19859);
@@ -576,15 +576,15 @@ namespace OLMConverterWizard
                             noteDataBaseNeedToModify =
                                 objNotesSession.GetDatabase("", strLink,
                                     true);
-                            noteDatabase2 =
+                            notesDatabase =
                                 noteDataBaseNeedToModify.CreateFromTemplate("",
                                     strNSFFileToImport, true, 0);
-                            noteDatabase2.GrantAccess(StringTable.GetString(19898),
+                            notesDatabase.GrantAccess(StringTable.GetString(19898),
                                 Domino.ACLLEVEL.ACLLEVEL_READER);
                             ReadFolderStructure(10, null, "",
                                 srcMboxFiles[iReadInformation].ToString(), "", null, null);
-                            noteDataBaseNewtd2 = null;
-                            noteDatabase2 = null;
+                            newNotesDatabase = null;
+                            notesDatabase = null;
                             noteDataBaseNeedToModify = null;
                         }
                         catch
@@ -593,7 +593,7 @@ namespace OLMConverterWizard
                             s155[0] = StringTable.GetString(19913);
                             strLine31 = string.Concat(s155);
                             TopMostMessageBox.Show(strLine31, dialogCaption, MessageBoxButtons.OK);
-                            EnableAzureOption();
+                            EnableControlsAfterRun();
                             return;
                         }
                     }
@@ -618,7 +618,7 @@ namespace OLMConverterWizard
                 strLine32 = selectPathTextBox.Text.Trim();
                 strLine3 += String.Concat(StringTable.GetString(19373), strLine32);
                 strExportLocation = selectPathTextBox.Text;
-                EnableAzureOption();
+                EnableControlsAfterRun();
                 TopMostMessageBox.Show(strLine3, dialogCaption);
                 chkExportType3Checked = !showWarning;
                 if (!chkExportType3Checked)
@@ -635,7 +635,7 @@ namespace OLMConverterWizard
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                EnableAzureOption();
+                EnableControlsAfterRun();
             }
         }
     }

@@ -66,7 +66,7 @@ namespace OLMConverterWizard
                 strMessage += "Converted Files are located at ";
                 strMessage += selectPathTextBox.Text.Trim();
                 string destDir = selectPathTextBox.Text;
-                cleanupFilesFolterst();
+                DeleteWorkFolder();
                 TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
@@ -141,7 +141,7 @@ namespace OLMConverterWizard
                 strMessage += "Converted Files are located at ";
                 strMessage += selectPathTextBox.Text.Trim();
                 string destDir = selectPathTextBox.Text;
-                cleanupFilesFolterst();
+                DeleteWorkFolder();
                 TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
@@ -217,7 +217,7 @@ namespace OLMConverterWizard
                 strMessage += "Converted Files are located at ";
                 strMessage += selectPathTextBox.Text.Trim();
                 string destDir = selectPathTextBox.Text;
-                cleanupFilesFolterst();
+                DeleteWorkFolder();
                 TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
@@ -291,7 +291,7 @@ namespace OLMConverterWizard
                 strMessage += "Converted Files are located at ";
                 strMessage += selectPathTextBox.Text.Trim();
                 string destDir = selectPathTextBox.Text;
-                cleanupFilesFolterst();
+                DeleteWorkFolder();
                 TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
@@ -366,7 +366,7 @@ namespace OLMConverterWizard
                 strMessage += "Converted Files are located at ";
                 strMessage += selectPathTextBox.Text.Trim();
                 string destDir = selectPathTextBox.Text;
-                cleanupFilesFolterst();
+                DeleteWorkFolder();
                 TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
@@ -470,7 +470,7 @@ namespace OLMConverterWizard
                 strMessage += "Converted Files are located at ";
                 strMessage += selectPathTextBox.Text.Trim();
                 string destDir = selectPathTextBox.Text;
-                cleanupFilesFolterst();
+                DeleteWorkFolder();
                 TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
@@ -576,7 +576,7 @@ namespace OLMConverterWizard
                 strMessage += "Converted Files are located at ";
                 strMessage += selectPathTextBox.Text.Trim();
                 string destDir = selectPathTextBox.Text;
-                cleanupFilesFolterst();
+                DeleteWorkFolder();
                 TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
@@ -651,7 +651,7 @@ namespace OLMConverterWizard
                 strMessage += "Converted Files are located at ";
                 strMessage += selectPathTextBox.Text.Trim();
                 string destDir = selectPathTextBox.Text;
-                cleanupFilesFolterst();
+                DeleteWorkFolder();
                 TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
@@ -725,7 +725,7 @@ namespace OLMConverterWizard
                 strMessage += "Converted Files are located at ";
                 strMessage += selectPathTextBox.Text.Trim();
                 string destDir = selectPathTextBox.Text;
-                cleanupFilesFolterst();
+                DeleteWorkFolder();
                 TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {

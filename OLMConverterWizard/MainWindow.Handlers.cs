@@ -276,7 +276,7 @@ namespace OLMConverterWizard
             mailCursorTreeView.Nodes[0].Nodes[0].Expand();
         }
 
-        private static bool AcceptAnyCertificate(object sender, X509Certificate cert, X509Chain chain, SslPolicyErrors policyErrors)
+        private static bool AcceptValidCertificate(object sender, X509Certificate cert, X509Chain chain, SslPolicyErrors policyErrors)
         {
             return policyErrors == SslPolicyErrors.None;
         }

@@ -137,7 +137,7 @@ namespace OLMConverterWizard
                     catch (Exception ex)
                     {
                         MessageBox.Show(ex.Message);
-                        EnableAzureOption();
+                        EnableControlsAfterRun();
                         return;
                     }
                 }
@@ -156,7 +156,7 @@ namespace OLMConverterWizard
                     outputMailbox = string.Empty;
 
                 strMessage += "\n\nOutPut Exchange Mailbox:\n" + outputMailbox;
-                EnableAzureOption();
+                EnableControlsAfterRun();
                 TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
@@ -167,7 +167,7 @@ namespace OLMConverterWizard
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                EnableAzureOption();
+                EnableControlsAfterRun();
             }
         }
 
@@ -294,7 +294,7 @@ namespace OLMConverterWizard
                     catch (Exception exx)
                     {
                         MessageBox.Show(exx.Message);
-                        EnableAzureOption();
+                        EnableControlsAfterRun();
                         return;
                     }
                 }
@@ -311,7 +311,7 @@ namespace OLMConverterWizard
                     outputMailbox = string.Empty;
 
                 strMessage += "\n\nOutPut Exchange Mailbox:\n" + outputMailbox;
-                EnableAzureOption();
+                EnableControlsAfterRun();
                 TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
@@ -322,7 +322,7 @@ namespace OLMConverterWizard
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                EnableAzureOption();
+                EnableControlsAfterRun();
             }
 
         }
@@ -462,7 +462,7 @@ namespace OLMConverterWizard
                         {
                         }
                         MessageBox.Show(ex1.Message);
-                        EnableAzureOption();
+                        EnableControlsAfterRun();
                         return;
                     }
                 }
@@ -494,7 +494,7 @@ namespace OLMConverterWizard
                 else if (selectedFormatIndex == 28)
                     strMessage += "\n\nOutPut Mailbox:\n" + outputMailbox;
 
-                EnableAzureOption();
+                EnableControlsAfterRun();
                 TopMostMessageBox.Show(strMessage, dialogCaption);
 
                 if (showWarning)
@@ -506,7 +506,7 @@ namespace OLMConverterWizard
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                EnableAzureOption();
+                EnableControlsAfterRun();
             }
         }
 
@@ -630,7 +630,7 @@ namespace OLMConverterWizard
                     outFilePath = selectPathTextBox.Text.Substring(0);
                     outFilePath = outFilePath.Remove(lastIndx + 1);
                 }
-                EnableAzureOption();
+                EnableControlsAfterRun();
                 DialogResult answer = TopMostMessageBox.Show(strMessage, dialogCaption);
                 if (showWarning)
                 {
@@ -645,7 +645,7 @@ namespace OLMConverterWizard
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                EnableAzureOption();
+                EnableControlsAfterRun();
             }
         }
 

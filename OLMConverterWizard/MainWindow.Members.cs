@@ -60,9 +60,9 @@ namespace OLMConverterWizard
         List<string> lstAllFolders = new List<string>();
         List<string> mailFileNames = new List<string>();
         List<string> mappedMailboxes = new List<string>();
-        List<string> arayaccnamesforIBMnotes4564 = new List<string>();
+        List<string> accountNames = new List<string>();
         Aspose.Email.Storage.Pst.PersonalStorage outputPst;
-        Domino.NotesDatabase noteDatabase2, noteDataBaseNewtd2;
+        Domino.NotesDatabase notesDatabase, newNotesDatabase;
 
         // Folders are taken as they are, not walked up to their OLM file, when the OLM was extracted first.
         bool ManuallySelectFilesChecked { get { return rememberSettingCheckBox.Checked; } }
@@ -115,15 +115,15 @@ namespace OLMConverterWizard
                 case 14: ExportFoldersToMht(); break;
             }
             // The workers above that return bring the controls back themselves; the ExportFoldersTo ones leave it to their caller.
-            EnableAzureOption();
+            EnableControlsAfterRun();
         }
 
         // Brings the controls back after a run, a stop or a failed login.
-        private void EnableAzureOption()
+        private void EnableControlsAfterRun()
         {
             if (InvokeRequired)
             {
-                Invoke(new MethodInvoker(EnableAzureOption));
+                Invoke(new MethodInvoker(EnableControlsAfterRun));
                 return;
             }
             backToSettingButton.Text = StringTable.GetString(2555);
@@ -231,13 +231,13 @@ namespace OLMConverterWizard
 
         // Called with -1 before a log-in to a mail account: shows the progress bar and its label, as
         // UpdateMailboxesFetching does before the admin log-in.
-        private void UpdateDebuggerState(int state)
+        private void ShowProgressBar(int state)
         {
             if (!IsHandleCreated)
                 return;
             if (InvokeRequired)
             {
-                BeginInvoke(new Action<int>(UpdateDebuggerState), state);
+                BeginInvoke(new Action<int>(ShowProgressBar), state);
                 return;
             }
             convertProgressBar.Visible = true;

@@ -66,7 +66,7 @@ namespace OLMConverterWizard
                     catch
                     {
                         TopMostMessageBox.Show(StringTable.GetString(19711), dialogCaption, MessageBoxButtons.OK);
-                        EnableAzureOption();
+                        EnableControlsAfterRun();
                         return;
                     }
                 }
@@ -95,7 +95,7 @@ namespace OLMConverterWizard
                             if (mode == 0)
                                 run.PstFolder = ((Aspose.Email.Storage.Pst.PersonalStorage)stores[folder[0]]).RootFolder;
                             if (mode == 10)
-                                noteDatabase2 = (Domino.NotesDatabase)stores[folder[0]];
+                                notesDatabase = (Domino.NotesDatabase)stores[folder[0]];
                             run.Folder = folder[folder.Length - 1];
                             run.OutputFolder = Path.Combine(selectPathTextBox.Text, SafeFolderPath(item.Key));
                             run.Number++;
@@ -113,13 +113,13 @@ namespace OLMConverterWizard
                 }
                 foreach (IDisposable store in stores.Values.OfType<IDisposable>())
                     store.Dispose();
-                noteDatabase2 = null;
+                notesDatabase = null;
                 ReportOtherRun(selectPathTextBox.Text);
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                EnableAzureOption();
+                EnableControlsAfterRun();
             }
         }
 
@@ -257,7 +257,7 @@ namespace OLMConverterWizard
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                EnableAzureOption();
+                EnableControlsAfterRun();
             }
         }
 
@@ -265,8 +265,8 @@ namespace OLMConverterWizard
         private void ReportOtherRun(string output)
         {
             string message = StringTable.GetString(isStopRequested ? 19265 : 19304) + StringTable.GetString(19373) + output;
-            cleanupFilesFolterst();
-            EnableAzureOption();
+            DeleteWorkFolder();
+            EnableControlsAfterRun();
             TopMostMessageBox.Show(message, dialogCaption, MessageBoxButtons.OK);
         }
     }

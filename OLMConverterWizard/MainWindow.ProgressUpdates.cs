@@ -89,7 +89,7 @@ namespace OLMConverterWizard
 								StringTable.GetString(12499);
 							updateVersionButton.Enabled = false;
 							detailGridView.Rows.Clear();
-							arayaccnamesforIBMnotes4564.Clear();
+							accountNames.Clear();
 							contextMenuStrip1.Items.Clear();
 							r = selectedFormatIndex == 22;
 							if (r)
@@ -143,7 +143,7 @@ namespace OLMConverterWizard
 											{
 												var entry = userNames[i] + StringTable.GetString(12587) +
 												            accountsSelected[i] + StringTable.GetString(12592);
-												arayaccnamesforIBMnotes4564.Add(entry);
+												accountNames.Add(entry);
 											}
 											catch
 											{
@@ -153,7 +153,7 @@ namespace OLMConverterWizard
 									searchWindow.Dispose();
 								}
 
-								r = arayaccnamesforIBMnotes4564.Count == 0;
+								r = accountNames.Count == 0;
 								if (r)
 								{
 									for (var i = 0; i < addressBookEntries.Length; i++)
@@ -164,7 +164,7 @@ namespace OLMConverterWizard
 											var addressParts = address.Split(new char[] { ',' });
 											var entry = addressBookEntries[i].DisplayName + StringTable.GetString(12587) +
 											            addressParts[0] + StringTable.GetString(12592);
-											arayaccnamesforIBMnotes4564.Add(entry);
+											accountNames.Add(entry);
 										}
 										catch
 										{
@@ -195,11 +195,11 @@ namespace OLMConverterWizard
 								}
 
 								ToolStripMenuItem contextMenuItem = null;
-								for (var i = 0; i < arayaccnamesforIBMnotes4564.Count; i++)
+								for (var i = 0; i < accountNames.Count; i++)
 								{
 									try
 									{
-										contextMenuItem = (ToolStripMenuItem)contextMenuStrip1.Items.Add(arayaccnamesforIBMnotes4564[i]);
+										contextMenuItem = (ToolStripMenuItem)contextMenuStrip1.Items.Add(accountNames[i]);
 										contextMenuItem.Click += new EventHandler(ContextMenuItem_Click);
 									}
 									catch
@@ -212,11 +212,11 @@ namespace OLMConverterWizard
 									try
 									{
 										var mailFile = mailFileNames[rowIndex];
-										for (var entryIndex = 0; entryIndex < arayaccnamesforIBMnotes4564.Count; entryIndex++)
+										for (var entryIndex = 0; entryIndex < accountNames.Count; entryIndex++)
 										{
 											try
 											{
-												var entry = arayaccnamesforIBMnotes4564[entryIndex];
+												var entry = accountNames[entryIndex];
 												mailFile = mailFileNames[rowIndex];
 												if (entry.Contains(mailFile))
 												{

@@ -19,7 +19,7 @@ namespace OLMConverterWizard
         // A memo in the Notes database ExportToNsf made, put in the OLM folder's Notes folder (Notes nests with '\').
         private void AddNotesDocument(OlmFolderRun run, Aspose.Email.MailMessage message)
         {
-            Domino.NotesDocument document = noteDatabase2.CreateDocument();
+            Domino.NotesDocument document = notesDatabase.CreateDocument();
             document.ReplaceItemValue("Form", "Memo");
             document.ReplaceItemValue("Subject", message.Subject);
             document.ReplaceItemValue("From", message.From == null ? string.Empty : message.From.ToString());

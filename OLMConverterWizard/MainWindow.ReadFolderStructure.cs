@@ -786,7 +786,7 @@ namespace OLMConverterWizard
         }
 
         // Removes the work folder where the items and their attachments were extracted.
-        private void cleanupFilesFolterst()
+        private void DeleteWorkFolder()
         {
             try
             {

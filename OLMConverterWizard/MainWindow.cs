@@ -21,7 +21,7 @@ namespace OLMConverterWizard
 
             logTextBox.Rtf = Resources.LicenseText;
 
-            getSettings();
+            bool ret = getSettings();
 
             SetOption(optionIndex);
 
