@@ -12,8 +12,7 @@ namespace OLMConverterWizard
 		{
 			try
 			{
-				var r = convertSourceOptionPanel.InvokeRequired;
-				if (r)
+				if (convertSourceOptionPanel.InvokeRequired)
 				{
 					Invoke(new UpdateFolderLabelCallback(UpdateFolderLabel),
 						new object[] { folderPath });
@@ -29,8 +28,7 @@ namespace OLMConverterWizard
 
 			try
 			{
-				var r = !labCopyingFolder.InvokeRequired;
-				if (r)
+				if (!labCopyingFolder.InvokeRequired)
 				{
 					if (folderPath != "")
 					{
@@ -63,8 +61,7 @@ namespace OLMConverterWizard
 		{
 			try
 			{
-				var r = convertSourceOptionPanel.InvokeRequired;
-				if (r)
+				if (convertSourceOptionPanel.InvokeRequired)
 				{
 					Invoke(new UpdateMailboxesFetchingCallback(UpdateMailboxesFetching),
 						new object[] { progressValue });
@@ -73,16 +70,14 @@ namespace OLMConverterWizard
 				{
 					convertProgressBar.Visible = true;
 					convertTimeLabel.Visible = true;
-					r = progressValue <= 0;
-					if (!r)
+					if (progressValue > 0)
 					{
 						convertProgressBar.Value = progressValue;
 					}
 
 					try
 					{
-						r = progressValue == 0;
-						if (r)
+						if (progressValue == 0)
 						{
 							convertTimeLabel.Visible = true;
 							convertTimeLabel.Text =
@@ -91,16 +86,14 @@ namespace OLMConverterWizard
 							detailGridView.Rows.Clear();
 							accountNames.Clear();
 							contextMenuStrip1.Items.Clear();
-							r = selectedFormatIndex == 22;
-							if (r)
+							if (selectedFormatIndex == 22)
 							{
 								detailGridView.Columns[1].HeaderText =
 									StringTable.GetString(12554);
 							}
 							else
 							{
-								r = selectedFormatIndex == 23 || selectedFormatIndex == 24;
-								if (r)
+								if (selectedFormatIndex == 23 || selectedFormatIndex == 24)
 								{
 									detailGridView.Columns[1].HeaderText =
 										StringTable.GetString(11144);
@@ -109,13 +102,11 @@ namespace OLMConverterWizard
 						}
 						else
 						{
-							r = progressValue == 1;
-							if (r)
+							if (progressValue == 1)
 							{
 								var accountsSelected = new List<string>();
 								var userNames = new List<string>();
-								r = addressBookEntries.Length < 100;
-								if (!r)
+								if (addressBookEntries.Length >= 100)
 								{
 									var searchWindow = new SearchMails(
 										addressBookEntries,
@@ -132,8 +123,7 @@ namespace OLMConverterWizard
 									}
 
 									searchWindow.ShowDialog();
-									r = searchWindow.iButtonPressed == 2;
-									if (r)
+									if (searchWindow.iButtonPressed == 2)
 									{
 										userNames = searchWindow.strUserName;
 										accountsSelected = searchWindow.strAccountsSelected;
@@ -153,8 +143,7 @@ namespace OLMConverterWizard
 									searchWindow.Dispose();
 								}
 
-								r = accountNames.Count == 0;
-								if (r)
+								if (accountNames.Count == 0)
 								{
 									for (var i = 0; i < addressBookEntries.Length; i++)
 									{
@@ -262,8 +251,7 @@ namespace OLMConverterWizard
 							}
 							else
 							{
-								r = progressValue == -1;
-								if (r)
+								if (progressValue == -1)
 								{
 									convertTimeLabel.Visible = true;
 									convertTimeLabel.Text =
@@ -286,8 +274,7 @@ namespace OLMConverterWizard
 		{
 			try
 			{
-				var r = convertSourceOptionPanel.InvokeRequired;
-				if (r)
+				if (convertSourceOptionPanel.InvokeRequired)
 				{
 					Invoke(new UpdateGenericProgressCallback(UpdateGenericProgress),
 						new object[] { progressValue });
@@ -297,8 +284,7 @@ namespace OLMConverterWizard
 					convertProgressBar.Visible = true;
 					convertTimeLabel.Visible = true;
 					labCopyingFolder.Visible = false;
-					r = progressValue <= 0;
-					if (!r)
+					if (progressValue > 0)
 					{
 						convertProgressBar.Value = progressValue;
 					}
@@ -310,16 +296,14 @@ namespace OLMConverterWizard
 
 			try
 			{
-				var r = convertTimeLabel.InvokeRequired;
-				if (r)
+				if (convertTimeLabel.InvokeRequired)
 				{
 					Invoke(new UpdateGenericProgressCallback(UpdateGenericProgress),
 						new object[] { progressValue });
 				}
 				else
 				{
-					r = progressValue == -1;
-					if (r)
+					if (progressValue == -1)
 					{
 						convertTimeLabel.Visible = true;
 						convertTimeLabel.Text =
@@ -327,8 +311,7 @@ namespace OLMConverterWizard
 					}
 					else
 					{
-						r = progressValue == 0;
-						if (r)
+						if (progressValue == 0)
 						{
 							convertTimeLabel.Visible = true;
 							convertTimeLabel.Text =
@@ -336,8 +319,7 @@ namespace OLMConverterWizard
 						}
 						else
 						{
-							r = progressValue == 1;
-							if (r)
+							if (progressValue == 1)
 							{
 								convertTimeLabel.Visible = true;
 								var text = string.Empty;
@@ -347,8 +329,7 @@ namespace OLMConverterWizard
 							}
 							else
 							{
-								r = progressValue == -2;
-								if (!r)
+								if (progressValue != -2)
 								{
 									convertTimeLabel.Visible = true;
 									var text = string.Empty;
@@ -370,11 +351,9 @@ namespace OLMConverterWizard
 		{
 			try
 			{
-				var r = !convertSourceOptionPanel.InvokeRequired;
-				if (r)
+				if (!convertSourceOptionPanel.InvokeRequired)
 				{
-					r = progressValue == -1;
-					if (r)
+					if (progressValue == -1)
 					{
 						convertTimeLabel.Visible = true;
 						convertTimeLabel.Text =
@@ -383,8 +362,7 @@ namespace OLMConverterWizard
 					}
 					else
 					{
-						r = progressValue == -2;
-						if (r)
+						if (progressValue == -2)
 						{
 							convertTimeLabel.Visible = true;
 							convertTimeLabel.Text =
@@ -395,8 +373,7 @@ namespace OLMConverterWizard
 						{
 							convertProgressBar.Visible = true;
 							convertTimeLabel.Visible = true;
-							r = progressValue <= 0;
-							if (!r)
+							if (progressValue > 0)
 							{
 								convertProgressBar.Value = progressValue;
 							}
@@ -415,11 +392,9 @@ namespace OLMConverterWizard
 
 			try
 			{
-				var r = !convertTimeLabel.InvokeRequired;
-				if (r)
+				if (!convertTimeLabel.InvokeRequired)
 				{
-					r = progressValue == -1;
-					if (r)
+					if (progressValue == -1)
 					{
 						convertTimeLabel.Visible = true;
 						convertTimeLabel.Text =
@@ -428,8 +403,7 @@ namespace OLMConverterWizard
 					}
 					else
 					{
-						r = progressValue == -2;
-						if (r)
+						if (progressValue == -2)
 						{
 							convertTimeLabel.Visible = true;
 							convertTimeLabel.Text =
@@ -438,8 +412,7 @@ namespace OLMConverterWizard
 						}
 						else
 						{
-							r = progressValue == 0;
-							if (r)
+							if (progressValue == 0)
 							{
 								convertTimeLabel.Visible = true;
 								convertTimeLabel.Text =
@@ -447,8 +420,7 @@ namespace OLMConverterWizard
 							}
 							else
 							{
-								r = progressValue == 1;
-								if (r)
+								if (progressValue == 1)
 								{
 									convertTimeLabel.Visible = true;
 									var text = string.Empty;
@@ -458,8 +430,7 @@ namespace OLMConverterWizard
 								}
 								else
 								{
-									r = progressValue > 1;
-									if (r)
+									if (progressValue > 1)
 									{
 										convertTimeLabel.Visible = true;
 										var text = string.Empty;
@@ -517,8 +488,7 @@ namespace OLMConverterWizard
 		{
 			try
 			{
-				var r = !convertSourceOptionPanel.InvokeRequired;
-				if (r)
+				if (!convertSourceOptionPanel.InvokeRequired)
 				{
 					selectPathTextBox.Text = path;
 				}
@@ -537,8 +507,7 @@ namespace OLMConverterWizard
 		{
 			try
 			{
-				var r = convertSourceOptionPanel.InvokeRequired;
-				if (r)
+				if (convertSourceOptionPanel.InvokeRequired)
 				{
 					Invoke(new HideFetchingProgressBarCallback(HideFetchingProgressBar));
 				}
@@ -555,10 +524,8 @@ namespace OLMConverterWizard
 					bExportRunning = false;
 					isStopRequested = false;
 					button10.Enabled = true;
-					r =
-						!manualRadioButton.Checked &&
-						!selectMonthRadioButton.Checked;
-					if (!r)
+					if (manualRadioButton.Checked ||
+						selectMonthRadioButton.Checked)
 					{
 						textBox1.Enabled = true;
 						manualRadioButton.Enabled = true;
@@ -568,12 +535,10 @@ namespace OLMConverterWizard
 						return;
 					}
 
-					r =
-						selectedFormatIndex != 0 &&
-						selectedFormatIndex != 4 &&
-						selectedFormatIndex != 16 &&
-						selectedFormatIndex != 13;
-					if (!r)
+					if (selectedFormatIndex == 0 ||
+						selectedFormatIndex == 4 ||
+						selectedFormatIndex == 16 ||
+						selectedFormatIndex == 13)
 					{
 						pictureBox22.Visible = false;
 						pictureBox4.Visible = false;
@@ -582,25 +547,22 @@ namespace OLMConverterWizard
 					else
 					{
 						pictureBox22.Visible = true;
-						r = checkBoxAdvancedOptions.Checked;
-						if (!r) pictureBox4.Visible = true;
+						if (!checkBoxAdvancedOptions.Checked) pictureBox4.Visible = true;
 						pictureBox6.Visible = true;
 						pictureBox22.Enabled = true;
 					}
 
-					r =
-						selectedFormatIndex != 18 &&
-						selectedFormatIndex != 19 &&
-						selectedFormatIndex != 20 &&
-						selectedFormatIndex != 21 &&
-						selectedFormatIndex != 22 &&
-						selectedFormatIndex != 23 &&
-						selectedFormatIndex != 24 &&
-						selectedFormatIndex != 25 &&
-						selectedFormatIndex != 26 &&
-						selectedFormatIndex != 27 &&
-						selectedFormatIndex != 28;
-					if (!r)
+					if (selectedFormatIndex == 18 ||
+						selectedFormatIndex == 19 ||
+						selectedFormatIndex == 20 ||
+						selectedFormatIndex == 21 ||
+						selectedFormatIndex == 22 ||
+						selectedFormatIndex == 23 ||
+						selectedFormatIndex == 24 ||
+						selectedFormatIndex == 25 ||
+						selectedFormatIndex == 26 ||
+						selectedFormatIndex == 27 ||
+						selectedFormatIndex == 28)
 					{
 						Client = null;
 						destinationType =
@@ -623,8 +585,7 @@ namespace OLMConverterWizard
 					}
 					else
 					{
-						r = selectedFormatIndex == 0;
-						if (r)
+						if (selectedFormatIndex == 0)
 						{
 							pictureBox2.Visible = true;
 						}
@@ -651,12 +612,10 @@ namespace OLMConverterWizard
 		private void ContextMenuItem_Click(object sender,
 			EventArgs e)
 		{
-			var r = sender is ToolStripItem;
-			if (r)
+			if (sender is ToolStripItem)
 			{
 				var menuItem = (ToolStripItem)sender;
-				r = menuItem.Text == StringTable.GetString(15858);
-				if (r)
+				if (menuItem.Text == StringTable.GetString(15858))
 				{
 					detailGridView.Rows[(int)contextMenuStrip1.Tag].Cells[1].Value = "";
 				}
