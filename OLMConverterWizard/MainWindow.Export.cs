@@ -13,9 +13,7 @@ namespace OLMConverterWizard
         {
             try
             {
-                bool chkExportType3Checked;
-                chkExportType3Checked = chkExportType1.Checked;
-                if (!chkExportType3Checked)
+                if (!chkExportType1.Checked)
                 {
                     chkExportType1.Checked = true;
                     mailLocationComboBox.SelectedIndex = 0;
@@ -42,13 +40,11 @@ namespace OLMConverterWizard
                     StringTable.GetString(3291);
                 DateTime dtCurrent = DateTime.Now;
                 string strDate = dtCurrent.ToString(StringTable.GetString(2935));
-                chkExportType3Checked = !useSourceDirectory;
-                if (!chkExportType3Checked)
+                if (useSourceDirectory)
                 {
                     string strFileName = String.Empty;
                     int iFindBackSlash = srcMboxFiles[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
-                    chkExportType3Checked = iFindBackSlash == -1;
-                    if (!chkExportType3Checked)
+                    if (iFindBackSlash != -1)
                     {
                         strFileName = srcMboxFiles[0].ToString().Substring(iFindBackSlash + 1);
                         string suggestedFileName =
@@ -67,8 +63,7 @@ namespace OLMConverterWizard
                                               Path.DirectorySeparatorChar + suggestedFileName +
                                               StringTable.GetString(11369);
                 }
-                chkExportType3Checked = !blExtraFormats || blAllFormats;
-                if (!chkExportType3Checked)
+                if (blExtraFormats && !blAllFormats)
                 {
                     mailLocationComboBox.Items.RemoveAt(22);
                     mailLocationComboBox.Items.RemoveAt(22);
@@ -80,8 +75,7 @@ namespace OLMConverterWizard
                 }
                 else
                 {
-                    chkExportType3Checked = blExtraFormats;
-                    if (!chkExportType3Checked)
+                    if (!blExtraFormats)
                     {
                         mailLocationComboBox.Items.RemoveAt(14);
                         mailLocationComboBox.Items.RemoveAt(14);
@@ -100,16 +94,14 @@ namespace OLMConverterWizard
                         mailLocationComboBox.Items.RemoveAt(14);
                     }
                 }
-                chkExportType3Checked = !useSourceDirectory;
-                if (!chkExportType3Checked)
+                if (useSourceDirectory)
                 {
                     doubleEscapeCheckBox.Enabled = false;
                     doubleEscapeCheckBox.Checked = false;
                 }
                 else
                 {
-                    chkExportType3Checked = srcMboxFiles.Count <= 1;
-                    if (!chkExportType3Checked)
+                    if (srcMboxFiles.Count > 1)
                     {
                         doubleEscapeCheckBox.Enabled = true;
                         doubleEscapeCheckBox.Checked = true;
@@ -130,7 +122,7 @@ namespace OLMConverterWizard
             int iFileNumbering)
         {
             string strNumbering = string.Empty;
-            string strClassName = string.Empty;
+            string strSubject = string.Empty;
             string strEmailFrom = string.Empty;
             string strEmail_day = string.Empty;
             string strEmail_month = string.Empty;
@@ -138,25 +130,23 @@ namespace OLMConverterWizard
             string strEmail_hour = string.Empty;
             string strEmail_minute = string.Empty;
             string strEmail_second = string.Empty;
-            bool chkExportType3Checked;
             try
             {
-                chkExportType3Checked = mailMessage.Subject.Length <= 0;
-                if (!chkExportType3Checked)
+                if (mailMessage.Subject.Length > 0)
                 {
-                    strClassName = mailMessage.Subject;
-                    strClassName = strClassName.Trim();
-                    strClassName = strClassName.Replace(':', '_');
-                    strClassName = strClassName.Replace('*', '_');
-                    strClassName = strClassName.Replace('?', '_');
-                    strClassName = strClassName.Replace('>', '_');
-                    strClassName = strClassName.Replace('<', '_');
-                    strClassName = strClassName.Replace('|', '_');
-                    strClassName = strClassName.Replace('"', '_');
-                    strClassName = strClassName.Replace('\\', '_');
-                    strClassName = strClassName.Replace('/', '_');
-                    strClassName = strClassName.Replace('\t', '_');
-                    strClassName = strClassName.Replace('\n', '_');
+                    strSubject = mailMessage.Subject;
+                    strSubject = strSubject.Trim();
+                    strSubject = strSubject.Replace(':', '_');
+                    strSubject = strSubject.Replace('*', '_');
+                    strSubject = strSubject.Replace('?', '_');
+                    strSubject = strSubject.Replace('>', '_');
+                    strSubject = strSubject.Replace('<', '_');
+                    strSubject = strSubject.Replace('|', '_');
+                    strSubject = strSubject.Replace('"', '_');
+                    strSubject = strSubject.Replace('\\', '_');
+                    strSubject = strSubject.Replace('/', '_');
+                    strSubject = strSubject.Replace('\t', '_');
+                    strSubject = strSubject.Replace('\n', '_');
                 }
             }
             catch
@@ -164,8 +154,7 @@ namespace OLMConverterWizard
             }
             try
             {
-                chkExportType3Checked = mailMessage.From.ToString().Length <= 0;
-                if (!chkExportType3Checked)
+                if (mailMessage.From.ToString().Length > 0)
                 {
                     strEmailFrom = (mailMessage.From).ToString();
                     strEmailFrom = strEmailFrom.Trim();
@@ -203,51 +192,46 @@ namespace OLMConverterWizard
                 strEmail_minute = mailMessage.Date.Minute.ToString();
                 strEmail_second = mailMessage.Date.Second.ToString();
             }
-            chkExportType3Checked = !(iFileNamingOption == 0);
-            if (!chkExportType3Checked)
+            if (iFileNamingOption == 0)
             {
-                strNumbering = strClassName + StringTable.GetString(11366) +
+                strNumbering = strSubject + StringTable.GetString(11366) +
                                strEmail_day + StringTable.GetString(17313) +
                                strEmail_month + StringTable.GetString(17313) +
                                strEmail_year;
             }
             else
             {
-                chkExportType3Checked = !(iFileNamingOption == 1);
-                if (!chkExportType3Checked)
+                if (iFileNamingOption == 1)
                 {
                     strNumbering = strEmailFrom + StringTable.GetString(11366) +
-                                   strClassName + StringTable.GetString(11366) +
+                                   strSubject + StringTable.GetString(11366) +
                                    strEmail_year + StringTable.GetString(17313) +
                                    strEmail_month + StringTable.GetString(17313) +
                                    strEmail_day;
                 }
                 else
                 {
-                    chkExportType3Checked = !(iFileNamingOption == 2);
-                    if (!chkExportType3Checked)
+                    if (iFileNamingOption == 2)
                     {
                         strNumbering = strEmailFrom + StringTable.GetString(11366) +
-                                       strClassName + StringTable.GetString(11366) +
+                                       strSubject + StringTable.GetString(11366) +
                                        strEmail_day + StringTable.GetString(17313) +
                                        strEmail_month + StringTable.GetString(17313) +
                                        strEmail_year;
                     }
                     else
                     {
-                        chkExportType3Checked = !(iFileNamingOption == 3);
-                        if (!chkExportType3Checked)
+                        if (iFileNamingOption == 3)
                         {
                             strNumbering = strEmail_day + StringTable.GetString(17313) +
                                            strEmail_month + StringTable.GetString(17313) +
                                            strEmail_year + StringTable.GetString(11366) +
                                            strEmailFrom + StringTable.GetString(11366) +
-                                           strClassName;
+                                           strSubject;
                         }
                         else
                         {
-                            chkExportType3Checked = !(iFileNamingOption == 4);
-                            if (!chkExportType3Checked)
+                            if (iFileNamingOption == 4)
                             {
                                 strNumbering = strEmail_year + StringTable.GetString(17313) +
                                                strEmail_month + StringTable.GetString(17313) +
@@ -256,12 +240,11 @@ namespace OLMConverterWizard
                                                strEmail_minute + StringTable.GetString(11366) +
                                                strEmail_second + StringTable.GetString(11366) +
                                                strEmailFrom + StringTable.GetString(11366) +
-                                               strClassName;
+                                               strSubject;
                             }
                             else
                             {
-                                chkExportType3Checked = !(iFileNamingOption == 5);
-                                if (!chkExportType3Checked)
+                                if (iFileNamingOption == 5)
                                 {
                                     strNumbering = strEmail_year + StringTable.GetString(17313) +
                                                    strEmail_month + StringTable.GetString(17313) +
@@ -270,8 +253,7 @@ namespace OLMConverterWizard
                                 }
                                 else
                                 {
-                                    chkExportType3Checked = !(iFileNamingOption == 6);
-                                    if (!chkExportType3Checked)
+                                    if (iFileNamingOption == 6)
                                     {
                                         strNumbering = strEmailFrom + StringTable.GetString(11366) +
                                                        strEmail_year + StringTable.GetString(17313) +
@@ -281,30 +263,27 @@ namespace OLMConverterWizard
                                     }
                                     else
                                     {
-                                        chkExportType3Checked = !(iFileNamingOption == 7);
-                                        if (!chkExportType3Checked)
+                                        if (iFileNamingOption == 7)
                                         {
                                             strNumbering = strEmail_month + StringTable.GetString(17313) +
                                                            strEmail_day + StringTable.GetString(17313) +
                                                            strEmail_year + StringTable.GetString(11366) +
-                                                           strClassName + StringTable.GetString(11366) +
+                                                           strSubject + StringTable.GetString(11366) +
                                                            strEmailFrom;
                                         }
                                         else
                                         {
-                                            chkExportType3Checked = !(iFileNamingOption == 8);
-                                            if (!chkExportType3Checked)
+                                            if (iFileNamingOption == 8)
                                             {
                                                 strNumbering = strEmail_year + StringTable.GetString(17313) +
                                                                strEmail_month + StringTable.GetString(17313) +
                                                                strEmail_day + StringTable.GetString(11366) +
                                                                strEmailFrom + StringTable.GetString(11366) +
-                                                               strClassName;
+                                                               strSubject;
                                             }
                                             else
                                             {
-                                                chkExportType3Checked = !(iFileNamingOption == 9);
-                                                if (!chkExportType3Checked)
+                                                if (iFileNamingOption == 9)
                                                 {
                                                     strNumbering = iFileNumbering.ToString();
                                                 }
@@ -323,24 +302,21 @@ namespace OLMConverterWizard
         {
             try
             {
-                bool chkExportType3Checked;
+                bool condition;
                 int i = 0;
                 Exception failure = null;
                 bool bStagingExisted = false;
                 while (i < srcMboxFiles.Count)
                 {
-                    chkExportType3Checked = !isStopRequested;
-                    if (!chkExportType3Checked)
+                    if (isStopRequested)
                     {
                         break;
                     }
                     string strFileName = string.Empty;
-                    chkExportType3Checked = !useSourceDirectory;
-                    if (!chkExportType3Checked)
+                    if (useSourceDirectory)
                     {
                         int iFindBackSlash = strSourceDirectory.TrimEnd(Path.DirectorySeparatorChar).LastIndexOf(Path.DirectorySeparatorChar);
-                        chkExportType3Checked = iFindBackSlash == -1;
-                        if (!chkExportType3Checked)
+                        if (iFindBackSlash != -1)
                         {
                             strFileName = strSourceDirectory.TrimEnd(Path.DirectorySeparatorChar).Substring(iFindBackSlash + 1);
                             strMBoxURLFilename = strFileName;
@@ -349,8 +325,7 @@ namespace OLMConverterWizard
                     else
                     {
                         int iFindBackSlash = srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
-                        chkExportType3Checked = iFindBackSlash == -1;
-                        if (!chkExportType3Checked)
+                        if (iFindBackSlash != -1)
                         {
                             strFileName = srcMboxFiles[i].ToString().Substring(iFindBackSlash + 1);
                             strMBoxURLFilename = strFileName;
@@ -360,10 +335,10 @@ namespace OLMConverterWizard
                         strFileName = StringTable.GetString(7069);
                     string strDestinationDir = Path.Combine(selectPathTextBox.Text,
                                                strFileName);
-                    chkExportType3Checked = Directory.Exists(strDestinationDir);
+                    condition = Directory.Exists(strDestinationDir);
                     if (i == 0 || !useSourceDirectory)
-                        bStagingExisted = chkExportType3Checked;
-                    if (!chkExportType3Checked)
+                        bStagingExisted = condition;
+                    if (!condition)
                     {
                         try
                         {
@@ -375,33 +350,28 @@ namespace OLMConverterWizard
                     }
                     ReadFolderStructure(9, null, strDestinationDir,
                         srcMboxFiles[i].ToString(), "", null, null);
-                    chkExportType3Checked = !useSourceDirectory || i != srcMboxFiles.Count - 1;
-                    if (!chkExportType3Checked)
+                    if (useSourceDirectory && i == srcMboxFiles.Count - 1)
                     {
                         try
                         {
                             UpdateGenericProgress(-1);
                             Chilkat.Tar tar = new Chilkat.Tar();
                             bool bIsUnlocked = tar.UnlockComponent(StringTable.GetString(19203));
-                            chkExportType3Checked = !bIsUnlocked;
-                            if (!chkExportType3Checked)
+                            if (bIsUnlocked)
                             {
                                 tar.WriteFormat = StringTable.GetString(19258);
                                 bIsUnlocked = tar.AddDirRoot(strDestinationDir);
-                                chkExportType3Checked = !bIsUnlocked;
-                                if (!chkExportType3Checked)
+                                if (bIsUnlocked)
                                 {
                                     int iFindDotName = strFileName.LastIndexOf('.');
-                                    chkExportType3Checked = iFindDotName == -1;
-                                    if (!chkExportType3Checked)
+                                    if (iFindDotName != -1)
                                         strFileName = strFileName.Remove(iFindDotName,
                                             strFileName.Length - iFindDotName);
                                     iTrackFileMove = 0;
                                     string strDestinationTarGZFile = Path.Combine(selectPathTextBox.Text, strFileName) +
                                                                      StringTable.GetString(3018);
                                     bIsUnlocked = tar.WriteTarGz(strDestinationTarGZFile);
-                                    chkExportType3Checked = !bIsUnlocked;
-                                    if (!chkExportType3Checked)
+                                    if (bIsUnlocked)
                                     {
                                         UpdateGenericProgress(-2);
                                         if (!bStagingExisted)
@@ -417,33 +387,28 @@ namespace OLMConverterWizard
                     }
                     else
                     {
-                        chkExportType3Checked = useSourceDirectory;
-                        if (!chkExportType3Checked)
+                        if (!useSourceDirectory)
                         {
                             try
                             {
                                 UpdateGenericProgress(-1);
                                 Chilkat.Tar tar = new Chilkat.Tar();
                                 bool bIsUnlocked = tar.UnlockComponent(StringTable.GetString(19203));
-                                chkExportType3Checked = !bIsUnlocked;
-                                if (!chkExportType3Checked)
+                                if (bIsUnlocked)
                                 {
                                     tar.WriteFormat = StringTable.GetString(19258);
                                     bIsUnlocked = tar.AddDirRoot(strDestinationDir);
-                                    chkExportType3Checked = !bIsUnlocked;
-                                    if (!chkExportType3Checked)
+                                    if (bIsUnlocked)
                                     {
                                         int iFindDotName = strFileName.LastIndexOf('.');
-                                        chkExportType3Checked = iFindDotName == -1;
-                                        if (!chkExportType3Checked)
+                                        if (iFindDotName != -1)
                                             strFileName = strFileName.Remove(iFindDotName,
                                                 strFileName.Length - iFindDotName);
                                         iTrackFileMove = 0;
                                         string strDestinationTarGZFile = Path.Combine(selectPathTextBox.Text, strFileName) +
                                                                          StringTable.GetString(3018);
                                         bIsUnlocked = tar.WriteTarGz(strDestinationTarGZFile);
-                                        chkExportType3Checked = !bIsUnlocked;
-                                        if (!chkExportType3Checked)
+                                        if (bIsUnlocked)
                                         {
                                             UpdateGenericProgress(-2);
                                             if (!bStagingExisted)
@@ -462,9 +427,9 @@ namespace OLMConverterWizard
                 }
                 if (failure != null)
                     throw failure;
-                chkExportType3Checked = !isStopRequested;
+                condition = !isStopRequested;
                 string strLine3;
-                if (!chkExportType3Checked)
+                if (!condition)
                     strLine3 = StringTable.GetString(19265);
                 else
                     strLine3 = StringTable.GetString(19304);
@@ -472,14 +437,12 @@ namespace OLMConverterWizard
                 string strExportLocation = selectPathTextBox.Text;
                 EnableControlsAfterRun();
                 TopMostMessageBox.Show(strLine3, dialogCaption);
-                chkExportType3Checked = !showWarning;
-                if (!chkExportType3Checked)
+                if (showWarning)
                 {
                     strLine3 = StringTable.GetString(19440);
                     TopMostMessageBox.Show(strLine3, dialogCaption);
                 }
-                chkExportType3Checked = !Directory.Exists(strExportLocation);
-                if (!chkExportType3Checked)
+                if (Directory.Exists(strExportLocation))
                     Process.Start(StringTable.GetString(19666),
                         strExportLocation);
             }
@@ -503,8 +466,7 @@ namespace OLMConverterWizard
                 string strLink;
                 Domino.NotesDatabase noteDataBaseNeedToModify;
                 string strLine31, strLine32, strExportLocation;
-                bool chkExportType3Checked;
-                string[] s155;
+                string[] messageParts;
                 try
                 {
                     UpdateFetchingProgress(-1);
@@ -513,8 +475,7 @@ namespace OLMConverterWizard
                     strNotesExe = objNotesSession.NotesVersion;
                     strNotesExe = strNotesExe.Replace(StringTable.GetString(19691), "");
                     clsName = strNotesExe.Substring(0, 3);
-                    chkExportType3Checked = clsName.Length <= 0;
-                    if (!chkExportType3Checked)
+                    if (clsName.Length > 0)
                     {
                         clsName = clsName.Replace(StringTable.GetString(19708), "");
                         clsName = clsName.Replace(StringTable.GetString(5200), "");
@@ -522,9 +483,9 @@ namespace OLMConverterWizard
                 }
                 catch
                 {
-                    s155 = new string[1];
-                    s155[0] = StringTable.GetString(19711);
-                    strLine31 = string.Concat(s155);
+                    messageParts = new string[1];
+                    messageParts[0] = StringTable.GetString(19711);
+                    strLine31 = string.Concat(messageParts);
                     TopMostMessageBox.Show(strLine31, dialogCaption,
                         MessageBoxButtons.OK);
                     EnableControlsAfterRun();
@@ -536,18 +497,15 @@ namespace OLMConverterWizard
                 {
                     try
                     {
-                        chkExportType3Checked = !isStopRequested;
-                        if (!chkExportType3Checked)
+                        if (isStopRequested)
                         {
                             break;
                         }
                         strFileName = string.Empty;
-                        chkExportType3Checked = !useSourceDirectory;
-                        if (!chkExportType3Checked)
+                        if (useSourceDirectory)
                         {
                             iFindSlashName = strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
-                            chkExportType3Checked = iFindSlashName == -1;
-                            if (!chkExportType3Checked)
+                            if (iFindSlashName != -1)
                             {
                                 strFileName = strSourceDirectory.Substring(iFindSlashName + 1);
                             }
@@ -555,8 +513,7 @@ namespace OLMConverterWizard
                         else
                         {
                             iFindSlashName = srcMboxFiles[iReadInformation].ToString().LastIndexOf(Path.DirectorySeparatorChar);
-                            chkExportType3Checked = iFindSlashName == -1;
-                            if (!chkExportType3Checked)
+                            if (iFindSlashName != -1)
                             {
                                 strFileName = srcMboxFiles[iReadInformation].ToString().Substring(iFindSlashName + 1);
                                 strFileName = Path.GetFileNameWithoutExtension(strFileName);
@@ -589,9 +546,9 @@ namespace OLMConverterWizard
                         }
                         catch
                         {
-                            s155 = new string[1];
-                            s155[0] = StringTable.GetString(19913);
-                            strLine31 = string.Concat(s155);
+                            messageParts = new string[1];
+                            messageParts[0] = StringTable.GetString(19913);
+                            strLine31 = string.Concat(messageParts);
                             TopMostMessageBox.Show(strLine31, dialogCaption, MessageBoxButtons.OK);
                             EnableControlsAfterRun();
                             return;
@@ -610,8 +567,7 @@ namespace OLMConverterWizard
                 catch
                 {
                 }
-                chkExportType3Checked = !isStopRequested;
-                if (!chkExportType3Checked)
+                if (isStopRequested)
                     strLine3 = StringTable.GetString(19265);
                 else
                     strLine3 = StringTable.GetString(19304);
@@ -620,14 +576,12 @@ namespace OLMConverterWizard
                 strExportLocation = selectPathTextBox.Text;
                 EnableControlsAfterRun();
                 TopMostMessageBox.Show(strLine3, dialogCaption);
-                chkExportType3Checked = !showWarning;
-                if (!chkExportType3Checked)
+                if (showWarning)
                 {
                     strLine3 = StringTable.GetString(19440);
                     TopMostMessageBox.Show(strLine3, dialogCaption);
                 }
-                chkExportType3Checked = !Directory.Exists(strExportLocation);
-                if (!chkExportType3Checked)
+                if (Directory.Exists(strExportLocation))
                 {
                     Process.Start(StringTable.GetString(19666), strExportLocation);
                 }

@@ -398,9 +398,9 @@ namespace OLMConverterWizard
                 }
                 try
                 {
-                    int anwser;
-                    anwser = wordConverter.InitWord();
-                    if (anwser == 4)
+                    int answer;
+                    answer = wordConverter.InitWord();
+                    if (answer == 4)
                     {
                         string strMsg = "MSWord is not installed";
                         TopMostMessageBox.Show(strMsg, dialogCaption);
@@ -504,9 +504,9 @@ namespace OLMConverterWizard
                 }
                 try
                 {
-                    int anwser;
-                    anwser = wordConverter.InitWord();
-                    if (anwser == 4)
+                    int answer;
+                    answer = wordConverter.InitWord();
+                    if (answer == 4)
                     {
                         string strMsg = "MSWord is not installed";
                         TopMostMessageBox.Show(strMsg, dialogCaption);
