@@ -11,7 +11,7 @@ namespace OLMConverterWizard
         int selectedFormatIndex;
         int stepIndex;
         int iFileNamingOption;
-        int currentStep = 1;
+        int currentStep = (int)WizardStep.Intro;
         int ExportFormat;
         int nodeNumber;
         int iTrackFileMove;
@@ -278,8 +278,6 @@ namespace OLMConverterWizard
             Folders = 3,
             Output = 4
         }
-
-        delegate void UpdateWizardStepCallback(int step);
 
         // The form's resources: the text shown on the first step of the wizard.
         static class Resources
